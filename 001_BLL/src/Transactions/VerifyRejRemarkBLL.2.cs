@@ -1,0 +1,22 @@
+using BelmeRa.Model; 
+using BelmeRa.Model.Transactions;
+using System.Data.Common;
+
+
+namespace BLL.Transactions
+{
+    /// <summary>
+    /// Holds the current user only; it has no operations.
+    /// </summary>
+    public sealed class VerifyRejRemarkBLL
+    {
+        #region Common part
+
+        private BelmeRa.Model.Authentication.UserSC CurrUserObj { get; set; }
+        public VerifyRejRemarkBLL(BelmeRa.Model.Authentication.UserSC vCurrUserObj)
+        {
+            this.CurrUserObj = vCurrUserObj;
+        }
+        #endregion
+    }
+}

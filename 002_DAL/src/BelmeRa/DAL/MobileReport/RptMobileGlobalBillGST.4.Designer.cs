@@ -1,0 +1,450 @@
+namespace BelmeRa.DAL.MobileReport
+{
+    partial class RptMobileGlobalBillGST
+    {
+        #region Designer generated code
+
+        private void InitializeComponentPart9()
+        {
+            // 
+            // GroupHeader
+            // 
+            this.GroupHeader.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
+            // 
+            // GroupHeader2
+            // 
+            this.GroupHeader2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(254)))), ((int)(((byte)(197)))));
+            this.GroupHeader2.Font = new System.Drawing.Font("Microsoft Sans Serif", 7.8F);
+            this.GroupHeader2.Name = "GroupHeader2";
+            this.GroupHeader2.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 7, 0, 0, 100F);
+            this.GroupHeader2.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
+            // 
+            // xrControlStyle1
+            // 
+            this.xrControlStyle1.Name = "xrControlStyle1";
+            this.xrControlStyle1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            // 
+            // xrControlStyle2
+            // 
+            this.xrControlStyle2.Name = "xrControlStyle2";
+            this.xrControlStyle2.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            // 
+            // xrControlStyle3
+            // 
+            this.xrControlStyle3.Name = "xrControlStyle3";
+            this.xrControlStyle3.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
+            // 
+            // pbRundate
+            // 
+            this.pbRundate.Name = "pbRundate";
+            this.pbRundate.Type = typeof(bool);
+            this.pbRundate.ValueInfo = "False";
+            this.pbRundate.Visible = false;
+            // 
+            // p_bRuntime
+            // 
+            this.p_bRuntime.Name = "p_bRuntime";
+            this.p_bRuntime.Type = typeof(bool);
+            this.p_bRuntime.ValueInfo = "False";
+            this.p_bRuntime.Visible = false;
+            //
+            // pcCompanyAddr1
+            //
+            this.pcCompanyAddr1.Name = "pcCompanyAddr1";
+            this.pcCompanyAddr1.ValueInfo = "ABC";
+            this.pcCompanyAddr1.Visible = false;
+            //
+            // pcCompanyAddr2
+            //
+            this.pcCompanyAddr2.Name = "pcCompanyAddr2";
+            this.pcCompanyAddr2.ValueInfo = "ABC";
+            this.pcCompanyAddr2.Visible = false;
+            //
+            // pcCompanyAddr3
+            //
+            this.pcCompanyAddr3.Name = "pcCompanyAddr3";
+            this.pcCompanyAddr3.ValueInfo = "ABC";
+            this.pcCompanyAddr3.Visible = false;
+            //
+            // pcCompanyCitystatepin
+            //
+            this.pcCompanyCitystatepin.Name = "pcCompanyCitystatepin";
+            this.pcCompanyCitystatepin.ValueInfo = "ABC";
+            this.pcCompanyCitystatepin.Visible = false;
+            // 
+            // p_cCompanytelphone
+            // 
+            this.p_cCompanytelphone.Name = "p_cCompanytelphone";
+            this.p_cCompanytelphone.ValueInfo = "123";
+            this.p_cCompanytelphone.Visible = false;
+            // 
+            // p_cCompanyfax
+            // 
+            this.p_cCompanyfax.Name = "p_cCompanyfax";
+            this.p_cCompanyfax.ValueInfo = "123";
+            this.p_cCompanyfax.Visible = false;
+            // 
+            // p_bAccountInfo
+            // 
+            this.p_bAccountInfo.Name = "p_bAccountInfo";
+            this.p_bAccountInfo.Type = typeof(bool);
+            this.p_bAccountInfo.ValueInfo = "False";
+            this.p_bAccountInfo.Visible = false;
+            // 
+            // p_bTranOnlyChg
+            // 
+            this.p_bTranOnlyChg.Name = "p_bTranOnlyChg";
+            this.p_bTranOnlyChg.Type = typeof(bool);
+            this.p_bTranOnlyChg.ValueInfo = "False";
+            this.p_bTranOnlyChg.Visible = false;
+            // 
+            // p_bAcknowledge
+            // 
+            this.p_bAcknowledge.Name = "p_bAcknowledge";
+            this.p_bAcknowledge.Type = typeof(bool);
+            this.p_bAcknowledge.ValueInfo = "False";
+            this.p_bAcknowledge.Visible = false;
+            // 
+            // p_bAllTran
+            // 
+            this.p_bAllTran.Name = "p_bAllTran";
+            this.p_bAllTran.Type = typeof(bool);
+            this.p_bAllTran.ValueInfo = "False";
+            this.p_bAllTran.Visible = false;
+            // 
+            // p_bHoldingwithouvalue
+            // 
+            this.p_bHoldingwithouvalue.Name = "p_bHoldingwithouvalue";
+            this.p_bHoldingwithouvalue.Type = typeof(bool);
+            this.p_bHoldingwithouvalue.ValueInfo = "False";
+            this.p_bHoldingwithouvalue.Visible = false;
+            // 
+            // p_cSortOrder
+            // 
+            this.p_cSortOrder.Name = "p_cSortOrder";
+            this.p_cSortOrder.ValueInfo = "BOID";
+            this.p_cSortOrder.Visible = false;
+            // 
+            // p_cCompanyfoot
+            // 
+            this.p_cCompanyfoot.Name = "p_cCompanyfoot";
+            this.p_cCompanyfoot.ValueInfo = "abc";
+            this.p_cCompanyfoot.Visible = false;
+            // 
+            // p_bZeroBill
+            // 
+            this.p_bZeroBill.Name = "p_bZeroBill";
+            this.p_bZeroBill.Type = typeof(bool);
+            this.p_bZeroBill.ValueInfo = "False";
+            this.p_bZeroBill.Visible = false;
+            // 
+            // p_bPrintAllAC
+            // 
+            this.p_bPrintAllAC.Name = "p_bPrintAllAC";
+            this.p_bPrintAllAC.Type = typeof(bool);
+            this.p_bPrintAllAC.ValueInfo = "False";
+            this.p_bPrintAllAC.Visible = false;
+            // 
+            // p_cRoundoff
+            // 
+            this.p_cRoundoff.Name = "p_cRoundoff";
+            this.p_cRoundoff.ValueInfo = "N";
+            this.p_cRoundoff.Visible = false;
+            // 
+            // p_bClientList
+            // 
+            this.p_bClientList.Name = "p_bClientList";
+            this.p_bClientList.Type = typeof(bool);
+            this.p_bClientList.ValueInfo = "False";
+            this.p_bClientList.Visible = false;
+            // 
+            // p_bDebitBal
+            // 
+            this.p_bDebitBal.Name = "p_bDebitBal";
+            this.p_bDebitBal.Type = typeof(bool);
+            this.p_bDebitBal.ValueInfo = "False";
+            this.p_bDebitBal.Visible = false;
+            // 
+            // pcStRegNo
+            // 
+            this.pcStRegNo.Name = "pcStRegNo";
+            this.pcStRegNo.ValueInfo = "123";
+            this.pcStRegNo.Visible = false;
+            // 
+            // p_bHoldWithvalue
+            // 
+            this.p_bHoldWithvalue.Name = "p_bHoldWithvalue";
+            this.p_bHoldWithvalue.Type = typeof(bool);
+            this.p_bHoldWithvalue.ValueInfo = "False";
+            this.p_bHoldWithvalue.Visible = false;
+            // 
+            // p_bFinancialSt
+            // 
+            this.p_bFinancialSt.Name = "p_bFinancialSt";
+            this.p_bFinancialSt.Type = typeof(bool);
+            this.p_bFinancialSt.ValueInfo = "False";
+            this.p_bFinancialSt.Visible = false;
+            // 
+            // p_bBillSummary
+            // 
+            this.p_bBillSummary.Name = "p_bBillSummary";
+            this.p_bBillSummary.Type = typeof(bool);
+            this.p_bBillSummary.ValueInfo = "False";
+            this.p_bBillSummary.Visible = false;
+            // 
+            // p_cBillFromdate
+            // 
+            this.p_cBillFromdate.Name = "p_cBillFromdate";
+            this.p_cBillFromdate.ValueInfo = "01/04/2012";
+            this.p_cBillFromdate.Visible = false;
+            // 
+            // p_cBillTodate
+            // 
+            this.p_cBillTodate.Name = "p_cBillTodate";
+            this.p_cBillTodate.ValueInfo = "01/02/2012";
+            this.p_cBillTodate.Visible = false;
+            // 
+            // p_cDispBranchName
+            // 
+            this.p_cDispBranchName.Name = "p_cDispBranchName";
+            this.p_cDispBranchName.ValueInfo = "N";
+            this.p_cDispBranchName.Visible = false;
+            // 
+            // p_cDispFamilyName
+            // 
+            this.p_cDispFamilyName.Name = "p_cDispFamilyName";
+            this.p_cDispFamilyName.ValueInfo = "N";
+            this.p_cDispFamilyName.Visible = false;
+            // 
+            // p_bOmitBoAddr
+            // 
+            this.p_bOmitBoAddr.Name = "p_bOmitBoAddr";
+            this.p_bOmitBoAddr.Type = typeof(bool);
+            this.p_bOmitBoAddr.ValueInfo = "False";
+            this.p_bOmitBoAddr.Visible = false;
+            // 
+            // p_bFinanForHoldTran
+            // 
+            this.p_bFinanForHoldTran.Name = "p_bFinanForHoldTran";
+            this.p_bFinanForHoldTran.Type = typeof(bool);
+            this.p_bFinanForHoldTran.ValueInfo = "False";
+            this.p_bFinanForHoldTran.Visible = false;
+            //
+            // p_bPreprinted
+            //
+            this.p_bPreprinted.Name = "p_bPreprinted";
+            this.p_bPreprinted.Type = typeof(bool);
+            this.p_bPreprinted.ValueInfo = "False";
+            this.p_bPreprinted.Visible = false;
+            //
+            // p_nReportTop
+            //
+            this.p_nReportTop.Name = "p_nReportTop";
+            this.p_nReportTop.Type = typeof(short);
+            this.p_nReportTop.ValueInfo = "0";
+            this.p_nReportTop.Visible = false;
+            // 
+            // p_bPageEject
+            // 
+            this.p_bPageEject.Description = "Parameter1";
+            this.p_bPageEject.Name = "p_bPageEject";
+            this.p_bPageEject.Type = typeof(bool);
+            this.p_bPageEject.ValueInfo = "False";
+            this.p_bPageEject.Visible = false;
+            // 
+            // FileName
+            // 
+            this.FileName.Description = "Parameter1";
+            this.FileName.Name = "FileName";
+            this.FileName.Visible = false;
+            //
+            // DualPrinting
+            //
+            this.DualPrinting.Description = "Parameter1";
+            this.DualPrinting.Name = "DualPrinting";
+            this.DualPrinting.Type = typeof(int);
+            this.DualPrinting.ValueInfo = "0";
+            this.DualPrinting.Visible = false;
+            //
+            // ReportPDFPasswordType
+            //
+            this.ReportPDFPasswordType.Description = "Parameter1";
+            this.ReportPDFPasswordType.Name = "ReportPDFPasswordType";
+            this.ReportPDFPasswordType.Type = typeof(int);
+            this.ReportPDFPasswordType.ValueInfo = "0";
+            this.ReportPDFPasswordType.Visible = false;
+            //
+            // p_bAbmlFormat
+            //
+            this.p_bAbmlFormat.Name = "p_bAbmlFormat";
+            this.p_bAbmlFormat.Type = typeof(bool);
+            this.p_bAbmlFormat.ValueInfo = "False";
+            this.p_bAbmlFormat.Visible = false;
+            //
+            // QueryParameters
+            //
+            this.QueryParameters.Name = "QueryParameters";
+            this.QueryParameters.Visible = false;
+            //
+            // FilePath
+            //
+            this.FilePath.Name = "FilePath";
+            this.FilePath.Visible = false;
+            //
+            // pnserviceaccode
+            //
+            this.pnserviceaccode.Description = "Parameter1";
+            this.pnserviceaccode.Name = "pnserviceaccode";
+            this.pnserviceaccode.Type = typeof(int);
+            this.pnserviceaccode.ValueInfo = "0";
+            this.pnserviceaccode.Visible = false;
+            //
+            // RptMobileGlobalBillGST
+            //
+            this.Bands.AddRange(new DevExpress.XtraReports.UI.Band[] {
+            this.Detail,
+            this.TopMargin,
+            this.BottomMargin,
+            this.PageHeader,
+            this.PageFooter,
+            this.BillFirstPageDetail,
+            this.TransactAllDetail,
+            this.HoldingDetail,
+            this.FinanceStDetail,
+            this.BillSummaryDetail,
+            this.TransactOnlyDetail,
+            this.LedgerDetail,
+            this.GroupHeader4,
+            this.GroupHeader5,
+            this.GroupHeader6,
+            this.GroupHeader7,
+            this.grpGstCl,
+            this.GrpGstService,
+            this.GroupHeader8});
+            this.BorderColor = System.Drawing.Color.White;
+            this.FormattingRuleSheet.AddRange(new DevExpress.XtraReports.UI.FormattingRule[] {
+            this.formattingRule1});
+            this.Margins = new System.Drawing.Printing.Margins(14, 0, 0, 16);
+            this.PageHeight = 1169;
+            this.PageWidth = 827;
+            this.PaperKind = System.Drawing.Printing.PaperKind.A4;
+            this.Parameters.AddRange(new DevExpress.XtraReports.Parameters.Parameter[] {
+            this.pbRundate,
+            this.p_bRuntime,
+            this.pcCompanyName,
+            this.pcCompanyAddr1,
+            this.pcCompanyAddr2,
+            this.pcCompanyAddr3,
+            this.pcCompanyCitystatepin,
+            this.p_cCompanytelphone,
+            this.p_cCompanyfax,
+            this.p_bAccountInfo,
+            this.p_bTranOnlyChg,
+            this.p_bAcknowledge,
+            this.p_bAllTran,
+            this.p_bHoldingwithouvalue,
+            this.p_cSortOrder,
+            this.p_cCompanyfoot,
+            this.p_bZeroBill,
+            this.p_bPrintAllAC,
+            this.p_cRoundoff,
+            this.p_bClientList,
+            this.p_bDebitBal,
+            this.pcStRegNo,
+            this.pcStRegDate,
+            this.pcItPan,
+            this.p_bHoldWithvalue,
+            this.p_bFinancialSt,
+            this.p_bBillSummary,
+            this.p_cBillFromdate,
+            this.p_cBillTodate,
+            this.p_cStartTransactiondate,
+            this.p_cEndTransactiondate,
+            this.p_cPrintDueDate,
+            this.p_cDispBranchName,
+            this.p_cDispFamilyName,
+            this.p_bOmitBoAddr,
+            this.p_bFinanForHoldTran,
+            this.p_bPreprinted,
+            this.p_nReportTop,
+            this.p_bPageEject,
+            this.pcCompanytelfaxmail,
+            this.FileName,
+            this.BillNotesFilename,
+            this.HoldingNotes,
+            this.TransactionNotes,
+            this.DualPrinting,
+            this.ReportPDFPasswordType,
+            this.p_bAbmlFormat,
+            this.QueryParameters,
+            this.FilePath,
+            this.pnserviceaccode});
+            this.StyleSheet.AddRange(new DevExpress.XtraReports.UI.XRControlStyle[] {
+            this.DescriptionDetails,
+            this.DescriptionHeader,
+            this.AlternetRow,
+            this.EvenRow,
+            this.FooterStyle,
+            this.HeaderStyle,
+            this.GroupHeader,
+            this.GroupHeader2,
+            this.xrControlStyle1,
+            this.xrControlStyle2,
+            this.xrControlStyle3});
+            this.Version = "17.2";
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable50)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable37)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable34)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable33)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTableSum)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable31)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable57)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable44)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable22)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable35)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable36)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable3)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable43)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable20)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable18)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable19)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable28)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable17)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable2)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable16)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable25)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable27)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable23)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable21)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable48)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable26)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable24)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable12)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable54)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable13)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable9)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable11)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable7)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable6)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable8)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable4)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable39)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable41)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable38)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable40)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable55)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable5)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable30)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable32)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable29)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable14)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable15)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.xrTable10)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this)).EndInit();
+            
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,14 @@
+using DevExpress.XtraReports.UI;
+using BelmeRaAccess;
+using TelraVio;
+using BelmeRa.Model;
+using DAL;
+using BelmeRa.Model.Reports;
+using DevExpress.XtraPrinting;
+
+namespace BelmeRa.DAL.MobileReport
+{
+    public partial class RptMobileGlobalBillGST : DevExpress.XtraReports.UI.XtraReport
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using DevExpress.XtraPrinting.BarCode.Native;
+using BelmeRa.Model.Reports;
+
+namespace BelmeRa.DAL.MobileReport 
+{
+    public partial class RptMobileGlobalBillGST : DevExpress.XtraReports.UI.XtraReport
+    {
+    }
+}

@@ -1,0 +1,53 @@
+#region Namespace Declration
+using System;
+using System.Data;
+using System.Data.Common;
+using TelraVio;
+using BelmeRa.Model.MISReports;
+using BelmeRa.Model;
+using BelmeRa.Model.Authentication;
+#endregion Namespace Declration
+namespace DAL.MISReport
+{
+    /// <summary>
+    /// Data access for the DPF7 form. The helper used is GetDataForDPF.
+    /// </summary>
+    public sealed class ReportDPF7DAL : DALBase
+    {
+        #region Constructor.
+
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        /// <param name="vCurrUserObj"></param>
+        public ReportDPF7DAL(UserSC vCurrUserObj)
+            : base(vCurrUserObj)
+        {
+        }
+
+        #endregion Constructor.
+
+        #region Public Methods
+
+        public DataTable GetDataForDPF7(ReportDPF7ParamSC vReportDPF7ParamSC)
+        {
+            string lcErrMsg = string.Empty;
+            try
+            {
+                MISReports oMISReports = new MISReports();
+                oMISReports.OraConnection = currentDatabase;
+                // The firm number is cast to long to match the helper's signature.
+                DataTable lDTData = oMISReports.GetDataForDPF((long)vReportDPF7ParamSC.NFIRMNUMBER, vReportDPF7ParamSC.DFROMDATE, vReportDPF7ParamSC.DTODATE, out lcErrMsg, false);
+                // Only an exact "OK" returns the table. Anything else gives null.
+                if (lcErrMsg.Trim() != "OK") return null;
+                return lDTData;
+            }
+            catch (Exception exc)
+            {
+                DALException.SendException(exc);
+                return null;
+            }
+        }
+        #endregion Public Methods
+    }
+}

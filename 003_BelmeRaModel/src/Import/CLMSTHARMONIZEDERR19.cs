@@ -1,0 +1,20 @@
+using BelmeRa.Model.Common;
+using BelmeRa.Model;
+using System.ComponentModel.DataAnnotations;
+
+namespace BelmeRa.Model.Import
+{
+    public class ClMstHarmonizedErr19 : ImportBaseSC
+    {
+        [Display(Name = "BO ID")]
+        public string CCLIENTBOID { get; set; }
+
+        [Display(Name = "DP Internal Ref No.")]
+        public string CDPINTERNALREFERENCENO { get; set; }
+
+        [Display(Name = "Fees Code")]
+        public int NFEESCODE { get; set; }
+
+
+    }
+}

@@ -1,0 +1,24 @@
+using BelmeRa.Model.Common;
+using BelmeRa.Model;
+using System.ComponentModel.DataAnnotations;
+
+namespace BelmeRa.Model.Import
+{
+    public class ClMstHarmonizedErr23 : ImportBaseSC
+    {
+        [Display(Name = "BO ID")]
+        public string CCLIENTBOID { get; set; }
+
+        [Display(Name = "DP Internal Ref No.")]
+        public string CDPINTERNALREFERENCENO { get; set; }
+
+        [Display(Name = "SH Name")]
+        public string CSHNAME { get; set; }
+
+        [Display(Name = "CTHNAME")]
+        public string CTHNAME { get; set; }
+
+
+
+    }
+}

@@ -1,0 +1,9 @@
+/*
+ * Inherits everything from ReportBaseSC and adds no members.
+ */
+namespace BelmeRa.Model.Reports
+{
+    public class RRptClPledgeDetSC : ReportBaseSC
+    {
+    }
+}

@@ -1,0 +1,37 @@
+namespace BelmeRa.Model.Reports
+{
+    /// <summary>
+    /// The ReportOutputType
+    /// </summary>
+    public enum ReportOutputType
+    {
+        /// <summary>
+        /// The Screen
+        /// </summary>
+        Screen,
+        /// <summary>
+        /// The Print
+        /// </summary>
+        Print,
+        /// <summary>
+        /// The Preview
+        /// </summary>
+        Preview,
+        /// <summary>
+        /// The Digital
+        /// </summary>
+        Digital,
+        /// <summary>
+        /// The PDF
+        /// </summary>
+        PDF,
+        /// <summary>
+        /// The Word
+        /// </summary>
+        Word,
+        /// <summary>
+        /// The Email
+        /// </summary>
+        Email
+    }
+}

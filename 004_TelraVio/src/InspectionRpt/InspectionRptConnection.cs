@@ -1,0 +1,11 @@
+using System.Data.Common;
+
+namespace TelraVio.InspectionRpt
+{
+    public class InspectionRptConnection : ValidateConnection
+    {
+        public InspectionRptConnection() : base()
+        {
+        }
+    }
+}
