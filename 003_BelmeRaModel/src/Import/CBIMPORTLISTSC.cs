@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using BelmeRa.Model;
-using BelmeRa.Model.Common;
 
 
 namespace BelmeRa.Model.Import

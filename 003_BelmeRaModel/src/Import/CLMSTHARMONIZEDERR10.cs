@@ -1,4 +1,3 @@
-using BelmeRa.Model.Common;
 using System;
 using BelmeRa.Model;
 using System.ComponentModel.DataAnnotations;

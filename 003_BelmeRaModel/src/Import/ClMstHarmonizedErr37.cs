@@ -4,7 +4,6 @@
  */
 using System.ComponentModel.DataAnnotations;
 using BelmeRa.Model; 
-using BelmeRa.Model.Common;
 using System.Windows;
 
 namespace BelmeRa.Model.Import

@@ -7,7 +7,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using BelmeRa.Model; 
-using BelmeRa.Model.Common;
 using System.Windows;
 
 namespace BelmeRa.Model.Import

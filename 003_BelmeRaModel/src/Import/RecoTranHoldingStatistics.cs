@@ -7,7 +7,7 @@ using System.ComponentModel.DataAnnotations;
 
 namespace BelmeRa.Model.Import
 {
-    public class RecoTranHoldingStatistics : ModelBase<RecoTranHoldingDP57SC>
+    public class RecoTranHoldingStatistics : ModelBase<RecoTranHoldingStatistics>
     {
         private long _ndpid;
         [Display(Name = "DP ID")]

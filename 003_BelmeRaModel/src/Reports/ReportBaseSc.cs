@@ -9,8 +9,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using BelmeRa.Common;
-using BelmeRa.Model.Common;
 
 namespace BelmeRa.Model.Reports
 {

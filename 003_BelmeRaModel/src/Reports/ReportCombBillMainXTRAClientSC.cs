@@ -7,7 +7,7 @@
  */
 namespace BelmeRa.Model.Reports
 {
-	using Model;
+	using BelmeRa.Model;
 	using System.ComponentModel.DataAnnotations;
 	using System.Collections.Generic;
 	/// <summary>

@@ -5,8 +5,6 @@
  */
 using System;
 using System.ComponentModel.DataAnnotations;
-using BelmeRa.Common;
-using BelmeRa.Common.CommonData;
 
 namespace BelmeRa.Model.Reports
 {

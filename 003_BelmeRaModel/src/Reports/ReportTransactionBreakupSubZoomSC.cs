@@ -1,7 +1,5 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using BelmeRa.Common;
-using BelmeRa.Common.CommonData;
 
 namespace BelmeRa.Model.Reports
 {

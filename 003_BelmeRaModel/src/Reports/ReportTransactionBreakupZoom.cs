@@ -9,8 +9,6 @@
  */
 using System;
 using System.ComponentModel.DataAnnotations;
-using BelmeRa.Common;
-using BelmeRa.Common.CommonData;
 
 namespace BelmeRa.Model.Reports
 {

@@ -7,8 +7,6 @@
  * setter never stores null or empty text. The other two classes are plain auto-property bags with
  * no defaults or checks.
  */
-using BelmeRa.Common;
-using BelmeRa.Common.CommonData;
 using System;
 using System.ComponentModel.DataAnnotations;
 

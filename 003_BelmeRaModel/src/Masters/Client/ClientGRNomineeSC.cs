@@ -7,7 +7,6 @@
  * passes its field by reference, the value and the property name to the inherited SetValue.
  * Nothing is validated, so strings may be null and numbers read zero until set.
  */
-using BelmeRa.Model.Locators;
 using System.ComponentModel.DataAnnotations;
 
 namespace BelmeRa.Model.Masters.Client

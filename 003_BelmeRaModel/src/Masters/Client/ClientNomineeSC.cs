@@ -7,7 +7,6 @@
  * read zero until set. The Display attributes supply the labels that generated forms and grids
  * show.
  */
-using BelmeRa.Model.Locators;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -3,7 +3,6 @@
  * option string, a selected name with its boolean state, and a check value. Each setter hands its
  * field, value and property name to SetValue, and none validates its input.
  */
-using BelmeRa.Model.Locators;
 using BelmeRa.Model.Reports;
 
 namespace BelmeRa.Model.Masters.Client

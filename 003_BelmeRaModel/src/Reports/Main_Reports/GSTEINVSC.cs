@@ -8,7 +8,6 @@
  * rates, values and states it is given.
  */
 using Ionic.Zip;
-using BelmeRa.Common;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -8,7 +8,6 @@
  * give each property a label for any consumer that reads them.
  */
 using Ionic.Zip;
-using BelmeRa.Common;
 using System;
 using System.ComponentModel.DataAnnotations;
 

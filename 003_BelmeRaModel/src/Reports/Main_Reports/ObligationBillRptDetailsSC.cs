@@ -6,7 +6,6 @@
  * directly. No property computes anything from another, so totals and tax figures agree only as
  * far as the values written into them do.
  */
-using BelmeRa.Model.Services;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -7,7 +7,6 @@
  * sequence numbers are nullable, which lets a missing value be told apart from zero, while dates
  * are not.
  */
-using BelmeRa.Model.Services;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,0 +1,35 @@
+using BelmeRa.Model;
+using Xunit;
+
+namespace BelmeRa.Tests.Model
+{
+    public class ListContainerTests
+    {
+        [Fact]
+        public void IndexingKeysByTypeNameOrGivenKey()
+        {
+            var vContainer = new ListContainer { AllowIndexing = true };
+            vContainer.Add("first");
+            vContainer.Add("second");
+            vContainer.Add("Count", 7);
+
+            Assert.Equal("first", vContainer.GetSourceOfKey<string>("String"));
+            Assert.Equal("second", vContainer.GetSourceOfKey<string>("String_1"));
+            Assert.Equal(7, vContainer.GetSourceOfKey<int>("Count"));
+            Assert.Equal(3, vContainer.Count);
+        }
+
+        [Fact]
+        public void SourceOfTypePicksByPosition()
+        {
+            var vContainer = new ListContainer();
+            vContainer.AddCollection("a", 5, "b");
+
+            Assert.Null(vContainer.Indexer);
+            Assert.Equal(5, vContainer.GetSourceOfType<int>());
+            Assert.Equal("b", vContainer.GetSourceOfType<string>(1));
+            Assert.Null(vContainer.GetSourceOfType<string>(2));
+            Assert.Null(vContainer.GetSourceOfType<ServiceResponse>());
+        }
+    }
+}
