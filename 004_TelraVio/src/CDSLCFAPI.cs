@@ -1,4 +1,5 @@
 using System;
+using BelmeRa.Model;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;

@@ -1,4 +1,5 @@
 using System;
+using BelmeRa.Model;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -13,7 +14,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Net.Security;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using DataAccessLayer;
 using System.Data.Common;
 
 namespace TelraVio

@@ -1,4 +1,3 @@
-using TelraVio.Connection;
 using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Collections.Generic;

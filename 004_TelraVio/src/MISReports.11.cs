@@ -4,7 +4,6 @@ using System.Data;
 using System.Globalization;
 using System.Text;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Oracle.ManagedDataAccess.Types;
 using System.Security.Cryptography;
 
 namespace TelraVio
@@ -351,11 +350,6 @@ namespace TelraVio
                 }
                 return null;
             }
-        }
-
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
         }
 
         private static string ToSqlTextList(string list)

@@ -8,7 +8,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MISReports : ValidateConnection
+    public partial class MISReports : ValidateConnection
     {
         #region "Holding Pattern Client"
         public DataTable GetDataForHoldingPatterClient(long vFirmnumber, string vHoldTypeOption,

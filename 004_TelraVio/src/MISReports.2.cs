@@ -1,6 +1,5 @@
 using Ionic.Zip;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Data;
@@ -11,7 +10,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MISReports : ValidateConnection
+    public partial class MISReports : ValidateConnection
     {
         private static string QuoteSqlText(string vValue)
         {

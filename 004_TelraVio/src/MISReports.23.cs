@@ -5,7 +5,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MISReports : ValidateConnection
+    public partial class MISReports : ValidateConnection
     {
 
         public DataTable GetDataForSummaryMakercheckerZoom(long vFirmnumber, DateTime vFromdate, DateTime vTodate,

@@ -9,12 +9,11 @@ using System.Xml.Serialization;
 
 using System.Xml.Schema;
 using TelraVio;
-using ElixirCDSLRE;
 #endregion
 
 namespace TelraVio
 {
-    public class MISReports : ValidateConnection
+    public partial class MISReports : ValidateConnection
     {
         /*
          Desc: CDSL LD and SL and Other modify wise and Upload Enter Date wise report for admin and branch  User with maker group by Client wise
@@ -607,14 +606,6 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-            return value.Replace("'", "''");
-        }
     }//end class
 
 }

@@ -214,10 +214,6 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlLiteral(string vValue)
-        {
-            return vValue == null ? null : vValue.Replace("'", "''");
-        }
         #endregion
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Text;
-using TelraVio.CDSLGlobalVariable;
 
 namespace TelraVio
 {
@@ -21,11 +20,6 @@ namespace TelraVio
             public String lcTableName; 
         }
         #endregion IQueryColumn
-
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         #region MethodGetSubBrokerTrackerReport
 

@@ -5,7 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using Microsoft.Practices.EnterpriseLibrary.Common.Utility;
 using System.Web;
 using System.Security.Cryptography;
 using System.Data.Linq;

@@ -4,7 +4,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MISReports : ValidateConnection
+    public partial class MISReports : ValidateConnection
     {
         private static string EscapeSqlLiteral(string value)
         {

@@ -6,10 +6,6 @@ namespace TelraVio
 {
     public partial class MISReports : ValidateConnection
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string BuildQuotedInList(string value)
         {

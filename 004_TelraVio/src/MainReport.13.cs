@@ -3,7 +3,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         /// <summary>
         /// Generates SQL queries for client transaction reports.

@@ -20,7 +20,7 @@ using System.Linq.Expressions;
 
 namespace TelraVio
 {
-    public class MainReport : TelraVio.ValidateConnection
+    public partial class MainReport : TelraVio.ValidateConnection
     {
         public void Clientholdingquery(StringBuilder vStringHold, StringBuilder vStringNoHold, bool vShowValue, string vDigitalBouncemailFile, int vFirmNumber, string vClosingDate, string vHoldingdate,
             int vExchangeId, string vReportDestination, bool vShowPledgeeHolding, bool vNohold, bool vPermAddr, string vStringCond, string vAddrQuery, string vFormName, string vFinancialyear, string vLedgerDate, bool vExcludeAmc, string vStartDate, string vEndDate,

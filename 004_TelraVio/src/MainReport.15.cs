@@ -5,7 +5,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         public void ClientBillFinancialStquery(StringBuilder vLedger, string vDigital, string vCond, string vDigitalBouncemailFile, string vStartBillDate, string vEndBillDate, string vFinancialyear,
                             int vFirmnumber, string vFormName)

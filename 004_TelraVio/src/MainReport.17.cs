@@ -10,7 +10,6 @@ using System.Diagnostics;
 
 
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using RenveVik;
 
 
 namespace TelraVio
@@ -145,10 +144,6 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlLiteral(string vValue)
-        {
-            return vValue == null ? null : vValue.Replace("'", "''");
-        }
         #endregion
     }
 

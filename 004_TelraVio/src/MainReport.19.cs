@@ -335,10 +335,5 @@ namespace TelraVio
             return dsClientHolding;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-        
     }
 }

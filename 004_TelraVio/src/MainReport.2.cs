@@ -6,7 +6,7 @@ namespace TelraVio
     using System.Data;
 
 
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
 
         private static string EscapeSqlText(string vValue)

@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Reflection.Emit;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
 using System.Security.Cryptography;
 
 
@@ -178,9 +177,5 @@ namespace TelraVio
 
         }
 
-        private static string SqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

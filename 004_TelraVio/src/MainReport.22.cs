@@ -286,10 +286,5 @@ namespace TelraVio
             return tblGetClientFinancialStReport;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

@@ -149,9 +149,5 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlText(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

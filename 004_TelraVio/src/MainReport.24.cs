@@ -351,11 +351,6 @@ namespace TelraVio
             return loDataSet;
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
         private static string BuildSqlInList(string value)
         {
             string list = value.Trim();

@@ -5,7 +5,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         #region "Financial Statement"
 

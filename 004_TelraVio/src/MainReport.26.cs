@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using TelraVio;
-using torvirio.SQl;
 using Ionic.Zip;
 using System.Net.Http;
 

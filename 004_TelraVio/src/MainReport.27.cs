@@ -8,10 +8,6 @@ namespace TelraVio
 {
     public partial class MainReport : ValidateConnection
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? value : value.Replace("'", "''");
-        }
 
         private static string ToNumberList(string value)
         {

@@ -8,38 +8,6 @@ namespace TelraVio
 
     public partial class MainReport : ValidateConnection
     {
-        private static string EscapeSqlText(string value)
-        {
-            if (value == null)
-            {
-                return null;
-            }
-
-            return value.Replace("'", "''");
-        }
-
-        private static string BuildSqlTextList(string value)
-        {
-            var list = value.Trim();
-            if (list.StartsWith("(") && list.EndsWith(")"))
-            {
-                list = list.Substring(1, list.Length - 2);
-            }
-
-            var items = new List<string>();
-            foreach (var part in list.Split(','))
-            {
-                var item = part.Trim();
-                if (item.Length >= 2 && item.StartsWith("'") && item.EndsWith("'"))
-                {
-                    item = item.Substring(1, item.Length - 2).Replace("''", "'");
-                }
-
-                items.Add("'" + EscapeSqlText(item) + "'");
-            }
-
-            return "(" + string.Join(",", items) + ")";
-        }
 
         public DataTable GetListForIsinIPO(long vFirmnumber, DateTime vHolddate, string vIsincode, string vBranch, string vFamilyFrom, string vFamilyTo, ref string lcErrorMessage, bool lbReturnError = false)
         {

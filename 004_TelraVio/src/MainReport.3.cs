@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Text;
-using Oracle.ManagedDataAccess.Types;
 using System.Transactions;
 
 namespace TelraVio

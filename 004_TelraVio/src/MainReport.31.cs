@@ -50,10 +50,5 @@ namespace TelraVio
 
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
-
     }
 }

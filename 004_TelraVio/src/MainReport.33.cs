@@ -213,9 +213,5 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlLiteral(string vValue)
-        {
-            return vValue == null ? null : vValue.Replace("'", "''");
-        }
     }
 }

@@ -4,7 +4,7 @@ using System.Data.SqlClient;
 using Oracle.ManagedDataAccess.Client;
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
        public DataTable GetDataForDematReconSummary(Int64 vFirmnumber, DateTime vFromdate, DateTime vTodate, string vBranchCode, Int32 nInstoption, Int32 vEntrymode, bool vIsPendingQty, ref string lcErrorMessage, bool lbReturnError = false)
         {

@@ -5,7 +5,7 @@ using Oracle.ManagedDataAccess.Client;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         public DataTable GetDataForDematReconDetails(long vFirmnumber, DateTime vFromdate, DateTime vTodate, DateTime vMarketdate, string vBranchCode, int nInstoption, ref string lcErrorMessage, bool lbReturnError = false)
         {

@@ -12,10 +12,9 @@ using System.Data.OleDb;
 using System.Security;
 using System.Net.Http;
 using System.Windows.Forms;
-using LdCDSLFASTDll;
 using System.IO.Compression;
 namespace TelraVio {
-    public class MainReport : ValidateConnection {
+    public partial class MainReport : ValidateConnection {
 
 
         public DataTable GetDataForMarginPledge(Int64 vFirmnumber, DateTime vFromdate, DateTime vTodate,

@@ -3,7 +3,7 @@ using System.Data;
 
 namespace TelraVio;
 
-public class MainReport : ValidateConnection
+public partial class MainReport : ValidateConnection
 {
     public DataTable GetDataForMarginHoldPledge(long vFirmnumber, DateTime vFromdate, DateTime vTodate, string isBranchLogin, string vFINANCIALYEAR, string vLoginName, ref string lcErrorMessage, bool lbReturnError = false)
     {

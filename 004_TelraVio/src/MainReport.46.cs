@@ -559,11 +559,6 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlText(string vcValue)
-        {
-            return vcValue == null ? null : vcValue.Replace("'", "''");
-        }
-
         private static string BuildSqlTextList(string vcList)
         {
             string lcList = vcList.Trim();

@@ -11,7 +11,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace TelraVio
 {
-   public class MainReport:ValidateConnection
+   public partial class MainReport:ValidateConnection
    {
 
 

@@ -3,11 +3,10 @@ using System.Linq;
 using System.Web;
 using System.Data;
 using System.Text;
-using TelraVio.DL;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         
         public DataTable GetListForBranchClientTranZoomquery(long vFirmnumber, DateTime vHolddate, string vIsin, string vClientId, ref string lcErrorMessage, bool lbReturnError = false)

@@ -4,7 +4,7 @@ using Ionic.Zip;
 
 namespace TelraVio
 {
-    public class MainReport: ValidateConnection
+    public partial class MainReport: ValidateConnection
     {
         public void ExceptionalClientholdingquery(
           StringBuilder vStringHold,

@@ -1,4 +1,3 @@
-using NEWCDSLCLOSEINT.Evolution_Sql.Common;
 using System;
 using System.Linq;
 using System.Text;
@@ -7,7 +6,7 @@ using System.Data.Common;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         public void GetClosongACDataForLetter(StringBuilder mCloseACDetailsQuery, StringBuilder lcAuthQuery, StringBuilder lcAuthSignQuery, long lnFirmNumber, string lcQueryCondition, string vBranchLogin, string vLoginName ,string vFINANCIALYEAR)
         {

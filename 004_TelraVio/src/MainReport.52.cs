@@ -350,11 +350,6 @@ namespace TelraVio
         }
         #endregion
 
-        private static string EscapeSqlText(string vValue)
-        {
-            return vValue == null ? null : vValue.Replace("'", "''");
-        }
-
         private static string ToNumericList(string vValue)
         {
             string[] laItems = vValue.Split(',');

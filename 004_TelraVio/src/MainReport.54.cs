@@ -6,7 +6,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
          public DataTable GetDataForTrialBalanceReport(Int64 vFirmnumber, DateTime vFromDate, DateTime vToDate, DateTime vStartDate, string vFinancialyear, string vBranchcode,
            bool vEXCLUDENILBALANCE, int vSORTORDER, string vCLIENTSUMMARY, string vLoginName, string vIsBranchLogin, bool vINCLUDEBRANCHENTRY, ref string lcErrorMessage,

@@ -5,7 +5,7 @@ using System.Data;
 
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
 
         private static string QuoteSafe(string value)

@@ -136,9 +136,5 @@ namespace TelraVio
 
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

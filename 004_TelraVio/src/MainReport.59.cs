@@ -11,11 +11,6 @@ namespace TelraVio
     {
         private DataSet loDataSet = new DataSet();
 
-        private static string QuoteSafe(string vValue)
-        {
-            return vValue == null ? null : vValue.Replace("'", "''");
-        }
-
         public DataSet JVCBMainZoom(Int32 vFirmNumber, string VTrType, string vVouchNumber, string VCurrentYear, ref string lcErrorMessage, bool lbReturnError = false)
         {
             StringBuilder lcSelectCommand = null;

@@ -408,21 +408,5 @@ namespace TelraVio
             return value == null ? null : value.Replace("'", "''");
         }
 
-        // rebuilds a list of codes such as ('A','B') or A,B as a list of quoted SQL string literals
-        private static string BuildSqlInList(string value)
-        {
-            string lcList = value.Trim();
-            if (lcList.StartsWith("(") && lcList.EndsWith(")"))
-            {
-                lcList = lcList.Substring(1, lcList.Length - 2);
-            }
-            IEnumerable<string> loItems = lcList.Split(',')
-                .Select(s => s.Trim())
-                .Select(s => s.Length >= 2 && s.StartsWith("'") && s.EndsWith("'")
-                    ? s.Substring(1, s.Length - 2).Replace("''", "'")
-                    : s)
-                .Select(s => "'" + EscapeSqlLiteral(s) + "'");
-            return "(" + string.Join(",", loItems) + ")";
-        }
     }
 }

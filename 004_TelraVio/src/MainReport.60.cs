@@ -1,11 +1,7 @@
 using System.CodeDom;
 using System.Data.Common;
 using Ionic.Zlib;
-using Matrix.Common.BaseDataSource;
-using Matrix.Common.DataAccessLayer;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data.Utility;
-using Matrix.Common.Security;
 using System.Linq.Expressions;
 
 namespace TelraVio

@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Text;
 namespace TelraVio
 {
-    public class MainReport : ValidateConnection
+    public partial class MainReport : ValidateConnection
     {
         public DataSet GetData(long vFirmnumber, DateTime vFromDate, DateTime vToDate,
   DateTime vHoldingDate, DateTime vMarketDate, DateTime vFinStartDate, string vBranch, string vFamily, int vOption, string vFinancialyear,

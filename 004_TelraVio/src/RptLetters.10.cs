@@ -173,24 +173,5 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeLetterSqlValue(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
-
-        private static string BuildLetterSqlInList(string lcValues)
-        {
-            string lcList = lcValues.Trim();
-            if (lcList.StartsWith("(") && lcList.EndsWith(")"))
-                lcList = lcList.Substring(1, lcList.Length - 2);
-            List<string> loItems = new List<string>();
-            foreach (string lcItem in lcList.Split(','))
-            {
-                string lcTrimmed = lcItem.Trim().Trim('\'').Trim();
-                if (lcTrimmed.Length > 0)
-                    loItems.Add("'" + EscapeLetterSqlValue(lcTrimmed) + "'");
-            }
-            return "(" + string.Join(",", loItems) + ")";
-        }
     }
 }

@@ -125,14 +125,14 @@ namespace TelraVio
                 }
                 lcQuery.AppendLine(lcOrderBy);
 
-                lcmdMaster = ValidateConnection.OraConnection.GetStoredProcCommand("dpcdsl.pk_data.sp_getdatafordislet");
+                lcmdMaster = OraConnection.GetStoredProcCommand("dpcdsl.pk_data.sp_getdatafordislet");
 
-                ValidateConnection.OraConnection.AddInParameter(lcmdMaster, "infirmnumber", DbType.Int64, lnFirmNumber);
-                ValidateConnection.OraConnection.AddInParameter(lcmdMaster, "icfromdate", DbType.String, vFROMDATE.ToString("dd/MM/yyyy"));
-                ValidateConnection.OraConnection.AddInParameter(lcmdMaster, "ictodate", DbType.String, vTODATE.ToString("dd/MM/yyyy"));
-                ValidateConnection.OraConnection.AddInParameter(lcmdMaster, "icunuseddis", DbType.String, vIsunusedslip ? "Y" : "N");
-                ValidateConnection.OraConnection.AddInParameter(lcmdMaster, "icmaindata", DbType.String, lcQuery.ToString());
-                ValidateConnection.OraConnection.AddInParameter(lcmdMaster, "iccond", DbType.String, !string.IsNullOrWhiteSpace(lcCondition) ? lcCondition : " ");
+                OraConnection.AddInParameter(lcmdMaster, "infirmnumber", DbType.Int64, lnFirmNumber);
+                OraConnection.AddInParameter(lcmdMaster, "icfromdate", DbType.String, vFROMDATE.ToString("dd/MM/yyyy"));
+                OraConnection.AddInParameter(lcmdMaster, "ictodate", DbType.String, vTODATE.ToString("dd/MM/yyyy"));
+                OraConnection.AddInParameter(lcmdMaster, "icunuseddis", DbType.String, vIsunusedslip ? "Y" : "N");
+                OraConnection.AddInParameter(lcmdMaster, "icmaindata", DbType.String, lcQuery.ToString());
+                OraConnection.AddInParameter(lcmdMaster, "iccond", DbType.String, !string.IsNullOrWhiteSpace(lcCondition) ? lcCondition : " ");
 
                 DALDatabase.AddCursor(lcmdMaster, "cur_out_1_table");
                 DALDatabase.AddCursor(lcmdMaster, "cur_out_2_table");
@@ -140,7 +140,7 @@ namespace TelraVio
 
                 lcTableNames = new string[] { "TblMain", "TblUnUsedDis", "TblAuthSign" };
 
-                ValidateConnection.OraConnection.LoadDataSet(lcmdMaster, loDataSet, lcTableNames);
+                OraConnection.LoadDataSet(lcmdMaster, loDataSet, lcTableNames);
 
                 lcErrorMessage = "OK";
 

@@ -4,30 +4,11 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Data.Common;
-using ValidateConnection;
 
 namespace TelraVio
 {
-    public partial class RptLetters : ValidateConnection.ValidateConnection
+    public partial class RptLetters : ValidateConnection
     {
-        private static string EscapeSqlText(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
-
-        private static string BuildSqlTextList(string lcList)
-        {
-            string lcItems = lcList.Trim();
-            if (lcItems.StartsWith("(") && lcItems.EndsWith(")"))
-            {
-                lcItems = lcItems.Substring(1, lcItems.Length - 2);
-            }
-            IEnumerable<string> loValues = lcItems.Split(',')
-                .Select(x => x.Trim())
-                .Select(x => x.Length >= 2 && x.StartsWith("'") && x.EndsWith("'") ? x.Substring(1, x.Length - 2).Replace("''", "'") : x)
-                .Select(x => "'" + EscapeSqlText(x) + "'");
-            return "(" + string.Join(",", loValues) + ")";
-        }
 
         public DataSet GetUnPledgeRptData(int lnFirmNumber, string lcSortOption,
              bool lbCodeWise, string lcClientBoIdFrom, string lcClientBoIdTo,

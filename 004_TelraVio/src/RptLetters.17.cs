@@ -274,12 +274,5 @@ namespace TelraVio
             }
         }
 
-        /// <summary>
-        ///  Doubles single quotes so a value can sit inside a quoted SQL literal
-        /// </summary>
-        private static string EscapeSqlLiteral(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
     }
 }

@@ -5,10 +5,6 @@ namespace TelraVio
 { 
     public partial class RptLetters : ValidateConnection
     {
-        private static string EscapeSqlText(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
 
         public DataSet GetDataForClientRematRejectionLetterData(int lnFirmNumber, bool lbCode, string lcClientBoIdFrom, string lcClientBoIdTo, bool lbAlpha, string lcClientNameFrom, string lcClientNameTo, bool lbNone, string lcUdsClients, string lcRNNNoFrom, string lcRNNNoTo, int lnSortOption, DateTime ldDateFrom, DateTime ldDateTo, string vDrfNo,bool vIsrejectiondate, bool vIsBranchlogin, string vFinancialyear,string vUsername,string vReportoutput,ref string lcErrorMessage,bool lbReturnError = false)
         {

@@ -292,21 +292,5 @@ namespace TelraVio
             }
         }
 
-        private static string BuildRtaIdList(string lcIds)
-        {
-            List<string> loIds = new List<string>();
-            foreach (string lcPart in lcIds.Trim().TrimStart('(').TrimEnd(')').Split(','))
-            {
-                string lcId = lcPart.Trim().Trim('\'').Trim();
-                if (lcId.Length == 0)
-                {
-                    continue;
-                }
-                long lnId = long.Parse(lcId, System.Globalization.CultureInfo.InvariantCulture);
-                loIds.Add(lnId.ToString(System.Globalization.CultureInfo.InvariantCulture));
-            }
-            return "(" + string.Join(",", loIds) + ")";
-        }
-
     }
 }

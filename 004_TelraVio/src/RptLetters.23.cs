@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Globalization;
 using Oracle.ManagedDataAccess.Client;
-using TelraVio.Common;
 
 namespace TelraVio
 {
@@ -223,11 +222,6 @@ namespace TelraVio
                 lcErrorMessage = ex.StackTrace.ToString();
                 return null;
             }
-        }
-
-        private static string EscapeSqlLiteral(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
         }
 
         private static string ValidateLiteralList(string lcList)

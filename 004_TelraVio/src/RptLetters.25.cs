@@ -161,14 +161,6 @@ namespace TelraVio
 
 
 
-        private static string ToNumericInList(string lcValues)
-        {
-            var loIds = lcValues.Trim().TrimStart('(').TrimEnd(')')
-                .Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
-                .Select(x => Convert.ToInt64(x.Trim().Trim('\'').Trim()));
-            return "(" + string.Join(",", loIds) + ")";
-        }
-
         public DataTable GetRTADestatPendingListSingleData(long lnFirmNumber, ref string lcErrorMessage)
         {
             string lcQuery = string.Empty;

@@ -341,27 +341,5 @@ namespace TelraVio
             }
         }
 
-        private static string BuildRtaIdList(string lcIdList)
-        {
-            string lcTrimmed = lcIdList.Trim();
-            if (lcTrimmed.StartsWith("(") && lcTrimmed.EndsWith(")"))
-            {
-                lcTrimmed = lcTrimmed.Substring(1, lcTrimmed.Length - 2);
-            }
-
-            List<string> loIds = new List<string>();
-            foreach (string lcPart in lcTrimmed.Split(','))
-            {
-                string lcId = lcPart.Trim().Trim('\'').Trim();
-                Int64 lnId;
-                if (!Int64.TryParse(lcId, NumberStyles.Integer, CultureInfo.InvariantCulture, out lnId))
-                {
-                    return null;
-                }
-                loIds.Add(lnId.ToString(CultureInfo.InvariantCulture));
-            }
-
-            return "(" + string.Join(",", loIds) + ")";
-        }
     }
 }

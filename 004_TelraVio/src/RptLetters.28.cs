@@ -8,20 +8,6 @@ namespace TelraVio
 {
     public partial class RptLetters:ValidateConnection
     {
-        private static string EscapeSqlText(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
-
-        private static string BuildSqlTextList(string lcValues)
-        {
-            string[] laItems = lcValues.Trim().TrimStart('(').TrimEnd(')').Split(',')
-                .Select(lcItem => lcItem.Trim().Trim('\'').Trim())
-                .Where(lcItem => lcItem.Length > 0)
-                .Select(lcItem => "'" + EscapeSqlText(lcItem) + "'")
-                .ToArray();
-            return "(" + (laItems.Length > 0 ? string.Join(",", laItems) : "null") + ")";
-        }
 
         #region DRN Single Demat Setup Letter
         public DataTable GetDrnSingleClientDematSetupLetter(long lnFirmNumber, DateTime ldDateFrom, DateTime ldToDate, long? lnDrnno, Boolean vIsBranchlogin, string vFinancialyear, string vUsername, ref string lcErrorMessage)

@@ -6,8 +6,6 @@ using System.Data;
 using System.Text;
 using System.Linq;
 using System.Globalization;
-using Reports;
-using MyFunLib;
 using Ionic.Zip;
 #endregion
 #region "NAME SPACE"

@@ -6,26 +6,6 @@ namespace TelraVio
 {
    public partial class RptLetters: ValidateConnection
    {
-       private static string EscapeSqlText(string lcValue)
-       {
-           return lcValue == null ? lcValue : lcValue.Replace("'", "''");
-       }
-
-       private static string BuildSqlTextList(string lcList)
-       {
-           string lcItems = lcList.Trim();
-           if (lcItems.StartsWith("(") && lcItems.EndsWith(")"))
-               lcItems = lcItems.Substring(1, lcItems.Length - 2);
-           List<string> loItems = new List<string>();
-           foreach (string lcItem in lcItems.Split(','))
-           {
-               string lcValue = lcItem.Trim();
-               if (lcValue.Length >= 2 && lcValue.StartsWith("'") && lcValue.EndsWith("'"))
-                   lcValue = lcValue.Substring(1, lcValue.Length - 2).Replace("''", "'");
-               loItems.Add("'" + EscapeSqlText(lcValue) + "'");
-           }
-           return "(" + string.Join(",", loItems) + ")";
-       }
 
        //----print rejection pledge slips warning /irregularities letter ----------
        public DataSet GetDataForInternalRejectionPledgeLetterData(int lnFirmNumber,bool lbCode, string lcClientBoIdFrom, string lcClientBoIdTo, bool lbAlpha, string lcClientNameFrom, string lcClientNameTo,

@@ -392,29 +392,5 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlText(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
-
-        private static string ToSqlInList(string lcValues)
-        {
-            string lcBody = lcValues.Trim();
-            if (lcBody.StartsWith("(") && lcBody.EndsWith(")"))
-            {
-                lcBody = lcBody.Substring(1, lcBody.Length - 2);
-            }
-            List<string> lsItems = new List<string>();
-            foreach (string lcItem in lcBody.Split(','))
-            {
-                string lcCode = lcItem.Trim();
-                if (lcCode.Length >= 2 && lcCode.StartsWith("'") && lcCode.EndsWith("'"))
-                {
-                    lcCode = lcCode.Substring(1, lcCode.Length - 2).Replace("''", "'");
-                }
-                lsItems.Add("'" + EscapeSqlText(lcCode) + "'");
-            }
-            return "(" + string.Join(",", lsItems) + ")";
-        }
     }
 }

@@ -73,7 +73,7 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(lcUdsClients) & lbNone)
                 {
-                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in ({0}) ", ToSqlInList(lcUdsClients));
+                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in ({0}) ", ToSqlValueList(lcUdsClients));
                 }
 
                 if (!string.IsNullOrWhiteSpace(lcDRNNoFrom) && !string.IsNullOrWhiteSpace(lcDRNNoTo))
@@ -84,7 +84,7 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(vDrfNo))
                 {
-                    lcWhere += string.Format(" And TBLCDSLRESTAT.cmfrrfnumber in ({0})  ", ToSqlInList(vDrfNo));
+                    lcWhere += string.Format(" And TBLCDSLRESTAT.cmfrrfnumber in ({0})  ", ToSqlValueList(vDrfNo));
                 }
 
                 if (lnSortOption == 0)
@@ -261,7 +261,7 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(lcUdsClients) & lbNone)
                 {
-                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in ({0}) ", ToSqlInList(lcUdsClients));
+                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in ({0}) ", ToSqlValueList(lcUdsClients));
                 }
 
                 if (!string.IsNullOrWhiteSpace(lcDRNNoFrom) && !string.IsNullOrWhiteSpace(lcDRNNoTo))
@@ -422,7 +422,7 @@ namespace TelraVio
             }
         }
 
-        private static string ToSqlInList(string lcList)
+        private static string ToSqlValueList(string lcList)
         {
             string lcItems = lcList.Trim();
             if (lcItems.StartsWith("(") && lcItems.EndsWith(")"))

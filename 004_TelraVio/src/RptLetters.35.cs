@@ -7,7 +7,7 @@ using System.Text;
 
 namespace TelraVio
 {
-    public class RptLetters: ValidateConnection
+    public partial class RptLetters: ValidateConnection
     {
 
       #region regarding restate and reject letter
@@ -170,17 +170,6 @@ namespace TelraVio
                 lcErrorMessage = ex.StackTrace.ToString();
                 return null;
             }
-        }
-
-    private static string BuildRtaIdList(string lcRtaIds)
-        {
-            var laIds = lcRtaIds.Trim().TrimStart('(').TrimEnd(')')
-                .Split(',')
-                .Where(lcId => !string.IsNullOrWhiteSpace(lcId))
-                .Select(lcId => long.Parse(lcId.Trim().Trim('\'').Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture)
-                    .ToString(CultureInfo.InvariantCulture))
-                .ToArray();
-            return "(" + string.Join(",", laIds) + ")";
         }
 
     /// <summary>

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Dynamic;
 using System.Data;
-using SELSANOR_Ent;
 using Oracle.ManagedDataAccess.Client;
 
 using Ionic.Zip;
@@ -17,7 +16,6 @@ namespace TelraVio
 {
     public partial class RptLetters : ValidateConnection
     {
-        DataSet loDataSet;
 
         private static string SqlText(string lcValue)
         {

@@ -9,7 +9,7 @@ using TelraVio;
 
 namespace TelraVio
 {
-    public class RptLetters : ValidateConnection
+    public partial class RptLetters : ValidateConnection
     {
 
         #region FreezeUnfreeze
@@ -396,25 +396,6 @@ namespace TelraVio
         }
         #endregion
         private DataSet loDataSet = new DataSet();
-
-        private static string SqlText(string lcValue)
-        {
-            return lcValue == null ? null : lcValue.Replace("'", "''");
-        }
-
-        private static string SqlInList(string lcValues)
-        {
-            string lcList = lcValues.Trim();
-            if (lcList.Length >= 2 && lcList.StartsWith("(") && lcList.EndsWith(")"))
-                lcList = lcList.Substring(1, lcList.Length - 2);
-            List<string> loItems = new List<string>();
-            foreach (string lcItem in lcList.Split(','))
-            {
-                string lcCode = lcItem.Trim().Trim('\'').Trim();
-                loItems.Add("'" + SqlText(lcCode) + "'");
-            }
-            return "(" + string.Join(",", loItems) + ")";
-        }
 
         private struct lcQueryList
         {

@@ -5,13 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Data.OleDb;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data.Sql;
 using Oracle.ManagedDataAccess.Client;
 using Ionic.Zip;
 
 namespace TelraVio
 {
-    public class RptLetters : ValidateConnection
+    public partial class RptLetters : ValidateConnection
     {
         public DataTable GetClientListForWelcomeLetter(int lnFirmNumber,DateTime ldFromDate,DateTime ldToDate,bool vIsBranchlogin,string vFinancialyear,string vUsername,ref string lcErrorMessage)
         {
@@ -46,9 +45,5 @@ namespace TelraVio
             }
         }
 
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
     }
 }

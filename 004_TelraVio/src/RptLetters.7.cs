@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 namespace TelraVio
 {
-    public class RptLetters : ValidateConnection
+    public partial class RptLetters : ValidateConnection
     { 
         private static string SqlQuote(string value)
         {

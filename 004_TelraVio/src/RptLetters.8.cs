@@ -8,10 +8,6 @@ namespace TelraVio
 {
     public partial class RptLetters : ValidateConnection
     {
-        private static string EscapeSqlLiteral(string value)
-        {
-            return value == null ? null : value.Replace("'", "''");
-        }
 
         private static string RequireSqlLiteralList(string value)
         {

@@ -1,4 +1,3 @@
-using CDCSL.ErrorLogging;
 using TelraVio;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System;
@@ -319,16 +318,6 @@ namespace TelraVio
                 }
                 return null;
             }
-        }
-
-        private static string BuildRtaIdList(string lcRtaList)
-        {
-            List<string> lcIds = new List<string>();
-            foreach (Match loMatch in Regex.Matches(lcRtaList, "[0-9]+"))
-            {
-                lcIds.Add(loMatch.Value);
-            }
-            return "(" + string.Join(",", lcIds) + ")";
         }
 
         public DataTable GetRTADematSetupListSingleDrnData(int lnFirNumber, DateTime vFromDate, DateTime vTodate, long? lnSrNo, ref string lcErrorMessage)

@@ -13,8 +13,8 @@ namespace TelraVio
     {
         private DbDataReader loDbDataReader;
         private int lnCdslDiet; string lcLdConString = string.Empty;
-        public object OraConnection { get; set; }
-        public object vCurUserObj { get; set; }
+        public dynamic OraConnection { get; set; }
+        public dynamic vCurUserObj { get; set; }
 
         public string checkRoles(string lcRoleCode, string lcuserid, Int16 lnmenuid = 0)
         {

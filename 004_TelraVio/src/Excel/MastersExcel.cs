@@ -1,4 +1,3 @@
-using TelraVio.app_code;
 using System;
 using System.Data;
 using System.Diagnostics;
