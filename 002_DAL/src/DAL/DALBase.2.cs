@@ -26,6 +26,9 @@ namespace DAL
         {
             // Works on a copy so that decrypting the password does not change the caller's UserSC.
             CurrUserObj = vCurrUserObj.CreateCopy();
+            // On the copy, a branch login with ALLOWHOLOGIN set becomes a non-branch login.
+            if (CurrUserObj.IsBranchLogin == "Y" && CurrUserObj.ALLOWHOLOGIN)
+                CurrUserObj.IsBranchLogin = "N";
 
             // The password stays decrypted only while the database is opened and is encrypted
             // again right after.

@@ -162,6 +162,37 @@ namespace DAL
             }
         }
 
+        /// <summary>
+        /// Looks up the ISIN as of the day before the given closing date, sent as dd/MM/yyyy text.
+        /// </summary>
+        public static void CheckAndRetrieveISIN(string vISIN, DateTime vClosingDate, UserSC vUserSC, DALBase.BorrowReader vBorrowReader)
+        {
+            DbCommand cmd = null;
+            Database userDatabase = null;
+
+            try
+            {
+                userDatabase = DALDatabase.GetDatabase(vUserSC, true);
+
+                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.Pk_executequerymasters.sp_getisindetails");
+
+                userDatabase.AddInParameter(cmd, "ISINCODE", System.Data.DbType.String, vISIN);
+                userDatabase.AddInParameter(cmd, "icclosingdate", System.Data.DbType.String, vClosingDate.AddDays(-1).ToString("dd/MM/yyyy"));
+
+                DALDatabase.AddCursor(userDatabase, cmd, "cur_out_first_table");
+
+                DALDatabase.ExecuteReader(userDatabase, cmd, vBorrowReader, true);
+            }
+            catch (Exception ex)
+            {
+                DALException.SendException(ex);
+            }
+            finally
+            {
+                if (cmd != null) cmd.Dispose();
+            }
+        }
+
         public static string GetClientName(int vFirmNumber, string vClientBOID, UserSC vUserSC, string vHelpstring = null)
         {
             DbCommand cmd = null;
@@ -320,6 +351,14 @@ namespace DAL
             {
                 if (cmd != null) cmd.Dispose();
             }
+        }
+
+        /// <summary>
+        /// Bank details of the logged-in user's own firm.
+        /// </summary>
+        public static void GetBankDetails(UserSC vUserSC, DALBase.BorrowReader vBorrowReader)
+        {
+            GetBankDetails(vUserSC.NFirmNumber, vUserSC, vBorrowReader);
         }
 
         public static void GetCDSLChargeCode(int vFIRMNUMBER, UserSC vUserSC, DALBase.BorrowReader vBorrowReader)

@@ -5,7 +5,6 @@ using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using BelmeRa.Model;
-using BelmeRa.Model.Util;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Export;
 using System.Linq;

@@ -4,8 +4,6 @@ using System.Data.Common;
 using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Common;
-using BelmeRa.Model.Exceptions;
 
 namespace DAL
 {

@@ -3449,6 +3449,7 @@ namespace DAL
         /// Standalone off-market save.
         /// </summary>
         public const string SaveOffMarket = "dpcdsl.sp_offmarketwpf";
+        public const string CheckISINDetails = "dpcdsl.Pk_executequerymasters.sp_getisindetails";
 
         // Loose Slip
         public const string CheckSlipForLooseSlip = "dpcdsl.PK_getbodetails.sp_checkslipnumber";

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using BelmeRa.Model.Settings;
 using BelmeRa.Model.Authentication;
 using System.Net;
 
