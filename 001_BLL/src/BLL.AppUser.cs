@@ -13,7 +13,6 @@ using System.ServiceModel.Channels;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 
-using BelmeRa.Utility;
 
 using DAL;
 #endregion

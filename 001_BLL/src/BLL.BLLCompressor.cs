@@ -9,10 +9,7 @@ using System.Configuration;
 
 using BelmeRa;
 using BelmeRa.Model;
-using BelmeRa.Utility;
-using BelmeRa.Resource;
 
-using DAL.Generic.Finders;
 
 using System.Collections.Generic;
 using System.IO.Compression;
@@ -22,7 +19,6 @@ using Chilkat;
 
 using System.Diagnostics;
 using Ionic.Zip;
-using Ionic.Zlib;
 #endregion
 
 namespace BLL

@@ -7,7 +7,6 @@ using System.Data.Common;
 using System.Text;
 using System.Data.SqlClient;
 using BelmeRa.Model;
-using BelmeRa.Utility;
 using BelmeRa.Model.Import;
 using DAL;
 #endregion
@@ -90,7 +89,7 @@ namespace BLL
             string[] mColumn;
             List<RecoTranHoldingDP57SC> mlistRecoTranHoldingDP57SC = null;
             if (!vDbDataReader.HasRows) return null;
-            mColumn = BelmeRa.Utility.ReaderHelper.GetColumnNames(vDbDataReader);
+            mColumn = ReaderHelper.GetColumnNames(vDbDataReader);
             mlistRecoTranHoldingDP57SC = vDbDataReader
                 .Cast<DbDataRecord>()
                 .Select(dr => new RecoTranHoldingDP57SC()

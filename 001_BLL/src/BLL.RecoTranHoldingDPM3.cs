@@ -6,7 +6,6 @@ using System.Data.Common;
 using System.Text;
 using System.Data.SqlClient;
 using BelmeRa.Model;
-using BelmeRa.Utility;
 using BelmeRa.Model.Import;
 using DAL;
 #endregion

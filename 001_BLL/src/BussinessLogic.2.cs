@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using BLL.ExtenssionMethods;
 using DAL;
 using Ionic.Zip;
 using BelmeRa.Model;

@@ -13,7 +13,7 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using DAL;
-using Model.Masters.Client;
+using BelmeRa.Model.Masters.Client;
 
 namespace BLL
 {
@@ -23,9 +23,9 @@ namespace BLL
         /// Handed unchanged to every ExportBoDAL this class creates, so each call runs for the user
         /// supplied at construction.
         /// </summary>
-        private Model.Authentication.UserSC CurrUserObj { get; set; }
+        private BelmeRa.Model.Authentication.UserSC CurrUserObj { get; set; }
 
-        public ExportBoBLL(Model.Authentication.UserSC vCurrUserObj)
+        public ExportBoBLL(BelmeRa.Model.Authentication.UserSC vCurrUserObj)
         {
             CurrUserObj = vCurrUserObj;
         }
@@ -35,15 +35,15 @@ namespace BLL
         /// followed by POA master rows and their caption/value rows; for any other export type, by
         /// account summary rows and their caption/value rows.
         /// </summary>
-        public Model.ServiceResponse GetExportBoRecords(Int32 vFirmNumber, Model.ExportType vExportType)
+        public BelmeRa.Model.ServiceResponse GetExportBoRecords(Int32 vFirmNumber, BelmeRa.Model.ExportType vExportType)
         {
-            Model.ServiceResponse mBoBuildResp = null;
-            Model.ListContainer mBoBuildContainer = new Model.ListContainer();
-            List<Model.Export.TempBODetailsValuesSC> BoDetails = null;
-            List<Model.Export.TempBODetailsSC> mTempBoDetailsSC = null;
-            List<Model.Export.TempExportDetailsSC> mTempExportDetailsSC = null;
+            BelmeRa.Model.ServiceResponse mBoBuildResp = null;
+            BelmeRa.Model.ListContainer mBoBuildContainer = new BelmeRa.Model.ListContainer();
+            List<BelmeRa.Model.Export.TempBODetailsValuesSC> BoDetails = null;
+            List<BelmeRa.Model.Export.TempBODetailsSC> mTempBoDetailsSC = null;
+            List<BelmeRa.Model.Export.TempExportDetailsSC> mTempExportDetailsSC = null;
             List<POADetailsValuesSC> mPOADetailsValuesSC = null;
-            List<Model.Masters.MasterPOASC> mMasterPOASC = null;
+            List<BelmeRa.Model.Masters.MasterPOASC> mMasterPOASC = null;
             ExportBoDAL mExportBoDAL = new ExportBoDAL(CurrUserObj);
             mExportBoDAL.GetExportBoRecords(vFirmNumber, vExportType,
                 vReader =>
@@ -51,7 +51,7 @@ namespace BLL
                     // Each NextResult call moves to the next result set, so the Fill calls must
                     // stay in the order the data layer returns them; swapping two would map rows
                     // against the wrong columns.
-                    if (vExportType == Model.ExportType.CDSLPOA)
+                    if (vExportType == BelmeRa.Model.ExportType.CDSLPOA)
                     {
                         mTempExportDetailsSC = FillExportDetails(vReader);
                         vReader.NextResult();
@@ -81,11 +81,11 @@ namespace BLL
         /// Reads only the caption/value rows for the one account ID given; the container holds that
         /// single list, which is null when the reader has no rows.
         /// </summary>
-        public Model.ServiceResponse GetExportBORecordsDetails(Int32 vFirmNumber, String vboid, Model.ExportType vExportType)
+        public BelmeRa.Model.ServiceResponse GetExportBORecordsDetails(Int32 vFirmNumber, String vboid, BelmeRa.Model.ExportType vExportType)
         {
-            Model.ServiceResponse mBoBuildResp = null;
-            Model.ListContainer mBoBuildContainer = new Model.ListContainer();
-            List<Model.Export.TempBODetailsValuesSC> BoDetails = null;
+            BelmeRa.Model.ServiceResponse mBoBuildResp = null;
+            BelmeRa.Model.ListContainer mBoBuildContainer = new BelmeRa.Model.ListContainer();
+            List<BelmeRa.Model.Export.TempBODetailsValuesSC> BoDetails = null;
 
             ExportBoDAL mExportBoDAL = new ExportBoDAL(CurrUserObj);
             mExportBoDAL.GetExportBORecordsDetails(vFirmNumber,vboid, vExportType,
@@ -105,7 +105,7 @@ namespace BLL
         /// does it gather the named files into a new subfolder of the upload location; the message
         /// is returned either way.
         /// </summary>
-        public String ExportBoRecords(Model.Export.TempExportParamSC vTempExportParamSC, out Model.Export.TempExportParamSC vOutTempExportParamSC)
+        public String ExportBoRecords(BelmeRa.Model.Export.TempExportParamSC vTempExportParamSC, out BelmeRa.Model.Export.TempExportParamSC vOutTempExportParamSC)
         {
             string mRetMsg = null;
             ExportBoDAL mExportBoDAL = null;
@@ -156,9 +156,9 @@ namespace BLL
         /// Returns null, not an empty list, when the result set has no rows, and the caller stores
         /// that null in the container as is.
         /// </summary>
-        private static List<Model.Export.TempBODetailsSC> FillBoDetails(DbDataReader vDbDataReader)
+        private static List<BelmeRa.Model.Export.TempBODetailsSC> FillBoDetails(DbDataReader vDbDataReader)
         {
-            List<Model.Export.TempBODetailsSC> mStatusList = null;
+            List<BelmeRa.Model.Export.TempBODetailsSC> mStatusList = null;
             String[] mColumns = null;
             if (!vDbDataReader.HasRows) return null;
 
@@ -166,7 +166,7 @@ namespace BLL
             // the two dates; the other columns use the plain getters.
             mColumns = vDbDataReader.GetColumnNames();
 
-            mStatusList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new Model.Export.TempBODetailsSC
+            mStatusList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new BelmeRa.Model.Export.TempBODetailsSC
             {
 
                 CDPINTERNALREFERENCENO = dr.GetString("CDPINTERNALREFERENCENO"),
@@ -179,13 +179,13 @@ namespace BLL
             return mStatusList;
         }
 
-        private static List<Model.Export.TempExportDetailsSC> FillExportDetails(DbDataReader vDbDataReader)
+        private static List<BelmeRa.Model.Export.TempExportDetailsSC> FillExportDetails(DbDataReader vDbDataReader)
         {
-            List<Model.Export.TempExportDetailsSC> mStatusList = null;
+            List<BelmeRa.Model.Export.TempExportDetailsSC> mStatusList = null;
             if (!vDbDataReader.HasRows) return null;
             // Status codes S and F become SUCCESS and FAILED; any other code, such as P, passes
             // through unchanged.
-            mStatusList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new Model.Export.TempExportDetailsSC
+            mStatusList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new BelmeRa.Model.Export.TempExportDetailsSC
             {
                 CIMPEXPDATE = dr.GetDateTime("CIMPEXPDATE"),
                 CIMPEXPTIME = dr.GetString("CIMPEXPTIME"),
@@ -203,16 +203,16 @@ namespace BLL
         /// Maps caption/value rows, one row per displayed field; both public read methods use it,
         /// and the account ID is read through TryGetString with the column list.
         /// </summary>
-        private List<Model.Export.TempBODetailsValuesSC> FillBoDetailsValuesSC(DbDataReader vDbDataReader)
+        private List<BelmeRa.Model.Export.TempBODetailsValuesSC> FillBoDetailsValuesSC(DbDataReader vDbDataReader)
         {
-            List<Model.Export.TempBODetailsValuesSC> mBodetailsList = null;
+            List<BelmeRa.Model.Export.TempBODetailsValuesSC> mBodetailsList = null;
             String[] mColumns = null;
 
             if (!vDbDataReader.HasRows) return null;
 
             mColumns = vDbDataReader.GetColumnNames();
 
-            mBodetailsList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new Model.Export.TempBODetailsValuesSC
+            mBodetailsList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new BelmeRa.Model.Export.TempBODetailsValuesSC
             {
                 CCAPTION = dr.GetString("CCAPTION"),
                 CCOLUMNVALUE = dr.GetString("CCOLUMNVALUE"),
@@ -231,7 +231,7 @@ namespace BLL
 
             if (!vDbDataReader.HasRows) return null;
 
-            mMasterPOADetailsValuesSC = vDbDataReader.Cast<DbDataRecord>().Select(dr => new Model.Masters.Client.POADetailsValuesSC
+            mMasterPOADetailsValuesSC = vDbDataReader.Cast<DbDataRecord>().Select(dr => new BelmeRa.Model.Masters.Client.POADetailsValuesSC
             {
 
                 CCAPTION = dr.GetString("CCAPTION"),
@@ -241,13 +241,13 @@ namespace BLL
             return mMasterPOADetailsValuesSC;
         }
 
-        private List<Model.Masters.MasterPOASC> FillPOADetailsSC(DbDataReader vDbDataReader)
+        private List<BelmeRa.Model.Masters.MasterPOASC> FillPOADetailsSC(DbDataReader vDbDataReader)
         {
-            List<Model.Masters.MasterPOASC> mBodetailsList = null;
+            List<BelmeRa.Model.Masters.MasterPOASC> mBodetailsList = null;
 
             if (!vDbDataReader.HasRows) return null;
 
-            mBodetailsList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new Model.Masters.MasterPOASC
+            mBodetailsList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new BelmeRa.Model.Masters.MasterPOASC
             {
                 CPOAINTERNALREFID = dr.GetString("CPOAINTERNALREFID"),
                 CACCOUNTNAME = dr.GetString("CACCOUNTNAME")

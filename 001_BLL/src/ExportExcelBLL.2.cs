@@ -7,7 +7,7 @@ using System.Linq;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 
 namespace BLL
@@ -308,6 +308,19 @@ namespace BLL
                 lName = lColumn[0];
             }
             return lName;
+        }
+        /// <summary>
+        /// Export the given Datatable and Settings as Excel File
+        /// </summary>
+        /// <param name="vDbDataReader">DataTable</param>
+        /// <param name="vFilePath">FilePath</param>
+        /// <param name="vExcelSettingsSC">ExcelSettings</param>
+        public void ExportToExcel(DataTable vDbDataReader, string vFilePath, ExcelSettingsSC vExcelSettingsSC)
+        {
+            // Every GenerateExcel case goes through this method, so changing the output here
+            // changes it for all windows. The actual writing is done by BLLConverter.WriteCsv from
+            // the table and the path.
+            BLLConverter.WriteCsv(vDbDataReader, vFilePath);
         }
 
         /// <summary>

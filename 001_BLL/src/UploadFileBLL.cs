@@ -8,7 +8,7 @@ using System.Security.Principal;
 using System.Net;
 using System.Runtime.InteropServices;
 using DAL;
-using Model;
+using BelmeRa.Model;
 using System.Diagnostics;
 using System.Text.RegularExpressions;
 

@@ -7,7 +7,7 @@ using System.Linq;
 using DAL;
 using DAL.Authentication;
 using BelmeRa.Model.Admin;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.Authentication;
 
 namespace BLL.Authentication

@@ -9,9 +9,7 @@ using BelmeRa.Model.Helpers;
 using BLL.Authentication;
 using BelmeRa.DAL.Helpers;
 using DAL;
-using BelmeRa.BLL;
 using BelmeRa.DAL;
-using BelmeRa.Helpers;
 
 
 namespace BLL.Helpers

@@ -24,6 +24,8 @@ namespace DAL
 
         public DALBase(UserSC vCurrUserObj)
         {
+            // The user of the call being served on this thread, read by BLLCompressor.
+            BelmeRa.User.Current = vCurrUserObj;
             // Works on a copy so that decrypting the password does not change the caller's UserSC.
             CurrUserObj = vCurrUserObj.CreateCopy();
             // On the copy, a branch login with ALLOWHOLOGIN set becomes a non-branch login.

@@ -1,0 +1,12 @@
+/*
+ * A message used on letters and reports: its code, description and text.
+ */
+namespace BelmeRa.Model.Masters
+{
+    public class LetterReportMessageSC : ModelBase<LetterReportMessageSC>
+    {
+        private int _NCODE; public int NCODE { get { return _NCODE; } set { SetValue(ref _NCODE, value, nameof(NCODE)); } }
+        private string _CCODEDESC; public string CCODEDESC { get { return _CCODEDESC; } set { SetValue(ref _CCODEDESC, value, nameof(CCODEDESC)); } }
+        private string _CCODEDATA; public string CCODEDATA { get { return _CCODEDATA; } set { SetValue(ref _CCODEDATA, value, nameof(CCODEDATA)); } }
+    }
+}

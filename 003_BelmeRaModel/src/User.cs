@@ -1,0 +1,22 @@
+/*
+ * The signed-in user whose call runs on this thread. Every data access object is built with that
+ * user (DAL.DALBase sets it), and BLLCompressor and UploadFileBLL read it to know whether the
+ * client is a branch or cloud-database client, which takes its replies serialized.
+ */
+using System;
+using BelmeRa.Model.Authentication;
+
+namespace BelmeRa
+{
+    public static class User
+    {
+        [ThreadStatic]
+        private static UserSC _Current;
+
+        public static UserSC Current
+        {
+            get { return _Current; }
+            set { _Current = value; }
+        }
+    }
+}
