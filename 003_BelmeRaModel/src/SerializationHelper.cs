@@ -35,8 +35,11 @@ namespace BelmeRa.Model
 
         public static class DataContract
         {
+            /// <summary>Nothing stored (empty text) reads as no settings, default(T).</summary>
             public static T Deserialize<T>(string vXml)
             {
+                if (string.IsNullOrWhiteSpace(vXml))
+                    return default(T);
                 using (XmlReader vReader = XmlReader.Create(new StringReader(vXml)))
                 {
                     return (T)new DataContractSerializer(typeof(T)).ReadObject(vReader);

@@ -1,7 +1,8 @@
 /*
- * The signed-in user whose call runs on this thread. Every data access object is built with that
- * user (DAL.DALBase sets it), and BLLCompressor and UploadFileBLL read it to know whether the
- * client is a branch or cloud-database client, which takes its replies serialized.
+ * The signed-in user whose call runs on this thread. Every database connection is opened for that
+ * user (DAL.DALDatabase.GetDatabase and DAL.DALBase set it), and BLLCompressor and UploadFileBLL
+ * read it to know whether the client is a branch or cloud-database client, which takes its replies
+ * serialized.
  */
 using System;
 using BelmeRa.Model.Authentication;

@@ -24,8 +24,6 @@ namespace DAL
 
         public DALBase(UserSC vCurrUserObj)
         {
-            // The user of the call being served on this thread, read by BLLCompressor.
-            BelmeRa.User.Current = vCurrUserObj;
             // Works on a copy so that decrypting the password does not change the caller's UserSC.
             CurrUserObj = vCurrUserObj.CreateCopy();
             // On the copy, a branch login with ALLOWHOLOGIN set becomes a non-branch login.
@@ -39,6 +37,8 @@ namespace DAL
             currentDatabase = DALDatabase.GetDatabase(CurrUserObj, false);
 
             CurrUserObj.Password = EncryptionUtility.Encrypt(CurrUserObj.Password);
+            // The caller's user, not the copy whose login may have been changed above.
+            BelmeRa.User.Current = vCurrUserObj;
             
         }
 

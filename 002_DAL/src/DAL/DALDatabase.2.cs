@@ -32,6 +32,8 @@ namespace DAL
         internal static EntDatabase GetDatabase(UserSC vUserSC, bool DecryptPassword = false)
         {
             string conStr = string.Empty;
+            // The user of the call being served on this thread, read by BLLCompressor.
+            BelmeRa.User.Current = vUserSC;
             try
             {
                 // Branch logins get a connection string with pooling off, so each connection is

@@ -1,0 +1,61 @@
+using System;
+using System.IO;
+using BelmeRa.Model;
+using BLL;
+using Oracle.ManagedDataAccess;
+using Xunit;
+using static BelmeRa.Tests.BLL.TestSupport;
+
+namespace BelmeRa.Tests.BLL
+{
+    public class ExportExcelBLLTests : IDisposable
+    {
+        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-export-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        private readonly string mUploadLocation = BLLPathHelper.AppUploadLocation;
+
+        public ExportExcelBLLTests()
+        {
+            BLLPathHelper.AppUploadLocation = mFolder;
+        }
+
+        public void Dispose()
+        {
+            BLLPathHelper.AppUploadLocation = mUploadLocation;
+            if (Directory.Exists(mFolder))
+                Directory.Delete(mFolder, true);
+        }
+
+        private static ExcelOptionSC BranchExport()
+        {
+            return new ExcelOptionSC { ExcelOption = WindowType.BOMASTER_BRANCH, FirmNumber = 1 };
+        }
+
+        [Fact]
+        public void GenerateExcelWritesTheBranchMasterToANewFileInTheUploadFolder()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("from tblcdslbrmast,TBLCDSLCOMPANY",
+                Table("DP ID,Branch Code,Branch Name", Row(12345L, "HO", "Head Office"), Row(12345L, "PN", "Pune")));
+
+            string vFileName = new ExportExcelBLL(User()).GenerateExcel(BranchExport());
+
+            Assert.StartsWith("BOMASTER_BRANCH_", vFileName);
+            string[] vLines = File.ReadAllLines(mFolder + vFileName);
+            Assert.Equal("DP ID,Branch Code,Branch Name", vLines[0]);
+            Assert.Equal("12345,PN,Pune", vLines[2]);
+            Assert.Contains("tblcdslbrmast.nfirmnumber = 1", Sent("from tblcdslbrmast").CommandText);
+            Assert.Equal(Login, Sent("CKEY = 'ExcelSettings'")["CUSER"]);
+        }
+
+        [Fact]
+        public void GenerateExcelReportsAnExportWithoutRows()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("from tblcdslbrmast,TBLCDSLCOMPANY", Table("DP ID,Branch Code,Branch Name"));
+
+            CustomException vError = Assert.Throws<CustomException>(() => new ExportExcelBLL(User()).GenerateExcel(BranchExport()));
+
+            Assert.Contains("No data found", vError.Message);
+        }
+    }
+}
