@@ -60,7 +60,7 @@ namespace BelmeRa.DAL.Reports
                 vDataSet = vMainReport.HoldingTypeWiseReportData(vHoldingTypeWiseReportSC.NFIRMNUMBER, vHoldingTypeWiseReportSC.ZeroHolding, vHoldingTypeWiseReportSC.DFROMDATE, vHoldingTypeWiseReportSC.DMARKETDATE, vHoldingTypeWiseReportSC.IsNewClosingRate,
                     vHoldingTypeWiseReportSC.CFROMCODE, vHoldingTypeWiseReportSC.CCLIENTBOID, vHoldingTypeWiseReportSC.CBRANCHCODE, vHoldingTypeWiseReportSC.CFROMFAMILYCODE,
                     vHoldingTypeWiseReportSC.CTOFAMILYCODE, vHoldingTypeWiseReportSC.CGROUPCODE, vHoldingTypeWiseReportSC.cHOLDINGTYPE, vHoldingTypeWiseReportSC.UDSClients, vHoldingTypeWiseReportSC.IsBranchLogin,
-                    vHoldingTypeWiseReportSC.CFINANCIALYEAR, vHoldingTypeWiseReportSC.UserName, out vResult, false);
+                    vHoldingTypeWiseReportSC.CFINANCIALYEAR, vHoldingTypeWiseReportSC.UserName, ref vResult, false);
                 // The whole trimmed status must equal "OK"; a status such as "OK with warnings"
                 // counts as failure here, unlike the prefix checks used elsewhere.
                 if (vResult.Trim() != "OK")

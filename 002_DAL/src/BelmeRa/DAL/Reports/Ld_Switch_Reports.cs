@@ -5,9 +5,7 @@ using System.Data.Common;
 using TelraVio;
 using DAL;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Reports.DisplayReports;
 using BelmeRa.Model.Reports.Main_Reports;
-using BelmeRa.Model.Reports.Master;
 
 namespace BelmeRa.DAL.Reports
 {
@@ -36,7 +34,7 @@ namespace BelmeRa.DAL.Reports
 
                 // vIsList is always false here, so the library is never asked for the list form of
                 // this data.
-                DataTable vDataTable = vMainReport.GetClientLDFinanceData(vFirmnumber, vFromDate, vToDate, vFinancialyear, vIsSummary,vIsBranchLogIn,out vResult, vIsList);
+                DataTable vDataTable = vMainReport.GetClientLDFinanceData(vFirmnumber, vFromDate, vToDate, vFinancialyear, vIsSummary,vIsBranchLogIn,ref vResult, vIsList);
                 // Only the first two characters are compared, so any status beginning with "OK" is
                 // accepted; a trimmed status shorter than two characters makes Substring throw,
                 // which lands in the catch and returns null.
@@ -77,7 +75,7 @@ namespace BelmeRa.DAL.Reports
 
                 // The final false is passed as the list flag, matching the other report calls that
                 // return full data sets.
-                DataSet vDataSet = vMISReports.GstTaxpayable(vGSTTaxPayableParamSC.NFIRMNUMBER, vGSTTaxPayableParamSC.NDPID, vGSTTaxPayableParamSC.DFROMDATE, vGSTTaxPayableParamSC.DTODATE, vGSTTaxPayableParamSC.CFINANCIALYEAR, vGSTTaxPayableParamSC.IsZeroBill, vGSTTaxPayableParamSC.IsBranchLogin, vGSTTaxPayableParamSC.UserName,out vResult, false);
+                DataSet vDataSet = vMISReports.GstTaxpayable(vGSTTaxPayableParamSC.NFIRMNUMBER, vGSTTaxPayableParamSC.NDPID, vGSTTaxPayableParamSC.DFROMDATE, vGSTTaxPayableParamSC.DTODATE, vGSTTaxPayableParamSC.CFINANCIALYEAR, vGSTTaxPayableParamSC.IsZeroBill, vGSTTaxPayableParamSC.IsBranchLogin, vGSTTaxPayableParamSC.UserName,ref vResult, false);
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -138,7 +136,7 @@ namespace BelmeRa.DAL.Reports
                 vDataSet = vMainReport.TransactionTypeData(vTransactionTypewiseReportSC.NFIRMNUMBER, vTransactionTypewiseReportSC.CTRANSACTIONTYPE, vTransactionTypewiseReportSC.DFROMDATE, vTransactionTypewiseReportSC.DTODATE,
                     vTransactionTypewiseReportSC.CFROMCODE, vTransactionTypewiseReportSC.CCLIENTBOID, vTransactionTypewiseReportSC.CBRANCHCODE, vTransactionTypewiseReportSC.CFROMFAMILYCODE,
                     vTransactionTypewiseReportSC.CTOFAMILYCODE, vTransactionTypewiseReportSC.CGROUPCODE, vTransactionTypewiseReportSC.CDRCR, vTransactionTypewiseReportSC.IsBranchLogin,
-                    vTransactionTypewiseReportSC.CFINANCIALYEAR, vTransactionTypewiseReportSC.UserName, out vResult, false);
+                    vTransactionTypewiseReportSC.CFINANCIALYEAR, vTransactionTypewiseReportSC.UserName, ref vResult, false);
                 // Exact match on "OK", as in the holding type report; other status text yields
                 // null.
                 if (vResult.Trim() != "OK")

@@ -26,7 +26,7 @@ namespace BelmeRa.DAL.Reports.Letters
             RptLetters vRptLetters = new RptLetters();
             vRptLetters.OraConnection = currentDatabase;
 
-            DataTable vDataTable = vRptLetters.GetBoSingleClientRestatRejection(vFirmnumber, vFromdate, vTodate, out vResult);
+            DataTable vDataTable = vRptLetters.GetBoSingleClientRestatRejection(vFirmnumber, vFromdate, vTodate, ref vResult);
             if (vResult.Trim() != "OK")
             {
                 return null;
@@ -42,7 +42,7 @@ namespace BelmeRa.DAL.Reports.Letters
             string vResult = string.Empty;
             RptLetters vRptLetters = new RptLetters();
             vRptLetters.OraConnection = currentDatabase;
-            DataTable vDataTable = vRptLetters.GetSingleDrnClientRestatRejection(vFirmnumber, vFromDate, vToDate, vnsrno, out vResult);
+            DataTable vDataTable = vRptLetters.GetSingleDrnClientRestatRejection(vFirmnumber, vFromDate, vToDate, vnsrno, ref vResult);
             if (vResult.Trim() != "OK")
             {
                 return null;
@@ -62,7 +62,7 @@ namespace BelmeRa.DAL.Reports.Letters
             
             DataSet vDataSet = vRptLetters.GetDataClientRestatRejectionData(vRptClientRestatLettersParamSC.NFIRMNUMBER, vRptClientRestatLettersParamSC.CODE, vRptClientRestatLettersParamSC.CFROMCLIENTID, vRptClientRestatLettersParamSC.CTOCLIENTID, vRptClientRestatLettersParamSC.ALPHA,
                                                  vRptClientRestatLettersParamSC.CFROMCLIENTNAME, vRptClientRestatLettersParamSC.CTOCLIENTNAME, vRptClientRestatLettersParamSC.NONE, vRptClientRestatLettersParamSC.UDSClients, vRptClientRestatLettersParamSC.cDrnNoFrom,
-                                                 vRptClientRestatLettersParamSC.cDrnNoTo, vRptClientRestatLettersParamSC.NSORTORDER, vRptClientRestatLettersParamSC.DFROMDATE, vRptClientRestatLettersParamSC.DTODATE, vRptClientRestatLettersParamSC.CDRFSTRINGLIST, vRptClientRestatLettersParamSC.IsRejection, out vResult, false);
+                                                 vRptClientRestatLettersParamSC.cDrnNoTo, vRptClientRestatLettersParamSC.NSORTORDER, vRptClientRestatLettersParamSC.DFROMDATE, vRptClientRestatLettersParamSC.DTODATE, vRptClientRestatLettersParamSC.CDRFSTRINGLIST, vRptClientRestatLettersParamSC.IsRejection, ref vResult, false);
             // An exact "OK" is required, so a longer status that only starts with "OK" returns
             // null here.
             if (vResult.Trim() != "OK")

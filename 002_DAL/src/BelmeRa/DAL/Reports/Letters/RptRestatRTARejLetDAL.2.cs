@@ -4,7 +4,6 @@ using System.Data;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports.Letters;
-using BelmeRaAccess;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using Oracle.ManagedDataAccess.Client;
 using Oracle.ManagedDataAccess;

@@ -28,7 +28,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                 // the parameter object; the branch flag turns "Y" into true and any other value
                 // into false.
                 DataTable vDataTable = vMainReport.GetAnnualIncomeTranValueData(vAnnulIncomeTranValue.NFIRMNUMBER, vAnnulIncomeTranValue.DFROMDATE, vAnnulIncomeTranValue.DTODATE, vAnnulIncomeTranValue.CBRANCHCODE, vAnnulIncomeTranValue.FAMILYFROMCODE, vAnnulIncomeTranValue.FAMILYTOCODE, vAnnulIncomeTranValue.GROUPCODE, vAnnulIncomeTranValue.CCLIENTBOID,
-                                                                                                    (CurrUserObj.IsBranchLogin == "Y" ? true : false), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vResult, false);
+                                                                                                    (CurrUserObj.IsBranchLogin == "Y" ? true : false), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
                 // Any status starting with "OK" passes; other statuses and caught exceptions both
                 // give null.
                 if (vResult.Trim().Substring(0, 2) != "OK")

@@ -1,6 +1,5 @@
 using System;
 using BelmeRa.Model;
-using BelmeRa.Model.GenericClass;
 using BelmeRa.Model.Authentication;
 using System.Data;
 using System.Data.Common;
@@ -28,7 +27,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
             string vResult = "";
             MainReport vMainReport = new MainReport();
             vMainReport.OraConnection = currentDatabase;
-            vDataSet = vMainReport.BankReconcilationRegisterData(vBankReconcilationRegisterParamSC.NFIRMNUMBER, vBankReconcilationRegisterParamSC.DFROMDATE, vBankReconcilationRegisterParamSC.DTODATE, vBankReconcilationRegisterParamSC.CFROMCODE, out vResult, false);
+            vDataSet = vMainReport.BankReconcilationRegisterData(vBankReconcilationRegisterParamSC.NFIRMNUMBER, vBankReconcilationRegisterParamSC.DFROMDATE, vBankReconcilationRegisterParamSC.DTODATE, vBankReconcilationRegisterParamSC.CFROMCODE, ref vResult, false);
             // A status shorter than two characters after trimming makes Substring throw, and with
             // no catch here that exception propagates.
             if (vResult.Trim().Substring(0, 2) != "OK")

@@ -28,7 +28,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                 MainReport vMainReport = new MainReport();
                 vMainReport.OraConnection = currentDatabase;
 
-                vDataTable = vMainReport.GetObligationbillClList(vFirmNumber, vUserName, vFinancialYear, vIsBranchLogin, out vResult, true); ;
+                vDataTable = vMainReport.GetObligationbillClList(vFirmNumber, vUserName, vFinancialYear, vIsBranchLogin, ref vResult, true); ;
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -52,7 +52,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                 
                 // Dates are sent to the library as dd/MM/yyyy text, so 5 March 2024 becomes
                 // "05/03/2024"; the library must parse the same format.
-                vDataTable = vMainReport.GetObligationbillMain(vObligationBillParamSC.NFIRMNUMBER, vObligationBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.DTODATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.CCLIENTBOID,vLoginName,vFinancialYear,vIsBranchLogin, out vResult, true); ;
+                vDataTable = vMainReport.GetObligationbillMain(vObligationBillParamSC.NFIRMNUMBER, vObligationBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.DTODATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.CCLIENTBOID,vLoginName,vFinancialYear,vIsBranchLogin, ref vResult, true); ;
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -115,7 +115,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                 MainReport vMainReport = new MainReport();
                 vMainReport.OraConnection = currentDatabase;
 
-                vDataTable = vMainReport.GetObligationbillZoom(vObligationBillParamSC.NFIRMNUMBER, vObligationBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.DTODATE.ToString("dd/MM/yyyy"), vObligationBillReportSC.CCLIENTBOID, out vResult, true); ;
+                vDataTable = vMainReport.GetObligationbillZoom(vObligationBillParamSC.NFIRMNUMBER, vObligationBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.DTODATE.ToString("dd/MM/yyyy"), vObligationBillReportSC.CCLIENTBOID, ref vResult, true); ;
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -141,7 +141,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                 MainReport vMainReport = new MainReport();
                 vMainReport.OraConnection = currentDatabase;
 
-                vDataSet = vMainReport.GetObligationBillData(vObligationBillParamSC.NFIRMNUMBER, vObligationBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.DTODATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.CCLIENTBOID,vObligationBillParamSC.FinancialYear, out vResult, true); ;
+                vDataSet = vMainReport.GetObligationBillData(vObligationBillParamSC.NFIRMNUMBER, vObligationBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.DTODATE.ToString("dd/MM/yyyy"), vObligationBillParamSC.CCLIENTBOID,vObligationBillParamSC.FinancialYear, ref vResult, true); ;
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;

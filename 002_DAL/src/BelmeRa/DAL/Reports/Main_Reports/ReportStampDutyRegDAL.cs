@@ -20,7 +20,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
         /// </summary>
         public DataTable GetDataForStampDutyReg(ReportStampDutyRegisterSCParamSC vReportStampDutyRegisterSC)
         {
-            string vResult;
+            string vResult = "";
             DataTable vDataTable;
             try
             {
@@ -28,7 +28,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                 vMainReport.OraConnection = currentDatabase;
                 // The final true asks the library for list-form data, while the turnover and risk
                 // reports pass false.
-                vDataTable = vMainReport.GetDataForStampDutyReg(vReportStampDutyRegisterSC.NFIRMNUMBER, vReportStampDutyRegisterSC.DFROMDATE, vReportStampDutyRegisterSC.DTODATE, vReportStampDutyRegisterSC.BRANCHCODE, vReportStampDutyRegisterSC.NINSTOPTION, vReportStampDutyRegisterSC.NENTRYMODE, vReportStampDutyRegisterSC.ISPENDINGQTY, out vResult, true);
+                vDataTable = vMainReport.GetDataForStampDutyReg(vReportStampDutyRegisterSC.NFIRMNUMBER, vReportStampDutyRegisterSC.DFROMDATE, vReportStampDutyRegisterSC.DTODATE, vReportStampDutyRegisterSC.BRANCHCODE, vReportStampDutyRegisterSC.NINSTOPTION, vReportStampDutyRegisterSC.NENTRYMODE, vReportStampDutyRegisterSC.ISPENDINGQTY, ref vResult, true);
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -58,7 +58,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
                     vIsBranchLogin = "Y";
                 else
                     vIsBranchLogin = "N";
-                vDataTable = vMainReport.GetClientBillFeesChgData(vReportStampDutyRegisterSC.NFIRMNUMBER, vReportStampDutyRegisterSC.DFROMDATE, vReportStampDutyRegisterSC.DTODATE, vIsBranchLogin, vReportStampDutyRegisterSC.UserName, vReportStampDutyRegisterSC.CFINANCIALYEAR, out vResult, true);
+                vDataTable = vMainReport.GetClientBillFeesChgData(vReportStampDutyRegisterSC.NFIRMNUMBER, vReportStampDutyRegisterSC.DFROMDATE, vReportStampDutyRegisterSC.DTODATE, vIsBranchLogin, vReportStampDutyRegisterSC.UserName, vReportStampDutyRegisterSC.CFINANCIALYEAR, ref vResult, true);
                 // A trimmed status shorter than two characters throws inside Substring and ends in
                 // the catch, which returns null.
                 if (vResult.Trim().Substring(0, 2) != "OK")

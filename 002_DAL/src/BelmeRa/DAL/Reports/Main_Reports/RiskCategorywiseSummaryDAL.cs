@@ -30,7 +30,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports
 
                // A branch login of exactly "Y" becomes true, and every other value, including
                // null, becomes false.
-               DataTable vDataTable = vMainReport.GetDataForClientRisk(vRiskCategorywiseSummarySC.NFIRMNUMBER, (CurrUserObj.IsBranchLogin == "Y" ? true : false),  CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vResult, false);
+               DataTable vDataTable = vMainReport.GetDataForClientRisk(vRiskCategorywiseSummarySC.NFIRMNUMBER, (CurrUserObj.IsBranchLogin == "Y" ? true : false),  CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;

@@ -29,9 +29,8 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
                 MainReport vMainReport = new MainReport();
                 vMainReport.OraConnection = currentDatabase;
 
-                // The branch login is passed as its raw "Y"/"N" string here, whereas several other
-                // reports convert it to a boolean.
-                vDataTable = vMainReport.GetBoSingle(vFirmnumber, vFromDate, vToDate, vCode, CurrUserObj.IsBranchLogin, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName , out vResult, false);
+                // GetBoSingle is TelraVio's Utility query, which takes the branch login as a boolean.
+                vDataTable = new Utility { OraConnection = currentDatabase }.GetBoSingle((int)vFirmnumber, vFromDate, vToDate, vCode, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName , ref vResult, false);
 
                 vMainReport = null;
                                 
@@ -67,7 +66,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
                 DataTable vDataTable = vMainReport.ReportUCCRegData(vPoaAndNomineeRegisterParamSC.NFIRMNUMBER, vPoaAndNomineeRegisterParamSC.DFROMDATE, vPoaAndNomineeRegisterParamSC.DTODATE, vPoaAndNomineeRegisterParamSC.ISFirst,
                                                     vPoaAndNomineeRegisterParamSC.CFROMCLIENTNAME, vPoaAndNomineeRegisterParamSC.CTOCLIENTNAME, vPoaAndNomineeRegisterParamSC.ALPHA, vPoaAndNomineeRegisterParamSC.CFROMCLIENTID, vPoaAndNomineeRegisterParamSC.CTOCLIENTID,
                                                     vPoaAndNomineeRegisterParamSC.CODE, vPoaAndNomineeRegisterParamSC.UDSClients, vPoaAndNomineeRegisterParamSC.NONE, vPoaAndNomineeRegisterParamSC.CMID, vPoaAndNomineeRegisterParamSC.IsACOpenDate, vPoaAndNomineeRegisterParamSC.CINCLUDENONOMINEE,
-                                                    vPoaAndNomineeRegisterParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vResult, true);
+                                                    vPoaAndNomineeRegisterParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, true);
 
                 vMainReport = null;
 

@@ -13,14 +13,14 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
         }
         public System.Data.DataTable GetZentechExportAnnexure1(ZentechExportReportSC vZentechExportReportSC)
         {
-            string vResult;
+            string vResult = "";
 
             try
             {
                 MainReport vMainReport = new MainReport();
                 vMainReport.OraConnection = currentDatabase;
 
-                System.Data.DataTable vDataTable = vMainReport.GetDatazentechI(vZentechExportReportSC.NFIRMNUMBER, vZentechExportReportSC.DFROMDATE, vZentechExportReportSC.DTODATE, (CurrUserObj.IsBranchLogin =="Y" ? true : false), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vResult, false);
+                System.Data.DataTable vDataTable = vMainReport.GetDatazentechI(vZentechExportReportSC.NFIRMNUMBER, vZentechExportReportSC.DFROMDATE, vZentechExportReportSC.DTODATE, (CurrUserObj.IsBranchLogin =="Y" ? true : false), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
                 // Accepts any status starting with "OK"; anything else, or an exception, gives
                 // null.
                 if (vResult.Trim().Substring(0, 2) != "OK")
@@ -42,14 +42,14 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
         /// </summary>
         public System.Data.DataTable GetZentechExportAnnexure2(ZentechExportReportSC vZentechExportReportSC)
         {
-            string vResult;
+            string vResult = "";
 
             try
             {
                 MainReport vMainReport = new MainReport();
                 vMainReport.OraConnection = currentDatabase;
 
-                System.Data.DataTable vDataTable  = vMainReport.GetDatazentechII(vZentechExportReportSC.NFIRMNUMBER, vZentechExportReportSC.DFROMDATE, vZentechExportReportSC.DTODATE, (CurrUserObj.IsBranchLogin == "Y" ? true : false), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vResult, false);
+                System.Data.DataTable vDataTable  = vMainReport.GetDatazentechII(vZentechExportReportSC.NFIRMNUMBER, vZentechExportReportSC.DFROMDATE, vZentechExportReportSC.DTODATE, (CurrUserObj.IsBranchLogin == "Y" ? true : false), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
