@@ -1,5 +1,6 @@
 // Stand-in for the outside XtraReports renderer (DevExpress), which can't be had here: report
-// parameters, found by name, holding the value the code or the designer's ValueInfo gives them.
+// parameters, found by name, holding the value the code or the designer's ValueInfo gives them,
+// or their type's default.
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -16,7 +17,15 @@ namespace DevExpress.XtraReports.Parameters
         public string Name { get; set; }
         public string Description { get; set; }
         public bool Visible { get; set; } = true;
-        public object Value { get; set; }
+        private object _value;
+        private bool _valueSet;
+
+        /// <summary>A value never given reads as the Type's default, an empty string for a string parameter, as XtraReports does.</summary>
+        public object Value
+        {
+            get => _valueSet ? _value : _type == typeof(string) ? string.Empty : _type.IsValueType ? Activator.CreateInstance(_type) : null;
+            set { _value = value; _valueSet = true; }
+        }
 
         public Type Type
         {

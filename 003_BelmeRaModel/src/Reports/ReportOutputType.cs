@@ -32,6 +32,13 @@ namespace BelmeRa.Model.Reports
         /// <summary>
         /// The Email
         /// </summary>
-        Email
+        Email,
+        Pdf,
+        Excel,
+        PdfFile,
+        PdfStream,
+        Data,
+        TemplatePreview,
+        PreviewAndDigitalSignatureGenerate
     }
 }

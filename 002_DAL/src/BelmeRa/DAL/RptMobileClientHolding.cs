@@ -17,9 +17,7 @@ using System.Data;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.IO;
 using System.Net.Mail;
-using BelmeRaAccess;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.Master;
 using DevExpress.Utils;
 
 namespace BelmeRa.DAL

@@ -18,10 +18,7 @@ using BelmeRa.Model;
 using BelmeRa.Model.Reports;
 using System.IO;
 using System.Drawing;
-using BelmeRa.Model.Login;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Common;
-using BelmeRa.DAL.CommonFunctions;
 
 namespace BelmeRa.DAL
 {

@@ -15,7 +15,6 @@ using System.Drawing;
 using System.Linq;
 using System.IO;
 using DevExpress.Drawing;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
@@ -538,9 +537,9 @@ namespace BelmeRa.DAL.MobileReport
                         }
 
                         XtraReport reportSC = this;
-                        // Exports the current report to vPdfPath and clears its pages before the
+                        // Exports this client's rows to vPdfPath and clears the pages before the
                         // next client.
-                        CreateDigitalSignature(reportSC, vPdfPath, "PDF", pdfExportOptions, mTransactionSC);
+                        CreateDigitalSignature(reportSC, vPdfPath, "PDF", pdfExportOptions, _TransactionListByClient);
 
                         var vDpmFileContent = string.Empty;
 

@@ -18,7 +18,6 @@ using BelmeRa.Model.Reports;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
-using DevExpress.XtraPrinting.BarCode;
 using System.Linq;
 
 namespace BelmeRa.DAL.MobileReport

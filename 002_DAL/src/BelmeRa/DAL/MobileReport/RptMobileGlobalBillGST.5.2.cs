@@ -15,26 +15,10 @@ using BelmeRa.DAL.Reports;
 using System.Data.SqlClient;
 using System.Data;
 using System.ComponentModel.Design;
-using PriviFen_BLL;
-using BelmeRa.Register;
 using DevExpress.Utils;
-using DevExpress.XtraReports.UserDesigner;
-using BelmeRa.DAL.FilesBO;
 using DevExpress.Drawing;
-using AlledexUser;
-using PriviFen_BLL.CommonClasses;
-using PriviFen_BLL.ClientBackOffice;
-using NSDL_KRA.CommonClasses;
-using PriviFen_Forms;
-using PriviFen;
-using PriviFen_Utility;
-using LDCDSLDLL;
-using BelmeRa.Utility;
 using Oracle.ManagedDataAccess.Client;
 using BelmeRa.Model;
-using BelmeRa.Business;
-using PriviFen_BackOfficeClient_BAL;
-using BelmeRa.DataAccess;
 using DevExpress.XtraReports.Parameters;
 
 

@@ -1,5 +1,4 @@
 using DevExpress.XtraReports.UI;
-using BelmeRaAccess;
 using TelraVio;
 using BelmeRa.Model;
 using DAL;

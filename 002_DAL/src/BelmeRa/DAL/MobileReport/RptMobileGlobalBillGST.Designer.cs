@@ -1,7 +1,6 @@
 namespace BelmeRa.DAL.MobileReport
 {
     using System.Collections.Generic;
-    using DevExpress.XtraPrinting.BarCode.Native;
     using BelmeRa.Model.Reports;
     
     public partial class RptMobileGlobalBillGST : DevExpress.XtraReports.UI.XtraReport

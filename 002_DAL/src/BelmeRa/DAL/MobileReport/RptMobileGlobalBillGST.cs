@@ -1,4 +1,3 @@
-using DevExpress.XtraPrinting.BarCode.Native;
 using BelmeRa.Model.Reports;
 
 namespace BelmeRa.DAL.MobileReport 

@@ -9,17 +9,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using DevExpress.XtraPrinting;
-using BelmeRaAccess.NSD_SPTableAdapters;
-using BelmeRaAccess.NSDTableAdapters;
 using TelraVio;
-using BelmeRaAccess;
 using DevExpress.XtraReports.Parameters;
-using DevExpress.DataAccess.Sql;
-using DevExpress.DataAccess.ConnectionParameters;
-using DevExpress.XtraPrintingLinks;
 using System.Data.SqlClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using RenneRio.DAL;
 using BelmeRa.Model;
 using BelmeRa.DAL.MobileReport;
 
