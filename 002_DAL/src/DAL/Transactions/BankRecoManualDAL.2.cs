@@ -6,8 +6,6 @@ using TelraVio;
 
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Transactions;
-using BelmeRa.Model.Settlement;
-using BelmeRa.Model.Utility;
 
 namespace DAL.Transactions
 {

@@ -34,7 +34,7 @@ namespace DAL.Transactions
 			{
 				// The window type picks the procedure: the verify window gets verify, and every
 				// other window gets unverify.
-				if (vConfiscateVerifyUnverifySC.WindowType == WindowTypeSC.Tag_CDSSLConfiscateVerifySC)
+				if (vConfiscateVerifyUnverifySC.WindowType == BelmeRa.Model.WindowType.TransactionsConfiscateVerify)
                     cmdParam = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spverifyconfiscate");
 				else
                     cmdParam = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spunverifyconfiscate");

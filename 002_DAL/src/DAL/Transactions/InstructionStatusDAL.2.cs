@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Data.Common;
 using BelmeRa.Model;
-using BelmeRa.Model.Enums;
 using TelraVio;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Model.Report;
-using BelmeRa.Utilities;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Transactions;
 

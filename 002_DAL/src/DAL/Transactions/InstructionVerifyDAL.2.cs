@@ -231,7 +231,7 @@ where NEXCHANGEID='{0}' and nfiletype='{1}' and nfirmnumber = '{2}' and CSETTLEM
                     case (int)Instructions.OnMarket:
                         lDBCmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryverify.sp_getinstonmarket");
                         break;
-                    case (int)Instructions.EarlyPayIN:
+                    case (int)Instructions.EarlyPayIn:
                         lDBCmd = currentDatabase.GetStoredProcCommand("dpcdsl.Pk_executequeryverify.Sp_getinstearlypayin");
                         break;
                     default:

@@ -2,10 +2,8 @@ using System;
 using System.Data.Common;
 using TelraVio;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Utilities;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Report;
 using System.Data;
 using BelmeRa.Model.Transactions;
 

@@ -4,7 +4,6 @@ using System.Data.Common;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Authentication;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Common;
 
 
 namespace DAL.Transactions

@@ -4,7 +4,6 @@ using BelmeRa.Model.Authentication;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Common;
 
 namespace DAL.Transactions
 {

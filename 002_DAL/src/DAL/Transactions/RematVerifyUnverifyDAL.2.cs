@@ -5,7 +5,6 @@ using BelmeRa.Model;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Authentication;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Common;
 //---------------------------------------------------------------------------------------------
 /*
 	File name		    : RematVerifyUnverifyDAL.cs

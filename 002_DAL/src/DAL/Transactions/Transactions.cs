@@ -17,7 +17,7 @@ namespace DAL.Transactions
             {
                 currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryverify.sp_getrestatverify");
                 currentDatabase.AddInParameter(currentCommand, "infirmnumber", System.Data.DbType.Int32, vFirmNumber);
-                currentDatabase.AddInParameter(currentCommand, "icstatusflag", System.Data.DbType.String, vWindowType == BelmeRa.Model.WindowType.TransRestatVerify?"V":"U");
+                currentDatabase.AddInParameter(currentCommand, "icstatusflag", System.Data.DbType.String, vWindowType == BelmeRa.Model.WindowType.RestatVerify?"V":"U");
                 DALDatabase.AddCursor(currentDatabase, currentCommand, "cur_out_restatdetails");
                 DALDatabase.ExecuteReader(currentDatabase, currentCommand, vBorrowReader);
             }
@@ -494,25 +494,25 @@ namespace DAL.Transactions
             {
                 switch (vUnPledgeVerifyUnVerifySC.WindowType)
                 {
-                    case BelmeRa.Model.WindowType.TransactionsUnpledgeVerify:
+                    case BelmeRa.Model.WindowType.TransactionsUnPledgeVerify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.SPVERIFYUNPLEDGE");
                         break;
-                    case BelmeRa.Model.WindowType.UnpledgeacceptverifyTrans:
+                    case BelmeRa.Model.WindowType.TransactionsUnPledgeAcceptRejectVerify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spverifyunpledgeaccept");
                         break;
-                    case BelmeRa.Model.WindowType.UnpledgeUnacceptverifyTrans:
+                    case BelmeRa.Model.WindowType.TransactionsUnPledgeAcceptRejectUnverify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spunverifyunpledgeaccept");
                         break;
-                    case BelmeRa.Model.WindowType.UnpledgeextAacceptverifyTrans:
+                    case BelmeRa.Model.WindowType.TransactionsExternalUnPledgorAcceptRejectVerify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spverifyunpledgeextaccept");
                         break;
-                    case BelmeRa.Model.WindowType.UnpledgeextAUnAcceptverifyTrans:
+                    case BelmeRa.Model.WindowType.TransactionsExternalUnPledgorAcceptRejectUnverify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spunverifyunpledgeextaccept");
                         break;
-                    case BelmeRa.Model.WindowType.ConfiscateextAacceptrejectverifyTrans:
+                    case BelmeRa.Model.WindowType.TransactionsExternalConfiscateAcceptRejectVerify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spverifyconfiscateextaccept");
                         break;
-                    case BelmeRa.Model.WindowType.ConfiscateextAUnacceptrejectverifyTrans:
+                    case BelmeRa.Model.WindowType.TransactionsExternalConfiscateAcceptRejectUnverify:
                         currentCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.spunverifyconfiscateextrev");
                         break;
                     default:
@@ -521,12 +521,12 @@ namespace DAL.Transactions
                 }
                 currentDatabase.AddInParameter(currentCommand, "infirmnumber", System.Data.DbType.Int32, vUnPledgeVerifyUnVerifySC.NFIRMNUMBER);
                 currentDatabase.AddInParameter(currentCommand, "idate", System.Data.DbType.String, vUnPledgeVerifyUnVerifySC.TransactionDate.ToString("dd/MM/yyyy"));
-                if (vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.TransactionsUnpledgeVerify)
+                if (vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.TransactionsUnPledgeVerify)
                 {
                     currentDatabase.AddInParameter(currentCommand, "Icoption,", System.Data.DbType.String, vUnPledgeVerifyUnVerifySC.CWindowType);
                 }
-                else if (vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.UnpledgeextAacceptverifyTrans || vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.UnpledgeextAUnAcceptverifyTrans ||
-                        vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.ConfiscateextAacceptrejectverifyTrans)
+                else if (vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.TransactionsExternalUnPledgorAcceptRejectVerify || vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.TransactionsExternalUnPledgorAcceptRejectUnverify ||
+                        vUnPledgeVerifyUnVerifySC.WindowType == BelmeRa.Model.WindowType.TransactionsExternalConfiscateAcceptRejectVerify)
                 {
                     currentDatabase.AddInParameter(currentCommand, "lcunpledgear,", System.Data.DbType.String, vUnPledgeVerifyUnVerifySC.CWindowType);
                 }
