@@ -32,6 +32,12 @@ namespace BelmeRa.Model.Reports
         /// <summary>
         /// The Email
         /// </summary>
-        Email
+        Email,
+        Pdf,
+        Excel,
+        HTML,
+        wordDigi,
+        DirectPrint,
+        DOC
     }
 }

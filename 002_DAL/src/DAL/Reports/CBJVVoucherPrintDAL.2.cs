@@ -1,5 +1,4 @@
 using System;
-using BelmeRa.Model.Reports.Transaction_Reports;
 using System.Data;
 using BelmeRa.Model;
 using BelmeRa.Model.Reports;

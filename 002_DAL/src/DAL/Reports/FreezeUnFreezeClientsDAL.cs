@@ -23,7 +23,7 @@ namespace DAL.Reports
                 vMainReport.OraConnection = currentDatabase;
                 // The library takes the branch flag as a bool here, so only the exact string "Y"
                 // means branch login. For example, "y" or "Y " both pass false.
-                DataTable vdtbl_ClientFreezeUnFreezeData = vMainReport.ClientFreezeUnFreezeData(vFreezeUnFreezeClientsSC.NFIRMNUMBER, vFreezeUnFreezeClientsSC.CBRANCHCODE, vFreezeUnFreezeClientsSC.DFROMDATE, vFreezeUnFreezeClientsSC.DTODATE,(CurrUserObj.IsBranchLogin=="Y"), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vErrorMessage, false);
+                DataTable vdtbl_ClientFreezeUnFreezeData = vMainReport.ClientFreezeUnFreezeData(vFreezeUnFreezeClientsSC.NFIRMNUMBER, vFreezeUnFreezeClientsSC.CBRANCHCODE, vFreezeUnFreezeClientsSC.DFROMDATE, vFreezeUnFreezeClientsSC.DTODATE,(CurrUserObj.IsBranchLogin=="Y"), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vErrorMessage, false);
                 // A status shorter than two characters throws here, and the catch then returns
                 // null.
                 if (vErrorMessage.Trim().Substring(0, 2) != "OK")

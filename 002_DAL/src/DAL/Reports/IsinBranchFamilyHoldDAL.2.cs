@@ -26,7 +26,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataTable vdtbl_ReturnValue = vMainReport.GetListForBranch(vFirmnumber, vFromDate, vBranchCode, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, out vErrMessage, false);
+                DataTable vdtbl_ReturnValue = vMainReport.GetListForBranch(vFirmnumber, vFromDate, vBranchCode, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vErrMessage, false);
                 // This is an exact match after trimming, so a status such as "OK 5" is treated as
                 // a failure here. Trim also guards against padding that the library may return.
                 if (vErrMessage.Trim() != "OK")
@@ -53,7 +53,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataTable vdtbl_ReturnValue = vMainReport.GetDataForBranchClientholdingZoomquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CBRANCHCODE, vIsinBranchFamilyHoldParamSC.CFAMILYCODE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CHoldingtypeDescription, vIsinBranchFamilyHoldParamSC.DMARKETDATE, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, out vErrMessage, false);
+                DataTable vdtbl_ReturnValue = vMainReport.GetDataForBranchClientholdingZoomquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CBRANCHCODE, vIsinBranchFamilyHoldParamSC.CFAMILYCODE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CHoldingtypeDescription, vIsinBranchFamilyHoldParamSC.DMARKETDATE, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vErrMessage, false);
                 if (vErrMessage.Trim() != "OK")
                 {
                     return null;
@@ -81,7 +81,7 @@ namespace DAL.Reports
                 // CFROMCODE is the only code filter passed, with no upper bound. ISNEWRATE and
                 // Type follow CFINANCIALYEAR, while the user fields come before them, unlike in
                 // the list methods.
-                DataSet vdos_ReturnValue = vMainReport.GetDataForBranchClientholdingquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CFROMCODE, vIsinBranchFamilyHoldParamSC.UDSOTHERS, vIsinBranchFamilyHoldParamSC.IsDetails, vIsinBranchFamilyHoldParamSC.SHOWVALUATION, vIsinBranchFamilyHoldParamSC.DMARKETDATE, vIsinBranchFamilyHoldParamSC.NCMBEXCHANGE, vIsinBranchFamilyHoldParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, vIsinBranchFamilyHoldParamSC.ISNEWRATE, vIsinBranchFamilyHoldParamSC.Type, out vErrMessage, false);
+                DataSet vdos_ReturnValue = vMainReport.GetDataForBranchClientholdingquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CFROMCODE, vIsinBranchFamilyHoldParamSC.UDSOTHERS, vIsinBranchFamilyHoldParamSC.IsDetails, vIsinBranchFamilyHoldParamSC.SHOWVALUATION, vIsinBranchFamilyHoldParamSC.DMARKETDATE, vIsinBranchFamilyHoldParamSC.NCMBEXCHANGE, vIsinBranchFamilyHoldParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, vIsinBranchFamilyHoldParamSC.ISNEWRATE, vIsinBranchFamilyHoldParamSC.Type, ref vErrMessage, false);
                 // A status shorter than two characters throws here, and the catch returns null.
                 if (vErrMessage.Trim().Substring(0, 2) != "OK")
                 {
@@ -109,7 +109,7 @@ namespace DAL.Reports
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
                 // NFIRMNUMBER is cast to long because this overload takes a long.
-                DataTable vdtbl_ReturnValue = vMainReport.GetListForBranchClientTranZoomquery((long)vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CCLIENTID, out vErrMessage, false);
+                DataTable vdtbl_ReturnValue = vMainReport.GetListForBranchClientTranZoomquery((long)vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CCLIENTID, ref vErrMessage, false);
                 if (vErrMessage.Trim() != "OK")
                 {
                     return null;
@@ -133,7 +133,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataTable vdtbl_ReturnValue = vMainReport.GetListForFamily(vFirmnumber, vFromDate, vFamilyCode, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, out vErrMessage, false);
+                DataTable vdtbl_ReturnValue = vMainReport.GetListForFamily(vFirmnumber, vFromDate, vFamilyCode, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vErrMessage, false);
                 if (vErrMessage.Trim() != "OK")
                 {
                     return null;
@@ -159,7 +159,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataSet vdos_ReturnValue = vMainReport.GetDataForFamilyClientholdingquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.ALPHA, vIsinBranchFamilyHoldParamSC.CFROMDESC, vIsinBranchFamilyHoldParamSC.CTODESC, vIsinBranchFamilyHoldParamSC.CODE, vIsinBranchFamilyHoldParamSC.CFROMCODE, vIsinBranchFamilyHoldParamSC.CTOCODE, vIsinBranchFamilyHoldParamSC.NONE, vIsinBranchFamilyHoldParamSC.UDSOTHERS, vIsinBranchFamilyHoldParamSC.IsDetails, vIsinBranchFamilyHoldParamSC.SHOWVALUATION, vIsinBranchFamilyHoldParamSC.DMARKETDATE, vIsinBranchFamilyHoldParamSC.NCMBEXCHANGE, vIsinBranchFamilyHoldParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, vIsinBranchFamilyHoldParamSC.ISNEWRATE, vIsinBranchFamilyHoldParamSC.Type, out vErrMessage, false);
+                DataSet vdos_ReturnValue = vMainReport.GetDataForFamilyClientholdingquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.ALPHA, vIsinBranchFamilyHoldParamSC.CFROMDESC, vIsinBranchFamilyHoldParamSC.CTODESC, vIsinBranchFamilyHoldParamSC.CODE, vIsinBranchFamilyHoldParamSC.CFROMCODE, vIsinBranchFamilyHoldParamSC.CTOCODE, vIsinBranchFamilyHoldParamSC.NONE, vIsinBranchFamilyHoldParamSC.UDSOTHERS, vIsinBranchFamilyHoldParamSC.IsDetails, vIsinBranchFamilyHoldParamSC.SHOWVALUATION, vIsinBranchFamilyHoldParamSC.DMARKETDATE, vIsinBranchFamilyHoldParamSC.NCMBEXCHANGE, vIsinBranchFamilyHoldParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, vIsinBranchFamilyHoldParamSC.ISNEWRATE, vIsinBranchFamilyHoldParamSC.Type, ref vErrMessage, false);
                 if (vErrMessage.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -186,7 +186,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataSet vdos_ReturnValue = vMainReport.GetDataForIsinClientholdingquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.IsIPOHold, vIsinBranchFamilyHoldParamSC.CBRANCHCODE, vIsinBranchFamilyHoldParamSC.CGROUPCODE, vIsinBranchFamilyHoldParamSC.CFROMFAMILYCODE, vIsinBranchFamilyHoldParamSC.CTOFAMILYCODE, vIsinBranchFamilyHoldParamSC.ALPHA, vIsinBranchFamilyHoldParamSC.CFROMDESC, vIsinBranchFamilyHoldParamSC.CTODESC, vIsinBranchFamilyHoldParamSC.CODE, vIsinBranchFamilyHoldParamSC.CFROMCODE, vIsinBranchFamilyHoldParamSC.CTOCODE, vIsinBranchFamilyHoldParamSC.NONE, vIsinBranchFamilyHoldParamSC.UDSOTHERS, vIsinBranchFamilyHoldParamSC.SHOWVALUATION, vIsinBranchFamilyHoldParamSC.DMARKETDATE, vIsinBranchFamilyHoldParamSC.NCMBEXCHANGE, vIsinBranchFamilyHoldParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, vIsinBranchFamilyHoldParamSC.p_bShowPledgeeHolding, vIsinBranchFamilyHoldParamSC.ISNEWRATE, vIsinBranchFamilyHoldParamSC.Type, out vErrMessage, false);
+                DataSet vdos_ReturnValue = vMainReport.GetDataForIsinClientholdingquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.IsIPOHold, vIsinBranchFamilyHoldParamSC.CBRANCHCODE, vIsinBranchFamilyHoldParamSC.CGROUPCODE, vIsinBranchFamilyHoldParamSC.CFROMFAMILYCODE, vIsinBranchFamilyHoldParamSC.CTOFAMILYCODE, vIsinBranchFamilyHoldParamSC.ALPHA, vIsinBranchFamilyHoldParamSC.CFROMDESC, vIsinBranchFamilyHoldParamSC.CTODESC, vIsinBranchFamilyHoldParamSC.CODE, vIsinBranchFamilyHoldParamSC.CFROMCODE, vIsinBranchFamilyHoldParamSC.CTOCODE, vIsinBranchFamilyHoldParamSC.NONE, vIsinBranchFamilyHoldParamSC.UDSOTHERS, vIsinBranchFamilyHoldParamSC.SHOWVALUATION, vIsinBranchFamilyHoldParamSC.DMARKETDATE, vIsinBranchFamilyHoldParamSC.NCMBEXCHANGE, vIsinBranchFamilyHoldParamSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, vIsinBranchFamilyHoldParamSC.p_bShowPledgeeHolding, vIsinBranchFamilyHoldParamSC.ISNEWRATE, vIsinBranchFamilyHoldParamSC.Type, ref vErrMessage, false);
                 if (vErrMessage.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -211,7 +211,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataTable vdtbl_ReturnValue = vMainReport.GetListForIsin(vFirmnumber, vFromDate, vIsinCode, vBranchCode, vFromFamilyCode, vToFamilyCode, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, out vErrMessage, false);
+                DataTable vdtbl_ReturnValue = vMainReport.GetListForIsin(vFirmnumber, vFromDate, vIsinCode, vBranchCode, vFromFamilyCode, vToFamilyCode, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vErrMessage, false);
                 if (vErrMessage.Trim().Substring(0, 2) != "OK")
                 {
                     return null;
@@ -236,7 +236,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                DataTable vdtbl_ReturnValue = vMainReport.GetListForIsinIPO(vFirmnumber, vFromDate, vIsinCode, vBranchCode, vFromFamilyCode, vToFamilyCode, out vErrMessage, true);
+                DataTable vdtbl_ReturnValue = vMainReport.GetListForIsinIPO(vFirmnumber, vFromDate, vIsinCode, vBranchCode, vFromFamilyCode, vToFamilyCode, ref vErrMessage, true);
                 if (vErrMessage.Trim() != "OK")
                 {
                     return null;

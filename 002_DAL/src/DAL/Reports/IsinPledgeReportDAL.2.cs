@@ -27,7 +27,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                vdtbl_ReturnValue = vMainReport.GetListForIsinPledge(vFirmnumber, vFromDate, vToDate, vIsinCode, vBranchCode, vFromFamilyCode, vToFamilyCode, vSortOrder, CurrUserObj.IsBranchLogin, CurrUserObj.Name, CurrUserObj.CFINANCIALYEAR,out vErrMessage, true);
+                vdtbl_ReturnValue = vMainReport.GetListForIsinPledge(vFirmnumber, vFromDate, vToDate, vIsinCode, vBranchCode, vFromFamilyCode, vToFamilyCode, vSortOrder, CurrUserObj.IsBranchLogin, CurrUserObj.Name, CurrUserObj.CFINANCIALYEAR,ref vErrMessage, true);
                 // A status shorter than two characters throws here, and the catch returns null.
                 if (vErrMessage.Trim().Substring(0, 2) != "OK")
                 {
@@ -57,7 +57,7 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                vdtbl_ReturnValue = vMainReport.GetDataForIsinPledge(vIsinPledgeReportSCParam.NFIRMNUMBER, vIsinPledgeReportSCParam.DFROMDATE, vIsinPledgeReportSCParam.DTODATE, vIsinPledgeReportSCParam.SHOWVALUATION, vIsinPledgeReportSCParam.DMARKETDATE, vIsinPledgeReportSCParam.CBRANCHCODE, vIsinPledgeReportSCParam.CGROUPCODE, vIsinPledgeReportSCParam.CFROMFAMILYCODE, vIsinPledgeReportSCParam.CTOFAMILYCODE, vIsinPledgeReportSCParam.CFROMCODE, CurrUserObj.IsBranchLogin, CurrUserObj.Name, CurrUserObj.CFINANCIALYEAR, out vErrMessage, true);
+                vdtbl_ReturnValue = vMainReport.GetDataForIsinPledge(vIsinPledgeReportSCParam.NFIRMNUMBER, vIsinPledgeReportSCParam.DFROMDATE, vIsinPledgeReportSCParam.DTODATE, vIsinPledgeReportSCParam.SHOWVALUATION, vIsinPledgeReportSCParam.DMARKETDATE, vIsinPledgeReportSCParam.CBRANCHCODE, vIsinPledgeReportSCParam.CGROUPCODE, vIsinPledgeReportSCParam.CFROMFAMILYCODE, vIsinPledgeReportSCParam.CTOFAMILYCODE, vIsinPledgeReportSCParam.CFROMCODE, CurrUserObj.IsBranchLogin, CurrUserObj.Name, CurrUserObj.CFINANCIALYEAR, ref vErrMessage, true);
                 if (vErrMessage.Trim().Substring(0, 2) != "OK")
                 {
                     return null;

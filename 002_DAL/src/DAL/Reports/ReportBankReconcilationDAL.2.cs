@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using BelmeRa.Model.CommonForms;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.CommonForms.Reponses;
 
 namespace DAL.Reports
 {

@@ -5,8 +5,8 @@ namespace DAL.Reports
     using System.Collections.Generic;
     using System.Data;
     using System.Data.Common;
-    using Model.Reports;
-    using Model.Authentication;
+    using BelmeRa.Model.Reports;
+    using BelmeRa.Model.Authentication;
  #endregion
 
 

@@ -5,8 +5,8 @@ namespace DAL.Reports
     using System.Collections.Generic;
     using System.Data;
     using System.Data.Common;
-    using Model.Reports;
-    using Model.Authentication;
+    using BelmeRa.Model.Reports;
+    using BelmeRa.Model.Authentication;
  #endregion
 
     public sealed class ReportBranchMasterDAL :DALBase
@@ -32,7 +32,7 @@ namespace DAL.Reports
             try
             {
 
-                if (vRBranchMasterSC.REPORTOUTPUTTYPE == Model.Reports.ReportOutputType.PDF || vRBranchMasterSC.REPORTOUTPUTTYPE == Model.Reports.ReportOutputType.DOC)
+                if (vRBranchMasterSC.REPORTOUTPUTTYPE == BelmeRa.Model.Reports.ReportOutputType.PDF || vRBranchMasterSC.REPORTOUTPUTTYPE == BelmeRa.Model.Reports.ReportOutputType.DOC)
                 {
 
                     strSQL = "select a.nfirmnumber,a.cbranchcode,a.cbranchname,initcap(decode(a.cbranchaddress1,'','',trim(a.cbranchaddress1)||chr(13))||decode(a.cbranchaddress2,'','',trim(a.cbranchaddress2)||chr(13)) ||decode(a.cbranchaddress3,'','',trim(a.cbranchaddress3)||chr(13))||decode(a.cbranchcitypin,'','',trim(a.cbranchcitypin)||chr(13))   ||decode(a.cbranchstatecountry,'','',trim(a.cbranchstatecountry)||chr(13)) ";

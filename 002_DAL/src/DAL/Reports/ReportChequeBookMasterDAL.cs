@@ -14,9 +14,9 @@ using System.Linq;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using System.Data;
-using Model;
-using Model.Authentication;
-using Model.Reports;
+using BelmeRa.Model;
+using BelmeRa.Model.Authentication;
+using BelmeRa.Model.Reports;
 
 
 namespace DAL.Reports

@@ -15,11 +15,10 @@ using System.Text;
 using System.Data.Common;
 using DAL;
 using Oracle.ManagedDataAccess.Client;
-using BelmeRa;
-using Model;
-using Model.Authentication;
-using Model.Masters;
-using Model.Reports;
+using BelmeRa.Model;
+using BelmeRa.Model.Authentication;
+using BelmeRa.Model.Masters;
+using BelmeRa.Model.Reports;
 
 namespace DAL.Reports
 {

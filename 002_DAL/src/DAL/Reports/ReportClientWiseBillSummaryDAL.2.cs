@@ -27,8 +27,7 @@ namespace DAL.Reports
                 string vMessageText = "";
 
                 MainReport oBLMainReport = new MainReport { OraConnection = (object)currentDatabase };
-                // IsBranchLogin is passed as the raw string here.
-                oReader = oBLMainReport.GetClientListForClientWiseNillSummary(vFirmnumber, vClientBOID, vFromdate, vTodate, this.CurrUserObj.IsBranchLogin, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
+                oReader = oBLMainReport.GetClientListForClientWiseNillSummary(vFirmnumber, vClientBOID, vFromdate, vTodate, ref vMessageText, false);
                 oBLMainReport = null;
                 // Prefix check on the status; a status under two characters throws into the catch
                 // and the empty table is returned.
@@ -57,7 +56,7 @@ namespace DAL.Reports
             {
                 string vMessageText = "";
                 MainReport oBLMainReport = new MainReport { OraConnection = (object)currentDatabase };
-                ds = oBLMainReport.GetReportDataForClientWiseBillSummary(vFirmnumber, vClientid, vFromdate, vTodate, this.CurrUserObj.IsBranchLogin, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
+                ds = oBLMainReport.GetReportDataForClientWiseBillSummary(vFirmnumber, vClientid, vFromdate, vTodate, ref vMessageText, false);
                 oBLMainReport = null;
                 if (vMessageText.Trim().Substring(0, 2) != "OK")
                     return null;

@@ -3,11 +3,9 @@ using System.Data;
 using System.Data.Common;
 
 using Oracle.ManagedDataAccess.Client;
-using DataBase.Access;
 using System.Configuration;
 
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.RangeNothing;
 using BelmeRa.Model;
 using BelmeRa.Model.Common;
 using TelraVio;

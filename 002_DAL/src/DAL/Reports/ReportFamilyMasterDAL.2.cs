@@ -6,7 +6,6 @@ using System.Data;
 using System.Data.Common;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Common;
 using BelmeRa.Model.Transactions;
 
 namespace DAL.Reports

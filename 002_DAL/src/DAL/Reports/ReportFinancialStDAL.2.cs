@@ -13,10 +13,8 @@ using DAL.Reports;
 using TelraVio;
 using BelmeRa.Model.Authentication;
 using System.IO;
-using BelmeRa.Model.ComboItem;
 using DevExpress.XtraReports.UI;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
 using DevExpress.XtraPrinting;
 
 #endregion

@@ -4,9 +4,7 @@ using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
 using BelmeRa.Model.Admin;
-using BelmeRa.Model.App;
 using BelmeRa.Model.Reports;
-using BelmeRa.SLSLDll;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using DevExpress.XtraReports.UI;
 using BelmeRa.DAL.MobileReport;
@@ -18,7 +16,7 @@ using System.Data.Common;
 
 namespace DAL.Reports
 {
-    public sealed class ReportGlobBillDAL : DALBase
+    public sealed partial class ReportGlobBillDAL : DALBase
     {
         /// <summary>
         /// Builds the bill and holding statement for one account (vboid) of firm vnfirmnumber.

@@ -1,6 +1,5 @@
 using System.Data.Common;
 using BelmeRa.Model;
-using BelmeRaAccess;
 using BelmeRa.Model.Reports;
 
 namespace DAL.Reports

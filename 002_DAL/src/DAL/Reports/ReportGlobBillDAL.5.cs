@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
-using Model.Reports;
-using Model;
-using LdCDSLOBAL;
+using BelmeRa.Model.Reports;
+using BelmeRa.Model;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using Microsoft.Practices.EnterpriseLibrary.Data.Oracle;
 
 
 namespace DAL.Reports

@@ -9,9 +9,7 @@ using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
-using BelmeRa.Common;
 using TelraVio;
-using DAL.VerifyEntities;
 
 #endregion
 

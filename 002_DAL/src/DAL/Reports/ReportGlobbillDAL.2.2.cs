@@ -5,8 +5,6 @@ namespace DAL.Reports
     using System.Data.Common;
     using System.Linq;
     using System.Text;
-    using CDSLCommonLibrary;
-    using DataAccesslayer;
     using BelmeRa.Model;
     using BelmeRa.Model.Reports;
     using Microsoft.Practices.EnterpriseLibrary.Data;

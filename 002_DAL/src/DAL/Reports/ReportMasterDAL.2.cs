@@ -3,11 +3,9 @@ using System;
 using System.Linq;
 using System.Data;
 using BelmeRa.Model;
-using BelmeRaUtility;
 using Oracle.ManagedDataAccess.Client;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using BelmeRaGenEx;
 using System.Data.Common;
 #endregion Directives
 namespace DAL.Reports

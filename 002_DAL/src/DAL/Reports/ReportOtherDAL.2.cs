@@ -2,17 +2,11 @@
 using System;
 using System.Data;
 using BelmeRa.Model;
-using BelmeRaUtility;
 using BelmeRa.Model.Reports;
 using DAL;
-using BelmeRa.Model.Settlements;
-using BelmeRa.Model.DOLRequest;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
-using BelmeRa.Model.MobileInteraction;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRaGenEx;
-using DevExpress.Data.ExpressionEditor;
 using System.Security.Cryptography;
 using System.Runtime.CompilerServices;
 using Microsoft.CSharp.RuntimeBinder;
@@ -20,16 +14,11 @@ using static System.Net.Mime.MediaTypeNames;
 using System.Security.Cryptography.X509Certificates;
 using System.Drawing.Text;
 using System.Drawing.Printing;
-using BelmeRa.Common;
 using BelmeRa.Model.Authentication;
 using System.Data.Common;
 using System.Data.OleDb;
-using BelmeRa.Model.Reports.Parameters;
-using BelmeRa.Common.Utility;
 using DevExpress.XtraReports.Parameters;
 using System.Runtime.InteropServices.ComTypes;
-using BelmeRa.DAL.Reports.DynamicReport.Bandedreport;
-using static BelmeRa.Common.Enums.EnumMaster;
 using TelraVio;
 #endregion Directives
 namespace DAL.Reports

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using System.Data;
 using System.Data.Common;
-using BelmeRa.Model.CommonForms;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.CommonForms.Reponses;
 using TelraVio;
 
 namespace DAL.Reports

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Text;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.Depository;
 
 namespace DAL.Reports
 {

@@ -12,7 +12,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using Model.Authentication;
+using BelmeRa.Model.Authentication;
 
 #endregion
 

@@ -1,10 +1,7 @@
 using Oracle.ManagedDataAccess.Client;
 using System.Data;
-using BelmeRa.Model.Master;
-using DAL.Masters.Company;
 using BelmeRa.Model;
 using System;
-using TelraVio.MainMasters;
 using TelraVio;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports.InspectionReports;

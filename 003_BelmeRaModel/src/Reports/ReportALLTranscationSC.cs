@@ -1,0 +1,10 @@
+/*
+ * One transaction row of a global bill, kept per client account.
+ */
+namespace BelmeRa.Model.Reports
+{
+    public class ReportALLTranscationSC : ModelBase<ReportALLTranscationSC>
+    {
+        private string _CCLIENTBOID; public string CCLIENTBOID { get { return _CCLIENTBOID; } set { SetValue(ref _CCLIENTBOID, value, nameof(CCLIENTBOID)); } }
+    }
+}
