@@ -3,15 +3,12 @@ using System.Data.Common;
 using System.Windows;
 using System.Data.SqlTypes;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Model.Utility;
 using BelmeRa.Model;
-using BelmeRa.Model.Report;
 using BelmeRa.Model.Authentication;
 using System.Data.SqlClient;
 using DevExpress.XtraReports.UI;
 using Oracle.ManagedDataAccess.Client;
 using BelmeRa.Model.Admin;
-using BelmeRa.Model.CDSL;
 
 namespace DAL.Admin
 {

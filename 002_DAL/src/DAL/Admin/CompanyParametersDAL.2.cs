@@ -7,7 +7,6 @@ using BelmeRa.Model.Admin;
 using System.Data.Common;
 using System.Data;
 using System.Data.SqlClient;
-using DAL.LdSLGateway;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 #endregion

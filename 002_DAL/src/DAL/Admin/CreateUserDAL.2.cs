@@ -5,7 +5,6 @@ using System.Data;
 using BelmeRa.Model.Authentication;
 using System.Data.Common;
 using BelmeRa.Model.Admin;
-using DAL.LdSLGateway;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 #endregion
 

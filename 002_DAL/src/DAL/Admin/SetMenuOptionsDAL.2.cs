@@ -23,9 +23,9 @@ namespace DAL.Admin
         {
             string vResult = string.Empty;
             string vImportProcName = string.Empty;
-            // The Groups window saves the quick menu. Every other window type saves the full menu
+            // The QuickPref window saves the quick menu. Every other window type saves the full menu
             // through a different procedure that takes the same parameters.
-            if(vWindowType == BelmeRa.Model.WindowType.Groups)
+            if(vWindowType == BelmeRa.Model.WindowType.QuickPref)
                 vImportProcName = "dpcdsl.sp_setQuickMenu";
             else
                 vImportProcName = "dpcdsl.sp_menusave";

@@ -77,5 +77,20 @@ namespace DAL.Authentication
                 return "~" + errorMessage;
             return result;
         }
+
+        /// <summary>
+        /// Checks that the firm's back-office (LD) database for the financial-year key lcFinYear can
+        /// be reached; "OK" when it can. A failure comes back as "~" followed by the error.
+        /// </summary>
+        public string checkLdConnection(int lnFirmnumber, string lcFinYear)
+        {
+            TelraVio.ValidateConnection connectionChk = new TelraVio.ValidateConnection();
+            connectionChk.OraConnection = currentDatabase;
+            string errorMessage = string.Empty;
+            string result = connectionChk.LdConnection(lnFirmnumber, lcFinYear, ref errorMessage);
+            if (errorMessage != string.Empty)
+                return "~" + errorMessage;
+            return result;
+        }
     }
 }
