@@ -66,7 +66,9 @@ namespace BelmeRa.DAL
             pcReportNotes = Param("pcReportNotes");
             QueryParameters = Param("QueryParameters");
             FilePath = Param("FilePath");
-            pReportOutput = Param("pReportOutput");
+            // Its callers (ReportHoldingDAL.SchedulerHoldingpdf) do not set the output and hand back
+            // the DG index file and folder that only the Digital output writes.
+            pReportOutput = Param("pReportOutput", typeof(string), "Digital");
             pISCLIENTWISEPDF = Param("pISCLIENTWISEPDF", typeof(bool), "False");
             #endregion
 

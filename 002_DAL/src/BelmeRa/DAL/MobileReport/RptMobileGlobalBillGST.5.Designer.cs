@@ -514,7 +514,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // p_bAbmlFormat
             // 
-            this.p_bAbmlFormat.Name = "p_bAbmlFormat";
+            this.p_bAbmlFormat.Name = "p_bPrideraFormat";
             this.p_bAbmlFormat.Type = typeof(bool);
             this.p_bAbmlFormat.ValueInfo = "False";
             this.p_bAbmlFormat.Visible = false;
