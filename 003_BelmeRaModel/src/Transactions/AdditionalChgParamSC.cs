@@ -1,26 +1,17 @@
 /*
- * One additional-charges entry and the filters of the additional-charges screen: firm, financial
- * year, client/family/branch/group ranges, dates, fees code, amounts and the CDSL trade numbers.
+ * One additional-charges entry and the filters of the additional-charges screen. It is a
+ * ReportBaseSC, which holds the firm, financial year, period, file name and the client, family,
+ * branch and group filters; this class adds the entry's fees code, amounts, description and the
+ * CDSL trade numbers.
  */
 using System;
+using BelmeRa.Model.Reports;
 
 namespace BelmeRa.Model.Transactions
 {
-    public class AdditionalChgParamSC : ModelBase<AdditionalChgParamSC>
+    public class AdditionalChgParamSC : ReportBaseSC
     {
-        private string _CBRANCHCODE; public string CBRANCHCODE { get { return _CBRANCHCODE; } set { SetValue(ref _CBRANCHCODE, value, nameof(CBRANCHCODE)); } }
-        private string _CFAMILYCODE; public string CFAMILYCODE { get { return _CFAMILYCODE; } set { SetValue(ref _CFAMILYCODE, value, nameof(CFAMILYCODE)); } }
-        private string _CFILENAME; public string CFILENAME { get { return _CFILENAME; } set { SetValue(ref _CFILENAME, value, nameof(CFILENAME)); } }
-        private string _CFINANCIALYEAR; public string CFINANCIALYEAR { get { return _CFINANCIALYEAR; } set { SetValue(ref _CFINANCIALYEAR, value, nameof(CFINANCIALYEAR)); } }
-        private string _CFROMCLIENTID; public string CFROMCLIENTID { get { return _CFROMCLIENTID; } set { SetValue(ref _CFROMCLIENTID, value, nameof(CFROMCLIENTID)); } }
-        private string _CFROMFAMILYCODE; public string CFROMFAMILYCODE { get { return _CFROMFAMILYCODE; } set { SetValue(ref _CFROMFAMILYCODE, value, nameof(CFROMFAMILYCODE)); } }
-        private string _CGROUPCODE; public string CGROUPCODE { get { return _CGROUPCODE; } set { SetValue(ref _CGROUPCODE, value, nameof(CGROUPCODE)); } }
-        private string _CTOCLIENTID; public string CTOCLIENTID { get { return _CTOCLIENTID; } set { SetValue(ref _CTOCLIENTID, value, nameof(CTOCLIENTID)); } }
-        private string _CTOFAMILYCODE; public string CTOFAMILYCODE { get { return _CTOFAMILYCODE; } set { SetValue(ref _CTOFAMILYCODE, value, nameof(CTOFAMILYCODE)); } }
         private string _CTRANSACTIONBILLED; public string CTRANSACTIONBILLED { get { return _CTRANSACTIONBILLED; } set { SetValue(ref _CTRANSACTIONBILLED, value, nameof(CTRANSACTIONBILLED)); } }
-        private DateTime _DFROMDATE; public DateTime DFROMDATE { get { return _DFROMDATE; } set { SetValue(ref _DFROMDATE, value, nameof(DFROMDATE)); } }
-        private DateTime _DTODATE; public DateTime DTODATE { get { return _DTODATE; } set { SetValue(ref _DTODATE, value, nameof(DTODATE)); } }
-        private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private decimal _NOLDAMOUNT; public decimal NOLDAMOUNT { get { return _NOLDAMOUNT; } set { SetValue(ref _NOLDAMOUNT, value, nameof(NOLDAMOUNT)); } }
         private string _cClientboid; public string cClientboid { get { return _cClientboid; } set { SetValue(ref _cClientboid, value, nameof(cClientboid)); } }
         private string _cClientname; public string cClientname { get { return _cClientname; } set { SetValue(ref _cClientname, value, nameof(cClientname)); } }

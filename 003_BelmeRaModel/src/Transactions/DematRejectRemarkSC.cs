@@ -32,9 +32,9 @@ namespace BelmeRa.Model.Transactions
         private double? _NDEMATREQQTY; public double? NDEMATREQQTY { get { return _NDEMATREQQTY; } set { SetValue(ref _NDEMATREQQTY, value, nameof(NDEMATREQQTY)); } }
         private int? _NDRNNUMBER; public int? NDRNNUMBER { get { return _NDRNNUMBER; } set { SetValue(ref _NDRNNUMBER, value, nameof(NDRNNUMBER)); } }
         private int? _NNOOFCERT; public int? NNOOFCERT { get { return _NNOOFCERT; } set { SetValue(ref _NNOOFCERT, value, nameof(NNOOFCERT)); } }
-        private int? _NOLDRECDQTY; public int? NOLDRECDQTY { get { return _NOLDRECDQTY; } set { SetValue(ref _NOLDRECDQTY, value, nameof(NOLDRECDQTY)); } }
-        private int? _NOLDTOTALRECDQTY; public int? NOLDTOTALRECDQTY { get { return _NOLDTOTALRECDQTY; } set { SetValue(ref _NOLDTOTALRECDQTY, value, nameof(NOLDTOTALRECDQTY)); } }
-        private int? _NRECDQTY; public int? NRECDQTY { get { return _NRECDQTY; } set { SetValue(ref _NRECDQTY, value, nameof(NRECDQTY)); } }
-        private int? _NTOTALRECDQTY; public int? NTOTALRECDQTY { get { return _NTOTALRECDQTY; } set { SetValue(ref _NTOTALRECDQTY, value, nameof(NTOTALRECDQTY)); } }
+        private double? _NOLDRECDQTY; public double? NOLDRECDQTY { get { return _NOLDRECDQTY; } set { SetValue(ref _NOLDRECDQTY, value, nameof(NOLDRECDQTY)); } }
+        private double? _NOLDTOTALRECDQTY; public double? NOLDTOTALRECDQTY { get { return _NOLDTOTALRECDQTY; } set { SetValue(ref _NOLDTOTALRECDQTY, value, nameof(NOLDTOTALRECDQTY)); } }
+        private double? _NRECDQTY; public double? NRECDQTY { get { return _NRECDQTY; } set { SetValue(ref _NRECDQTY, value, nameof(NRECDQTY)); } }
+        private double? _NTOTALRECDQTY; public double? NTOTALRECDQTY { get { return _NTOTALRECDQTY; } set { SetValue(ref _NTOTALRECDQTY, value, nameof(NTOTALRECDQTY)); } }
     }
 }

@@ -40,7 +40,7 @@ namespace BelmeRa.Model.Transactions
         private DateTime _DDATEOFEXECUTION; public DateTime DDATEOFEXECUTION { get { return _DDATEOFEXECUTION; } set { SetValue(ref _DDATEOFEXECUTION, value, nameof(DDATEOFEXECUTION)); } }
         private DateTime _DDISSUEDON; public DateTime DDISSUEDON { get { return _DDISSUEDON; } set { SetValue(ref _DDISSUEDON, value, nameof(DDISSUEDON)); } }
         private DateTime _DHOLDINGDATE; public DateTime DHOLDINGDATE { get { return _DHOLDINGDATE; } set { SetValue(ref _DHOLDINGDATE, value, nameof(DHOLDINGDATE)); } }
-        private double _NCONSIDERATIONAMT; public double NCONSIDERATIONAMT { get { return _NCONSIDERATIONAMT; } set { SetValue(ref _NCONSIDERATIONAMT, value, nameof(NCONSIDERATIONAMT)); } }
+        private double? _NCONSIDERATIONAMT; public double? NCONSIDERATIONAMT { get { return _NCONSIDERATIONAMT; } set { SetValue(ref _NCONSIDERATIONAMT, value, nameof(NCONSIDERATIONAMT)); } }
         private long _NCORPSETTLEMENT; public long NCORPSETTLEMENT { get { return _NCORPSETTLEMENT; } set { SetValue(ref _NCORPSETTLEMENT, value, nameof(NCORPSETTLEMENT)); } }
         private int _NFILETYPE; public int NFILETYPE { get { return _NFILETYPE; } set { SetValue(ref _NFILETYPE, value, nameof(NFILETYPE)); } }
         private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
@@ -50,10 +50,11 @@ namespace BelmeRa.Model.Transactions
         private double _NLEDGERBALANCE; public double NLEDGERBALANCE { get { return _NLEDGERBALANCE; } set { SetValue(ref _NLEDGERBALANCE, value, nameof(NLEDGERBALANCE)); } }
         private int _NNOOFINSTRUCTION; public int NNOOFINSTRUCTION { get { return _NNOOFINSTRUCTION; } set { SetValue(ref _NNOOFINSTRUCTION, value, nameof(NNOOFINSTRUCTION)); } }
         private double _NNOOFSHARES; public double NNOOFSHARES { get { return _NNOOFSHARES; } set { SetValue(ref _NNOOFSHARES, value, nameof(NNOOFSHARES)); } }
-        private int _NSETTLEMENTNUMBER; public int NSETTLEMENTNUMBER { get { return _NSETTLEMENTNUMBER; } set { SetValue(ref _NSETTLEMENTNUMBER, value, nameof(NSETTLEMENTNUMBER)); } }
+        private string _NSETTLEMENTNUMBER; public string NSETTLEMENTNUMBER { get { return _NSETTLEMENTNUMBER; } set { SetValue(ref _NSETTLEMENTNUMBER, value, nameof(NSETTLEMENTNUMBER)); } }
         private long _NSLIPNO; public long NSLIPNO { get { return _NSLIPNO; } set { SetValue(ref _NSLIPNO, value, nameof(NSLIPNO)); } }
         private int _NTRANSACTION; public int NTRANSACTION { get { return _NTRANSACTION; } set { SetValue(ref _NTRANSACTION, value, nameof(NTRANSACTION)); } }
         private int _NTRANSFERCODE; public int NTRANSFERCODE { get { return _NTRANSFERCODE; } set { SetValue(ref _NTRANSFERCODE, value, nameof(NTRANSFERCODE)); } }
         private string _VERIFYOPTION; public string VERIFYOPTION { get { return _VERIFYOPTION; } set { SetValue(ref _VERIFYOPTION, value, nameof(VERIFYOPTION)); } }
+        private string _CCMIDNAME; public string CCMIDNAME { get { return _CCMIDNAME; } set { SetValue(ref _CCMIDNAME, value, nameof(CCMIDNAME)); } }
     }
 }

@@ -18,7 +18,7 @@ namespace BelmeRa.Model.Transactions
         private string _CSERIESTAG; public string CSERIESTAG { get { return _CSERIESTAG; } set { SetValue(ref _CSERIESTAG, value, nameof(CSERIESTAG)); } }
         private string _CSERIESTYPE; public string CSERIESTYPE { get { return _CSERIESTYPE; } set { SetValue(ref _CSERIESTYPE, value, nameof(CSERIESTYPE)); } }
         private DateTime _DVOUCHERDATE; public DateTime DVOUCHERDATE { get { return _DVOUCHERDATE; } set { SetValue(ref _DVOUCHERDATE, value, nameof(DVOUCHERDATE)); } }
-        private long _NFIRMNUMBER; public long NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
+        private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private long _NVOUCHERNO; public long NVOUCHERNO { get { return _NVOUCHERNO; } set { SetValue(ref _NVOUCHERNO, value, nameof(NVOUCHERNO)); } }
     }
 }

@@ -32,13 +32,13 @@ namespace BelmeRa.Model.Transactions
         private string _CTRFFROMPOOL; public string CTRFFROMPOOL { get { return _CTRFFROMPOOL; } set { SetValue(ref _CTRFFROMPOOL, value, nameof(CTRFFROMPOOL)); } }
         private DateTime _DDATEOFEXECUTION; public DateTime DDATEOFEXECUTION { get { return _DDATEOFEXECUTION; } set { SetValue(ref _DDATEOFEXECUTION, value, nameof(DDATEOFEXECUTION)); } }
         private DateTime _DHOLDINGDATE; public DateTime DHOLDINGDATE { get { return _DHOLDINGDATE; } set { SetValue(ref _DHOLDINGDATE, value, nameof(DHOLDINGDATE)); } }
-        private double _NCONSIDERATIONAMT; public double NCONSIDERATIONAMT { get { return _NCONSIDERATIONAMT; } set { SetValue(ref _NCONSIDERATIONAMT, value, nameof(NCONSIDERATIONAMT)); } }
+        private double? _NCONSIDERATIONAMT; public double? NCONSIDERATIONAMT { get { return _NCONSIDERATIONAMT; } set { SetValue(ref _NCONSIDERATIONAMT, value, nameof(NCONSIDERATIONAMT)); } }
         private int _NFILETYPE; public int NFILETYPE { get { return _NFILETYPE; } set { SetValue(ref _NFILETYPE, value, nameof(NFILETYPE)); } }
         private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private int _NINSTMODE; public int NINSTMODE { get { return _NINSTMODE; } set { SetValue(ref _NINSTMODE, value, nameof(NINSTMODE)); } }
         private int _NINSTRUCTIONTYPE; public int NINSTRUCTIONTYPE { get { return _NINSTRUCTIONTYPE; } set { SetValue(ref _NINSTRUCTIONTYPE, value, nameof(NINSTRUCTIONTYPE)); } }
         private double _NLEDGERBALANCE; public double NLEDGERBALANCE { get { return _NLEDGERBALANCE; } set { SetValue(ref _NLEDGERBALANCE, value, nameof(NLEDGERBALANCE)); } }
-        private int _NSETTLEMENTNUMBER; public int NSETTLEMENTNUMBER { get { return _NSETTLEMENTNUMBER; } set { SetValue(ref _NSETTLEMENTNUMBER, value, nameof(NSETTLEMENTNUMBER)); } }
+        private string _NSETTLEMENTNUMBER; public string NSETTLEMENTNUMBER { get { return _NSETTLEMENTNUMBER; } set { SetValue(ref _NSETTLEMENTNUMBER, value, nameof(NSETTLEMENTNUMBER)); } }
         private long _NSLIPNO; public long NSLIPNO { get { return _NSLIPNO; } set { SetValue(ref _NSLIPNO, value, nameof(NSLIPNO)); } }
         private int _NTRANSACTION; public int NTRANSACTION { get { return _NTRANSACTION; } set { SetValue(ref _NTRANSACTION, value, nameof(NTRANSACTION)); } }
     }

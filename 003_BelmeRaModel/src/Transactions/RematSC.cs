@@ -28,7 +28,7 @@ namespace BelmeRa.Model.Transactions
         private int _NCertificateNo; public int NCertificateNo { get { return _NCertificateNo; } set { SetValue(ref _NCertificateNo, value, nameof(NCertificateNo)); } }
         private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private int _NQtyCertificateNo; public int NQtyCertificateNo { get { return _NQtyCertificateNo; } set { SetValue(ref _NQtyCertificateNo, value, nameof(NQtyCertificateNo)); } }
-        private decimal _NQuantity; public decimal NQuantity { get { return _NQuantity; } set { SetValue(ref _NQuantity, value, nameof(NQuantity)); } }
+        private double? _NQuantity; public double? NQuantity { get { return _NQuantity; } set { SetValue(ref _NQuantity, value, nameof(NQuantity)); } }
         private int _NRefNo; public int NRefNo { get { return _NRefNo; } set { SetValue(ref _NRefNo, value, nameof(NRefNo)); } }
         private int _NTransaction; public int NTransaction { get { return _NTransaction; } set { SetValue(ref _NTransaction, value, nameof(NTransaction)); } }
     }

@@ -27,11 +27,11 @@ namespace BelmeRa.Model.Transactions
         private string _COUNTERMARKET; public string COUNTERMARKET { get { return _COUNTERMARKET; } set { SetValue(ref _COUNTERMARKET, value, nameof(COUNTERMARKET)); } }
         private string _COUNTERSETT; public string COUNTERSETT { get { return _COUNTERSETT; } set { SetValue(ref _COUNTERSETT, value, nameof(COUNTERSETT)); } }
         private string _CRECHECKER; public string CRECHECKER { get { return _CRECHECKER; } set { SetValue(ref _CRECHECKER, value, nameof(CRECHECKER)); } }
-        private long _CSERIALNO; public long CSERIALNO { get { return _CSERIALNO; } set { SetValue(ref _CSERIALNO, value, nameof(CSERIALNO)); } }
+        private string _CSERIALNO; public string CSERIALNO { get { return _CSERIALNO; } set { SetValue(ref _CSERIALNO, value, nameof(CSERIALNO)); } }
         private string _CSLIPNO; public string CSLIPNO { get { return _CSLIPNO; } set { SetValue(ref _CSLIPNO, value, nameof(CSLIPNO)); } }
         private string _CSTATUS; public string CSTATUS { get { return _CSTATUS; } set { SetValue(ref _CSTATUS, value, nameof(CSTATUS)); } }
         private DateTime _DDATEOFISSUE; public DateTime DDATEOFISSUE { get { return _DDATEOFISSUE; } set { SetValue(ref _DDATEOFISSUE, value, nameof(DDATEOFISSUE)); } }
-        private DateTime _DINSTPAYMENTDATE; public DateTime DINSTPAYMENTDATE { get { return _DINSTPAYMENTDATE; } set { SetValue(ref _DINSTPAYMENTDATE, value, nameof(DINSTPAYMENTDATE)); } }
+        private string _DINSTPAYMENTDATE; public string DINSTPAYMENTDATE { get { return _DINSTPAYMENTDATE; } set { SetValue(ref _DINSTPAYMENTDATE, value, nameof(DINSTPAYMENTDATE)); } }
         private DateTime _DINSTRUCTIONDATETIME; public DateTime DINSTRUCTIONDATETIME { get { return _DINSTRUCTIONDATETIME; } set { SetValue(ref _DINSTRUCTIONDATETIME, value, nameof(DINSTRUCTIONDATETIME)); } }
         private string _ICALLEDFROM; public string ICALLEDFROM { get { return _ICALLEDFROM; } set { SetValue(ref _ICALLEDFROM, value, nameof(ICALLEDFROM)); } }
         private string _ICCLIENTBOID; public string ICCLIENTBOID { get { return _ICCLIENTBOID; } set { SetValue(ref _ICCLIENTBOID, value, nameof(ICCLIENTBOID)); } }

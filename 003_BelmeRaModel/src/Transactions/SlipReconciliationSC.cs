@@ -18,7 +18,7 @@ namespace BelmeRa.Model.Transactions
         private string _CRECOSTATUS; public string CRECOSTATUS { get { return _CRECOSTATUS; } set { SetValue(ref _CRECOSTATUS, value, nameof(CRECOSTATUS)); } }
         private string _CREMARKS; public string CREMARKS { get { return _CREMARKS; } set { SetValue(ref _CREMARKS, value, nameof(CREMARKS)); } }
         private string _CROCODE; public string CROCODE { get { return _CROCODE; } set { SetValue(ref _CROCODE, value, nameof(CROCODE)); } }
-        private long _CSERIALNO; public long CSERIALNO { get { return _CSERIALNO; } set { SetValue(ref _CSERIALNO, value, nameof(CSERIALNO)); } }
+        private string _CSERIALNO; public string CSERIALNO { get { return _CSERIALNO; } set { SetValue(ref _CSERIALNO, value, nameof(CSERIALNO)); } }
         private string _CSLIPNO; public string CSLIPNO { get { return _CSLIPNO; } set { SetValue(ref _CSLIPNO, value, nameof(CSLIPNO)); } }
         private DateTime _DEXECUTIONDATE; public DateTime DEXECUTIONDATE { get { return _DEXECUTIONDATE; } set { SetValue(ref _DEXECUTIONDATE, value, nameof(DEXECUTIONDATE)); } }
         private string _Exch; public string Exch { get { return _Exch; } set { SetValue(ref _Exch, value, nameof(Exch)); } }
