@@ -48,6 +48,38 @@ namespace BelmeRa.Model
         /// </summary>
         MastersBoCDSLUnverify,
         /// <summary>
+        /// The client configuration verify
+        /// </summary>
+        AdmClientConfigurationVerify,
+        /// <summary>
+        /// The client configuration unverify
+        /// </summary>
+        AdmClientConfigurationUnverify,
+        /// <summary>
+        /// The BSDA confirmation verify
+        /// </summary>
+        AdmBSDAConfirmationVerify,
+        /// <summary>
+        /// The BSDA confirmation unverify
+        /// </summary>
+        AdmBSDAConfirmationUnverify,
+        /// <summary>
+        /// The account closure verify
+        /// </summary>
+        AdmAccountClosureVerify,
+        /// <summary>
+        /// The account closure unverify
+        /// </summary>
+        AdmAccountClosureUnverify,
+        /// <summary>
+        /// The inactive BOs verify
+        /// </summary>
+        AdmInactiveBosVerify,
+        /// <summary>
+        /// The NRI verification interface
+        /// </summary>
+        NRIVerificationInterface,
+        /// <summary>
         /// The masters instruction issue client
         /// </summary>
         MastersInstructionIssueClient,

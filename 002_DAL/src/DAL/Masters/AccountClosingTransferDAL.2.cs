@@ -4,16 +4,7 @@ using System.Text;
 using System.Data;
 using System.Data.Common;
 using BelmeRa.Model.Authentication;
-using SoltaRa.Exceptions;
-using SoltaRa.Data.DALUtils;
-using SoltaRa.Data.DAL;
-using DAL.Utils;
 using BelmeRa.Model.Masters;
-using SoltaRa.Utils;
-using SoltaRa.Engine.Common;
-using BelmeRa.Model.Common;
-using GarvaFen.DAL;
-using BelmeRa.Model.CommonbyDraladex;
 using TelraVio;
 using BelmeRa.Model.Masters.Client;
 namespace DAL.Masters

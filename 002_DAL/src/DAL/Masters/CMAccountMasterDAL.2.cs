@@ -34,9 +34,9 @@ namespace DAL.Masters
             {
                 cmdGet = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_getcmforpoamaster");
 
-                AddCursor(currentDatabase, cmdGet, "cur_out_cmforpoamaster");
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "cur_out_cmforpoamaster");
 
-                ExecuteReader(currentDatabase, cmdGet, vBorrowReader, true);
+                DALDatabase.ExecuteReader(currentDatabase, cmdGet, vBorrowReader, true);
             }
             catch (Exception exp)
             {
@@ -63,7 +63,7 @@ namespace DAL.Masters
             try
             {
                 cmdSave = currentDatabase.GetStoredProcCommand("dpcdsl.sp_cmmaster");
-                SetResult(currentDatabase, cmdSave);
+                DALDatabase.SetResult(currentDatabase, cmdSave);
 
                 // Every value is bound as a string, numeric ids included, and the database
                 // converts them.
@@ -83,7 +83,7 @@ namespace DAL.Masters
                 currentDatabase.ExecuteNonQuery(cmdSave);
 
                 // Read after ExecuteNonQuery, once the output parameter holds its value.
-                vResult = GetResult(currentDatabase, cmdSave);
+                vResult = DALDatabase.GetResult(currentDatabase, cmdSave);
             }
             catch (Exception exp)
             {

@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using BelmeRa.Model.Authentication;
-using DAL.Shared;
 
 #endregion NameSpaces
 

@@ -8,7 +8,6 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters.Client;
 using System.Data;
-using BelmeRa.Model.Popup;
 
 
 namespace DAL.Masters

@@ -50,9 +50,9 @@ namespace DAL.Masters
 
                 // Cursor names must match the procedure's out parameters, and the order they are
                 // added sets the order the result sets come back.
-                AddCursor(currentDatabase, cmdGet, "Cur_out_closingrates");
-                AddCursor(currentDatabase, cmdGet, "Cur_out_exchanges");
-                ExecuteReader(currentDatabase, cmdGet, vBorrowReader, true);
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "Cur_out_closingrates");
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "Cur_out_exchanges");
+                DALDatabase.ExecuteReader(currentDatabase, cmdGet, vBorrowReader, true);
             }
             catch (Exception exp)
             {
@@ -88,7 +88,7 @@ namespace DAL.Masters
 
                 // The result out parameter is registered before the inputs, and that is the
                 // position the procedure's signature expects.
-                SetResult(currentDatabase, cmdSave);
+                DALDatabase.SetResult(currentDatabase, cmdSave);
 
                 currentDatabase.AddInParameter(cmdSave, "icuact", DbType.String, vUact);
                 currentDatabase.AddInParameter(cmdSave, "icimportfilename", DbType.String, vClosingParam.FileName);
@@ -98,13 +98,13 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(cmdSave, "idtodate", DbType.String, vClosingRatesSC.DTODATE.ToString("dd/MM/yyyy"));
                 currentDatabase.AddInParameter(cmdSave, "idexchangeid", DbType.Int64, vClosingRatesSC.CEXCHANGEID);
 
-                AddCursor(currentDatabase, cmdSave, "cur_out_closingrates");
+                DALDatabase.AddCursor(currentDatabase, cmdSave, "cur_out_closingrates");
 
-                ExecuteReader(currentDatabase, cmdSave, vBorrowReader, true);
+                DALDatabase.ExecuteReader(currentDatabase, cmdSave, vBorrowReader, true);
 
                 // The out value is read only after the reader has run, because output parameters
                 // are not filled until execution completes.
-                listResult.Add(GetValue(currentDatabase,cmdSave,"ocresult"));
+                listResult.Add(DALDatabase.GetValue(currentDatabase,cmdSave,"ocresult"));
 
             }
             catch (Exception exp)

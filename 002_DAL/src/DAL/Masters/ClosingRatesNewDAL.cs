@@ -44,9 +44,9 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(cmdGet, "iccldate", DbType.String, vclDate);
                 currentDatabase.AddInParameter(cmdGet, "icisincode", DbType.String, vcIsincode);                
 
-                AddCursor(currentDatabase, cmdGet, "cur_out_closingrates");
-                AddCursor(currentDatabase, cmdGet, "cur_out_isindetails");
-                ExecuteReader(currentDatabase, cmdGet, vBorrowReader, true);
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "cur_out_closingrates");
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "cur_out_isindetails");
+                DALDatabase.ExecuteReader(currentDatabase, cmdGet, vBorrowReader, true);
             }
             catch (Exception exp)
             {
@@ -75,7 +75,7 @@ namespace DAL.Masters
                 // This is a different procedure from the package query of the same name; the save
                 // goes through the top-level one.
                 cmdSave = currentDatabase.GetStoredProcCommand("dpcdsl.sp_marketratenew");
-                SetResult(currentDatabase, cmdSave);
+                DALDatabase.SetResult(currentDatabase, cmdSave);
 
                 currentDatabase.AddInParameter(cmdSave, "icimportfilename", DbType.String, vClosingParam.FileName);
                 // Only the from-date is used here, because a market-rate import covers a single
@@ -83,13 +83,13 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(cmdSave, "iccldate", DbType.String, vClosingRatesSC.DFROMDATE.ToString("dd/MM/yyyy"));
                 
 
-                AddCursor(currentDatabase, cmdSave, "cur_out_closingrates");
+                DALDatabase.AddCursor(currentDatabase, cmdSave, "cur_out_closingrates");
 
-                ExecuteReader(currentDatabase, cmdSave, vBorrowReader, true);
+                DALDatabase.ExecuteReader(currentDatabase, cmdSave, vBorrowReader, true);
 
                 // The out value is read after execution, when the output parameter has been
                 // filled.
-                listResult.Add(GetValue(currentDatabase,cmdSave,"ocresult"));
+                listResult.Add(DALDatabase.GetValue(currentDatabase,cmdSave,"ocresult"));
 
             }
             catch (Exception exp)

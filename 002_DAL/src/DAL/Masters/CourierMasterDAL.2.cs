@@ -39,9 +39,9 @@ namespace DAL.Masters
 
                 // Two cursors are returned, and the order they are added is the order the reader
                 // receives the tables.
-                AddCursor(currentDatabase, cmdGet, "cur_out_first_table");
-                AddCursor(currentDatabase, cmdGet, "cur_out_second_table");
-                ExecuteReader(currentDatabase, cmdGet, vBorrowReader);
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "cur_out_first_table");
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "cur_out_second_table");
+                DALDatabase.ExecuteReader(currentDatabase, cmdGet, vBorrowReader);
             }
             finally
             {
@@ -67,7 +67,7 @@ namespace DAL.Masters
             {
 
                 cmdGet = currentDatabase.GetStoredProcCommand("dpcdsl.SP_COURIER");
-                SetResult(currentDatabase, cmdGet);
+                DALDatabase.SetResult(currentDatabase, cmdGet);
 
                 // The AnsiString type sends the values as single-byte VARCHAR rather than Unicode.
                 currentDatabase.AddInParameter(cmdGet, "IUACT", DbType.AnsiString, vIUACT);
@@ -90,7 +90,7 @@ namespace DAL.Masters
 
                 currentDatabase.ExecuteNonQuery(cmdGet);
                 // Returns the result text the procedure placed in its output parameter.
-                vResult = GetResult(currentDatabase, cmdGet);
+                vResult = DALDatabase.GetResult(currentDatabase, cmdGet);
 
             }
             catch (Exception exp)

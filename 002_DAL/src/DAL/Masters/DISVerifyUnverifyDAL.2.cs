@@ -4,7 +4,6 @@ using System.Data;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.Search;
 using System.Data.Common;
 using TelraVio;
 #endregion

@@ -35,9 +35,9 @@ namespace DAL.Masters
                 cmdGet = currentDatabase.GetStoredProcCommand("dpcdsl.Pk_executequerymasters.Sp_debarredmaster");
                 currentDatabase.AddInParameter(cmdGet, "Infirmnumber", DbType.Int64, vFirmNumber);
 
-                AddCursor(currentDatabase, cmdGet, "Cur_out_debarred");
+                DALDatabase.AddCursor(currentDatabase, cmdGet, "Cur_out_debarred");
 
-                ExecuteReader(currentDatabase, cmdGet, vBorrowReader);
+                DALDatabase.ExecuteReader(currentDatabase, cmdGet, vBorrowReader);
             }
             catch (Exception exp)
             {
@@ -63,7 +63,7 @@ namespace DAL.Masters
             try
             {
                 cmdSave = currentDatabase.GetStoredProcCommand("dpcdsl.SP_debarredmaster");
-                SetResult(currentDatabase, cmdSave);
+                DALDatabase.SetResult(currentDatabase, cmdSave);
 
                 currentDatabase.AddInParameter(cmdSave, "Infirmnumber", DbType.Int64, vDebarredEntityMasterSC.NFIRMNUMBER);
                 currentDatabase.AddInParameter(cmdSave, "Icuact", DbType.String, vUact);
@@ -85,7 +85,7 @@ namespace DAL.Masters
 
                 currentDatabase.ExecuteNonQuery(cmdSave);
 
-                vResult = GetResult(currentDatabase, cmdSave);
+                vResult = DALDatabase.GetResult(currentDatabase, cmdSave);
             }
             catch (Exception exp)
             {

@@ -3,11 +3,9 @@ using System;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.Search;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using TelraVio;
 using System.Data.Common;
-using BelmeRa.Model.MF;
 
 #endregion
 

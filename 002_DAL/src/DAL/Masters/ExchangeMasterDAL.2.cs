@@ -1,8 +1,5 @@
 using System;
 using System.Data.Common;
-using BelmeRa.Error.Handling;
-using BelmeRaAccess;
-using DALException = BelmeRa.Error.Handling.DALException;
 
 namespace DAL.Masters
 {

@@ -2,10 +2,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Error.Handling;
-using BelmeRaAccess;
-using BelmeRa.Utilities;
-using DALException = BelmeRa.Error.Handling.DALException;
 using BelmeRa.Model.Masters;
 
 namespace DAL.Masters

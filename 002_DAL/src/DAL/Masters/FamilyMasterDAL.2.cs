@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
-using DAL.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.SearchCriteria;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
-using BelmeRa.Model.GridViewEntryCriteria;
 using BelmeRa.Model.Masters;
 
 namespace DAL.Masters

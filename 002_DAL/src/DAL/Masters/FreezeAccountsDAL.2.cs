@@ -1,10 +1,8 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using DAL.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.GridViewEntryCriteria;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using BelmeRa.Model.Masters.Client;
 

@@ -4,12 +4,8 @@ using System.Data;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Util.Dcd;
-using BelmeRa.Util.Exceptions;
 using BelmeRa.Model.Masters;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Client.DAL.Client;
-using BelmeRa.Model.BL.Reports;
 
 namespace DAL.Masters
 {

@@ -5,8 +5,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Util.Dcd;
-using BelmeRa.Util.Exceptions;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Masters;
 

@@ -2,11 +2,8 @@ using System;
 using System.Data;
 using System.Data.Common;
 
-using BelmeRa.Util.Dcd;
-using BelmeRa.Util.Exceptions;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model;
-using BelmeRa.Model.BL.Masters;
 using BelmeRa.Model.Masters;
 
 namespace DAL.Masters

@@ -4,8 +4,6 @@ using System.Data;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Util.Dcd;
-using BelmeRa.Util.Exceptions;
 using BelmeRa.Model.Masters;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 

@@ -4,11 +4,9 @@ using System.Data;
 using System.Data.Common;
 
 using BelmeRa.Model;
-using BelmeRa.Model.Common;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Admin;
 using BelmeRa.Model.Masters;
-using BelmeRaCommon;
 
 namespace DAL.Masters
 {
@@ -406,8 +404,6 @@ namespace DAL.Masters
                 DALDatabase.SetResult(currentDatabase, lDbCommand);
                 currentDatabase.AddInParameter(lDbCommand, "infirmnumber", DbType.Int32, vIssueInstructionMstSC.NFIRMNUMBER);
                 currentDatabase.AddInParameter(lDbCommand, "icuact", DbType.String, vUact);
-                // This cast fails with InvalidCastException when the caller passes any other
-                // IssueInstructionMstSC subtype.
                 currentDatabase.AddInParameter(lDbCommand, "icclientboid", DbType.String, ((ClientDetailsSC)vIssueInstructionMstSC).CCLIENTBOID);
                 currentDatabase.AddInParameter(lDbCommand, "idissuedon", DbType.String, DALDatabase.GetDate(vIssueInstructionBookSC.DISSUEDON));
                 currentDatabase.AddInParameter(lDbCommand, "inbooknumber", DbType.Int64, vIssueInstructionBookSC.NBOOKNUMBER);

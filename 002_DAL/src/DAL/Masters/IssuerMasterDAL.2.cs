@@ -2,10 +2,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using VSL;
-using BelmeRaEntity;
-using BelmeRaEntity.LdCDSLWSEntity;
-using MST = BelmeRaEntity.BelmeRaMaster;
 #endregion
 namespace DAL.Masters
 {

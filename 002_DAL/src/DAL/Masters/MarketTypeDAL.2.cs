@@ -3,7 +3,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using System.Collections.Generic;
-using VSL;
 using BelmeRa.Model.Masters;
 using BelmeRa.Model.Authentication;
 #endregion

@@ -3,7 +3,6 @@ using BelmeRa.Model.Masters;
 using System;
 using System.Data;
 using System.Data.Common;
-using VSL;
 using BelmeRa.Model.Authentication;
 #endregion
 

@@ -4,11 +4,7 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using BelmeRa.Model;
 using TelraVio;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Masters.RemissierCharges;
-using BelmeRa.Model.UdsCommon;
-using BelmeRa.Model.ScanDestructionExpiry;
 using System.Data;
-using BelmeRa.Model.Statements;
 
 namespace DAL.Masters
 {

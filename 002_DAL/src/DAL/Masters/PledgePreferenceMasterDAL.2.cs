@@ -2,7 +2,6 @@
 using System;
 using System.Data;
 using System.Data.Common;
-using VSL;
 using BelmeRa.Model.Masters;
 using BelmeRa.Model.Authentication;
 #endregion

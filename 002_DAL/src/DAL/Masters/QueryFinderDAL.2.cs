@@ -4,8 +4,6 @@ using System;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Model.DematRequest.BaseClass.Client;
-using BelmeRa.Model.AllotmentBOApproval;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Authentication;
 

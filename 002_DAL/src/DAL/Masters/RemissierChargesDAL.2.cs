@@ -7,7 +7,6 @@ using BelmeRa.Model;
 using TelraVio;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.Masters.RemissierCharges;
 
 namespace DAL.Masters
 {

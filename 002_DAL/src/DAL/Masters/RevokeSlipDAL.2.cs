@@ -4,10 +4,8 @@ using System;
 using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
-using BelmeRa.Model.AllotmentBOApproval;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters.Client;
-using BelmeRa.Model.FreezeThaw;
 
 namespace DAL.Masters
 {

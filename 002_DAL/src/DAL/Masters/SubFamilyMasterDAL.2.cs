@@ -4,7 +4,6 @@ using System.Data.Common;
 using System.Data;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using BelmeRa.Common;
 
 namespace DAL.Masters
 {

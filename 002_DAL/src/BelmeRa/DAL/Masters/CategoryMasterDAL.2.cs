@@ -5,13 +5,10 @@ using System.Data.Common;
 using DAL;
 using Oracle.ManagedDataAccess.Client;
 
-using BelmeRaAccess;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Masters; 
-using BelmeRa.Model.Maintenance;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Brokerage;
 using BelmeRa.Model.Reports;
 
 namespace BelmeRa.DAL.Masters

@@ -1,0 +1,139 @@
+/*
+ * The main section of an account: identity, holder name and addresses, contacts, bank
+ * details, status, category and the other values the client master saves, with the revert
+ * status flags used by the modify screen.
+ */
+using System;
+
+namespace BelmeRa.Model.Masters.Client
+{
+    public class ClientBaseSC : ModelBase<ClientBaseSC>
+    {
+        private string _CACOPENSOURCE; public string CACOPENSOURCE { get { return _CACOPENSOURCE; } set { SetValue(ref _CACOPENSOURCE, value, nameof(CACOPENSOURCE)); } }
+        private string _CAICODE; public string CAICODE { get { return _CAICODE; } set { SetValue(ref _CAICODE, value, nameof(CAICODE)); } }
+        private string _CAIDESCRIPTION; public string CAIDESCRIPTION { get { return _CAIDESCRIPTION; } set { SetValue(ref _CAIDESCRIPTION, value, nameof(CAIDESCRIPTION)); } }
+        private string _CBILLINGDESCRIPTION; public string CBILLINGDESCRIPTION { get { return _CBILLINGDESCRIPTION; } set { SetValue(ref _CBILLINGDESCRIPTION, value, nameof(CBILLINGDESCRIPTION)); } }
+        private string _CBRANCHCODE; public string CBRANCHCODE { get { return _CBRANCHCODE; } set { SetValue(ref _CBRANCHCODE, value, nameof(CBRANCHCODE)); } }
+        private string _CBRANCHNAME; public string CBRANCHNAME { get { return _CBRANCHNAME; } set { SetValue(ref _CBRANCHNAME, value, nameof(CBRANCHNAME)); } }
+        private string _CBSDAACCOUNT; public string CBSDAACCOUNT { get { return _CBSDAACCOUNT; } set { SetValue(ref _CBSDAACCOUNT, value, nameof(CBSDAACCOUNT)); } }
+        private string _CCDSLSTATEMENTFREQUENCT; public string CCDSLSTATEMENTFREQUENCT { get { return _CCDSLSTATEMENTFREQUENCT; } set { SetValue(ref _CCDSLSTATEMENTFREQUENCT, value, nameof(CCDSLSTATEMENTFREQUENCT)); } }
+        private string _CCHECKER; public string CCHECKER { get { return _CCHECKER; } set { SetValue(ref _CCHECKER, value, nameof(CCHECKER)); } }
+        private string _CCLIENTADDRESS1; public string CCLIENTADDRESS1 { get { return _CCLIENTADDRESS1; } set { SetValue(ref _CCLIENTADDRESS1, value, nameof(CCLIENTADDRESS1)); } }
+        private string _CCLIENTADDRESS2; public string CCLIENTADDRESS2 { get { return _CCLIENTADDRESS2; } set { SetValue(ref _CCLIENTADDRESS2, value, nameof(CCLIENTADDRESS2)); } }
+        private string _CCLIENTADDRESS3; public string CCLIENTADDRESS3 { get { return _CCLIENTADDRESS3; } set { SetValue(ref _CCLIENTADDRESS3, value, nameof(CCLIENTADDRESS3)); } }
+        private string _CCLIENTBOID; public string CCLIENTBOID { get { return _CCLIENTBOID; } set { SetValue(ref _CCLIENTBOID, value, nameof(CCLIENTBOID)); } }
+        private string _CCLIENTCITY; public string CCLIENTCITY { get { return _CCLIENTCITY; } set { SetValue(ref _CCLIENTCITY, value, nameof(CCLIENTCITY)); } }
+        private string _CCLIENTCOUNTRY; public string CCLIENTCOUNTRY { get { return _CCLIENTCOUNTRY; } set { SetValue(ref _CCLIENTCOUNTRY, value, nameof(CCLIENTCOUNTRY)); } }
+        private string _CCLIENTFAXNO; public string CCLIENTFAXNO { get { return _CCLIENTFAXNO; } set { SetValue(ref _CCLIENTFAXNO, value, nameof(CCLIENTFAXNO)); } }
+        private string _CCLIENTFIRSTNAME; public string CCLIENTFIRSTNAME { get { return _CCLIENTFIRSTNAME; } set { SetValue(ref _CCLIENTFIRSTNAME, value, nameof(CCLIENTFIRSTNAME)); } }
+        private string _CCLIENTLASTNAME; public string CCLIENTLASTNAME { get { return _CCLIENTLASTNAME; } set { SetValue(ref _CCLIENTLASTNAME, value, nameof(CCLIENTLASTNAME)); } }
+        private string _CCLIENTMIDDLENAME; public string CCLIENTMIDDLENAME { get { return _CCLIENTMIDDLENAME; } set { SetValue(ref _CCLIENTMIDDLENAME, value, nameof(CCLIENTMIDDLENAME)); } }
+        private string _CCLIENTNAME; public string CCLIENTNAME { get { return _CCLIENTNAME; } set { SetValue(ref _CCLIENTNAME, value, nameof(CCLIENTNAME)); } }
+        private string _CCLIENTPINCODE; public string CCLIENTPINCODE { get { return _CCLIENTPINCODE; } set { SetValue(ref _CCLIENTPINCODE, value, nameof(CCLIENTPINCODE)); } }
+        private string _CCLIENTSTATE; public string CCLIENTSTATE { get { return _CCLIENTSTATE; } set { SetValue(ref _CCLIENTSTATE, value, nameof(CCLIENTSTATE)); } }
+        private string _CCLIENTSTATUS; public string CCLIENTSTATUS { get { return _CCLIENTSTATUS; } set { SetValue(ref _CCLIENTSTATUS, value, nameof(CCLIENTSTATUS)); } }
+        private string _CCLIENTTELEPHONENO; public string CCLIENTTELEPHONENO { get { return _CCLIENTTELEPHONENO; } set { SetValue(ref _CCLIENTTELEPHONENO, value, nameof(CCLIENTTELEPHONENO)); } }
+        private string _CCLIENTTELEPHONENO2; public string CCLIENTTELEPHONENO2 { get { return _CCLIENTTELEPHONENO2; } set { SetValue(ref _CCLIENTTELEPHONENO2, value, nameof(CCLIENTTELEPHONENO2)); } }
+        private string _CCLIENTTELEPHONENOFORMASk; public string CCLIENTTELEPHONENOFORMASk { get { return _CCLIENTTELEPHONENOFORMASk; } set { SetValue(ref _CCLIENTTELEPHONENOFORMASk, value, nameof(CCLIENTTELEPHONENOFORMASk)); } }
+        private string _CCUSTOMERCATEGORY; public string CCUSTOMERCATEGORY { get { return _CCUSTOMERCATEGORY; } set { SetValue(ref _CCUSTOMERCATEGORY, value, nameof(CCUSTOMERCATEGORY)); } }
+        private string _CCUSTOMERCATEGORYCODE; public string CCUSTOMERCATEGORYCODE { get { return _CCUSTOMERCATEGORYCODE; } set { SetValue(ref _CCUSTOMERCATEGORYCODE, value, nameof(CCUSTOMERCATEGORYCODE)); } }
+        private string _CCUSTOMEREDUCATION; public string CCUSTOMEREDUCATION { get { return _CCUSTOMEREDUCATION; } set { SetValue(ref _CCUSTOMEREDUCATION, value, nameof(CCUSTOMEREDUCATION)); } }
+        private string _CCUSTOMEREDUCATIONCODE; public string CCUSTOMEREDUCATIONCODE { get { return _CCUSTOMEREDUCATIONCODE; } set { SetValue(ref _CCUSTOMEREDUCATIONCODE, value, nameof(CCUSTOMEREDUCATIONCODE)); } }
+        private string _CCUSTOMEROCCUPATION; public string CCUSTOMEROCCUPATION { get { return _CCUSTOMEROCCUPATION; } set { SetValue(ref _CCUSTOMEROCCUPATION, value, nameof(CCUSTOMEROCCUPATION)); } }
+        private string _CCUSTOMEROCCUPATIONTYPE; public string CCUSTOMEROCCUPATIONTYPE { get { return _CCUSTOMEROCCUPATIONTYPE; } set { SetValue(ref _CCUSTOMEROCCUPATIONTYPE, value, nameof(CCUSTOMEROCCUPATIONTYPE)); } }
+        private string _CCUSTOMERPRODUCTNO; public string CCUSTOMERPRODUCTNO { get { return _CCUSTOMERPRODUCTNO; } set { SetValue(ref _CCUSTOMERPRODUCTNO, value, nameof(CCUSTOMERPRODUCTNO)); } }
+        private string _CCUSTOMERPRODUCTSTATUS; public string CCUSTOMERPRODUCTSTATUS { get { return _CCUSTOMERPRODUCTSTATUS; } set { SetValue(ref _CCUSTOMERPRODUCTSTATUS, value, nameof(CCUSTOMERPRODUCTSTATUS)); } }
+        private string _CCUSTOMERSTATUS; public string CCUSTOMERSTATUS { get { return _CCUSTOMERSTATUS; } set { SetValue(ref _CCUSTOMERSTATUS, value, nameof(CCUSTOMERSTATUS)); } }
+        private string _CCUSTOMERSTATUSCODE; public string CCUSTOMERSTATUSCODE { get { return _CCUSTOMERSTATUSCODE; } set { SetValue(ref _CCUSTOMERSTATUSCODE, value, nameof(CCUSTOMERSTATUSCODE)); } }
+        private string _CCUSTOMERSUBSTATUSCODE; public string CCUSTOMERSUBSTATUSCODE { get { return _CCUSTOMERSUBSTATUSCODE; } set { SetValue(ref _CCUSTOMERSUBSTATUSCODE, value, nameof(CCUSTOMERSUBSTATUSCODE)); } }
+        private string _CDIVBANKNAME; public string CDIVBANKNAME { get { return _CDIVBANKNAME; } set { SetValue(ref _CDIVBANKNAME, value, nameof(CDIVBANKNAME)); } }
+        private string _CDIVIDEND; public string CDIVIDEND { get { return _CDIVIDEND; } set { SetValue(ref _CDIVIDEND, value, nameof(CDIVIDEND)); } }
+        private string _CDIVIDENDBANKACNO; public string CDIVIDENDBANKACNO { get { return _CDIVIDENDBANKACNO; } set { SetValue(ref _CDIVIDENDBANKACNO, value, nameof(CDIVIDENDBANKACNO)); } }
+        private string _CDIVIDENDBANKACTYPE; public string CDIVIDENDBANKACTYPE { get { return _CDIVIDENDBANKACTYPE; } set { SetValue(ref _CDIVIDENDBANKACTYPE, value, nameof(CDIVIDENDBANKACTYPE)); } }
+        private string _CDIVIDENDBANKBRANCH; public string CDIVIDENDBANKBRANCH { get { return _CDIVIDENDBANKBRANCH; } set { SetValue(ref _CDIVIDENDBANKBRANCH, value, nameof(CDIVIDENDBANKBRANCH)); } }
+        private string _CDIVIDENDBANKCODE; public string CDIVIDENDBANKCODE { get { return _CDIVIDENDBANKCODE; } set { SetValue(ref _CDIVIDENDBANKCODE, value, nameof(CDIVIDENDBANKCODE)); } }
+        private string _CDPINTERNALREFERENCENO; public string CDPINTERNALREFERENCENO { get { return _CDPINTERNALREFERENCENO; } set { SetValue(ref _CDPINTERNALREFERENCENO, value, nameof(CDPINTERNALREFERENCENO)); } }
+        private string _CDPSTATUSDESCRIPTION; public string CDPSTATUSDESCRIPTION { get { return _CDPSTATUSDESCRIPTION; } set { SetValue(ref _CDPSTATUSDESCRIPTION, value, nameof(CDPSTATUSDESCRIPTION)); } }
+        private string _CECS; public string CECS { get { return _CECS; } set { SetValue(ref _CECS, value, nameof(CECS)); } }
+        private string _CEMAILADDRESS; public string CEMAILADDRESS { get { return _CEMAILADDRESS; } set { SetValue(ref _CEMAILADDRESS, value, nameof(CEMAILADDRESS)); } }
+        private string _CEMAILADDRESSFORMASK; public string CEMAILADDRESSFORMASK { get { return _CEMAILADDRESSFORMASK; } set { SetValue(ref _CEMAILADDRESSFORMASK, value, nameof(CEMAILADDRESSFORMASK)); } }
+        private string _CEMAILFORSMS; public string CEMAILFORSMS { get { return _CEMAILFORSMS; } set { SetValue(ref _CEMAILFORSMS, value, nameof(CEMAILFORSMS)); } }
+        private string _CEMAILIDOF; public string CEMAILIDOF { get { return _CEMAILIDOF; } set { SetValue(ref _CEMAILIDOF, value, nameof(CEMAILIDOF)); } }
+        private string _CENTRYDESCRIPTION; public string CENTRYDESCRIPTION { get { return _CENTRYDESCRIPTION; } set { SetValue(ref _CENTRYDESCRIPTION, value, nameof(CENTRYDESCRIPTION)); } }
+        private string _CFAMILYCODE; public string CFAMILYCODE { get { return _CFAMILYCODE; } set { SetValue(ref _CFAMILYCODE, value, nameof(CFAMILYCODE)); } }
+        private string _CFAMILYNAME; public string CFAMILYNAME { get { return _CFAMILYNAME; } set { SetValue(ref _CFAMILYNAME, value, nameof(CFAMILYNAME)); } }
+        private string _CFATHERHUSBANDNAME; public string CFATHERHUSBANDNAME { get { return _CFATHERHUSBANDNAME; } set { SetValue(ref _CFATHERHUSBANDNAME, value, nameof(CFATHERHUSBANDNAME)); } }
+        private string _CFHDELETEFLAG; public string CFHDELETEFLAG { get { return _CFHDELETEFLAG; } set { SetValue(ref _CFHDELETEFLAG, value, nameof(CFHDELETEFLAG)); } }
+        private string _CFREEZACCOUNT; public string CFREEZACCOUNT { get { return _CFREEZACCOUNT; } set { SetValue(ref _CFREEZACCOUNT, value, nameof(CFREEZACCOUNT)); } }
+        private string _CFirstHolderuidverifyflag; public string CFirstHolderuidverifyflag { get { return _CFirstHolderuidverifyflag; } set { SetValue(ref _CFirstHolderuidverifyflag, value, nameof(CFirstHolderuidverifyflag)); } }
+        private string _CGEOCODE; public string CGEOCODE { get { return _CGEOCODE; } set { SetValue(ref _CGEOCODE, value, nameof(CGEOCODE)); } }
+        private string _CGEODESCRIPTION; public string CGEODESCRIPTION { get { return _CGEODESCRIPTION; } set { SetValue(ref _CGEODESCRIPTION, value, nameof(CGEODESCRIPTION)); } }
+        private string _CGROUPCODE; public string CGROUPCODE { get { return _CGROUPCODE; } set { SetValue(ref _CGROUPCODE, value, nameof(CGROUPCODE)); } }
+        private string _CINCLEXCL; public string CINCLEXCL { get { return _CINCLEXCL; } set { SetValue(ref _CINCLEXCL, value, nameof(CINCLEXCL)); } }
+        private string _CISDCODE; public string CISDCODE { get { return _CISDCODE; } set { SetValue(ref _CISDCODE, value, nameof(CISDCODE)); } }
+        private string _CISDCODEIIND; public string CISDCODEIIND { get { return _CISDCODEIIND; } set { SetValue(ref _CISDCODEIIND, value, nameof(CISDCODEIIND)); } }
+        private string _CITCIRCLEWARDDISTRICT; public string CITCIRCLEWARDDISTRICT { get { return _CITCIRCLEWARDDISTRICT; } set { SetValue(ref _CITCIRCLEWARDDISTRICT, value, nameof(CITCIRCLEWARDDISTRICT)); } }
+        private string _CITPANNUMBER; public string CITPANNUMBER { get { return _CITPANNUMBER; } set { SetValue(ref _CITPANNUMBER, value, nameof(CITPANNUMBER)); } }
+        private string _CITPANNUMBERFORMASK; public string CITPANNUMBERFORMASK { get { return _CITPANNUMBERFORMASK; } set { SetValue(ref _CITPANNUMBERFORMASK, value, nameof(CITPANNUMBERFORMASK)); } }
+        private string _CLANGUAGEDESCRIPTION; public string CLANGUAGEDESCRIPTION { get { return _CLANGUAGEDESCRIPTION; } set { SetValue(ref _CLANGUAGEDESCRIPTION, value, nameof(CLANGUAGEDESCRIPTION)); } }
+        private string _CLDCLIENTCODE; public string CLDCLIENTCODE { get { return _CLDCLIENTCODE; } set { SetValue(ref _CLDCLIENTCODE, value, nameof(CLDCLIENTCODE)); } }
+        private string _CMAKER; public string CMAKER { get { return _CMAKER; } set { SetValue(ref _CMAKER, value, nameof(CMAKER)); } }
+        private string _CMENTALLYDISABLE; public string CMENTALLYDISABLE { get { return _CMENTALLYDISABLE; } set { SetValue(ref _CMENTALLYDISABLE, value, nameof(CMENTALLYDISABLE)); } }
+        private string _CMINORSTATUS; public string CMINORSTATUS { get { return _CMINORSTATUS; } set { SetValue(ref _CMINORSTATUS, value, nameof(CMINORSTATUS)); } }
+        private string _CNACHID; public string CNACHID { get { return _CNACHID; } set { SetValue(ref _CNACHID, value, nameof(CNACHID)); } }
+        private string _CNATIONALITY; public string CNATIONALITY { get { return _CNATIONALITY; } set { SetValue(ref _CNATIONALITY, value, nameof(CNATIONALITY)); } }
+        private string _COCCUPATIONDESC; public string COCCUPATIONDESC { get { return _COCCUPATIONDESC; } set { SetValue(ref _COCCUPATIONDESC, value, nameof(COCCUPATIONDESC)); } }
+        private string _CPANVERIFYFLAG; public string CPANVERIFYFLAG { get { return _CPANVERIFYFLAG; } set { SetValue(ref _CPANVERIFYFLAG, value, nameof(CPANVERIFYFLAG)); } }
+        private string _CPHONENOOF; public string CPHONENOOF { get { return _CPHONENOOF; } set { SetValue(ref _CPHONENOOF, value, nameof(CPHONENOOF)); } }
+        private string _CPOAID; public string CPOAID { get { return _CPOAID; } set { SetValue(ref _CPOAID, value, nameof(CPOAID)); } }
+        private string _CPURCHASEWAIVER; public string CPURCHASEWAIVER { get { return _CPURCHASEWAIVER; } set { SetValue(ref _CPURCHASEWAIVER, value, nameof(CPURCHASEWAIVER)); } }
+        private string _CREASONCODE; public string CREASONCODE { get { return _CREASONCODE; } set { SetValue(ref _CREASONCODE, value, nameof(CREASONCODE)); } }
+        private string _CSETEMAILSTATEMENT; public string CSETEMAILSTATEMENT { get { return _CSETEMAILSTATEMENT; } set { SetValue(ref _CSETEMAILSTATEMENT, value, nameof(CSETEMAILSTATEMENT)); } }
+        private string _CSETFAMILYACC; public string CSETFAMILYACC { get { return _CSETFAMILYACC; } set { SetValue(ref _CSETFAMILYACC, value, nameof(CSETFAMILYACC)); } }
+        private string _CSEX; public string CSEX { get { return _CSEX; } set { SetValue(ref _CSEX, value, nameof(CSEX)); } }
+        private string _CSHDELETEFLAG; public string CSHDELETEFLAG { get { return _CSHDELETEFLAG; } set { SetValue(ref _CSHDELETEFLAG, value, nameof(CSHDELETEFLAG)); } }
+        private string _CSMARTREGIND; public string CSMARTREGIND { get { return _CSMARTREGIND; } set { SetValue(ref _CSMARTREGIND, value, nameof(CSMARTREGIND)); } }
+        private string _CSOURCEDESC; public string CSOURCEDESC { get { return _CSOURCEDESC; } set { SetValue(ref _CSOURCEDESC, value, nameof(CSOURCEDESC)); } }
+        private string _CSTAFFRELATIVE; public string CSTAFFRELATIVE { get { return _CSTAFFRELATIVE; } set { SetValue(ref _CSTAFFRELATIVE, value, nameof(CSTAFFRELATIVE)); } }
+        private string _CSTATEMENTDESCRIPTION; public string CSTATEMENTDESCRIPTION { get { return _CSTATEMENTDESCRIPTION; } set { SetValue(ref _CSTATEMENTDESCRIPTION, value, nameof(CSTATEMENTDESCRIPTION)); } }
+        private string _CSTATEMENTFREQUENCY; public string CSTATEMENTFREQUENCY { get { return _CSTATEMENTFREQUENCY; } set { SetValue(ref _CSTATEMENTFREQUENCY, value, nameof(CSTATEMENTFREQUENCY)); } }
+        private string _CSTATUSFLAG; public string CSTATUSFLAG { get { return _CSTATUSFLAG; } set { SetValue(ref _CSTATUSFLAG, value, nameof(CSTATUSFLAG)); } }
+        private string _CSUBSTATUS; public string CSUBSTATUS { get { return _CSUBSTATUS; } set { SetValue(ref _CSUBSTATUS, value, nameof(CSUBSTATUS)); } }
+        private string _CSUFFIX; public string CSUFFIX { get { return _CSUFFIX; } set { SetValue(ref _CSUFFIX, value, nameof(CSUFFIX)); } }
+        private string _CTAXDEDUCTIONSTATUS; public string CTAXDEDUCTIONSTATUS { get { return _CTAXDEDUCTIONSTATUS; } set { SetValue(ref _CTAXDEDUCTIONSTATUS, value, nameof(CTAXDEDUCTIONSTATUS)); } }
+        private string _CTHDELETEFLAG; public string CTHDELETEFLAG { get { return _CTHDELETEFLAG; } set { SetValue(ref _CTHDELETEFLAG, value, nameof(CTHDELETEFLAG)); } }
+        private string _CTITLE; public string CTITLE { get { return _CTITLE; } set { SetValue(ref _CTITLE, value, nameof(CTITLE)); } }
+        private string _CUID; public string CUID { get { return _CUID; } set { SetValue(ref _CUID, value, nameof(CUID)); } }
+        private string _CUIDSTATUS; public string CUIDSTATUS { get { return _CUIDSTATUS; } set { SetValue(ref _CUIDSTATUS, value, nameof(CUIDSTATUS)); } }
+        private string _CUPIID; public string CUPIID { get { return _CUPIID; } set { SetValue(ref _CUPIID, value, nameof(CUPIID)); } }
+        private string _CVERIFICATIONDESC1; public string CVERIFICATIONDESC1 { get { return _CVERIFICATIONDESC1; } set { SetValue(ref _CVERIFICATIONDESC1, value, nameof(CVERIFICATIONDESC1)); } }
+        private DateTime? _DACCOUNTCLOSINGDATE; public DateTime? DACCOUNTCLOSINGDATE { get { return _DACCOUNTCLOSINGDATE; } set { SetValue(ref _DACCOUNTCLOSINGDATE, value, nameof(DACCOUNTCLOSINGDATE)); } }
+        private DateTime _DACCOUNTOPENINGDATE; public DateTime DACCOUNTOPENINGDATE { get { return _DACCOUNTOPENINGDATE; } set { SetValue(ref _DACCOUNTOPENINGDATE, value, nameof(DACCOUNTOPENINGDATE)); } }
+        private DateTime? _DDATEOFBIRTH; public DateTime? DDATEOFBIRTH { get { return _DDATEOFBIRTH; } set { SetValue(ref _DDATEOFBIRTH, value, nameof(DDATEOFBIRTH)); } }
+        private DateTime? _DDATEOFINCORPORATION; public DateTime? DDATEOFINCORPORATION { get { return _DDATEOFINCORPORATION; } set { SetValue(ref _DDATEOFINCORPORATION, value, nameof(DDATEOFINCORPORATION)); } }
+        private DateTime? _DMINORDATEOFBIRTH; public DateTime? DMINORDATEOFBIRTH { get { return _DMINORDATEOFBIRTH; } set { SetValue(ref _DMINORDATEOFBIRTH, value, nameof(DMINORDATEOFBIRTH)); } }
+        private DateTime _DRECEIPTDATE; public DateTime DRECEIPTDATE { get { return _DRECEIPTDATE; } set { SetValue(ref _DRECEIPTDATE, value, nameof(DRECEIPTDATE)); } }
+        private long _NBATCHNO; public long NBATCHNO { get { return _NBATCHNO; } set { SetValue(ref _NBATCHNO, value, nameof(NBATCHNO)); } }
+        private int _NBILLINGFREQUENCY; public int NBILLINGFREQUENCY { get { return _NBILLINGFREQUENCY; } set { SetValue(ref _NBILLINGFREQUENCY, value, nameof(NBILLINGFREQUENCY)); } }
+        private int _NCURRENY; public int NCURRENY { get { return _NCURRENY; } set { SetValue(ref _NCURRENY, value, nameof(NCURRENY)); } }
+        private int _NDIVIDENDBANKID; public int NDIVIDENDBANKID { get { return _NDIVIDENDBANKID; } set { SetValue(ref _NDIVIDENDBANKID, value, nameof(NDIVIDENDBANKID)); } }
+        private int _NENTRYMETHOD; public int NENTRYMETHOD { get { return _NENTRYMETHOD; } set { SetValue(ref _NENTRYMETHOD, value, nameof(NENTRYMETHOD)); } }
+        private long _NFHDELBATCHNO; public long NFHDELBATCHNO { get { return _NFHDELBATCHNO; } set { SetValue(ref _NFHDELBATCHNO, value, nameof(NFHDELBATCHNO)); } }
+        private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
+        private int _NLANGUAGECODE; public int NLANGUAGECODE { get { return _NLANGUAGECODE; } set { SetValue(ref _NLANGUAGECODE, value, nameof(NLANGUAGECODE)); } }
+        private string _CAuthorisedSignRevertStatus; public string CAuthorisedSignRevertStatus { get { return _CAuthorisedSignRevertStatus; } set { SetValue(ref _CAuthorisedSignRevertStatus, value, nameof(CAuthorisedSignRevertStatus)); } }
+        private string _CBankDetailsRevertStatus; public string CBankDetailsRevertStatus { get { return _CBankDetailsRevertStatus; } set { SetValue(ref _CBankDetailsRevertStatus, value, nameof(CBankDetailsRevertStatus)); } }
+        private string _CFIRSTPINCHG; public string CFIRSTPINCHG { get { return _CFIRSTPINCHG; } set { SetValue(ref _CFIRSTPINCHG, value, nameof(CFIRSTPINCHG)); } }
+        private string _CFirstHolderRevertStatus; public string CFirstHolderRevertStatus { get { return _CFirstHolderRevertStatus; } set { SetValue(ref _CFirstHolderRevertStatus, value, nameof(CFirstHolderRevertStatus)); } }
+        private string _CINSTABOFLAG; public string CINSTABOFLAG { get { return _CINSTABOFLAG; } set { SetValue(ref _CINSTABOFLAG, value, nameof(CINSTABOFLAG)); } }
+        private string _CMINORADDRPINCHG; public string CMINORADDRPINCHG { get { return _CMINORADDRPINCHG; } set { SetValue(ref _CMINORADDRPINCHG, value, nameof(CMINORADDRPINCHG)); } }
+        private string _CNMGIADDRPINCHG; public string CNMGIADDRPINCHG { get { return _CNMGIADDRPINCHG; } set { SetValue(ref _CNMGIADDRPINCHG, value, nameof(CNMGIADDRPINCHG)); } }
+        private string _CNMGIIADDRPINCHG; public string CNMGIIADDRPINCHG { get { return _CNMGIIADDRPINCHG; } set { SetValue(ref _CNMGIIADDRPINCHG, value, nameof(CNMGIIADDRPINCHG)); } }
+        private string _CNMGIIIADDRPINCHG; public string CNMGIIIADDRPINCHG { get { return _CNMGIIIADDRPINCHG; } set { SetValue(ref _CNMGIIIADDRPINCHG, value, nameof(CNMGIIIADDRPINCHG)); } }
+        private string _CNMIADDRPINCHG; public string CNMIADDRPINCHG { get { return _CNMIADDRPINCHG; } set { SetValue(ref _CNMIADDRPINCHG, value, nameof(CNMIADDRPINCHG)); } }
+        private string _CNMIIADDRPINCHG; public string CNMIIADDRPINCHG { get { return _CNMIIADDRPINCHG; } set { SetValue(ref _CNMIIADDRPINCHG, value, nameof(CNMIIADDRPINCHG)); } }
+        private string _CNMIIIADDRPINCHG; public string CNMIIIADDRPINCHG { get { return _CNMIIIADDRPINCHG; } set { SetValue(ref _CNMIIIADDRPINCHG, value, nameof(CNMIIIADDRPINCHG)); } }
+        private string _COtherDetailsRevertStatus; public string COtherDetailsRevertStatus { get { return _COtherDetailsRevertStatus; } set { SetValue(ref _COtherDetailsRevertStatus, value, nameof(COtherDetailsRevertStatus)); } }
+        private string _CPERMADDRPINCHG; public string CPERMADDRPINCHG { get { return _CPERMADDRPINCHG; } set { SetValue(ref _CPERMADDRPINCHG, value, nameof(CPERMADDRPINCHG)); } }
+    }
+}

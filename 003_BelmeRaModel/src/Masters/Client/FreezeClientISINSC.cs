@@ -1,0 +1,35 @@
+/*
+ * One freeze of an ISIN in an account: account, reference, initiator, reason,
+ * sub-option, activation type and dates.
+ */
+using System;
+
+namespace BelmeRa.Model.Masters.Client
+{
+    public class FreezeClientISINSC : ModelBase<FreezeClientISINSC>
+    {
+        private string _CCLIENTBOID; public string CCLIENTBOID { get { return _CCLIENTBOID; } set { SetValue(ref _CCLIENTBOID, value, nameof(CCLIENTBOID)); } }
+        private string _CCLIENTNAME; public string CCLIENTNAME { get { return _CCLIENTNAME; } set { SetValue(ref _CCLIENTNAME, value, nameof(CCLIENTNAME)); } }
+        private string _CFILENAME; public string CFILENAME { get { return _CFILENAME; } set { SetValue(ref _CFILENAME, value, nameof(CFILENAME)); } }
+        private string _CFREEZEACTIVATIONTYPE; public string CFREEZEACTIVATIONTYPE { get { return _CFREEZEACTIVATIONTYPE; } set { SetValue(ref _CFREEZEACTIVATIONTYPE, value, nameof(CFREEZEACTIVATIONTYPE)); } }
+        private string _CFREEZEDFOR; public string CFREEZEDFOR { get { return _CFREEZEDFOR; } set { SetValue(ref _CFREEZEDFOR, value, nameof(CFREEZEDFOR)); } }
+        private string _CFREEZEDFORCODE; public string CFREEZEDFORCODE { get { return _CFREEZEDFORCODE; } set { SetValue(ref _CFREEZEDFORCODE, value, nameof(CFREEZEDFORCODE)); } }
+        private string _CFREEZEINITIATEDBY; public string CFREEZEINITIATEDBY { get { return _CFREEZEINITIATEDBY; } set { SetValue(ref _CFREEZEINITIATEDBY, value, nameof(CFREEZEINITIATEDBY)); } }
+        private string _CFREEZEINTREFNO; public string CFREEZEINTREFNO { get { return _CFREEZEINTREFNO; } set { SetValue(ref _CFREEZEINTREFNO, value, nameof(CFREEZEINTREFNO)); } }
+        private string _CFREEZEREASON; public string CFREEZEREASON { get { return _CFREEZEREASON; } set { SetValue(ref _CFREEZEREASON, value, nameof(CFREEZEREASON)); } }
+        private string _CFREEZESUBOPTION; public string CFREEZESUBOPTION { get { return _CFREEZESUBOPTION; } set { SetValue(ref _CFREEZESUBOPTION, value, nameof(CFREEZESUBOPTION)); } }
+        private string _COPERATOR; public string COPERATOR { get { return _COPERATOR; } set { SetValue(ref _COPERATOR, value, nameof(COPERATOR)); } }
+        private string _CREMARKS; public string CREMARKS { get { return _CREMARKS; } set { SetValue(ref _CREMARKS, value, nameof(CREMARKS)); } }
+        private string _CSTATUSFLAG; public string CSTATUSFLAG { get { return _CSTATUSFLAG; } set { SetValue(ref _CSTATUSFLAG, value, nameof(CSTATUSFLAG)); } }
+        private DateTime _DDATEOFRECEIPT; public DateTime DDATEOFRECEIPT { get { return _DDATEOFRECEIPT; } set { SetValue(ref _DDATEOFRECEIPT, value, nameof(DDATEOFRECEIPT)); } }
+        private DateTime? _DFREEZEACTDATE; public DateTime? DFREEZEACTDATE { get { return _DFREEZEACTDATE; } set { SetValue(ref _DFREEZEACTDATE, value, nameof(DFREEZEACTDATE)); } }
+        private DateTime? _DFREEZEINITDATE; public DateTime? DFREEZEINITDATE { get { return _DFREEZEINITDATE; } set { SetValue(ref _DFREEZEINITDATE, value, nameof(DFREEZEINITDATE)); } }
+        private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
+        private int _NFREEZEACTTYPE; public int NFREEZEACTTYPE { get { return _NFREEZEACTTYPE; } set { SetValue(ref _NFREEZEACTTYPE, value, nameof(NFREEZEACTTYPE)); } }
+        private int _NFREEZEID; public int NFREEZEID { get { return _NFREEZEID; } set { SetValue(ref _NFREEZEID, value, nameof(NFREEZEID)); } }
+        private int _NFREEZEINITIATEDBY; public int NFREEZEINITIATEDBY { get { return _NFREEZEINITIATEDBY; } set { SetValue(ref _NFREEZEINITIATEDBY, value, nameof(NFREEZEINITIATEDBY)); } }
+        private int _NFREEZEREASONCODE; public int NFREEZEREASONCODE { get { return _NFREEZEREASONCODE; } set { SetValue(ref _NFREEZEREASONCODE, value, nameof(NFREEZEREASONCODE)); } }
+        private int _NFREEZESUBOPTION; public int NFREEZESUBOPTION { get { return _NFREEZESUBOPTION; } set { SetValue(ref _NFREEZESUBOPTION, value, nameof(NFREEZESUBOPTION)); } }
+        private string _COPTION; public string COPTION { get { return _COPTION; } set { SetValue(ref _COPTION, value, nameof(COPTION)); } }
+    }
+}

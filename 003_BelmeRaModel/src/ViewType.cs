@@ -1,0 +1,15 @@
+/*
+ * The read-only reference lists of the view screen.
+ */
+
+namespace BelmeRa.Model
+{
+    public enum ViewType
+    {
+        ExchangeInformationMaster,
+        BankInformationMaster,
+        SettlementInformationMaster,
+        DPInformationMaster,
+        CMInformationMaster,
+    }
+}
