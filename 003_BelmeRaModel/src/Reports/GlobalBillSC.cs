@@ -38,5 +38,11 @@ namespace BelmeRa.Model.Reports
         private bool _IsStampduty; public bool IsStampduty { get { return _IsStampduty; } set { SetValue(ref _IsStampduty, value, nameof(IsStampduty)); } }
         private bool _IsMobileClientLevel; public bool IsMobileClientLevel { get { return _IsMobileClientLevel; } set { SetValue(ref _IsMobileClientLevel, value, nameof(IsMobileClientLevel)); } }
         private string _cfilepath; public string cfilepath { get { return _cfilepath; } set { SetValue(ref _cfilepath, value, nameof(cfilepath)); } }
+        private bool _IsPRIDERA; public bool IsPRIDERA { get { return _IsPRIDERA; } set { SetValue(ref _IsPRIDERA, value, nameof(IsPRIDERA)); } }
+        private bool _AccountAck; public bool AccountAck { get { return _AccountAck; } set { SetValue(ref _AccountAck, value, nameof(AccountAck)); } }
+        private bool _IsClientList; public bool IsClientList { get { return _IsClientList; } set { SetValue(ref _IsClientList, value, nameof(IsClientList)); } }
+        private bool _OmitClientAddress; public bool OmitClientAddress { get { return _OmitClientAddress; } set { SetValue(ref _OmitClientAddress, value, nameof(OmitClientAddress)); } }
+        private DateTime _PaymentDueDate; public DateTime PaymentDueDate { get { return _PaymentDueDate; } set { SetValue(ref _PaymentDueDate, value, nameof(PaymentDueDate)); } }
+        private string _p_cMarketDate; public string p_cMarketDate { get { return _p_cMarketDate; } set { SetValue(ref _p_cMarketDate, value, nameof(p_cMarketDate)); } }
     }
 }
