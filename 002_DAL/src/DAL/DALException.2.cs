@@ -102,7 +102,7 @@ namespace DAL
             {
                 // The log entry is not followed by a newline, so entries run together; write
                 // failures are swallowed so logging never throws.
-                File.AppendAllText(ErrorLogPath(), Convert.ToString(vMessage));
+                System.IO.File.AppendAllText(ErrorLogPath(), Convert.ToString(vMessage));
             }
             catch (Exception)
             {

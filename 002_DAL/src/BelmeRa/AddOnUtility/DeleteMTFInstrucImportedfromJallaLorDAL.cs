@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
-using BelmeRa.Model.Util;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.Authentication;
 using DAL;

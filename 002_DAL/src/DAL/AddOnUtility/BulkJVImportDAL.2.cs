@@ -3,11 +3,9 @@ using System.Data;
 using System.Data.Common;
 using DAL;
 using BelmeRa.Model.AddOnUtility;
-using BelmeRa.Model.CdslReports;
 using BelmeRa.Model.Authentication;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using BelmeRa.Model;
-using BelmeRa.Model.ReportModelSC;
 
 namespace DAL.AddOnUtility
 {

@@ -2,15 +2,7 @@ using System;
 using System.Data;
 using System.Data.Common;
 using BelmeRa.Model.AddOnUtility;
-using BelmeRa.Model.FirmCreation;
-using BelmeRa.Utility.Enum;
-using BelmeRa.Enumerator.BelmeRa;
-using BelmeRa.Orm;
-using BelmeRa.Core.Calculator;
-using CDSLDAL;
 using TelraVio;
-using BelmeRa.Utility.Import;
-using BelmeRa.Utility.Settings;
 
 namespace DAL.AddOnUtility
 {

@@ -1,9 +1,6 @@
 using System;
 using System.Data.Common;
 using BelmeRa.Model.AddOnUtility;
-using BelmeRa.Utility.Enum;
-using BelmeRa.Enumerator.BelmeRa;
-using BelmeRa.Orm;
 
 namespace DAL.AddOnUtility
 {

@@ -127,7 +127,7 @@ namespace DAL.Authentication
 
                 string licFolder = AppDomain.CurrentDomain.BaseDirectory + "Lic\\";
                 Directory.CreateDirectory(licFolder);
-                File.WriteAllBytes(Path.Combine(licFolder, string.Format("{0}.lic", dpId)), Convert.FromBase64String(vLicenseFile));
+                System.IO.File.WriteAllBytes(Path.Combine(licFolder, string.Format("{0}.lic", dpId)), Convert.FromBase64String(vLicenseFile));
             }
             catch (Exception ex)
             {

@@ -1,5 +1,4 @@
 using BelmeRa.Model.Import;
-using BelmeRaEntity;
 using System;
 
 namespace DAL.File

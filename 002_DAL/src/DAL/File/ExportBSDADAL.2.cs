@@ -1,6 +1,5 @@
 using System;
 using BelmeRa.Model;
-using BelmeRaAccess;
 using System.Data.Common;
 using System.Data;
 
@@ -11,7 +10,7 @@ namespace DAL.File
     /// </summary>
     public class ExportBSDADAL : DALBase
     {
-        public ExportBSDADAL(Authentication.UserSC vCurrUserObj) : base(vCurrUserObj)
+        public ExportBSDADAL(BelmeRa.Model.Authentication.UserSC vCurrUserObj) : base(vCurrUserObj)
         {
 
         }

@@ -3,15 +3,9 @@ using System.Linq;
 using System.Data.Common;
 using System.IO;
 using System.Net.Security;
-using DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Common;
-using BelmeRa.Model.BelmeRa.Model.Batch;
-using BelmeRa.Model.BelmeRa.Model.Reports;
-using BelmeRa.Model.Reset;
 using BelmeRa.Model.Export;
-using BelmeRa.Model.File;
 using System.Data;
 using DAL;
 using System.Net.NetworkInformation;
@@ -19,7 +13,7 @@ using System.Net.NetworkInformation;
 
 namespace DAL.File
 {
-    public class ExportCommonFileUploadDAL : DALBase.DALBase
+    public class ExportCommonFileUploadDAL : DALBase
     {
         string lcauthPassword1 = string.Empty;
         string lcauthPassword = string.Empty;

@@ -5,12 +5,9 @@ using System.Data.Common;
 using System.IO;
 using BelmeRa.Model;
 using BelmeRa.Model.Utilities;
-using BelmeRa.Model.Common;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.File;
 using BelmeRa.Model.Export;
 using BelmeRa.Model.Reports;
-using System.Data.OracleClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 namespace DAL.File

@@ -4,12 +4,7 @@ using System.Data.Common;
 using System.IO;
 using BelmeRa.Model;
 using BelmeRa.Model.Utilities;
-using BelmeRa.Model.Common;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.File;
-using BelmeRa.Model.Batch;
-using BelmeRa.BusinessRules.Interface;
-using System.Data.OracleClient;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using BelmeRa.Model.Import;
 

@@ -7,11 +7,9 @@ namespace DAL.File
     using System.Data;
     using System.IO;
     using System.Text;
-    using BelmeRa.Model.File.Import;
     using System.Configuration;
     using System.Data.Common;
     using System.Data.OleDb;
-    using BelmeRa.Model.File;
   /// <summary>
   /// Import class for Import Data Access Layer. This class is inherited 
   /// from DALBase class. This class implements the import of various files

@@ -6,7 +6,6 @@ using BelmeRa.Model;
 using BelmeRa.Model.Import;
 using System.Data.Common;
 using System.Data;
-using BelmeRaAccess;
 using Oracle.ManagedDataAccess.Client;
 namespace DAL.File
 {
@@ -16,7 +15,7 @@ namespace DAL.File
     /// </summary>
     public class eInvoiceResponseDAL : DALBase
     {
-        public eInvoiceResponseDAL(Authentication.UserSC user) : base(user)
+        public eInvoiceResponseDAL(BelmeRa.Model.Authentication.UserSC user) : base(user)
         {
 
         }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using BelmeRa.Common;
 using BelmeRa.Model.Authentication;
 using TelraVio;
 

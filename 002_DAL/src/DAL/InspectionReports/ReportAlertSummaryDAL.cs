@@ -1,4 +1,3 @@
-using BelmeRaEntity;
 using System;
 using System.Collections.Generic;
 using BelmeRa.Model.InspectionReports;

@@ -1,5 +1,4 @@
 using BelmeRa.Model.InspectionReports;
-using BelmeRaEntity;
 using System;
 
 namespace DAL.InspectionReports

@@ -31,7 +31,7 @@ namespace DAL.MISReport
             try
             {
                 DataTable vDtbl = new DataTable();
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 vDtbl = oReport.GetDataForAmuReport(vAUMReportSC.NFIRMNUMBER, vAUMReportSC.dHoldingDate, vAUMReportSC.dClosingDate, vAUMReportSC.CFINANCIALYEAR, vAUMReportSC.IsBranchLogin, vAUMReportSC.UserName, ref cGeneratedReport, true);
 

@@ -31,7 +31,7 @@ namespace DAL.MISReport
             string cGeneratedReport = "";
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDTblAMC = oReport.GetDataForAmcIsinActiveInactive(vActiveInactiveISINHolderReportSC.NFIRMNUMBER, vActiveInactiveISINHolderReportSC.DDATE, vActiveInactiveISINHolderReportSC.SHOWVALUATION, vActiveInactiveISINHolderReportSC.DMARKETDATE, vActiveInactiveISINHolderReportSC.CFINANCIALYEAR, vActiveInactiveISINHolderReportSC.SHOWVALUATIONLEDGER, vActiveInactiveISINHolderReportSC.DLEDGERDATE, vActiveInactiveISINHolderReportSC.ISNEWRATE, vActiveInactiveISINHolderReportSC.IsBranchLogin, vActiveInactiveISINHolderReportSC.UserName, ref cGeneratedReport, false);
                 // Only a status that begins with "OK" counts as success. A status shorter than two

@@ -37,7 +37,7 @@ namespace DAL.MISReport
 
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 // The report object fills cGeneratedReport by ref, and the result is checked below
                 // before the table is returned.

@@ -32,7 +32,7 @@ namespace DAL.MISReport
             string cGeneratedReport = string.Empty;
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetDataForDPC2(
                                 vDPC2ReportParamSC.NFIRMNUMBER,
@@ -123,7 +123,7 @@ namespace DAL.MISReport
             string cGeneratedReport = string.Empty;
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetBoDPC2Single(vFirmnumber, CurrUserObj.CFINANCIALYEAR, vBoid, CurrUserObj.IsBranchLogin, CurrUserObj.LoginName, ref cGeneratedReport, false);
 

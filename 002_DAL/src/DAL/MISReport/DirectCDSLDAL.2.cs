@@ -38,7 +38,7 @@ namespace DAL.MISReport
 
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetDirectCDSLData(vDIRECTCDSLParamSC.NFIRMNUMBER, vDIRECTCDSLParamSC.DFROMDATE, vDIRECTCDSLParamSC.DTODATE, vDIRECTCDSLParamSC.nModeOption, vDIRECTCDSLParamSC.cTranoption, vDIRECTCDSLParamSC.nSortorder, ref cGenerateReport, true);
 

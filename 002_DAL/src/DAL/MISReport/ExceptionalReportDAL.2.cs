@@ -31,7 +31,7 @@ namespace DAL.MISReport
             string cGeneratedReport = string.Empty;
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetDataForExceptionalreport(vExceptionalReportParamSC.NFIRMNUMBER,
                                 vExceptionalReportParamSC.CFINANCIALYEAR,
@@ -76,7 +76,7 @@ namespace DAL.MISReport
             string cGeneratedReport = string.Empty;
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetDataForSuspendedIsinHoldreport(vFirmnumber, vFromdate, vClientboid, ref cGeneratedReport, true);
                 // check status

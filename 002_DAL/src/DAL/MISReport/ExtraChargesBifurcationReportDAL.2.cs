@@ -34,7 +34,7 @@ namespace DAL.MISReport
             string cGeneratedReport = string.Empty;
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;                
                 DataTable vDtbl = oReport.GetDataForExtrachg(vExtraChargesBifurcationReportParamSC.NFIRMNUMBER,
                                 vExtraChargesBifurcationReportParamSC.DFROMDATE,
@@ -43,7 +43,6 @@ namespace DAL.MISReport
                                 vExtraChargesBifurcationReportParamSC.CFROMFAMILYCODE,
                                 vExtraChargesBifurcationReportParamSC.CFROMCLIENTID,
                                 vExtraChargesBifurcationReportParamSC.CHKBLLNUMBER,
-                                vExtraChargesBifurcationReportParamSC.CHKHOLDVALUE,
                                 (CurrUserObj.IsBranchLogin == "Y" ? true : false),
                                 CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref cGeneratedReport, true);
                 // check status

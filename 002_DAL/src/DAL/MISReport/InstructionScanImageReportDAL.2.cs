@@ -31,7 +31,7 @@ namespace DAL.MISReport
 
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetInstscanImageData(vInstructionScanImageParamSC.NFIRMNUMBER, vInstructionScanImageParamSC.DFROMDATE, vInstructionScanImageParamSC.DTODATE, vInstructionScanImageParamSC.vIsissue, vInstructionScanImageParamSC.nFiletype, ref cGenerateReport, false);
 

@@ -35,7 +35,7 @@ namespace DAL.MISReport
             string cGeneratedReport = string.Empty;
             try
             {
-                MISReports oReport = new MISReports();
+                TelraVio.MISReports oReport = new TelraVio.MISReports();
                 oReport.OraConnection = currentDatabase;
                 DataTable vDtbl = oReport.GetClientListForAmcRefund(vFirmnumber, vFromDate, vToDate, vClientboid,
                                                                     (CurrUserObj.IsBranchLogin == "Y" ? true : false),

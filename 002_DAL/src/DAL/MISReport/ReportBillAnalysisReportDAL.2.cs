@@ -41,7 +41,7 @@ namespace DAL.MISReport
             try
             {
                 // A new helper per call keeps the connection assignment local to this request.
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // Branch login is passed as a boolean, and only the exact string "Y" counts as
                 // true. The financial year and login name come from the signed-in user, not from
@@ -52,7 +52,7 @@ namespace DAL.MISReport
                                                                             CurrUserObj.IsBranchLogin == "Y" ? true : false,
                                                                             CurrUserObj.CFINANCIALYEAR,
                                                                             CurrUserObj.LoginName,
-                                                                            out lcErrMsg,
+                                                                            ref lcErrMsg,
                                                                            false);
                 // This is an exact match after trimming, so "OK" followed by any text counts as
                 // failure. The message is set by the out parameter, so Trim does not run on null
@@ -77,7 +77,7 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // The arguments follow the main report, with the limits inserted after the firm
                 // number. Branch, year and login again come from the current user.
@@ -89,7 +89,7 @@ namespace DAL.MISReport
                                                                                 CurrUserObj.IsBranchLogin == "Y" ? true : false,
                                                                                 CurrUserObj.CFINANCIALYEAR,
                                                                                 CurrUserObj.LoginName,
-                                                                                out lcErrMsg,
+                                                                                ref lcErrMsg,
                                                                                false);
                 // Any message other than exactly "OK" gives null rather than a partial table.
                 if (lcErrMsg.Trim() != "OK") return null;

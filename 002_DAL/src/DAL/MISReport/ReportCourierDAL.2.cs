@@ -40,7 +40,7 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // The filter flags (ALPHA, CODE, NONE, UDSOTHERS) are passed unchanged, together
                 // with their name, code and DRF number ranges. The final argument is true here but
@@ -58,7 +58,7 @@ namespace DAL.MISReport
                                                                        vReportCourierParamSC.UDSOTHERS,
                                                                        vReportCourierParamSC.cDrfnumberFrom,
                                                                        vReportCourierParamSC.cDrfnumberTo,
-                                                                       out lcErrMsg,
+                                                                       ref lcErrMsg,
                                                                        true);
                 // An exact "OK" is needed, so a message with trailing detail turns into null.
                 if (lcErrMsg.Trim() != "OK")
@@ -83,13 +83,13 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 DataTable lDTAmountDes = oMISReports.GetListForDrf(vReportCourierParamSC.NFIRMNUMBER,
                                                                        vReportCourierParamSC.DFROMDATE,
                                                                        vReportCourierParamSC.DTODATE,
                                                                        vReportCourierParamSC.CDRFNO,
-                                                                       out lcErrMsg,
+                                                                       ref lcErrMsg,
                                                                        false);
                 // The same exact "OK" rule as the courier report applies.
                 if (lcErrMsg.Trim() != "OK")

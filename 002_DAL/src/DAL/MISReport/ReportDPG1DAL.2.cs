@@ -34,10 +34,10 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // Returns the helper's table unchanged when the message is exactly "OK".
-                DataTable lDTData = oMISReports.GetDataForDPG1(vReportDPG1ParamSC.NFIRMNUMBER, vReportDPG1ParamSC.DFROMDATE, vReportDPG1ParamSC.DTODATE, out lcErrMsg, false);
+                DataTable lDTData = oMISReports.GetDataForDPG1(vReportDPG1ParamSC.NFIRMNUMBER, vReportDPG1ParamSC.DFROMDATE, vReportDPG1ParamSC.DTODATE, ref lcErrMsg, false);
                 if (lcErrMsg.Trim() != "OK") return null;
                 return lDTData;
             }

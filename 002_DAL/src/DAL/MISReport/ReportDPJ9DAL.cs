@@ -39,7 +39,7 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // The firm number is cast to long to match the helper's signature.
                 DataTable lDTData = oMISReports.GetDataForDPJ9((long)vReportDPJ9SC.NFIRMNUMBER, vReportDPJ9SC.DFROMDATE, vReportDPJ9SC.DTODATE, out lcErrMsg, false);

@@ -68,7 +68,7 @@ namespace DAL.MISReport
                     lcperiod = ldTbladd.Rows[0]["mprevyear"].ToString();
 
                 }
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // This is the first pass, using the caller's debit/credit option. Its message is
                 // checked later, at the shared check or inside the merge branch.
@@ -99,7 +99,7 @@ namespace DAL.MISReport
                                                                         vDebitCreditAgingAnalysisParamSC.dtHoldDate,
                                                                         vDebitCreditAgingAnalysisParamSC.dtMktDate,
                                                                         vDebitCreditAgingAnalysisParamSC.IsHoldValue,
-                                                                        out lcErrMsg,
+                                                                        ref lcErrMsg,
                                                                         true);
 
                 
@@ -115,7 +115,7 @@ namespace DAL.MISReport
                     // This keeps a reference to the first result before the variable is reused for
                     // the "D" pass.
                     lDTAmountDes2 = lDTAmountDes1;
-                    MISReports oMISReports1 = new MISReports();
+                    TelraVio.MISReports oMISReports1 = new TelraVio.MISReports();
                     oMISReports1.OraConnection = currentDatabase;
                     // The debit option "D" is forced in place of the caller's option. All other
                     // filters are unchanged. The call still goes through the first helper,
@@ -147,7 +147,7 @@ namespace DAL.MISReport
                                                                             vDebitCreditAgingAnalysisParamSC.dtHoldDate,
                                                                             vDebitCreditAgingAnalysisParamSC.dtMktDate,
                                                                             vDebitCreditAgingAnalysisParamSC.IsHoldValue,
-                                                                            out lcErrMsg,
+                                                                            ref lcErrMsg,
                                                                             true);
                     if (lcErrMsg.Trim().Substring(0, 2) != "OK") return null;
                     // Rows from the first pass are merged into the "D" result. Rows with matching

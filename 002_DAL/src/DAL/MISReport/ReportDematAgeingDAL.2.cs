@@ -34,7 +34,7 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // Pending days and status filter the list. Branch login and user name come from
                 // the parameter object, not from the current user.
@@ -46,7 +46,7 @@ namespace DAL.MISReport
                                                                          vReportDematAgeingParamSC.IsBranchLogin,
                                                                          vReportDematAgeingParamSC.UserName,
                                                                          vReportDematAgeingParamSC.CFINANCIALYEAR,
-                                                                         out lcErrMsg, true);
+                                                                         ref lcErrMsg, true);
                 // Prefix match: any message starting with "OK" passes. A message under two
                 // characters throws and ends up as null.
                 if (lcErrMsg.Trim().Substring(0, 2) != "OK") return null;
@@ -66,11 +66,11 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 DataTable lDTData = oMISReports.GetDataForDRFDematDetail(vReportDematAgeingParamSC.NFIRMNUMBER,
                                                                          vReportDematAgeingParamSC.cdrfno,
-                                                                         out lcErrMsg, false);
+                                                                         ref lcErrMsg, false);
                 // The same prefix rule as the main list applies.
                 if (lcErrMsg.Trim().Substring(0, 2) != "OK") return null;
                 return lDTData;

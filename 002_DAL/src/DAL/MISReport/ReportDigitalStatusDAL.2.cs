@@ -34,14 +34,14 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // Filters by firm, file type and date range.
                 DataTable lDTData = oMISReports.GetDataForDigitalSTATUS(vReportDigitalStatusParamSC.NFIRMNUMBER,
                                                                       vReportDigitalStatusParamSC.nFiletype,
                                                                       vReportDigitalStatusParamSC.DFROMDATE,
                                                                       vReportDigitalStatusParamSC.DTODATE,
-                                                                      out lcErrMsg, false);
+                                                                      ref lcErrMsg, false);
                 // On a non-"OK" message this returns an empty table, not null, so callers can bind
                 // it directly. Null still means an exception.
                 if (lcErrMsg.Trim() != "OK") return new DataTable();
@@ -61,13 +61,13 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 DataTable lDTData = oMISReports.GetDataForDigitalSTATUS(vReportDigitalStatusParamSC.NFIRMNUMBER,
                                                                       vReportDigitalStatusParamSC.nFiletype,
                                                                       vReportDigitalStatusParamSC.DFROMDATE,
                                                                       vReportDigitalStatusParamSC.DTODATE,
-                                                                      out lcErrMsg, false);
+                                                                      ref lcErrMsg, false);
                 // Unlike the status method, a failed message gives null here.
                 if (lcErrMsg.Trim() != "OK") return null;
                 return lDTData;

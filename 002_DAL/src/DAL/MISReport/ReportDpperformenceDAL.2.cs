@@ -39,7 +39,7 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // Filters by branch and a family code range.
                 DataTable lDTData = oMISReports.GetDataForDpperformence(vReportDpperformenceParamSC.NFIRMNUMBER, 
@@ -64,13 +64,13 @@ namespace DAL.MISReport
             string lcErrMsg = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 DataTable lDTData = oMISReports.GetDataForDpperformenceZoom(vReportDpperformenceParamSC.NFIRMNUMBER,
                     vReportDpperformenceParamSC.DFROMDATE, vReportDpperformenceParamSC.DTODATE,
                     vReportDpperformenceParamSC.CBRANCHCODE, vReportDpperformenceParamSC.CFROMFAMILYCODE,
                     vReportDpperformenceParamSC.CTOFAMILYCODE, vReportDpperformenceParamSC.coption,
-                    out lcErrMsg, true);
+                    ref lcErrMsg, true);
                 // Prefix match here, unlike the exact match in the summary method.
                 if (lcErrMsg.Trim().Substring(0, 2) != "OK") return null;
                 return lDTData;

@@ -51,7 +51,7 @@ namespace DAL.MISReport
                 currentDatabase.AddInParameter(lDbCommandInsertData, "icfromdate", DbType.String, vReportHighValueParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
                 currentDatabase.AddInParameter(lDbCommandInsertData, "ictodate", DbType.String, vReportHighValueParamSC.DTODATE.ToString("dd/MM/yyyy"));
                 currentDatabase.ExecuteNonQuery(lDbCommandInsertData);
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // The from values are passed for both ends of the name and ID ranges, so each
                 // range covers one value.
@@ -71,7 +71,7 @@ namespace DAL.MISReport
                                                                      vReportHighValueParamSC.NONE,
                                                                      vReportHighValueParamSC.UDSClients,
                                                                      vReportHighValueParamSC.CFROMCODE,
-                                                                     out lcErrMsg, true);
+                                                                     ref lcErrMsg, true);
                 // Prefix check. The refresh has already run, even when this returns null.
                 if (lcErrMsg.Trim().Substring(0,2) != "OK") return null;
                 return lDTData;
@@ -90,9 +90,9 @@ namespace DAL.MISReport
             string vMessage = string.Empty;
             try
             {
-                MISReports oMISReports = new MISReports();
+                TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
-                DataTable ldtTable = oMISReports.GetClientListForHighValue(lnFirmNumber, lcclientboid, out vMessage);
+                DataTable ldtTable = oMISReports.GetClientListForHighValue(lnFirmNumber, lcclientboid, ref vMessage);
                 // The message must be exactly "OK" after trimming.
                 if (vMessage.Trim() != "OK") return null;
                 else

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using TelraVio;
 using BelmeRa.Model;
-using BelmeRa.Model.CustomExceptions;
 using BelmeRa.Model.MISReports;
 
 namespace DAL.MISReport

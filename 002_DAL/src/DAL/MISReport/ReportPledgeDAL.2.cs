@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using TelraVio;
 using BelmeRa.Model;
-using BelmeRa.Model.CustomExceptions;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.MISReports;
 

@@ -44,7 +44,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 // The MISReports object has no connection of its own, so this must be set before
                 // any fetch.
                 baseMISReports.OraConnection = currentDatabase;
@@ -81,7 +81,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForSMSSTATUS(vReportSMSStatusParamSC.NFIRMNUMBER,
@@ -144,7 +144,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForEmailTranSTATUS(vReportSMSStatusParamSC.NFIRMNUMBER,
@@ -202,7 +202,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForEMAILSTATUS(vReportSMSEmailStatusParamSC.NFIRMNUMBER,
@@ -257,7 +257,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetClientListForSMSLetter(lnFirmNumber,
@@ -295,7 +295,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetClientListForEmailLetter(lnFirmNumber,

@@ -43,7 +43,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForSubbrokertracker(vReportSubbrokertrackerParamSC.NFIRMNUMBER,
@@ -90,7 +90,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataSet dtReturn = baseMISReports.GetDataForSubbrokertrackerZoom(vReportSubbrokertrackerParamSC.NFIRMNUMBER,
@@ -134,7 +134,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForSubbrokertrackerSubZoom(vReportSubbrokertrackerParamSC.NFIRMNUMBER,

@@ -181,7 +181,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForTranBreakupSubZoom(vReportTransactionBreakupParam.NFIRMNUMBER,

@@ -2,14 +2,8 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Data.Common;
-using SoltaRa.Data.DAL;
-using SoltaRa.Security;
 using BelmeRa.Model.Authentication;
 using Oracle.ManagedDataAccess.Client;
-using ModelLibrary.Pagination;
-using BelmeRa.Model.Common;
-using SoltaRa.Data.DALUtils;
-using DAL.Utils;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.MISReports;
 using TelraVio;
@@ -38,7 +32,7 @@ namespace DAL.MISReport
             string vResult = "";
             try
             {
-                MISReports objMISReports = new MISReports();
+                TelraVio.MISReports objMISReports = new TelraVio.MISReports();
                 objMISReports.OraConnection = currentDatabase;
                 // This option value alone picks the pledge list; the three methods below differ
                 // only in this string.
@@ -69,7 +63,7 @@ namespace DAL.MISReport
             string vResult = "";
             try
             {
-                MISReports objMISReports = new MISReports();
+                TelraVio.MISReports objMISReports = new TelraVio.MISReports();
                 objMISReports.OraConnection = currentDatabase;
                 string icoption = "DESTAT";
 
@@ -95,7 +89,7 @@ namespace DAL.MISReport
             string vResult = "";
             try
             {
-                MISReports objMISReports = new MISReports();
+                TelraVio.MISReports objMISReports = new TelraVio.MISReports();
                 objMISReports.OraConnection = currentDatabase;
                 string icoption = "REMAT";
 
@@ -121,7 +115,7 @@ namespace DAL.MISReport
             string vResult = "";
             try
             {
-                MISReports objMISReports = new MISReports();
+                TelraVio.MISReports objMISReports = new TelraVio.MISReports();
                 objMISReports.OraConnection = currentDatabase;
                 string icoption = "RESTAT";
 
@@ -147,7 +141,7 @@ namespace DAL.MISReport
             string vResult = string.Empty;
             try
             {
-                MISReports objMISReports = new MISReports();
+                TelraVio.MISReports objMISReports = new TelraVio.MISReports();
                 objMISReports.OraConnection = currentDatabase;
                 DataTable dt = objMISReports.GetDataForPledgeReg(vReportPledgeRegParamSC.NFIRMNUMBER, vReportPledgeRegParamSC.CWINTYPE, vReportPledgeRegParamSC.DFROMDATE, vReportPledgeRegParamSC.DTODATE, vReportPledgeRegParamSC.CODE, vReportPledgeRegParamSC.CFROMCLIENTID, vReportPledgeRegParamSC.CTOCLIENTID, vReportPledgeRegParamSC.ALPHA, vReportPledgeRegParamSC.CFROMCLIENTNAME, vReportPledgeRegParamSC.CTOCLIENTNAME, vReportPledgeRegParamSC.NONE, vReportPledgeRegParamSC.UDSClients, vReportPledgeRegParamSC.CBRANCHCODE, vReportPledgeRegParamSC.CFROMFAMILYCODE, vReportPledgeRegParamSC.CTOFAMILYCODE, vReportPledgeRegParamSC.IsBranchLogin, vReportPledgeRegParamSC.UserName,vReportPledgeRegParamSC.CFINANCIALYEAR, ref vResult, true);
                 // Only the first two characters are checked, so "OK" followed by any text is

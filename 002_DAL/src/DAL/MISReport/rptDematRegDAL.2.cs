@@ -41,7 +41,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Must match the code the shared call expects; the other list methods pass
                 // "DESTAT", "REMAT" and "RESTAT".
@@ -82,7 +82,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 string strCode = "DESTAT";
 
@@ -123,7 +123,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 string strCode = "REMAT";
 
@@ -163,7 +163,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 string strCode = "RESTAT";
 
@@ -204,7 +204,7 @@ namespace DAL.MISReport
             try
             {
                 // Create base object 
-                MISReports baseMISReports = new MISReports();
+                TelraVio.MISReports baseMISReports = new TelraVio.MISReports();
                 baseMISReports.OraConnection = currentDatabase;
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetDataForDematDestatReg(vReportDematRegParamSC.NFIRMNUMBER,

@@ -1,7 +1,6 @@
 using System;
 using System.Data.Common;
 using System.Text;
-using DAL.BOHolding;
 using System.Data;
 using BelmeRa.Model.Authentication;
 

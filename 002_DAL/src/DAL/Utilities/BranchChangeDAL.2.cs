@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using BelmeRa.Model.Utilities;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Settlement;
 using TelraVio;
 namespace DAL.Utilities
 {

@@ -5,7 +5,6 @@ using Oracle.ManagedDataAccess.Client;
 
 using BelmeRa.Model.Authentication;
 using TelraVio;
-using BelmeRaAccess;
 using BelmeRa.Model.Utilities; 
 
 namespace DAL.Utilities

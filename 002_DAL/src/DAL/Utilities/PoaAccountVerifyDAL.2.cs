@@ -8,7 +8,6 @@ using BelmeRa.Model;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.Authentication;
 using DAL.Authentication;
-using BelmeRaAccess;
 
 namespace DAL.Utilities
 {

@@ -10,14 +10,12 @@ using System;
 using System.Linq;
 using System.Text;
 using Oracle.ManagedDataAccess.Client;
-using Oracle.ManagedDataAccess.Types;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using System.Data;
 using DAL;
 using BelmeRa.Model;
 using TelraVio;
-using DAL.DataAccessLayer;
 using BelmeRa.Model.MISReports;
 namespace BelmeRa.DAL.MISReport
 {

@@ -1,7 +1,7 @@
 /*
  * Runs billing-frequency stored procedures in the dpcdsl.pk_executequeryMis package and hands
  * their cursor results to a reader callback supplied by the caller, instead of returning data.
- * Each method picks one procedure by window type: the CMNREP window gets the billing-frequency
+ * Each method picks one procedure by window type: the ClientBillingSummary window gets the billing-frequency
  * procedures, and any other window gets the multi fee-code ones. Both methods send the firm
  * number, a Y/N branch-login flag and the financial year. Each then attaches one output cursor
  * named cur_out_first_table, executes, and disposes the command afterwards.
@@ -14,7 +14,6 @@ using BelmeRa.Model.Reports;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data;
 using DAL;
-using DAL.DataAccessLayer;
 
 namespace BelmeRa.DAL.MISReport
 {
@@ -32,8 +31,8 @@ namespace BelmeRa.DAL.MISReport
             try
             {
                 // Both branches send the same inputs and differ only in the procedure name, so any
-                // window type other than CMNREP takes the fee-code branch.
-                if (vWindowType == Model.WindowType.CMNREP)
+                // window type other than ClientBillingSummary takes the fee-code branch.
+                if (vWindowType == Model.WindowType.ClientBillingSummary)
                 {
                     cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryMis.sp_getbillingfreqsummary");
                     currentDatabase.AddInParameter(cmd, "infirmnumber", DbType.Int16, vClientBillingFrqParam.NFIRMNUMBER);
@@ -74,10 +73,10 @@ namespace BelmeRa.DAL.MISReport
 
             try
             {
-                // CMNREP details are filtered by billing frequency, while the other window filters
+                // ClientBillingSummary details are filtered by billing frequency, while the other window filters
                 // by client BO ID instead, so which field of the parameter object must be set
                 // depends on vWindowType.
-                if (vWindowType == Model.WindowType.CMNREP)
+                if (vWindowType == Model.WindowType.ClientBillingSummary)
                 {
                     cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryMis.sp_getbillingfreqdetails");
                     currentDatabase.AddInParameter(cmd, "infirmnumber", DbType.Int16, vClientBillingFrqParam.NFIRMNUMBER);

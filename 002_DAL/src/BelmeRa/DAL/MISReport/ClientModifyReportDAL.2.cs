@@ -10,7 +10,6 @@ using Microsoft.Practices.EnterpriseLibrary.Data;
 using System.Data.Common;
 using DAL;
 using BelmeRa.Model;
-using DAL.DataAccessLayer;
 using BelmeRa.Model.MISReports;
 
 namespace BelmeRa.DAL.MISReport

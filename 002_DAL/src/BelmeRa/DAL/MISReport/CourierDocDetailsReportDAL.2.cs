@@ -9,7 +9,6 @@ using TelraVio;
 using System.Data.Common;
 using DAL;
 using BelmeRa.Model;
-using DAL.DataAccessLayer;
 namespace BelmeRa.DAL.MISReport
 {
     public sealed class CourierDocDetailsReportDAL : DALBase

@@ -1,4 +1,4 @@
-using Model.Authentication;
+using BelmeRa.Model.Authentication;
 using System.Data;
 
 namespace BelmeRa.DAL.Utilities

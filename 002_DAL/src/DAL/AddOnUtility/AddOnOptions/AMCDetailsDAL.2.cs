@@ -2,10 +2,6 @@ using System;
 using System.Data.Common;
 
 
-using BelmeRa.DLisClass.Settings;
-using BelmeRa.Utility.Enum;
-using BelmeRa.Enumerator.BelmeRa;
-using BelmeRa.Orm;
 
 namespace DAL.AddOnUtility.AddOnOptions
 {
