@@ -2630,6 +2630,20 @@ namespace BelmeRa.Model
         rdoPOA,
         rptRTADematPend,
         rptRTADematrej,
-        rptRTADematsetup
+        rptRTADematsetup,
+        // Import kinds that the import data access (ImportDAL.2.cs) names as ImportType.
+        ImportBoResponseBOHarmonized,
+        ImportBuyersDetailsHarmonized,
+        ImportClosingRatesDetailsHarmonized,
+        ImportCorporateAction,
+        ImportDPM6Harmonized,
+        ImportDPZ6File,
+        ImportDPZ6FileSID,
+        ImportNSISFile,
+        ImportPendingInstruction,
+        ImportSettlementDetailsFile,
+        ImportSettlementDetailsWithoutCalendar,
+        ImportSettlementNFTFile,
+        ImportSettlementVirtualFile
     }
 }

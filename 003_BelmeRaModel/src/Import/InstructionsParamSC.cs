@@ -31,7 +31,9 @@ namespace BelmeRa.Model.Import
         {
             NormalEasiest = 0,
             Easiest = 1,
-            EDIS = 2
+            EDIS = 2,
+            First = 3,
+            Second = 4
 
         }
         public string UseDigitalFileName { get; set; }

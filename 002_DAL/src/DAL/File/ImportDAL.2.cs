@@ -10,6 +10,8 @@ namespace DAL.File
     using System.Configuration;
     using System.Data.Common;
     using System.Data.OleDb;
+    // The import kind (ImportParamSC.ImportType) is a WindowType.
+    using ImportType = BelmeRa.Model.WindowType;
   /// <summary>
   /// Import class for Import Data Access Layer. This class is inherited 
   /// from DALBase class. This class implements the import of various files
