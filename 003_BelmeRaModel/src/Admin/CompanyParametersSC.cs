@@ -1,7 +1,9 @@
 /*
- * The firm's company parameters that steer reports, billing, slips, instructions and the LD link, as
- * the menus load them after sign-in.
+ * A firm's company parameters: billing, charges, printing, import, verification, FTP and
+ * back-office link options, mostly text flags "Y"/"N", with day counts, amounts and percentages,
+ * the firm number and the folder of the settings file. Every value goes through SetValue.
  */
+
 namespace BelmeRa.Model.Admin
 {
     public class CompanyParametersSC : ModelBase<CompanyParametersSC>
@@ -77,5 +79,88 @@ namespace BelmeRa.Model.Admin
         private string _CBILLPOSTDATE; public string CBILLPOSTDATE { get { return _CBILLPOSTDATE; } set { SetValue(ref _CBILLPOSTDATE, value, nameof(CBILLPOSTDATE)); } }
         private string _CAPPLYBSDAAMCRATE; public string CAPPLYBSDAAMCRATE { get { return _CAPPLYBSDAAMCRATE; } set { SetValue(ref _CAPPLYBSDAAMCRATE, value, nameof(CAPPLYBSDAAMCRATE)); } }
         private string _CAPPCHGFORMULTIPLEFEESCODE; public string CAPPCHGFORMULTIPLEFEESCODE { get { return _CAPPCHGFORMULTIPLEFEESCODE; } set { SetValue(ref _CAPPCHGFORMULTIPLEFEESCODE, value, nameof(CAPPCHGFORMULTIPLEFEESCODE)); } }
+        private string _CDefaultExpUser; public string CDefaultExpUser { get { return _CDefaultExpUser; } set { SetValue(ref _CDefaultExpUser, value, nameof(CDefaultExpUser)); } }
+        private string _CPRINTTRNNOINBILL; public string CPRINTTRNNOINBILL { get { return _CPRINTTRNNOINBILL; } set { SetValue(ref _CPRINTTRNNOINBILL, value, nameof(CPRINTTRNNOINBILL)); } }
+        private string _CCHARGEAMC; public string CCHARGEAMC { get { return _CCHARGEAMC; } set { SetValue(ref _CCHARGEAMC, value, nameof(CCHARGEAMC)); } }
+        private string _CGETFACEVALUE; public string CGETFACEVALUE { get { return _CGETFACEVALUE; } set { SetValue(ref _CGETFACEVALUE, value, nameof(CGETFACEVALUE)); } }
+        private string _CPOASetting; public string CPOASetting { get { return _CPOASetting; } set { SetValue(ref _CPOASetting, value, nameof(CPOASetting)); } }
+        private string _CGETLASTCLRATE; public string CGETLASTCLRATE { get { return _CGETLASTCLRATE; } set { SetValue(ref _CGETLASTCLRATE, value, nameof(CGETLASTCLRATE)); } }
+        private string _CCREATEDEPOSITAC; public string CCREATEDEPOSITAC { get { return _CCREATEDEPOSITAC; } set { SetValue(ref _CCREATEDEPOSITAC, value, nameof(CCREATEDEPOSITAC)); } }
+        private string _CDISPLAYNILHOLDING; public string CDISPLAYNILHOLDING { get { return _CDISPLAYNILHOLDING; } set { SetValue(ref _CDISPLAYNILHOLDING, value, nameof(CDISPLAYNILHOLDING)); } }
+        private string _CDISPLAYCRTRAN; public string CDISPLAYCRTRAN { get { return _CDISPLAYCRTRAN; } set { SetValue(ref _CDISPLAYCRTRAN, value, nameof(CDISPLAYCRTRAN)); } }
+        private string _CDISPLAYFRESHHOLDING; public string CDISPLAYFRESHHOLDING { get { return _CDISPLAYFRESHHOLDING; } set { SetValue(ref _CDISPLAYFRESHHOLDING, value, nameof(CDISPLAYFRESHHOLDING)); } }
+        private string _CSPLITPOA; public string CSPLITPOA { get { return _CSPLITPOA; } set { SetValue(ref _CSPLITPOA, value, nameof(CSPLITPOA)); } }
+        private string _CCOMBINEINVOICE; public string CCOMBINEINVOICE { get { return _CCOMBINEINVOICE; } set { SetValue(ref _CCOMBINEINVOICE, value, nameof(CCOMBINEINVOICE)); } }
+        private long _NSERVICEACCCODE; public long NSERVICEACCCODE { get { return _NSERVICEACCCODE; } set { SetValue(ref _NSERVICEACCCODE, value, nameof(NSERVICEACCCODE)); } }
+        private string _CSHORTDESCRIPTION; public string CSHORTDESCRIPTION { get { return _CSHORTDESCRIPTION; } set { SetValue(ref _CSHORTDESCRIPTION, value, nameof(CSHORTDESCRIPTION)); } }
+        private string _CINCLUDEZEROINVOICE; public string CINCLUDEZEROINVOICE { get { return _CINCLUDEZEROINVOICE; } set { SetValue(ref _CINCLUDEZEROINVOICE, value, nameof(CINCLUDEZEROINVOICE)); } }
+        private double _NNETWORTHCHECKAMT; public double NNETWORTHCHECKAMT { get { return _NNETWORTHCHECKAMT; } set { SetValue(ref _NNETWORTHCHECKAMT, value, nameof(NNETWORTHCHECKAMT)); } }
+        private double _NNETWORTHPERCENT; public double NNETWORTHPERCENT { get { return _NNETWORTHPERCENT; } set { SetValue(ref _NNETWORTHPERCENT, value, nameof(NNETWORTHPERCENT)); } }
+        private string _CINVOICEPREFIX; public string CINVOICEPREFIX { get { return _CINVOICEPREFIX; } set { SetValue(ref _CINVOICEPREFIX, value, nameof(CINVOICEPREFIX)); } }
+        private string _IGNOREACPREFIX; public string IGNOREACPREFIX { get { return _IGNOREACPREFIX; } set { SetValue(ref _IGNOREACPREFIX, value, nameof(IGNOREACPREFIX)); } }
+        private string _INCLUDEALLDPEXP; public string INCLUDEALLDPEXP { get { return _INCLUDEALLDPEXP; } set { SetValue(ref _INCLUDEALLDPEXP, value, nameof(INCLUDEALLDPEXP)); } }
+        private string _CHKLDACCSTATUS; public string CHKLDACCSTATUS { get { return _CHKLDACCSTATUS; } set { SetValue(ref _CHKLDACCSTATUS, value, nameof(CHKLDACCSTATUS)); } }
+        private string _COLDEXCELFORMAT; public string COLDEXCELFORMAT { get { return _COLDEXCELFORMAT; } set { SetValue(ref _COLDEXCELFORMAT, value, nameof(COLDEXCELFORMAT)); } }
+        private string _CCRAUTOVOUCHERSEIES; public string CCRAUTOVOUCHERSEIES { get { return _CCRAUTOVOUCHERSEIES; } set { SetValue(ref _CCRAUTOVOUCHERSEIES, value, nameof(CCRAUTOVOUCHERSEIES)); } }
+        private string _CTRFCRBALONLYCLOSEDAC; public string CTRFCRBALONLYCLOSEDAC { get { return _CTRFCRBALONLYCLOSEDAC; } set { SetValue(ref _CTRFCRBALONLYCLOSEDAC, value, nameof(CTRFCRBALONLYCLOSEDAC)); } }
+        private string _CPOSTGSTINLDSEPERATEAC; public string CPOSTGSTINLDSEPERATEAC { get { return _CPOSTGSTINLDSEPERATEAC; } set { SetValue(ref _CPOSTGSTINLDSEPERATEAC, value, nameof(CPOSTGSTINLDSEPERATEAC)); } }
+        private string _CDISPAMCDESCINBILLFIRSTPG; public string CDISPAMCDESCINBILLFIRSTPG { get { return _CDISPAMCDESCINBILLFIRSTPG; } set { SetValue(ref _CDISPAMCDESCINBILLFIRSTPG, value, nameof(CDISPAMCDESCINBILLFIRSTPG)); } }
+        private string _CSUMSPECIFICCHGS; public string CSUMSPECIFICCHGS { get { return _CSUMSPECIFICCHGS; } set { SetValue(ref _CSUMSPECIFICCHGS, value, nameof(CSUMSPECIFICCHGS)); } }
+        private string _CIGNOREBILLPOSTCHGS; public string CIGNOREBILLPOSTCHGS { get { return _CIGNOREBILLPOSTCHGS; } set { SetValue(ref _CIGNOREBILLPOSTCHGS, value, nameof(CIGNOREBILLPOSTCHGS)); } }
+        private string _CCHECKPOORDEMATISIN; public string CCHECKPOORDEMATISIN { get { return _CCHECKPOORDEMATISIN; } set { SetValue(ref _CCHECKPOORDEMATISIN, value, nameof(CCHECKPOORDEMATISIN)); } }
+        private string _CIGNOREZEROCLRATE; public string CIGNOREZEROCLRATE { get { return _CIGNOREZEROCLRATE; } set { SetValue(ref _CIGNOREZEROCLRATE, value, nameof(CIGNOREZEROCLRATE)); } }
+        private string _CIGNOREMULTIPLEPOA; public string CIGNOREMULTIPLEPOA { get { return _CIGNOREMULTIPLEPOA; } set { SetValue(ref _CIGNOREMULTIPLEPOA, value, nameof(CIGNOREMULTIPLEPOA)); } }
+        private string _CHKBranchServiceState; public string CHKBranchServiceState { get { return _CHKBranchServiceState; } set { SetValue(ref _CHKBranchServiceState, value, nameof(CHKBranchServiceState)); } }
+        private string _ChkSMTPEmailForIndividual; public string ChkSMTPEmailForIndividual { get { return _ChkSMTPEmailForIndividual; } set { SetValue(ref _ChkSMTPEmailForIndividual, value, nameof(ChkSMTPEmailForIndividual)); } }
+        private string _CGETFACEVALUEFORBILLING; public string CGETFACEVALUEFORBILLING { get { return _CGETFACEVALUEFORBILLING; } set { SetValue(ref _CGETFACEVALUEFORBILLING, value, nameof(CGETFACEVALUEFORBILLING)); } }
+        private string _CFTPEXPBOPATH; public string CFTPEXPBOPATH { get { return _CFTPEXPBOPATH; } set { SetValue(ref _CFTPEXPBOPATH, value, nameof(CFTPEXPBOPATH)); } }
+        private string _CFTPEXPINSTPATH; public string CFTPEXPINSTPATH { get { return _CFTPEXPINSTPATH; } set { SetValue(ref _CFTPEXPINSTPATH, value, nameof(CFTPEXPINSTPATH)); } }
+        private string _CFTPBORESPPATH; public string CFTPBORESPPATH { get { return _CFTPBORESPPATH; } set { SetValue(ref _CFTPBORESPPATH, value, nameof(CFTPBORESPPATH)); } }
+        private string _CFTPINSTRESPPATH; public string CFTPINSTRESPPATH { get { return _CFTPINSTRESPPATH; } set { SetValue(ref _CFTPINSTRESPPATH, value, nameof(CFTPINSTRESPPATH)); } }
+        private string _CALLOWMULTIPLEADDCHGS; public string CALLOWMULTIPLEADDCHGS { get { return _CALLOWMULTIPLEADDCHGS; } set { SetValue(ref _CALLOWMULTIPLEADDCHGS, value, nameof(CALLOWMULTIPLEADDCHGS)); } }
+        private string _CCARRYPMTDETAILSININST; public string CCARRYPMTDETAILSININST { get { return _CCARRYPMTDETAILSININST; } set { SetValue(ref _CCARRYPMTDETAILSININST, value, nameof(CCARRYPMTDETAILSININST)); } }
+        private string _CAPPLYAMCONHOLDINGVALSLAB; public string CAPPLYAMCONHOLDINGVALSLAB { get { return _CAPPLYAMCONHOLDINGVALSLAB; } set { SetValue(ref _CAPPLYAMCONHOLDINGVALSLAB, value, nameof(CAPPLYAMCONHOLDINGVALSLAB)); } }
+        private string _CDEPOSITORYACGROUPCODE; public string CDEPOSITORYACGROUPCODE { get { return _CDEPOSITORYACGROUPCODE; } set { SetValue(ref _CDEPOSITORYACGROUPCODE, value, nameof(CDEPOSITORYACGROUPCODE)); } }
+        private string _CDEPOSITORYSUBGROUPCODE; public string CDEPOSITORYSUBGROUPCODE { get { return _CDEPOSITORYSUBGROUPCODE; } set { SetValue(ref _CDEPOSITORYSUBGROUPCODE, value, nameof(CDEPOSITORYSUBGROUPCODE)); } }
+        private string _CBOIDSUBGROUPCODE; public string CBOIDSUBGROUPCODE { get { return _CBOIDSUBGROUPCODE; } set { SetValue(ref _CBOIDSUBGROUPCODE, value, nameof(CBOIDSUBGROUPCODE)); } }
+        private string _CAPPLYAMCPERIODINDESC; public string CAPPLYAMCPERIODINDESC { get { return _CAPPLYAMCPERIODINDESC; } set { SetValue(ref _CAPPLYAMCPERIODINDESC, value, nameof(CAPPLYAMCPERIODINDESC)); } }
+        private string _ChkBranchChangeEntriesPrint; public string ChkBranchChangeEntriesPrint { get { return _ChkBranchChangeEntriesPrint; } set { SetValue(ref _ChkBranchChangeEntriesPrint, value, nameof(ChkBranchChangeEntriesPrint)); } }
+        private string _ChkImportHoldingUsingDPM4; public string ChkImportHoldingUsingDPM4 { get { return _ChkImportHoldingUsingDPM4; } set { SetValue(ref _ChkImportHoldingUsingDPM4, value, nameof(ChkImportHoldingUsingDPM4)); } }
+        private string _ChkUpdateHoldingInAldeRia; public string ChkUpdateHoldingInAldeRia { get { return _ChkUpdateHoldingInAldeRia; } set { SetValue(ref _ChkUpdateHoldingInAldeRia, value, nameof(ChkUpdateHoldingInAldeRia)); } }
+        private string _ChkIgnoreHolidaysDefault; public string ChkIgnoreHolidaysDefault { get { return _ChkIgnoreHolidaysDefault; } set { SetValue(ref _ChkIgnoreHolidaysDefault, value, nameof(ChkIgnoreHolidaysDefault)); } }
+        private string _ChkIgnoreInactive; public string ChkIgnoreInactive { get { return _ChkIgnoreInactive; } set { SetValue(ref _ChkIgnoreInactive, value, nameof(ChkIgnoreInactive)); } }
+        private string _ChkUIgnoreNonPOA; public string ChkUIgnoreNonPOA { get { return _ChkUIgnoreNonPOA; } set { SetValue(ref _ChkUIgnoreNonPOA, value, nameof(ChkUIgnoreNonPOA)); } }
+        private string _CNotStartWith; public string CNotStartWith { get { return _CNotStartWith; } set { SetValue(ref _CNotStartWith, value, nameof(CNotStartWith)); } }
+        private long _NMTFPledgeMarginCharges; public long NMTFPledgeMarginCharges { get { return _NMTFPledgeMarginCharges; } set { SetValue(ref _NMTFPledgeMarginCharges, value, nameof(NMTFPledgeMarginCharges)); } }
+        private string _CSPLITCOURIERCHARGES; public string CSPLITCOURIERCHARGES { get { return _CSPLITCOURIERCHARGES; } set { SetValue(ref _CSPLITCOURIERCHARGES, value, nameof(CSPLITCOURIERCHARGES)); } }
+        private string _CAPPLYEPBLOCKCHGS; public string CAPPLYEPBLOCKCHGS { get { return _CAPPLYEPBLOCKCHGS; } set { SetValue(ref _CAPPLYEPBLOCKCHGS, value, nameof(CAPPLYEPBLOCKCHGS)); } }
+        private string _CDISLETTERPOSTRESPONSE; public string CDISLETTERPOSTRESPONSE { get { return _CDISLETTERPOSTRESPONSE; } set { SetValue(ref _CDISLETTERPOSTRESPONSE, value, nameof(CDISLETTERPOSTRESPONSE)); } }
+        private int _NINCOMEMULTIPLIER; public int NINCOMEMULTIPLIER { get { return _NINCOMEMULTIPLIER; } set { SetValue(ref _NINCOMEMULTIPLIER, value, nameof(NINCOMEMULTIPLIER)); } }
+        private string _ChkImportDP57DPM4ondaily; public string ChkImportDP57DPM4ondaily { get { return _ChkImportDP57DPM4ondaily; } set { SetValue(ref _ChkImportDP57DPM4ondaily, value, nameof(ChkImportDP57DPM4ondaily)); } }
+        private string _CPRINTFEESCODEINHOLDING; public string CPRINTFEESCODEINHOLDING { get { return _CPRINTFEESCODEINHOLDING; } set { SetValue(ref _CPRINTFEESCODEINHOLDING, value, nameof(CPRINTFEESCODEINHOLDING)); } }
+        private string _CIGNOREHIGHVALUEREVERIFY; public string CIGNOREHIGHVALUEREVERIFY { get { return _CIGNOREHIGHVALUEREVERIFY; } set { SetValue(ref _CIGNOREHIGHVALUEREVERIFY, value, nameof(CIGNOREHIGHVALUEREVERIFY)); } }
+        private string _CIGNOREDORMANTREVERIFY; public string CIGNOREDORMANTREVERIFY { get { return _CIGNOREDORMANTREVERIFY; } set { SetValue(ref _CIGNOREDORMANTREVERIFY, value, nameof(CIGNOREDORMANTREVERIFY)); } }
+        private string _CDORMANTRECHECKER; public string CDORMANTRECHECKER { get { return _CDORMANTRECHECKER; } set { SetValue(ref _CDORMANTRECHECKER, value, nameof(CDORMANTRECHECKER)); } }
+        private string _CRECHECKER; public string CRECHECKER { get { return _CRECHECKER; } set { SetValue(ref _CRECHECKER, value, nameof(CRECHECKER)); } }
+        private int _NACCOUNTCLOSEDINDAYS; public int NACCOUNTCLOSEDINDAYS { get { return _NACCOUNTCLOSEDINDAYS; } set { SetValue(ref _NACCOUNTCLOSEDINDAYS, value, nameof(NACCOUNTCLOSEDINDAYS)); } }
+        private double _NSUBSTANTIALPERCENT; public double NSUBSTANTIALPERCENT { get { return _NSUBSTANTIALPERCENT; } set { SetValue(ref _NSUBSTANTIALPERCENT, value, nameof(NSUBSTANTIALPERCENT)); } }
+        private string _CINCOMEFLAGINLDJV; public string CINCOMEFLAGINLDJV { get { return _CINCOMEFLAGINLDJV; } set { SetValue(ref _CINCOMEFLAGINLDJV, value, nameof(CINCOMEFLAGINLDJV)); } }
+        private string _CBOMODIFYAUTOREINITBATCH; public string CBOMODIFYAUTOREINITBATCH { get { return _CBOMODIFYAUTOREINITBATCH; } set { SetValue(ref _CBOMODIFYAUTOREINITBATCH, value, nameof(CBOMODIFYAUTOREINITBATCH)); } }
+        private double _NMOREORLESSPERCENT; public double NMOREORLESSPERCENT { get { return _NMOREORLESSPERCENT; } set { SetValue(ref _NMOREORLESSPERCENT, value, nameof(NMOREORLESSPERCENT)); } }
+        private string _CGETFACEVALUEFORUI; public string CGETFACEVALUEFORUI { get { return _CGETFACEVALUEFORUI; } set { SetValue(ref _CGETFACEVALUEFORUI, value, nameof(CGETFACEVALUEFORUI)); } }
+        private string _CALLOWCBJVENTRYINCLAC; public string CALLOWCBJVENTRYINCLAC { get { return _CALLOWCBJVENTRYINCLAC; } set { SetValue(ref _CALLOWCBJVENTRYINCLAC, value, nameof(CALLOWCBJVENTRYINCLAC)); } }
+        private string _CBLOCKDEMATENTFORFRZAC; public string CBLOCKDEMATENTFORFRZAC { get { return _CBLOCKDEMATENTFORFRZAC; } set { SetValue(ref _CBLOCKDEMATENTFORFRZAC, value, nameof(CBLOCKDEMATENTFORFRZAC)); } }
+        private string _CBLOCKREMATENTFORFRZAC; public string CBLOCKREMATENTFORFRZAC { get { return _CBLOCKREMATENTFORFRZAC; } set { SetValue(ref _CBLOCKREMATENTFORFRZAC, value, nameof(CBLOCKREMATENTFORFRZAC)); } }
+        private string _CBLOCKDESTATENTFORFRZAC; public string CBLOCKDESTATENTFORFRZAC { get { return _CBLOCKDESTATENTFORFRZAC; } set { SetValue(ref _CBLOCKDESTATENTFORFRZAC, value, nameof(CBLOCKDESTATENTFORFRZAC)); } }
+        private string _CBLOCKRESTATENTFORFRZAC; public string CBLOCKRESTATENTFORFRZAC { get { return _CBLOCKRESTATENTFORFRZAC; } set { SetValue(ref _CBLOCKRESTATENTFORFRZAC, value, nameof(CBLOCKRESTATENTFORFRZAC)); } }
+        private string _CDEFAULTEXCHID; public string CDEFAULTEXCHID { get { return _CDEFAULTEXCHID; } set { SetValue(ref _CDEFAULTEXCHID, value, nameof(CDEFAULTEXCHID)); } }
+        private string _CAUTOSERIALNOFORDEMAT; public string CAUTOSERIALNOFORDEMAT { get { return _CAUTOSERIALNOFORDEMAT; } set { SetValue(ref _CAUTOSERIALNOFORDEMAT, value, nameof(CAUTOSERIALNOFORDEMAT)); } }
+        private string _CAUTOSERIALNOFORREMAT; public string CAUTOSERIALNOFORREMAT { get { return _CAUTOSERIALNOFORREMAT; } set { SetValue(ref _CAUTOSERIALNOFORREMAT, value, nameof(CAUTOSERIALNOFORREMAT)); } }
+        private string _CAUTOSERIALNOFORDESTAT; public string CAUTOSERIALNOFORDESTAT { get { return _CAUTOSERIALNOFORDESTAT; } set { SetValue(ref _CAUTOSERIALNOFORDESTAT, value, nameof(CAUTOSERIALNOFORDESTAT)); } }
+        private string _CAUTOSERIALNOFORRESTAT; public string CAUTOSERIALNOFORRESTAT { get { return _CAUTOSERIALNOFORRESTAT; } set { SetValue(ref _CAUTOSERIALNOFORRESTAT, value, nameof(CAUTOSERIALNOFORRESTAT)); } }
+        private string _CAUTOSERIALNOFORPLEDGE; public string CAUTOSERIALNOFORPLEDGE { get { return _CAUTOSERIALNOFORPLEDGE; } set { SetValue(ref _CAUTOSERIALNOFORPLEDGE, value, nameof(CAUTOSERIALNOFORPLEDGE)); } }
+        private string _CHELPWITHDETAILS; public string CHELPWITHDETAILS { get { return _CHELPWITHDETAILS; } set { SetValue(ref _CHELPWITHDETAILS, value, nameof(CHELPWITHDETAILS)); } }
+        private int _NFirmNumber; public int NFirmNumber { get { return _NFirmNumber; } set { SetValue(ref _NFirmNumber, value, nameof(NFirmNumber)); } }
+        private string _CFILEDIRECTORY; public string CFILEDIRECTORY { get { return _CFILEDIRECTORY; } set { SetValue(ref _CFILEDIRECTORY, value, nameof(CFILEDIRECTORY)); } }
     }
 }

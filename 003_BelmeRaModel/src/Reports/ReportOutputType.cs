@@ -32,6 +32,17 @@ namespace BelmeRa.Model.Reports
         /// <summary>
         /// The Email
         /// </summary>
-        Email
+        Email,
+        Pdf,
+        Excel,
+        HTML,
+        wordDigi,
+        DirectPrint,
+        DOC,
+        PdfFile,
+        PdfStream,
+        Data,
+        TemplatePreview,
+        PreviewAndDigitalSignatureGenerate
     }
 }
