@@ -3,11 +3,9 @@ using System.Linq;
 using System.Text;
 using BLL;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.ServiceContract;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using DAL.Admin;
-using DAL.CDSL.DIS;
 using System.Transactions;
 using System.Linq;
 using System.ServiceModel;
@@ -16,7 +14,6 @@ using System.Security.Cryptography;
 using System.Web;
 using System.Data.Common;
 using System.Data.SqlClient;
-using BelmeRa.Model.CDSL.DIS;
 namespace BLL.Admin
 {
     public sealed class APISettingForCDSLExportBLL

@@ -2,18 +2,15 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.ServiceContract;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using DAL.Admin;
-using DAL.CDSL.DIS;
 using DAL;
 using System.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data;
 using System.Data.Common;
 using System.Data.SqlClient;
-using BelmeRa.Model.ServiceContract.Admin;
 
 namespace BLL.Admin
 {

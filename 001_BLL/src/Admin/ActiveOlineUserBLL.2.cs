@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Data;
 using System.Data.Common;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;

@@ -1,14 +1,11 @@
-using DAL.CDSL.DIS;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.ServiceContract;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using DAL.Admin;
 using DAL;
 using System.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data.SqlClient;
-using BelmeRa.Model.ServiceContract.Admin;
 using System.Web;
 
 namespace BLL.Admin

@@ -4,18 +4,13 @@ using System.Collections.Generic;
 using System.Collections;
 using Ionic.Zip;
 
-using BelmeRa.Authentication;
-using BelmeRa.Helper;
 using System.Data;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Member;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Admin;
 using System.Linq;
-using BelmeRa.Collector;
-using DLL;
 
 namespace BLL.Admin
 {

@@ -29,9 +29,9 @@ namespace BLL.Admin
 
             BelmeRa.Model.Authentication.MenuSC mMenuSC = BLLCompressor.DeSerialize<BelmeRa.Model.Authentication.MenuSC>(vMenuSC);
 
-            // For the Mat window a blank file name is passed on unchanged. Every other window type
+            // For the menu-rights import a blank file name is passed on unchanged. Every other window type
             // always has a CSV generated, even from a blank name.
-            if (vWindowType == BelmeRa.Model.WindowType.Mat)
+            if (vWindowType == BelmeRa.Model.WindowType.ImportMenuRights)
             {
                 if (!string.IsNullOrWhiteSpace(vICIMPORTFILENAME))
                     vICIMPORTFILENAME = UploadFileBLL.GenerateCSVFile(vICIMPORTFILENAME);

@@ -4,7 +4,7 @@ using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using DAL.Admin;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Admin
 {

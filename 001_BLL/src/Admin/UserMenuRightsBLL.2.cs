@@ -6,7 +6,7 @@ using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using BelmeRa.Model.Authentication;
 using BelmeRa.DAL.Admin;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Admin
 {
