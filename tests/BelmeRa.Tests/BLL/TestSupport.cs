@@ -55,6 +55,25 @@ namespace BelmeRa.Tests.BLL
             return vTable;
         }
 
+        /// <summary>
+        /// A one-row table of many columns: a column whose name starts with N holds the number 0,
+        /// any other the text "N", except those named in vValues ("NAME", value, ...).
+        /// </summary>
+        public static DataTable WideRow(string vColumns, params object[] vValues)
+        {
+            DataTable vTable = new DataTable();
+            DataRow vRow = vTable.NewRow();
+            foreach (string vName in vColumns.Split(','))
+            {
+                int vAt = Array.IndexOf(vValues, vName);
+                object vValue = vAt >= 0 ? vValues[vAt + 1] : char.ToUpperInvariant(vName[0]) == 'N' ? (object)0 : "N";
+                vTable.Columns.Add(vName, vValue.GetType());
+                vRow[vName] = vValue;
+            }
+            vTable.Rows.Add(vRow);
+            return vTable;
+        }
+
         public static object[] Row(params object[] vValues)
         {
             return vValues;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Data;
-using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using BelmeRa.Model.Authentication;
@@ -17,12 +16,7 @@ namespace BelmeRa.Tests.BLL.Authentication
 
         private static DataTable CompanyParameters()
         {
-            string[] vNames = ParameterColumns.Split(',');
-            DataTable vTable = new DataTable();
-            foreach (string vName in vNames)
-                vTable.Columns.Add(vName, vName.StartsWith("N") ? typeof(int) : typeof(string));
-            vTable.Rows.Add(vNames.Select(n => n == "NREPORTTOP" ? 50 : n.StartsWith("N") ? (object)0 : n == "CMULTIPLEDP" ? "Y" : "N").ToArray());
-            return vTable;
+            return WideRow(ParameterColumns, "NREPORTTOP", 50, "CMULTIPLEDP", "Y");
         }
 
         private static DataTable Menus(params object[][] vRows)
