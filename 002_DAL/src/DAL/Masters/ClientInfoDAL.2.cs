@@ -189,7 +189,7 @@ namespace DAL.Masters
 
 
 
-                    case ClientInfoType.FinancialStatement:
+                    case ClientInfoType.FinancialSt:
 
                         ReportFinancialStDAL ReportFinancialDAL = null;
                         string criteria = string.Empty;
@@ -207,7 +207,7 @@ namespace DAL.Masters
 
 
 
-                    case ClientInfoType.OtherFees:
+                    case ClientInfoType.FeesDet:
                         StringBuilder cOtherFees = new StringBuilder();
 
                         cOtherFees.AppendFormat(@" select nfeescode, dpfees, nfixedamount, nminimum, nmaximum, npercentage, npercertificate, dfromdate, dtodate, ");
@@ -224,7 +224,7 @@ namespace DAL.Masters
 
                         break;
 
-                    case ClientInfoType.POADetails:
+                    case ClientInfoType.POAHOLDER:
                         StringBuilder cPOADetails = new StringBuilder();
 
                         cPOADetails.AppendFormat(@" select TBLCDSLBOPOAHOLDER.cholder, TBLCDSLBOPOAHOLDER.cmasterpoaid, TBLCDSLBOPOAHOLDER.cpoaid, TBLCDSLBOPOAHOLDER.dsetupdate as dpoasetupdate,  ");
@@ -246,14 +246,14 @@ namespace DAL.Masters
                         break;
 
 
-                    case ClientInfoType.Bank:
+                    case ClientInfoType.DISInfo:
                         ReportOtherDAL vReportOtherDAL1 = null;
                         vReportOtherDAL1 = new ReportOtherDAL(CurrUserObj);
                         dDataSet = vReportOtherDAL1.GetClientSlipInformation(vFirmnumber, vClientBoid);
 
                         break;
 
-                    case ClientInfoType.DematSetup:
+                    case ClientInfoType.DematDet:
                         StringBuilder cClientAddress = new StringBuilder();
                         cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryutils.sp_getclientbillquery");
                         cClientAddress.AppendFormat(@" select distinct TBLCDSLPHYSHARE.dentrydate, TBLCDSLPHYSHARE.cdrfnumber, TBLCDSLPHYSHARE.ndrnnumber, TBLCDSLPHYSHARE.cisincode, ");
@@ -326,7 +326,7 @@ namespace DAL.Masters
                         sTableName = new string[] { "DematSetup", "DematSetupDet", "DematRejectDet" };
                         currentDatabase.LoadDataSet(cmd, dDataSet, sTableName);
                         break;
-                    case ClientInfoType.Pledgee:
+                    case ClientInfoType.PledgeDet:
 
                         StringBuilder vCommandStr = new StringBuilder();
 
@@ -367,7 +367,7 @@ namespace DAL.Masters
                         currentDatabase.LoadDataSet(cmd, dDataSet, sTableName);
 
                         break;
-                    case ClientInfoType.ExternalPledgorRelations:
+                    case ClientInfoType.ExtPledgeDet:
                         cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryutils.sp_getclientbillquery");
                         vCommandStr = new StringBuilder();
                         vCommandStr.AppendFormat(" select distinct TBLCDSLEXTERNALPLEDGOR.dtransactiondate, TBLCDSLEXTERNALPLEDGOR.ddateofpledge,  ");
@@ -469,7 +469,7 @@ namespace DAL.Masters
 
                         break;
 
-                    case ClientInfoType.OffMktBuyers:
+                    case ClientInfoType.OffBuyerMaster:
                         try
                         {
                             string cErrmsg = "";
@@ -489,7 +489,7 @@ namespace DAL.Masters
 
 
                         break;
-                    case ClientInfoType.NSEUCCLink:
+                    case ClientInfoType.UCC:
                         StringBuilder cUCCLink = new StringBuilder();
 
                         cUCCLink.AppendFormat(@" select CUCC,CEXCHANGEID,CSEGMENTCODE,CCMID,CTMID,NCONSENTFLAG,CLINKSTATUS from tblcdslclucc ");

@@ -3,7 +3,7 @@
  * its POA, book range and restriction flags.
  */
 
-namespace BelmeRa.Model
+namespace BelmeRa.Model.Masters
 {
     public class IssueInstructionMstSC : ClientDetailsSC
     {

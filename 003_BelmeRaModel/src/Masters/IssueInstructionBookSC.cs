@@ -4,7 +4,7 @@
  */
 using System;
 
-namespace BelmeRa.Model
+namespace BelmeRa.Model.Masters
 {
     public class IssueInstructionBookSC : ModelBase<IssueInstructionBookSC>
     {
