@@ -24,6 +24,7 @@ using DevExpress.XtraReports.Parameters;
 using System.Runtime.InteropServices.ComTypes;
 using Image = System.Drawing.Image;
 using System.Drawing;
+using BelmeRa.DAL.MobileReport;
 using TelraVio;
 using System.Security.AccessControl;
 #endregion Directives
