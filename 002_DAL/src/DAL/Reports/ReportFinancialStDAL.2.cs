@@ -224,7 +224,7 @@ namespace DAL.Reports {
             FileStream lFileStream;
             lcMessageLogEntry = lcExchange + "Date : " + Convert.ToDateTime(DateTime.Today.ToString()).ToString("dd/MM/yyyy") + " Time : " + Convert.ToDateTime(DateTime.Now.ToString()).ToString("hh:mm:ss") + " Message : " + lcMessage;
             lcMessageFile = @"c:\temp\MobileHoldingMessageLog" + lcFileCode + Convert.ToDateTime(DateTime.Today.ToString()).ToString("ddMMyyyy") + ".log";
-            lFileStream = File.Open(lcMessageFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+            lFileStream = System.IO.File.Open(lcMessageFile, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
             using (StreamWriter lStreamWriter = new StreamWriter(lFileStream)) {
                 lStreamWriter.WriteLine(lcMessageLogEntry);
                 lStreamWriter.Close();

@@ -667,7 +667,7 @@ namespace BelmeRa.DAL.MobileReport
                     filepath = string.Format("{0}{1}.txt", DirectoryPath, filename);
 
                 // Creates an empty file up front so later appends find it in place.
-                if (!File.Exists(filepath))
+                if (!System.IO.File.Exists(filepath))
                 {
                     FileStream fs = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     fs.Close();
