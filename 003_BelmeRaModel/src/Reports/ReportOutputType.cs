@@ -38,6 +38,11 @@ namespace BelmeRa.Model.Reports
         HTML,
         wordDigi,
         DirectPrint,
-        DOC
+        DOC,
+        PdfFile,
+        PdfStream,
+        Data,
+        TemplatePreview,
+        PreviewAndDigitalSignatureGenerate
     }
 }
