@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data.Common;
 using DAL.Transactions;
 using DAL;

@@ -3,16 +3,12 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.DataShareSC.Master;
-using BelmeRa.Model.Reporting.FindPanel;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Utilities;
-using BelmeRa.Utilities;
-using BelmeRa.Interface;
 
 namespace BLL.Transactions
 {

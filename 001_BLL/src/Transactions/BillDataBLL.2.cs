@@ -1,20 +1,17 @@
 using System.Collections.Generic;
 using BLL.Authentication;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.PrintLabel;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Utilities;
 using System;
-using BelmeRa.Model.DelarLedger;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using BLL.Masters;
 
 namespace BLL.Transactions
 {
@@ -349,6 +346,13 @@ namespace BLL.Transactions
         }
 
 
+
+        public ServiceResponse GetBillCheckDataforMissData(BillGenerationParamSC vBillGenerationParamSC)
+        {
+            ServiceResponse vServiceResponse = null;
+
+            return vServiceResponse;
+        }
 
         public string SaveBillMissData(BillGenerationParamSC vBillGenerationParamSC)
         {

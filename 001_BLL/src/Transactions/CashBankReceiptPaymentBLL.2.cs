@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
-using BelmeRa.Model.ListMaster;
 using BelmeRa.Model.Authentication;
-using BLL.ListMaster;
 using System.Data.Common;
 using System.Linq;
 

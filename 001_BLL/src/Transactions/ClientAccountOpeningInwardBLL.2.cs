@@ -5,7 +5,6 @@ using System.Text;
 using BelmeRa.Model.Transactions;
 using System.Data;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.CommonObjects;
 using System.Data.Common;
 
 namespace BLL.Transactions

@@ -4,12 +4,8 @@ using System.Linq;
 using System.Data.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.DPM;
-using BelmeRa.Model.DPM.MasterSource;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.SystemMaster;
-using BelmeRa.Model.SystemMaster.MasterSource;
 using BelmeRa.Model.Transactions;
 
 namespace BLL.Transactions

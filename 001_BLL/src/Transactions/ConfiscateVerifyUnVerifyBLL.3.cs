@@ -5,8 +5,7 @@ using System.Data.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Transactions;
-using DAL.DALBase;
-using BelmeRa.Model.CommonSettings;
+using static DAL.DALBase;
 
 namespace BLL.Transactions
 {

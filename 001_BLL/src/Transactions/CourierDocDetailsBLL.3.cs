@@ -2,8 +2,6 @@ using BLL;
 using DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.CommonSettings;
-using BelmeRa.Model.CommonSettings.MasterSource;
 using BelmeRa.Model.Transactions;
 using System;
 using System.Collections.Generic;

@@ -2,11 +2,9 @@ using System;
 using System.Data;
 using System.Linq;
 using System.Collections.Generic;
-using BelmeRa.Model.ControlHelps;
 using BelmeRa.Model;
 using Model = BelmeRa.Model;
 using Model_Transactions = BelmeRa.Model.Transactions;
-using Model_EODUtility = BelmeRa.Model.EODUtilityNS;
 using Model_Authentication = BelmeRa.Model.Authentication;
 using DataAccessLayer = DAL.Transactions;
 

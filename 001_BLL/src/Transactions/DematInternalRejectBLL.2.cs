@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Data.Common;
 using System.Collections.Generic;
-using BelmeRa.Model.ControlHelps;
 using BelmeRa.Model;
 using Model = BelmeRa.Model;
 using Model_Authentication = BelmeRa.Model.Authentication;

@@ -9,8 +9,7 @@ using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Authentication;
 using BelmeRa.DAL.Transactions;
 
-using BLL.Generic;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data.Common;
 
 #endregion NameSpaces

@@ -5,7 +5,7 @@ using System.Data.Common;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 using BelmeRa.Model.Masters.Client;
 

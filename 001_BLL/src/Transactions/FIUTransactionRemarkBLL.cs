@@ -5,7 +5,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
 using BelmeRa.Model;
-using BelmeRa.Model.Static;
 using BelmeRa.Model.Transactions;
 
 namespace BLL.Transactions

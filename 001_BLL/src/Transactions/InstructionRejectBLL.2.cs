@@ -2,10 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DAL.Transactions;
-using DAL.DALBase;
-using DAL.DALBase.Infra;
-using DAL.DALBase.Infra.Procedures;
-using DAL.DALBase.Infra.Parameters;
+using static DAL.DALBase;
 using System.Data.Common;
 using System.Data;
 using BelmeRa.Model;
@@ -155,7 +152,7 @@ namespace BLL.Transactions
             string[] mColumns = ReaderHelper.GetColumnNames(vDbDataReader);
             if (vDbDataReader.HasRows) //DR.HasRows checks atleast one row
             {
-                mInstructionRejectSCList = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRejectSCList = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                             where true
                                             select new InstructionRejectSC()
                                             {
@@ -179,7 +176,7 @@ namespace BLL.Transactions
             {
                 // Only the first row is kept; the other rows of the reason result set are read and
                 // discarded.
-                mInstructionRejectSC = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRejectSC = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                         where true
                                         select new InstructionRejectReasonDetailsSC()
                                         {
@@ -203,7 +200,7 @@ namespace BLL.Transactions
             string[] mColumns = ReaderHelper.GetColumnNames(vDbDataReader);
             if (vDbDataReader.HasRows) //DR.HasRows checks atleast one row
             {
-                mInstructionRejectISINDetailsSCList = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRejectISINDetailsSCList = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                                        where true
                                                        select new InstructionRejectISINDetailsSC()
                                                        {
@@ -223,7 +220,7 @@ namespace BLL.Transactions
             List<InstructionRejectRevokeDetailsSC> mInstructionRevokeSCList = null;
             if (vDbDataReader.HasRows) //DR.HasRows checks atleast one row
             {
-                mInstructionRevokeSCList = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRevokeSCList = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                             where true
                                             select new InstructionRejectRevokeDetailsSC()
                                             {
@@ -240,7 +237,7 @@ namespace BLL.Transactions
             List<InstructionRejectHelpSC> mInstructionRejectHelpSCList = null;
             if (vDbDataReader.HasRows) //DR.HasRows checks atleast one row
             {
-                mInstructionRejectHelpSCList = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRejectHelpSCList = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                                 where true
                                                 select new InstructionRejectHelpSC()
                                                 {

@@ -2,11 +2,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DAL.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL;
-using DAL.DALBase.Infra;
-using DAL.DALBase.Infra.Procedures;
-using DAL.DALBase.Infra.Parameters;
 using System.Data.Common;
 using System.Data;
 using BelmeRa.Model;
@@ -112,7 +109,7 @@ namespace BLL.Transactions
 
             if (vDbDataReader.HasRows) //DR.HasRows checks atleast one row
             {
-                mInstructionRevokeSCList = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRevokeSCList = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                             where true
                                             select new InstructionRevokeSC()
                                             {
@@ -146,7 +143,7 @@ namespace BLL.Transactions
             List<InstructionRevokeSC> mInstructionRevokeSCList = null;
             if (vDbDataReader.HasRows) //DR.HasRows checks atleast one row
             {
-                mInstructionRevokeSCList = (from IDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
+                mInstructionRevokeSCList = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                                             where true
                                             select new InstructionRevokeSC()
                                             {

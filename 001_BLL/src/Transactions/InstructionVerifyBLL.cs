@@ -53,7 +53,7 @@ namespace BLL.Transactions
             ComboBoxSource mComboBoxSource = null;
             InstructionVerifyDAL mInstructionVerifyDAL = null;
             mInstructionVerifyDAL = new InstructionVerifyDAL(CurrUserObj);
-            mInstructionVerifyDAL.GetSettlementDetails(vWindowType, vExchangeID, InstructionTypeSC.GetInstructionCode(vFileType), vFirmNumber, vReader =>
+            mInstructionVerifyDAL.GetSettlementDetails(vWindowType, vExchangeID, InstructionTypeSC.GetInstructionCode(vFileType.ToString()), vFirmNumber, vReader =>
             {
                 mComboBoxSource = BLLHelper.FillComboBoxSource(vReader, "cSet1", "cSet2", false);
             });
@@ -71,7 +71,7 @@ namespace BLL.Transactions
             ComboBoxSource mComboBoxSource = null;
             InstructionVerifyDAL mInstructionVerifyDAL = null;
             mInstructionVerifyDAL = new InstructionVerifyDAL(CurrUserObj);
-            mInstructionVerifyDAL.GetInstructionCMIDDetails(vWindowType, vExchangeID, InstructionTypeSC.GetInstructionCode(vFileType), vFirmNumber, vSettlementType  , vReader =>
+            mInstructionVerifyDAL.GetInstructionCMIDDetails(vWindowType, vExchangeID, InstructionTypeSC.GetInstructionCode(vFileType.ToString()), vFirmNumber, vSettlementType  , vReader =>
             {
                 mComboBoxSource = BLLHelper.FillComboBoxSource(vReader, "cmid1", "cmid2", false);
             });
@@ -94,8 +94,8 @@ namespace BLL.Transactions
         }
 
         /// <summary>
-        /// Off-market and delivery instructions share one query. Early pay-in and receipt
-        /// instructions share the other. Both feed the same mapper, so their column sets may
+        /// Off-market and inter-depository instructions share one query. Early pay-in and
+        /// on-market instructions share the other. Both feed the same mapper, so their column sets may
         /// differ.
         /// </summary>
         public ServiceResponse GetInstructionVerify(InstructionVerifyParamSC vInstructionVerifyParam)
@@ -107,15 +107,15 @@ namespace BLL.Transactions
 
             switch (vInstructionVerifyParam.InstructionType)
             {
-                case BelmeRa.Model.Masters.Instructions.OffMarketTransfers:
-                case BelmeRa.Model.Masters.Instructions.DeliveryInstructions:
+                case BelmeRa.Model.Masters.Instructions.OffMarket:
+                case BelmeRa.Model.Masters.Instructions.Interdepository:
                     mInstructionVerifyDAL.GetInterdepositoryOffMarket(vInstructionVerifyParam, vReader =>
                     {
                         mInstructionVerifySC = FillInstructionVerifySC(vReader);
                     });
                     break;
-                case BelmeRa.Model.Masters.Instructions.OnMarketEarlyPay:
-                case BelmeRa.Model.Masters.Instructions.ReceiptInstructions:
+                case BelmeRa.Model.Masters.Instructions.EarlyPayIn:
+                case BelmeRa.Model.Masters.Instructions.OnMarket:
                     mInstructionVerifyDAL.GetOnMarketEarlyPayIn(vInstructionVerifyParam, vReader =>
                     {
                         mInstructionVerifySC = FillInstructionVerifySC(vReader);

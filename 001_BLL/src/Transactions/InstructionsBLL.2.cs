@@ -8,8 +8,7 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Transactions;
 using DAL;
-using DAL.DALBase;
-using DAL.Helpers;
+using static DAL.DALBase;
 using DAL.Transactions;
 using System.Data;
 using System.Data.SqlClient;
@@ -414,6 +413,20 @@ namespace BLL.Transactions
         {
             List<ISINDetailsSC> mISINDetailsSC = null;
             DAL.DALBussinessHelper.CheckAndRetrieveISIN(vISINCode, CurrUserObj, (vReader) =>
+            {
+                mISINDetailsSC = FillISINDetails(vReader);
+            });
+            return mISINDetailsSC;
+        }
+
+        /// <summary>
+        /// Returns the ISIN rows for the code and closing date, or null when the lookup returns no
+        /// rows.
+        /// </summary>
+        public List<ISINDetailsSC> CheckISINDetails(string vISINCode, DateTime vClosingDate)
+        {
+            List<ISINDetailsSC> mISINDetailsSC = null;
+            DAL.DALBussinessHelper.CheckAndRetrieveISIN(vISINCode, vClosingDate, CurrUserObj, (vReader) =>
             {
                 mISINDetailsSC = FillISINDetails(vReader);
             });
