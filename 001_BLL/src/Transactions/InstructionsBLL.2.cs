@@ -6,6 +6,7 @@ using System.Linq;
 using System.Text;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
+using BelmeRa.Model.Masters;
 using BelmeRa.Model.Transactions;
 using DAL;
 using static DAL.DALBase;
