@@ -5,7 +5,7 @@ using System.Linq;
 using System.Data.Common;
 
 using BelmeRa.DAL.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model;

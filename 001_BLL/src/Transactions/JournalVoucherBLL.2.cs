@@ -8,7 +8,7 @@ using System.Data.Odbc;
 using System.Web;
 
 using DAL.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BLL.Masters;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Masters;

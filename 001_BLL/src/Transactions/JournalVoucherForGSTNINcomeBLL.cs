@@ -6,7 +6,7 @@ using System.Linq;
 using System.Data.Common;
 
 using DAL.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Data.OleDb;
 
 using DAL;
-using Model.DAO;
 using BelmeRa.Model;
 using BelmeRa.Model.Transactions;
 using BelmeRa.Model.Authentication;

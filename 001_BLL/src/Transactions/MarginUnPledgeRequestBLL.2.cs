@@ -1,6 +1,6 @@
 #region
 
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

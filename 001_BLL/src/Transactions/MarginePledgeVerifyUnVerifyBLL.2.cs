@@ -7,7 +7,7 @@ using BelmeRa.DAL;
 using BelmeRa.Model;
 
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 using System.Data;
 namespace BLL.Transactions

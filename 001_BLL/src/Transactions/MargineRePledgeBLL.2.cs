@@ -1,4 +1,4 @@
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Linq;
 using BLL;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

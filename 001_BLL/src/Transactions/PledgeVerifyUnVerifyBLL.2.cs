@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Transactions;

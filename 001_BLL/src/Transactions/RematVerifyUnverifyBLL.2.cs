@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
@@ -74,10 +74,10 @@ namespace BLL.Transactions
             // The client sends only a file name. GenerateCSVFile turns it into the location the
             // DAL reads, so the save must use the returned value, not the original name.
             vRematVerifyUnverifyParamSC.FileName = UploadFileBLL.GenerateCSVFile(vRematVerifyUnverifyParamSC.FileName);
-            // Only RematerializationVerify maps to "V". Every other window type, including
-            // unrelated ones, is saved as "UV".
+            // Only TransactionsRematVerify, the window GetRematVerifyUnverify reads as verify,
+            // maps to "V". Every other window type, including unrelated ones, is saved as "UV".
             mMessage = new RematVerifyUnverifyDAL(CurrUserObj)
-                             .SaveRematVerifyUnverify(vFirmnumber, vRematVerifyUnverifyParamSC, (vWindowType == WindowType.RematerializationVerify) ? "V" : "UV");
+                             .SaveRematVerifyUnverify(vFirmnumber, vRematVerifyUnverifyParamSC, (vWindowType == WindowType.TransactionsRematVerify) ? "V" : "UV");
 
             return mMessage;
         }

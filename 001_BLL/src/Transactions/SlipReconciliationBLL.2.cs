@@ -1,6 +1,6 @@
 using System.Linq;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

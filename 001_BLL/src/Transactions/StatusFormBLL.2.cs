@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Data;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Windows.Forms;
 
 namespace BLL.Transactions

@@ -8,7 +8,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using System.Runtime.InteropServices;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Windows.Forms;
 using BelmeRa.Model.Masters;
 

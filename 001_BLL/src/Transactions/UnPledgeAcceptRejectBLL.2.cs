@@ -5,7 +5,7 @@ using System.Linq;
 using System.Data;
 using System.Data.Common;
 using BelmeRa.Model;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Transactions;
 
 namespace BLL.Transactions

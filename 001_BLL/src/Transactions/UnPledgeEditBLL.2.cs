@@ -7,7 +7,7 @@ using System.Data.Common;
 using System.Linq;
 using System;
 using DAL.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 
 namespace BLL.Transactions

@@ -6,7 +6,7 @@ using BelmeRa.Model.Transactions;
 using System.Data.Common; 
 using System.Linq;
 using DAL.Transactions;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Transactions
 {

@@ -6,7 +6,7 @@ using System.Data.Common;
 namespace BLL.Transactions
 {
     /// <summary>
-    /// Holds the current user only; it has no operations.
+    /// Holds the current user; SaveVerifyRejRemark saves nothing and returns no error message.
     /// </summary>
     public sealed class VerifyRejRemarkBLL
     {
@@ -18,5 +18,13 @@ namespace BLL.Transactions
             this.CurrUserObj = vCurrUserObj;
         }
         #endregion
+
+        public string SaveVerifyRejRemark(VerifyRejRemarkSC VerifyRejRemarkData)
+        {
+            string errorMessage = null;
+
+
+            return errorMessage;
+        }
     }
 }

@@ -1,0 +1,13 @@
+/*
+ * A margin invocation type with its code.
+ */
+using System;
+
+namespace BelmeRa.Model.Transactions
+{
+    public class MarginInvocationReqTypeSC : ModelBase<MarginInvocationReqTypeSC>
+    {
+        private string _CPLEDGETYPE; public string CPLEDGETYPE { get { return _CPLEDGETYPE; } set { SetValue(ref _CPLEDGETYPE, value, nameof(CPLEDGETYPE)); } }
+        private string _CPLEDGECODE; public string CPLEDGECODE { get { return _CPLEDGECODE; } set { SetValue(ref _CPLEDGECODE, value, nameof(CPLEDGECODE)); } }
+    }
+}

@@ -1,0 +1,13 @@
+/*
+ * A margin repledge type with its code.
+ */
+using System;
+
+namespace BelmeRa.Model.Transactions
+{
+    public class MarginePledgeTypeSC : ModelBase<MarginePledgeTypeSC>
+    {
+        private string _CPLEDGETYPE; public string CPLEDGETYPE { get { return _CPLEDGETYPE; } set { SetValue(ref _CPLEDGETYPE, value, nameof(CPLEDGETYPE)); } }
+        private string _CPLEDGECODE; public string CPLEDGECODE { get { return _CPLEDGECODE; } set { SetValue(ref _CPLEDGECODE, value, nameof(CPLEDGECODE)); } }
+    }
+}
