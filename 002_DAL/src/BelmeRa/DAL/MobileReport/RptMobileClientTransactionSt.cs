@@ -15,7 +15,6 @@ using System.Drawing;
 using System.Linq;
 using System.IO;
 using DevExpress.Drawing;
-using DevExpress.Data.Filtering;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraReports.UI;
 using DevExpress.XtraReports.Parameters;
@@ -538,9 +537,9 @@ namespace BelmeRa.DAL.MobileReport
                         }
 
                         XtraReport reportSC = this;
-                        // Exports the current report to vPdfPath and clears its pages before the
+                        // Exports this client's rows to vPdfPath and clears the pages before the
                         // next client.
-                        CreateDigitalSignature(reportSC, vPdfPath, "PDF", pdfExportOptions, mTransactionSC);
+                        CreateDigitalSignature(reportSC, vPdfPath, "PDF", pdfExportOptions, _TransactionListByClient);
 
                         var vDpmFileContent = string.Empty;
 
@@ -668,7 +667,7 @@ namespace BelmeRa.DAL.MobileReport
                     filepath = string.Format("{0}{1}.txt", DirectoryPath, filename);
 
                 // Creates an empty file up front so later appends find it in place.
-                if (!File.Exists(filepath))
+                if (!System.IO.File.Exists(filepath))
                 {
                     FileStream fs = new FileStream(filepath, FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     fs.Close();
