@@ -39,9 +39,9 @@ namespace BelmeRa.Tests.BLL.Transactions
     }
 
     /// <summary>
-    /// The user's upload folder for one test, under the temporary folder and deleted after: the
+    /// The user's upload folders for one test, under the temporary folder and deleted after: the
     /// saves write what the screen sent there (UploadFileBLL.GenerateCSVFile) and hand the file's
-    /// name to the procedure.
+    /// name to the procedure; scanned instructions go to its Instructions folder.
     /// </summary>
     internal sealed class UploadFolder : IDisposable
     {
@@ -55,6 +55,7 @@ namespace BelmeRa.Tests.BLL.Transactions
             // GenerateCSVFile joins folder and name with a backslash; the closing separator keeps
             // the file inside the folder where that is not a separator.
             vUser.CUploadPath = Folder + Path.DirectorySeparatorChar;
+            vUser.CUploadPathInstruction = Path.Combine(Folder, "Instructions");
             BLLPathHelper.vUserSC = vUser;
             BelmeRa.User.Current = vUser;
         }
