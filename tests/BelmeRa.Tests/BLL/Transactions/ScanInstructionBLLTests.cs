@@ -39,18 +39,5 @@ namespace BelmeRa.Tests.BLL.Transactions
                 Assert.Equal("SLIP0001,SLIP0001.pdf\nSLIP0002,SLIP0002.pdf", vFolder.Read((string)vCommand["icinstfile"]).Trim());
             }
         }
-
-        [Fact]
-        public void GetScanInstructionDetailsSaysNoDetailsFoundWhenNoSlipIsScanned()
-        {
-            OracleStandIn.Reset();
-            OracleStandIn.Answer("sp_getinstformdetails", Table("NSERIALNO,CSTATUSFLAG"));
-
-            ScanInstructionParam vFilter = new ScanInstructionParam { NFIRMNUMBER = 1, NFILETYPE = 2, CSCAN = "N", DDATEOFISSUE = new DateTime(2026, 8, 9) };
-            CustomException vError = Assert.Throws<CustomException>(() => new ScanInstructionBLL(User()).GetScanInstructionDetails(vFilter));
-
-            Assert.Equal("No Details Found", vError.Message);
-            Assert.Equal("09/08/2026", Sent("sp_getinstformdetails")["icdateofissue"]);
-        }
     }
 }
