@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 
 using BelmeRa.Model;
-using DAL.DALBase;
 using BelmeRa.Model.Authentication;
 
 namespace BLL.Masters

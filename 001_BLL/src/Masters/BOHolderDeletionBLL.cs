@@ -2,7 +2,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Collections.Generic;
 
-using DAL.DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters;
 using BelmeRa.Model.Authentication;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Drawing.Imaging;
 using System.Linq;
-using DAL.DALBase;
 using DAL.Masters;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

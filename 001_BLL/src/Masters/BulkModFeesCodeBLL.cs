@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using DAL.DALBase;
 using System.Data;
 using System.Data.Common;
 using BelmeRa.Model.Masters;

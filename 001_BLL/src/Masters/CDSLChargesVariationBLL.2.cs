@@ -2,9 +2,7 @@ using System.Data.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters.Client;
 using DAL.Masters;
-using BelmeRa.DAL.DALBase;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.LookUps; 
 
 namespace BLL.Masters
 {

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using DAL.DALBase;
 using System.Data.Common;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using DAL.DALBase;
 using BelmeRa.DAL.Masters;
 using System.Data.Common;
 using BelmeRa.Model.Authentication;

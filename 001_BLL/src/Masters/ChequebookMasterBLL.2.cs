@@ -5,9 +5,7 @@ using BelmeRa.Model;
 using BelmeRa.Model.Masters;
 using DAL.Masters;
 using System.Data.Common;
-using BelmeRa.DAL.DALBase;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.LookUps;
 
 namespace BLL.Masters
 {

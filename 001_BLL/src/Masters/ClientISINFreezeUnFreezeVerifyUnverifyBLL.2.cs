@@ -5,9 +5,7 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters.Client;
 using DAL.Masters;
-using static BLL.BLLBase.BLLCompressor;
-using DAL.DALBase;
-using BelmeRa.Model.Masters.ClientLinkBank;
+using static BLL.BLLCompressor;
 
 namespace BLL.Masters
 {

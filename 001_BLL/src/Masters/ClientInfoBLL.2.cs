@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing.Imaging;
 using System.Linq;
 using BelmeRa.Model;
-using DAL.DALBase;
 using BelmeRa.Model.Masters;
 using DAL.Masters;
 using BelmeRa.Model.Masters.Client;

@@ -3,10 +3,8 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters.Client;
 using System.Collections.Generic;
-using static BLL.BLLBase.BLLCompressor;
+using static BLL.BLLCompressor;
 using System.Data.Common;
-using DAL.DALBase;
-using BelmeRa.Model.Masters.DepCMClientMapping;
 namespace BLL.Masters
 {
     public sealed class ClientModifyBLL

@@ -7,7 +7,6 @@ using DAL.Masters;
 using System.Data.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters.Client;
-using BelmeRa.Model.NonDematComm;
 
 namespace BLL.Masters
 {

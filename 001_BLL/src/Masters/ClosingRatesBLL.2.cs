@@ -7,7 +7,6 @@ using BelmeRa.Model;
 using System.IO;
 using System.Data.Common;
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
 using DAL.Masters;
 using BelmeRa.Model.Masters.View;
 

@@ -3,7 +3,6 @@ using System.Data.Common;
 using System.Linq;
 using System.Text;
 using DAL;
-using DAL.DALBase;
 using DAL.Masters;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
