@@ -6,6 +6,7 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters.Client;
 using DAL.Masters;
 using static BLL.BLLCompressor;
+using static DAL.DALBase;
 
 namespace BLL.Masters
 {
