@@ -6,7 +6,7 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
 using System.Data.Common;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 #endregion
 namespace BLL.Masters
 {

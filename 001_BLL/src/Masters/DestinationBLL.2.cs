@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using BelmeRa.Model;
 using System.Data.Common;
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
+using static DAL.DALBase;
 #endregion
 namespace BLL.Masters
 {

@@ -7,7 +7,7 @@ using BelmeRa.Model;
 using System.Data.Common;
 using System.Linq;
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
+using static DAL.DALBase;
 #endregion
 namespace BLL.Masters
 {

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using DML;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model;
 using DAL.Masters;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data.Common;
 
 namespace BLL.Masters

@@ -1,9 +1,8 @@
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
-using DML;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;

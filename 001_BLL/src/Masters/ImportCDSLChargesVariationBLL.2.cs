@@ -8,7 +8,7 @@ using System.Linq;
 using System.Text;
 using DAL.Masters;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Masters
 {

@@ -6,7 +6,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DAL.Masters;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Masters
 {

@@ -9,7 +9,7 @@ using Contract = System.Diagnostics.Contracts.Contract;
 using BelmeRa.Model.Authentication;
 
 using DAL.Masters;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Masters;
