@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using BelmeRa.Model;
 using System.Data.Common;
+using System.Linq;
 using BelmeRa.Model.Authentication;
 using static DAL.DALBase;
 #endregion
@@ -45,9 +46,13 @@ namespace BLL.Masters
             vDestinationDAL = new DAL.Masters.DestinationDAL(CurrUserObj); 
             vDestinationDAL.GetDestination(delegate(DbDataReader vReader)
             {
-                // The shared general category filler maps the rows; whatever it returns for an
-                // empty reader is added to the container as is.
-                mGeneralCategorySC = BussinessLogic.FillGeneralCategory(vReader);
+                // The query names the code CCATCD and the description CDESTINATION; no rows gives
+                // null, which is added to the container as is.
+                mGeneralCategorySC = !vReader.HasRows ? null : vReader.Cast<DbDataRecord>().Select(dr => new GeneralCategorySC
+                {
+                    CCATCODE = ReaderHelper.GetString(dr, "CCATCD"),
+                    CCATDESC = ReaderHelper.GetString(dr, "CDESTINATION")
+                }).ToList();
             });
 
             vContainer.AddCollection(mGeneralCategorySC);

@@ -65,7 +65,7 @@ namespace BLL.Masters
                        select new BelmeRa.Model.Masters.ExchangeMasterSC
                        {
                            CEXCHSHORTCODE = ReaderHelper.GetString(dr, "cExchshortcode"),
-							CEXCHANGEID = ReaderHelper.GetString(dr, "cExchangeId")
+							CEXCHANGEID = ReaderHelper.GetString(dr, "nExchangeId")
                        }).ToList();
             return lstExchangeMasterSC;
 
