@@ -7,7 +7,7 @@ using Contract = System.Diagnostics.Contracts.Contract;
 
 using BelmeRa.Model.Authentication;
 
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
 
 using BelmeRa.Model;

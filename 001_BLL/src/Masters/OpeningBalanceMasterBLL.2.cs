@@ -1,7 +1,7 @@
 namespace BLL.Masters
 {
     using DAL;
-    using DAL.DALBase;
+    using static DAL.DALBase;
     using DAL.Masters;
     using BelmeRa.Model;
     using BelmeRa.Model.Authentication;

@@ -1,6 +1,6 @@
 namespace BLL.Masters
 {
-    using DAL.DALBase;
+    using static DAL.DALBase;
     using BelmeRa.DAL.Masters;
     using BelmeRa.Model;
     using BelmeRa.Model.Authentication;

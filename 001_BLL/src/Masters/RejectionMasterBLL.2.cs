@@ -1,9 +1,8 @@
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Exceptions;
 using BelmeRa.Model.Masters;
 using System;
 using System.Collections.Generic;

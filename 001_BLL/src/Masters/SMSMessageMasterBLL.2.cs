@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
 using DAL;
 

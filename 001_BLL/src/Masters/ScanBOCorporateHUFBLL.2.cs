@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

@@ -6,7 +6,7 @@ using System.Data.Common;
 using System.Linq;
 
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
 
 using BelmeRa.Model;

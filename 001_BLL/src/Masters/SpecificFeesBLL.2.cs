@@ -7,7 +7,7 @@ using DAL.Masters;
 using System;
 using System.Linq;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data.Common;
 using BLL;
 

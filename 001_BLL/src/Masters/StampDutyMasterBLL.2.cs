@@ -1,7 +1,7 @@
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.DAL.Masters;
 using System.Collections.Generic;
 using DAL.Masters;

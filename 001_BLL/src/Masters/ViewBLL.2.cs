@@ -5,7 +5,7 @@ using System.Data.Common;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters.View;
 using DAL.Masters;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Masters
 {

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model;
 using DAL.Masters;
 using BelmeRa.Model.Masters;
