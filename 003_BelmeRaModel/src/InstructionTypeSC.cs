@@ -23,5 +23,14 @@ namespace BelmeRa.Model
                 return (int)vInstruction;
             return (int)Instructions.ALL;
         }
+
+        /// <summary>
+        /// The Instructions value whose code is vCode (e.g. an instruction book's file type);
+        /// ALL for a code that is none.
+        /// </summary>
+        public static Instructions GetInstructionType(int vCode)
+        {
+            return Enum.IsDefined(typeof(Instructions), vCode) ? (Instructions)vCode : Instructions.ALL;
+        }
     }
 }

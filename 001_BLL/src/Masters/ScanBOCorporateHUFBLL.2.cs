@@ -75,7 +75,7 @@ namespace BLL.Masters
                 // so the DAL save runs only after every upload call has returned.
                 foreach (var item in ScanImages)
                 {
-                    UploadFileBLL.UploadImage(fileName: item.Key, fileData: item.Value);
+                    UploadFileBLL.UploadImage(item.Key, item.Value, false);
                 }
             }
             // A blank grid file name is passed to the DAL unchanged; otherwise it is replaced with

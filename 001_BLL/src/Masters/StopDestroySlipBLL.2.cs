@@ -123,21 +123,21 @@ namespace BLL.Masters
             {
                 switch (InstructionTypeSC.GetInstructionType(vSlipInfoSC.NFILETYPE))
                 {
-                    case Instructions.ONMARKET:
+                    case Instructions.OnMarket:
                         // An empty option means the POA column switch never applies, so rows
                         // always show the client BO id and client name.
                         List<OnMarketSC> mOnMarketSC = FillOnMarket(vReader, "");
                         mListContainer.AddCollection(new object[] { mOnMarketSC });
                         break;
-                    case Instructions.OFFMARKET:
+                    case Instructions.OffMarket:
                         List<OffMarketSC> mOffMarketSC = FillOffMarket(vReader, "");
                         mListContainer.AddCollection(new object[] { mOffMarketSC });
                         break;
-                    case Instructions.EARLYPAYIN:
+                    case Instructions.EarlyPayIn:
                         List<EarlyPayInSC> mEarlyPayInSC = FillEarlyPayIn(vReader, "");
                         mListContainer.AddCollection(new object[] { mEarlyPayInSC });
                         break;
-                    case Instructions.INTERDEPOSITORY:
+                    case Instructions.Interdepository:
                         List<InterdepositorySC> mInterdepositorySC = FillInterdepository(vReader, "");
                         mListContainer.AddCollection(new object[] { mInterdepositorySC });
                         break;
