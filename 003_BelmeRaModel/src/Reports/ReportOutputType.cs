@@ -43,6 +43,17 @@ namespace BelmeRa.Model.Reports
         PdfStream,
         Data,
         TemplatePreview,
-        PreviewAndDigitalSignatureGenerate
+        PreviewAndDigitalSignatureGenerate,
+        TEXT,
+        Text,
+        EMAIL,
+        SMS,
+        EXCELNOEXPRESS,
+        XML,
+        XBRL,
+        Spreadsheet,
+        View,
+        MS_Excel,
+        OutputDirect
     }
 }

@@ -1,7 +1,7 @@
 /*
  * The firm's SMS gateway and what goes with a batch of messages: the provider number, its link and
  * the captions and values of the user id, password, phone number and text parameters, the sender,
- * feed id, the DP (id and name) and the date up to which balances are given.
+ * flash-SMS caption and value, feed id, the DP (id and name) and the date up to which balances are given.
  */
 namespace BelmeRa.Model.Utilities
 {
@@ -20,5 +20,7 @@ namespace BelmeRa.Model.Utilities
         private long _NDPID; public long NDPID { get { return _NDPID; } set { SetValue(ref _NDPID, value, nameof(NDPID)); } }
         private string _CDPNAME; public string CDPNAME { get { return _CDPNAME; } set { SetValue(ref _CDPNAME, value, nameof(CDPNAME)); } }
         private string _DTODATE; public string DTODATE { get { return _DTODATE; } set { SetValue(ref _DTODATE, value, nameof(DTODATE)); } }
+        private string _CFLASHSMSCAPTION; public string CFLASHSMSCAPTION { get { return _CFLASHSMSCAPTION; } set { SetValue(ref _CFLASHSMSCAPTION, value, nameof(CFLASHSMSCAPTION)); } }
+        private string _CFLASHSMS; public string CFLASHSMS { get { return _CFLASHSMS; } set { SetValue(ref _CFLASHSMS, value, nameof(CFLASHSMS)); } }
     }
 }

@@ -3,7 +3,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using BelmeRa.Model;
-using BelmeRa.Resource;
 using BelmeRa.Model.Reports;
 
 

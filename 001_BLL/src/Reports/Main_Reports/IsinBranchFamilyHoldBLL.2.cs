@@ -9,11 +9,7 @@ using DAL.Reports;
 using BelmeRa.Model;
 using BelmeRa.Model.Admin;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.CDSLData;
 using BelmeRa.Model.Common;
-using BelmeRa.Model.CommonIF;
-using BelmeRa.Model.Transaction;
-using BelmeRa.Model.Error;
 namespace BLL.Reports.Main_Reports
 {
     /// <summary>

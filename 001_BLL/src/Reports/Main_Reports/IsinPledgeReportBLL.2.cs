@@ -1,6 +1,5 @@
 using BelmeRa.Model;
 using BelmeRa.Model.Reports.Main_Reports;
-using BelmeRa.Resource;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;

@@ -6,7 +6,6 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports.Main_Reports;
 using DAL.Reports.Main_Reports;
 using System.Data;
-using DAL.DALBase;
 using DAL;
 
 namespace BLL.Reports.Main_Reports

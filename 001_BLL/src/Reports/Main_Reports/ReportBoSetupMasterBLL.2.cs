@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Linq;
 
 using BelmeRa.Model;
-using BelmeRa.Resource;
 using BelmeRa.Model.Reports;
 
 namespace BLL.Reports.Main_Reports

@@ -5,7 +5,6 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
 using DAL.Reports;
 using System.Data;
-using DAL.DALBase;
 using DAL;
 
 namespace BLL.Reports.Main_Reports

@@ -336,7 +336,7 @@ namespace BLL.Reports.Main_Reports
                 NQTYDIFF = BLLConverter.TryGetdouble(dr, "NQTYDIFF"),
                 CINSTREFNO = BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"),
                 CEXCHANGEID = BLLConverter.GetString(dr, "CEXCHANGEID"),
-                CCMID = vWindowType == BelmeRa.Model.WindowType.ReportAccessCMWise ? BLLConverter.GetString(dr, "CCMID") : FillCMID(vFileType, dr),
+                CCMID = vWindowType == BelmeRa.Model.WindowType.POANORMALREPORT ? BLLConverter.GetString(dr, "CCMID") : FillCMID(vFileType, dr),
                 CMARKETTYPE = BLLConverter.TryGetString(dr, "CMARKETTYPE"),
                 CERRORCODE = BLLConverter.TryGetString(dr, "CERRORCODE"),
                 CCOUNTERDPID = BLLConverter.TryGetString(dr, "CCOUNTERDPID"),

@@ -10,9 +10,9 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using Model;
-using Model.Authentication;
-using Model.Reports;
+using BelmeRa.Model;
+using BelmeRa.Model.Authentication;
+using BelmeRa.Model.Reports;
 using BLL;
 using DAL.Reports;
 

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Text;
 using BelmeRa.Model;
-using BelmeRa.Model.RPT_Report;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
 using System.Data;

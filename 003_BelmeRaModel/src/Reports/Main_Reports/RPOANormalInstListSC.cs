@@ -15,5 +15,6 @@ namespace BelmeRa.Model.Reports.Main_Reports
         private bool _BWITHOUTINTREF; public bool BWITHOUTINTREF { get { return _BWITHOUTINTREF; } set { SetValue(ref _BWITHOUTINTREF, value, nameof(BWITHOUTINTREF)); } }
         private bool _BCLOSURE; public bool BCLOSURE { get { return _BCLOSURE; } set { SetValue(ref _BCLOSURE, value, nameof(BCLOSURE)); } }
         private bool _BVALUATION; public bool BVALUATION { get { return _BVALUATION; } set { SetValue(ref _BVALUATION, value, nameof(BVALUATION)); } }
+        private WindowType _CurrWindowType; public WindowType CurrWindowType { get { return _CurrWindowType; } set { SetValue(ref _CurrWindowType, value, nameof(CurrWindowType)); } }
     }
 }

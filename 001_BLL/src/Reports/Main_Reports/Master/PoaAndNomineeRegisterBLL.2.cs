@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 
 
 using BelmeRa.Model;
-using BelmeRa.Utility;
 using BelmeRa.DAL;
 using BelmeRa.Model.Authentication;
 using BLL;
@@ -23,7 +22,6 @@ using IOTL = System.IO;
 using CDC =  Ionic.Zip;
 using COV = System.Convert;
 using Microsoft.Win32;
-using BelmeRa.Model.ClassGeneratorHelpers;
 using System.Windows.Forms;
 using BelmeRa.DAL.Reports.Main_Reports.Master;
 using static Ionic.Zip.ZipFile;
@@ -99,7 +97,7 @@ namespace BLL.Reports.Main_Reports.Master
             List<COLT.ReportPOARegSC> mReportPOARegSCList = null;
             List<COLT.ReportNomineeRegSC> mReportNomineeRegSCList = null;
             List<COLT.ReportClUccRegSC> mReportClUccRegSCList = null;
-            List<COLT.POAClientDetailsSC> mPOAClientDetailsSCList = null;
+            List<BelmeRa.Model.Transactions.POAClientDetailsSC> mPOAClientDetailsSCList = null;
             DataTable mDataTable = null;
            
             switch (vReportName)
@@ -370,17 +368,17 @@ namespace BLL.Reports.Main_Reports.Master
         /// Maps the clearing-member pick-list used on the first pass of the link register. Only
         /// CCMID and CCMNAME are read.
         /// </summary>
-        List<COLT.POAClientDetailsSC> FillReportPOAClientDetailsSC(DataTable vDataTable)
+        List<BelmeRa.Model.Transactions.POAClientDetailsSC> FillReportPOAClientDetailsSC(DataTable vDataTable)
         {
           
-            List<COLT.POAClientDetailsSC> ListA = null;
+            List<BelmeRa.Model.Transactions.POAClientDetailsSC> ListA = null;
             if (vDataTable.Rows.Count == 0)
                 return null;
             else
             {
                
                 ListA = (from DataRow dr in vDataTable.Rows
-                         select new COLT.POAClientDetailsSC()
+                         select new BelmeRa.Model.Transactions.POAClientDetailsSC()
                          {
                              CCMID = BLLConverter.GetString(dr, "CCMID"),
                              CCMNAME = BLLConverter.GetString(dr, "CCMNAME"),

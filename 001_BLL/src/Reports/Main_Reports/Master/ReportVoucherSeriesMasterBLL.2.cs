@@ -10,7 +10,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 using BelmeRa.Model;
-using BelmeRa.Utility;
 using BelmeRa.DAL;
 using BelmeRa.Model.Authentication;
 using BLL;
@@ -20,7 +19,6 @@ using CDC = Ionic.Zip;
 using COV = System.Convert;
 using Microsoft.Win32;
 using System.Windows.Forms;
-using BelmeRa.DAL.Reports.Master;
 using DAL.Reports.Master;
 
 namespace BLL.Reports.Main_Reports.Master

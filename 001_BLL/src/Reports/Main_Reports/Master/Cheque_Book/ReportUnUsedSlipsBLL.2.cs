@@ -8,10 +8,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using BelmeRa.Model;
-using BelmeRa.Utility;
 using BelmeRa.DAL;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.ClassGeneratorHelpers;
 using COLT = BelmeRa.Model.Reports;
 
 namespace BLL.Reports.Main_Reports.Master.Cheque_Book
