@@ -24,8 +24,9 @@ namespace BLL.Reports.Main_Reports
         }
 
         /// <summary>
-        /// Table order is fixed by index: 0 register, 1 bank MIS, 2 cash book MIS; the DAL result
-        /// must keep that order and hold at least three tables.
+        /// The DAL's three tables are read by the names TelraVio gives them (MAINDATA register,
+        /// BANKMAINDATA bank MIS, CBMAINDATA cash book MIS): their queries run on threads, so the
+        /// tables arrive in no fixed order.
         /// </summary>
         public ServiceResponse GetDataForBankReconcilationRegister(BankReconcilationRegisterParamSC vBankReconcilationRegisterParamSC)
         {
@@ -35,17 +36,17 @@ namespace BLL.Reports.Main_Reports
             BankReconcilationRegisterDAL msBankReconcilationRegisterDAL = new BankReconcilationRegisterDAL(CurrUserObj);
             mDataSet = msBankReconcilationRegisterDAL.GetDataForBankReconcilationRegister(vBankReconcilationRegisterParamSC);
 
-            List<BankReconcilationRegisterSC> lstBankReconcilationRegisterSC = FillBankReconcilationRegisterSC(mDataSet.Tables[0]);
-            // Lists are added one by one in table order, so the client reads them by position in
-            // the container.
+            List<BankReconcilationRegisterSC> lstBankReconcilationRegisterSC = FillBankReconcilationRegisterSC(mDataSet.Tables["MAINDATA"]);
+            // Lists are added one by one (register, bank MIS, cash book MIS), so the client reads
+            // them by position in the container.
             mListContainer.Add(lstBankReconcilationRegisterSC);
             // Only an empty first table raises the no-data message; empty MIS tables just add null
             // entries.
             if (lstBankReconcilationRegisterSC == null)
                 DAL.DALException.SendMessage("No Data found for this criteria.");
-            List<MISBankReconcilationRegisterSC> lstMISBankReconcilationRegisterSC = FillMISBankReconcilationRegisterSC(mDataSet.Tables[1]);
+            List<MISBankReconcilationRegisterSC> lstMISBankReconcilationRegisterSC = FillMISBankReconcilationRegisterSC(mDataSet.Tables["BANKMAINDATA"]);
             mListContainer.Add(lstMISBankReconcilationRegisterSC);
-            List<MISCBReconcilationRegisterSC> lstMISCBReconcilationRegisterSC = FillMISCBReconcilationRegisterSC(mDataSet.Tables[2]);
+            List<MISCBReconcilationRegisterSC> lstMISCBReconcilationRegisterSC = FillMISCBReconcilationRegisterSC(mDataSet.Tables["CBMAINDATA"]);
             mListContainer.Add(lstMISCBReconcilationRegisterSC);
 
             return (BLLCompressor.Serialize(ref mListContainer));
