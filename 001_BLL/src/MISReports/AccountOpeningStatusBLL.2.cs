@@ -7,7 +7,7 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.MISReports;
 using BelmeRa.DAL.MISReport;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.MISReports
 {

@@ -5,7 +5,7 @@ using System.Data.Common;
 using System.Linq;
 using BelmeRa.Model.Authentication;
 using BelmeRa.DAL.MISReport;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.MISReports
 {

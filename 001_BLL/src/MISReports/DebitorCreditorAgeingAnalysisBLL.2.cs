@@ -8,8 +8,6 @@ using System.Data;
 using BelmeRa.DAL;
 using BelmeRa.Model;
 using BelmeRa.Model.MISReports;
-using BelmeRa.Model.Account;
-using BelmeRa.Model.Transaction;
 using BelmeRa.DAL.MISReport;
 using BelmeRa.Model.Authentication;
 

@@ -9,8 +9,6 @@ using BelmeRa.DAL;
 using BelmeRa.Model;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.Account;
-using BelmeRa.Model.Transaction;
 using BelmeRa.DAL.MISReport;
 using BelmeRa.Model.Authentication;
 

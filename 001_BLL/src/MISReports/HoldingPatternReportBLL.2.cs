@@ -40,7 +40,7 @@ namespace BLL.MISReports
             ListContainer mresult = new ListContainer();
             ReportHoldingPatternDAL mReportHoldingPatternDAL = new ReportHoldingPatternDAL(CurrUserObj);
 
-            if (ReportHoldingPatternParamSC.CurrWindowType == WINDOWTYPE.MIS_HoldingPattern_Cilent)
+            if (ReportHoldingPatternParamSC.CurrWindowType == WindowType.ClientHoldingPattern)
                 mdt = mReportHoldingPatternDAL.GetDataForClientHoldingPatternReport(ReportHoldingPatternParamSC);
             else
                 mdt = mReportHoldingPatternDAL.GetDataForISINHoldingPatternReport(ReportHoldingPatternParamSC);
@@ -85,7 +85,7 @@ namespace BLL.MISReports
             ListContainer mresult = new ListContainer();
             ReportHoldingPatternDAL mReportHoldingPatternDAL = new ReportHoldingPatternDAL(CurrUserObj);
 
-            if (ReportHoldingPatternParamSC.CurrWindowType == WINDOWTYPE.MIS_HoldingPattern_Cilent)
+            if (ReportHoldingPatternParamSC.CurrWindowType == WindowType.ClientHoldingPattern)
                 mdt = mReportHoldingPatternDAL.GetDataForHoldingPatterClientZoom(ReportHoldingPatternParamSC);
             else
                 mdt = mReportHoldingPatternDAL.GetDataForHoldingPatterIsinZoom(ReportHoldingPatternParamSC);

@@ -9,7 +9,6 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.TransactionModel;
 using DAL;
 using DAL.MISReport;
 

@@ -6,7 +6,6 @@ using System.Text;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.MasterAttributes;
 using BelmeRa.Model.Reports;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Masters;

@@ -1,6 +1,5 @@
 using DAL;
 using BelmeRa.Model;
-using BelmeRa.Model.ClientMaster;
 using BelmeRa.Model.MISReports;
 using System.Collections.Generic;
 using System.Data;

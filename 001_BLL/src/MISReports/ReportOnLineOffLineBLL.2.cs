@@ -1,4 +1,3 @@
-using BONEW;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
@@ -7,10 +6,8 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.MISReports;
 using DAL.MISReport;
-using BLL.CDSLBackoffice;
 using BLL.MISReports;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.CDSLBackoffice;
 
 namespace BLL.MISReports
 {

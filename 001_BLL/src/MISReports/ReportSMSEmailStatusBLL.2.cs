@@ -8,7 +8,6 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Reports;
-using Enumerators = BelmeRa.Model.Enumerators;
 
 #endregion
 
@@ -50,7 +49,7 @@ namespace BLL.MISReports
             List<ReportSMSStatusSC> lstReportSMSStatusSC = null;
             DAL.MISReport.ReportSMSEmailStatusDAL ReportSMSEmailStatusDALobj = new DAL.MISReport.ReportSMSEmailStatusDAL(CurrUserObj);
             
-            if (vReportSMSEmailStatusParamSC.CurrWindowType == Enumerators.Enum_Windows.ReportSMSStatusWindow) 
+            if (vReportSMSEmailStatusParamSC.CurrWindowType == WindowType.SMSStatusReport) 
             {
                 Mdt = ReportSMSEmailStatusDALobj.GetDataForSMSSTATUS(vReportSMSEmailStatusParamSC);
                 // The null or empty check runs before the fill call, because FillReportSMSStatusSC
@@ -71,7 +70,7 @@ namespace BLL.MISReports
                     return objServiceResponse;
                 }
             }
-            else if (vReportSMSEmailStatusParamSC.CurrWindowType == Enumerators.Enum_Windows.ReportEmailTranStatusWindow)
+            else if (vReportSMSEmailStatusParamSC.CurrWindowType == WindowType.EmailTranStatusReport)
             {
                 Mdt = ReportSMSEmailStatusDALobj.GetDataForEmailTranSTATUS(vReportSMSEmailStatusParamSC);
                 if (Mdt == null || Mdt.Rows.Count == 0) DAL.DALException.SendMessage("No Data found for this criteria.");
@@ -92,7 +91,7 @@ namespace BLL.MISReports
                     return objServiceResponse;
                 }
             }
-            else if (vReportSMSEmailStatusParamSC.CurrWindowType == Enumerators.Enum_Windows.ReportEmailStatusWindow)
+            else if (vReportSMSEmailStatusParamSC.CurrWindowType == WindowType.EmailStatusReport)
             {
                 Mdt = ReportSMSEmailStatusDALobj.GetDataForEMAILSTATUS(vReportSMSEmailStatusParamSC);
                 if (Mdt == null || Mdt.Rows.Count == 0) DAL.DALException.SendMessage("No Data found for this criteria.");
@@ -111,7 +110,7 @@ namespace BLL.MISReports
                     return objServiceResponse;
                 }
             }
-            else if (vReportSMSEmailStatusParamSC.CurrWindowType == Enumerators.Enum_Windows.ReportEmailStatusWindowBranchFamily)
+            else if (vReportSMSEmailStatusParamSC.CurrWindowType == WindowType.BranchFamilyEmailStatusReport)
             {
                 // The branch and family view uses the same query as the client e-mail view. Only
                 // the row mapper changes.

@@ -6,7 +6,6 @@ using DAL.MISReport;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
-using Enumerators = BelmeRa.Model.Enumerators;
 using BelmeRa.Model.MISReports;
 
 namespace BLL.MISReports

@@ -7,7 +7,7 @@ namespace BelmeRa.Model.MISReports
 {
     public class ReportHoldingPatternParamSC : ReportBaseSC
     {
-        private string _CurrWindowType; public string CurrWindowType { get { return _CurrWindowType; } set { SetValue(ref _CurrWindowType, value, nameof(CurrWindowType)); } }
+        private WindowType _CurrWindowType; public WindowType CurrWindowType { get { return _CurrWindowType; } set { SetValue(ref _CurrWindowType, value, nameof(CurrWindowType)); } }
         private long _nHoldtypeforzoom; public long nHoldtypeforzoom { get { return _nHoldtypeforzoom; } set { SetValue(ref _nHoldtypeforzoom, value, nameof(nHoldtypeforzoom)); } }
         private string _Type; public string Type { get { return _Type; } set { SetValue(ref _Type, value, nameof(Type)); } }
         private bool _IsNewClosingRate; public bool IsNewClosingRate { get { return _IsNewClosingRate; } set { SetValue(ref _IsNewClosingRate, value, nameof(IsNewClosingRate)); } }

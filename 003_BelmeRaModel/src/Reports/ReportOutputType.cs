@@ -43,6 +43,13 @@ namespace BelmeRa.Model.Reports
         PdfStream,
         Data,
         TemplatePreview,
-        PreviewAndDigitalSignatureGenerate
+        PreviewAndDigitalSignatureGenerate,
+        XLS,
+        CSV,
+        EXCEL,
+        Browser,
+        ExcelXSLX,
+        structuredplain,
+        structuredxml
     }
 }
