@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Masters;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
@@ -75,7 +75,7 @@ namespace BLL.Masters
                 // so the DAL save runs only after every upload call has returned.
                 foreach (var item in ScanImages)
                 {
-                    UploadFileBLL.UploadImage(fileName: item.Key, fileData: item.Value);
+                    UploadFileBLL.UploadImage(item.Key, item.Value, false);
                 }
             }
             // A blank grid file name is passed to the DAL unchanged; otherwise it is replaced with
