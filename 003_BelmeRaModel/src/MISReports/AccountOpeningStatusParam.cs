@@ -6,5 +6,6 @@ namespace BelmeRa.Model.MISReports
 {
     public class AccountOpeningStatusParam : BelmeRa.Model.Reports.ReportBaseSC
     {
+        private string _Holder; public string Holder { get { return _Holder; } set { SetValue(ref _Holder, value, nameof(Holder)); } }
     }
 }

@@ -1,13 +1,13 @@
 /*
- * One row of a report as CourierDocDetailsReportBLL fills it from the DAL's table.
+ * One courier document row of the courier document details report, as CourierDocDetailsReportBLL
+ * fills it; the filter (firm, from and to date, courier code in CFROMCODE) comes in the same type.
  */
 using System;
 
 namespace BelmeRa.Model.MISReports
 {
-    public class CourierDocDetailsReportSC : ModelBase<CourierDocDetailsReportSC>
+    public class CourierDocDetailsReportSC : BelmeRa.Model.Reports.ReportBaseSC
     {
-        private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private int _NLOTNO; public int NLOTNO { get { return _NLOTNO; } set { SetValue(ref _NLOTNO, value, nameof(NLOTNO)); } }
         private int _NSUBTRANSACTION; public int NSUBTRANSACTION { get { return _NSUBTRANSACTION; } set { SetValue(ref _NSUBTRANSACTION, value, nameof(NSUBTRANSACTION)); } }
         private DateTime _DENTRYDATE; public DateTime DENTRYDATE { get { return _DENTRYDATE; } set { SetValue(ref _DENTRYDATE, value, nameof(DENTRYDATE)); } }

@@ -39,7 +39,7 @@ namespace DAL.MISReport
                 string icoption = "PledgeSetup";
 
                 // The branch-login flag becomes a bool here, and only an exact "Y" counts as true.
-                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
+                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vResult, false);
                 // The result must be exactly "OK" after trimming, so a longer message beginning
                 // with OK also gives null.
                 if (vResult.Trim() != "OK")
@@ -67,7 +67,7 @@ namespace DAL.MISReport
                 objMISReports.OraConnection = currentDatabase;
                 string icoption = "DESTAT";
 
-                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
+                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vResult, false);
                 if (vResult.Trim() != "OK")
                     return null;
 
@@ -93,7 +93,7 @@ namespace DAL.MISReport
                 objMISReports.OraConnection = currentDatabase;
                 string icoption = "REMAT";
 
-                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
+                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vResult, false);
                 if (vResult.Trim() != "OK")
                     return null;
 
@@ -119,7 +119,7 @@ namespace DAL.MISReport
                 objMISReports.OraConnection = currentDatabase;
                 string icoption = "RESTAT";
 
-                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vResult, false);
+                DataTable dt = objMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, icoption, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.LoginName, CurrUserObj.CFINANCIALYEAR, ref vResult, false);
                 if (vResult.Trim() != "OK")
                     return null;
 
