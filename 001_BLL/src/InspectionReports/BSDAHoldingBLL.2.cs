@@ -5,19 +5,11 @@ using System.Collections.Generic;
 using System.ServiceModel;
 
 using BelmeRa.Model;
-using BelmeRa.Model.Report;
-using BelmeRa.Model.Master;
-using BelmeRa.Model.Download;
-using BelmeRa.Model.Inspection;
 using BelmeRa.Model.InspectionReports;
 using BelmeRa.Model.Authentication;
 
 using DAL;
-using DAL.Report;
-using DAL.Download;
-using DAL.Inspection;
 using DAL.InspectionReports;
-using DAL.DALBase;
 
 namespace BLL.InspectionReports
 {

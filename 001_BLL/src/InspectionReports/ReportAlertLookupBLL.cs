@@ -4,17 +4,9 @@ using System.Collections.Generic;
 using System.ServiceModel;
 
 using DAL;
-using DAL.DALBase;
-using DAL.Report;
-using DAL.Download;
-using DAL.Inspection;
 using DAL.InspectionReports;
 
 using BelmeRa.Model;
-using BelmeRa.Model.Report;
-using BelmeRa.Model.Master;
-using BelmeRa.Model.Download;
-using BelmeRa.Model.Inspection;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.InspectionReports;
 using System.Data.Common;

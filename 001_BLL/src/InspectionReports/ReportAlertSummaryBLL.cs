@@ -5,7 +5,7 @@ using BLL;
 using System.Data.Common;
 using System.Collections.Generic;
 using DAL.InspectionReports;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL;
 
 namespace BLL.InspectionReports

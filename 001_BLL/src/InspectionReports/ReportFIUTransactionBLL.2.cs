@@ -2,13 +2,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.Data;
-using BelmeRa.BLL;
-using BelmeRa.BLL.Authentication.Helpers;
 using BelmeRa.Model;
 using BelmeRa.Model.InspectionReports;
 using BelmeRa.Model.Authentication;
 using BelmeRa.DAL;
-using BelmeRa.Helpers;
 using BelmeRa.DAL.InspectionReports;
 
 namespace BLL.InspectionReports

@@ -8,7 +8,6 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.DAL;
 using BelmeRa.DAL.InspectionReports;
 using DAL;
-using DAL.DALBase;
 using DAL.InspectionReports;
 
 

@@ -9,7 +9,6 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.DAL;
 using BelmeRa.DAL.InspectionReports;
 using DAL;
-using DAL.DALBase;
 
 namespace BLL.InspectionReports
 {

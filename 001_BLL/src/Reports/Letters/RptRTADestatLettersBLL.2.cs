@@ -1,5 +1,4 @@
 #region References
-using BLL.Reports.FormatType;
 using DAL.Reports;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

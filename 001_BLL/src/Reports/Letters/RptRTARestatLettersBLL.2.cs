@@ -4,7 +4,6 @@ namespace BLL.Reports.Letters
     using BelmeRa.Model.Authentication;
     using BelmeRa.Model.Reports;
     using BelmeRa.Model.Reports.Letters;
-    using BelmeRa.Model.Transactions.Demat;
     using BelmeRa.DAL.Reports.Letters;
     using System;
     using System.Collections.Generic;

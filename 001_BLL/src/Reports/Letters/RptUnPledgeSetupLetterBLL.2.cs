@@ -1,4 +1,3 @@
-using BLL.SupportingFiles;
 using DAL;
 using DAL.Reports;
 using BelmeRa.Model;
