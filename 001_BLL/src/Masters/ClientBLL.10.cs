@@ -5,21 +5,13 @@ using System.Linq;
 using BelmeRa.Model;
 using System.Security.Cryptography;
 using System.Text;
-using DAL.DALBase;
 using BelmeRa.Model.Authentication;
 using System.Data;
-using BelmeRa.Model.Transactions.Pledge;
 using BelmeRa.Model.Masters.ClientModify;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Masters;
-using BelmeRa.Model.Masters.SecurityMaster;
 using BelmeRa.Model.Client;
-using BelmeRa.Model.Regulatoryreports;
 using DAL.Masters;
-using DAL.Masters.ClientModify;
-using DAL.Misc;
-using BLL.Misc;
-using BelmeRa.Model.Stampduty;
 
 namespace BLL.Masters
 {

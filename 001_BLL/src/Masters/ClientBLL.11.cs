@@ -4,15 +4,12 @@ using System.Data.Common;
 
 using BelmeRa.Model.Masters;
 using BelmeRa.Model;
-using BelmeRa.Model.Transaction;
 using BelmeRa.Model.Authentication;
 
-using DAL.DALBase;
+using DAL;
 using DAL.Masters;
 
 using Ionic.Zip;
-using ChilkatDotNet4;
-using BelmeRa.Model.AppDelegate;
 using System.Web;
 
 

@@ -5,16 +5,10 @@ using System.Data.Common;
 using System.Linq;
 using BelmeRa.DAL.Masters;
 using BelmeRa.Model;
-using BLL.PhotoAndSignature;
-using BelmeRa.Model.Report;
 using BelmeRa.Model.Masters.ClientModify;
 using BelmeRa.Model.Masters;
 using BelmeRa.Model.Masters.Client;
-using BLL.Help;
-using BelmeRa.Model.AddNewDP;
 using BelmeRa.Model.Transactions;
-using BelmeRa.Model.Transactions.IPOApplication;
-using BelmeRa.Model.AddNewDP.NewPanel;
 using BelmeRa.DAL;
 
 namespace BLL.Masters

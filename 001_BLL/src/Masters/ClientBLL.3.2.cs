@@ -1,22 +1,16 @@
-using BelmeRa.Model.Exceptions;
 using BelmeRa.Model;
 using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
 using System.Web;
-using DAL.DALBase;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.BaseDataSC;
 using BelmeRa.Model.Masters.Client;
 using DAL.Masters;
 using BelmeRa.Model.Masters;
 using DAL;
-using CommonLib;
 using System.Data;
-using BelmeRa.Model.Masters.FIRM;
 using System.Drawing.Imaging;
-using BelmeRa.Model.RequestResponse;
 
 namespace BLL.Masters
 {

@@ -6,7 +6,6 @@ using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Common;
 using System.Data;
 using System.Data.Common;
-using BLL.ControlPanel;
 
 namespace BLL.Masters
 {

@@ -1,11 +1,9 @@
 using DAL.Masters;
 using DAL.Reports;
-using DAL.Search;
 using Chilkat;
 using Ionic.Zip;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.Search;
 using System;
 using System.Data;
 using System.Data.Common;

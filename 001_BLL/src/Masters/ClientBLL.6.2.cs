@@ -1,25 +1,14 @@
 using System.Data;
 using System.Text;
 using BelmeRa.Model;
-using BelmeRa.Model.ViewModels;
 using BelmeRa.DAL;
-using BelmeRa.DAL.Data;
 using BelmeRa.DAL.Helpers;
 using System.Data.Common;
 using BelmeRa.Model.Masters;
 using BelmeRa.Model.Masters.Client;
-using BelmeRa.Model.ViewModels.Masters;
-using BelmeRa.DAL.Security;
-using BelmeRa.Model.DataModel;
 using System.Security.Policy;
 using System.Web.UI;
 using BelmeRa.Model.Reports;
-using BelmeRa.Lib;
-using BelmeRa.Model.Transactions.POA;
-using BelmeRa.Model.UploadViewModel;
-using BelmeRa.Model.Masters.Client.POA;
-using BelmeRa.Model.Transactions.Entry;
-using BelmeRa.Model.Masters.Clearing;
 namespace BLL.Masters
 {
     public sealed partial class ClientBLL

@@ -5,9 +5,7 @@ using System;
 using System.Data;
 using System.Web;
 using System.Data.Common;
-using BLL.Common;
 using BelmeRa.Model.Common;
-using DAL.Masters.ParameterManipulation;
 using System.Linq;
 using Microsoft.Win32;
 
