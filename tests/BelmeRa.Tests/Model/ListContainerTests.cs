@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using BelmeRa.Model;
 using Xunit;
 
@@ -30,6 +32,23 @@ namespace BelmeRa.Tests.Model
             Assert.Equal("b", vContainer.GetSourceOfType<string>(1));
             Assert.Null(vContainer.GetSourceOfType<string>(2));
             Assert.Null(vContainer.GetSourceOfType<ServiceResponse>());
+        }
+    
+
+        [Fact]
+        public void SerializedContainerComesBackWithTheSameTypes()
+        {
+            var vContainer = new ListContainer();
+            vContainer.AddCollection(7, 2.5m, "text", new DateTime(2026, 12, 18), new List<string> { "a" },
+                new Dictionary<string, object> { { "Firm", (short)3 } });
+
+            var vBack = SerializationHelper.DeSerialize<ListContainer>(SerializationHelper.Serialize(vContainer));
+
+            Assert.Equal(7, vBack.GetSourceOfType<int>());
+            Assert.Equal(2.5m, vBack.GetSourceOfType<decimal>());
+            Assert.Equal(new DateTime(2026, 12, 18), vBack.GetSourceOfType<DateTime>());
+            Assert.Equal(new[] { "a" }, vBack.GetSourceOfType<List<string>>());
+            Assert.Equal((short)3, vBack.GetSourceOfType<Dictionary<string, object>>()["Firm"]);
         }
     }
 }
