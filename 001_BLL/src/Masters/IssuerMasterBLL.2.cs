@@ -40,7 +40,7 @@ namespace BLL.Masters
             List<IssuerMasterISINSC> mIssuerMasterISINSC = null;
             ListContainer mListContainer = new ListContainer();
             // The reader's result sets are read strictly in order. The first holds issuer details
-            // and the fourth holds ISINs. The second and third are skipped without being read.
+            // and the third holds ISINs. The second is skipped without being read.
             lIssuerMasterDAL.GetIssuerDetails(vNISSUERID, delegate (DbDataReader vReader)
             {
                 mIssuerMasterSC = FillIssuerDetails(vReader);
