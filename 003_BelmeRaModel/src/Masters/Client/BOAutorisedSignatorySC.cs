@@ -1,6 +1,6 @@
 /*
- * One authorised signatory of a client account: name, type, flags, order, date, status and
- * signature image.
+ * One authorised signatory of a BO (or POA): name, number, type, flags, order, date, status,
+ * scanned image and grid state.
  */
 using System;
 
