@@ -7,8 +7,6 @@ using BelmeRa.Model.Masters;
 using DAL.Masters;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Masters.Charges;
-using BLL.Masters.Charges;
 using System.Data;
 using System.Runtime.Remoting;
 using System.Web;
@@ -16,10 +14,6 @@ using System.Data.OleDb;
 using BelmeRa.Model.Reports;
 using DAL;
 using BLL.Reports;
-using BelmeRa.Model.Masters.Client.AdditionalInformation;
-using BelmeRa.Model.Authentication.OTP;
-using BLL.AuthenticateService;
-using BelmeRa.Model.Reports.Cheque_Book;
 
 namespace BLL.Masters
 {
@@ -226,7 +220,7 @@ namespace BLL.Masters
                     break;
 
                 case ClientInfoType.OFFMKTBUYERS:
-                    List<BenificiaryBuyerLogSC> mBenificiaryBuyerLogSC;
+                    List<BenificiaryBuyerDetailsLogSC> mBenificiaryBuyerLogSC;
                     List<DPU9LogSC> mDPU9LogSC;
                     DataTable mTblMain;
                     mTblMain = mDataSet.Tables["TblMain"];
@@ -1113,12 +1107,12 @@ namespace BLL.Masters
         /// </summary>
         /// <param name="mDataTable"></param>
         /// <returns></returns>
-        public static List<BenificiaryBuyerLogSC> FillOffmktBuyersRegData(DataTable mDataTable)
+        public static List<BenificiaryBuyerDetailsLogSC> FillOffmktBuyersRegData(DataTable mDataTable)
         {
-            List<BenificiaryBuyerLogSC> mBenificiaryBuyerLogSC = null;
+            List<BenificiaryBuyerDetailsLogSC> mBenificiaryBuyerLogSC = null;
             if (mDataTable.Rows.Count == 0) return null;
             mBenificiaryBuyerLogSC = (from DataRow dr in mDataTable.Rows
-                                      select new BenificiaryBuyerLogSC
+                                      select new BenificiaryBuyerDetailsLogSC
                                       {
                                           CCLIENTBOID = BLLConverter.GetString(dr, "CCLIENTBOID"),
                                           CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
