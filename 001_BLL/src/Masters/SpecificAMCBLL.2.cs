@@ -98,7 +98,8 @@ namespace BLL.Masters
         }
 
         /// <summary>
-        /// Unlike the fee-detail reader, every numeric column here is read as non-nullable.
+        /// Unlike the fee-detail reader, every numeric column here is read as non-nullable, under
+        /// the names the overview query gives them (NMINHOLDVALUE, NMAXHOLDVALUE, NFIXAMOUNT).
         /// </summary>
         public static List<SpecificAMCFeeDetailsSC> FillSpecificMACFeeDataDetails(DbDataReader vDbDataReader)
         {
@@ -114,9 +115,9 @@ namespace BLL.Masters
                            CFEESMAINCODE = dr.GetString("CFEESMAINCODE"),
                            CFEESDESCRIPTION = dr.GetString("CFEESDESCRIPTION"),
                            CNEWFEESDESCRIPTION = dr.GetString("CNEWFEESDESCRIPTION"),
-                           nFromHoldValue = dr.GetDouble("nFromHoldValue"),
-                           nToHoldValue = dr.GetDouble("nToHoldValue"),
-                           nFixed = dr.GetDouble("NFIXED"),
+                           nFromHoldValue = dr.GetDouble("NMINHOLDVALUE"),
+                           nToHoldValue = dr.GetDouble("NMAXHOLDVALUE"),
+                           nFixed = dr.GetDouble("NFIXAMOUNT"),
                            NMINIMUM = dr.GetDouble("NMINIMUM"),
                            NMAXIMUM = dr.GetDouble("NMAXIMUM"),
                            NPERCENTAGE = dr.GetDouble("NPERCENTAGE"),
