@@ -149,6 +149,11 @@ public sealed class UploadFileBLL
             return Upload(vFileName, vContent, vAppend, BLLPathHelper.CompanyLogoPath);
         }
 
+        public static string UploadCompanyLogoNew(string vFileName, string vFolder, byte[] vContent, bool vAppend)
+        {
+            return Upload(vFileName, vContent, vAppend, vFolder);
+        }
+
         public static string UploadInstruction(string vFileName, byte[] vContent, bool vAppend)
         {
             return Upload(vFileName, vContent, vAppend, BLLPathHelper.UploadInstructionPath);

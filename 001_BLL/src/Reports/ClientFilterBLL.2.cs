@@ -5,7 +5,6 @@ using System.Data;
 using System.Data.Common;
 using System.Linq;
 using DAL.Reports;
-using DAL.DALBase;
 using BLL.Reports;
 
 namespace BLL.Reports

@@ -8,7 +8,6 @@ using System.Linq;
 
 using BLL.Reports;
 
-using DAL.DALBase;
 
 using DAL.Reports;
 
@@ -16,7 +15,6 @@ using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
 using DAL;
-using BelmeRa.Model.Reports.Cheque_Book;
 #endregion
 
 namespace BLL.Reports

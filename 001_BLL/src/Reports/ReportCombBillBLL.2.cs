@@ -5,8 +5,6 @@ using BelmeRa.Model.Authentication;
 using System.Collections.Generic;
 using BelmeRa.Model.Reports;
 using System.Linq;
-using BelmeRa.Model.Menu;
-using ChilkatDotNet4;
 using System.Drawing.Printing;
 
 using MODEL = BelmeRa.Model.Reports;

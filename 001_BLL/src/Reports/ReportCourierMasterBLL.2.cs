@@ -8,7 +8,6 @@ using DAL.Reports;
 using Model = BelmeRa.Model;
 using Model_DTO = BelmeRa.Model;
 
-using BL_SC = BelmeRa.Model.Reports.Master;
 using BL_RPT = BelmeRa.Model.Reports;
 
 namespace BLL.Reports

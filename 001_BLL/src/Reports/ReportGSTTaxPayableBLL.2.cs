@@ -9,7 +9,6 @@ using System.Data;
 using BelmeRa.Model.Reports.Main_Reports;
 using BelmeRa.Model.Authentication;
 using BelmeRa.DAL.Reports;
-using BLL.Integration;
 
 namespace BLL.Reports
 {

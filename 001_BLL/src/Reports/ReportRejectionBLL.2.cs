@@ -5,13 +5,9 @@ using System.Linq;
 using System.Text;
 using DAL;
 using DAL.Reports;
-using DataTableFactory;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
-using SLA.DataTransferObject;
-using SLA.DataTransferObject.Communication;
-using SLA.DataTransferObject.Criteria;
 
 namespace BLL.Reports
 {

@@ -8,8 +8,6 @@ using BelmeRa.Model.Reports;
 using DAL;
 using DAL.Reports;
 using BelmeRa.Model.Authentication;
-using BelmeRa.Model.Services;
-using BelmeRa.Model.SystemManagement;
 using DAL.Reports.Letters;
 
 namespace BLL.Reports

@@ -10,8 +10,6 @@ using DAL.Reports;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
-using SLA.DataTransferObject;
-using SLA.DataTransferObject.Utility;
 
 #endregion "NameSpaces Used"
 

@@ -70,5 +70,6 @@ namespace BelmeRa.Model.Reports
         private List<ReportGlobalLedgerSC> _ReportGlobalLedgerSC; public List<ReportGlobalLedgerSC> ReportGlobalLedgerSC { get { return _ReportGlobalLedgerSC; } set { SetValue(ref _ReportGlobalLedgerSC, value, nameof(ReportGlobalLedgerSC)); } }
         private List<ReportGlobalSummarySC> _ReportGlobalSummarySC; public List<ReportGlobalSummarySC> ReportGlobalSummarySC { get { return _ReportGlobalSummarySC; } set { SetValue(ref _ReportGlobalSummarySC, value, nameof(ReportGlobalSummarySC)); } }
         private List<ReportGlobalAccountingInfo> _ReportGlobalAccountingInfo; public List<ReportGlobalAccountingInfo> ReportGlobalAccountingInfo { get { return _ReportGlobalAccountingInfo; } set { SetValue(ref _ReportGlobalAccountingInfo, value, nameof(ReportGlobalAccountingInfo)); } }
+        private List<ReportGlobalStampDutySC> _ReportGlobalStampDutySC; public List<ReportGlobalStampDutySC> ReportGlobalStampDutySC { get { return _ReportGlobalStampDutySC; } set { SetValue(ref _ReportGlobalStampDutySC, value, nameof(ReportGlobalStampDutySC)); } }
     }
 }

@@ -5,5 +5,6 @@ namespace BelmeRa.Model.Reports
 {
     public class RCheqbookIssueInfoSC : ReportBaseSC
     {
+        private string _CINCLUDEDISTROY; public string CINCLUDEDISTROY { get { return _CINCLUDEDISTROY; } set { SetValue(ref _CINCLUDEDISTROY, value, nameof(CINCLUDEDISTROY)); } }
     }
 }

@@ -17,5 +17,7 @@ namespace BelmeRa.Model.Reports
         private DateTime _dSetupdateTo; public DateTime dSetupdateTo { get { return _dSetupdateTo; } set { SetValue(ref _dSetupdateTo, value, nameof(dSetupdateTo)); } }
         private DateTime _dSetupdatePeriod; public DateTime dSetupdatePeriod { get { return _dSetupdatePeriod; } set { SetValue(ref _dSetupdatePeriod, value, nameof(dSetupdatePeriod)); } }
         private int _nPendingPeriod; public int nPendingPeriod { get { return _nPendingPeriod; } set { SetValue(ref _nPendingPeriod, value, nameof(nPendingPeriod)); } }
+        private bool _IsISINWISE; public bool IsISINWISE { get { return _IsISINWISE; } set { SetValue(ref _IsISINWISE, value, nameof(IsISINWISE)); } }
+        private bool _IsRTAWISE; public bool IsRTAWISE { get { return _IsRTAWISE; } set { SetValue(ref _IsRTAWISE, value, nameof(IsRTAWISE)); } }
     }
 }

@@ -15,6 +15,6 @@ namespace BelmeRa.Model.Reports
         private string _CCLIENTPINCODE; public string CCLIENTPINCODE { get { return _CCLIENTPINCODE; } set { SetValue(ref _CCLIENTPINCODE, value, nameof(CCLIENTPINCODE)); } }
         private string _CFEESDESCRIPTION; public string CFEESDESCRIPTION { get { return _CFEESDESCRIPTION; } set { SetValue(ref _CFEESDESCRIPTION, value, nameof(CFEESDESCRIPTION)); } }
         private double _NBILLAMT; public double NBILLAMT { get { return _NBILLAMT; } set { SetValue(ref _NBILLAMT, value, nameof(NBILLAMT)); } }
-        private short _NORDER; public short NORDER { get { return _NORDER; } set { SetValue(ref _NORDER, value, nameof(NORDER)); } }
+        private int _NORDER; public int NORDER { get { return _NORDER; } set { SetValue(ref _NORDER, value, nameof(NORDER)); } }
     }
 }

@@ -43,6 +43,17 @@ namespace BelmeRa.Model.Reports
         PdfStream,
         Data,
         TemplatePreview,
-        PreviewAndDigitalSignatureGenerate
+        PreviewAndDigitalSignatureGenerate,
+        TEXT,
+        Text,
+        RDLC,
+        EmailPDF,
+        EmailXLS,
+        DATASET,
+        UNSPECIFIED,
+        CrystalViewer,
+        EXCEL,
+        PRINT,
+        EMAIL
     }
 }

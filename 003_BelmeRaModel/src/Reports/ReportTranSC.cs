@@ -53,9 +53,9 @@ namespace BelmeRa.Model.Reports
         private string _CTRANSACTIONTYPE; public string CTRANSACTIONTYPE { get { return _CTRANSACTIONTYPE; } set { SetValue(ref _CTRANSACTIONTYPE, value, nameof(CTRANSACTIONTYPE)); } }
         private string _CTRANSACTIONTYPEDATA; public string CTRANSACTIONTYPEDATA { get { return _CTRANSACTIONTYPEDATA; } set { SetValue(ref _CTRANSACTIONTYPEDATA, value, nameof(CTRANSACTIONTYPEDATA)); } }
         private DateTime _DTRANSACTIONDATE; public DateTime DTRANSACTIONDATE { get { return _DTRANSACTIONDATE; } set { SetValue(ref _DTRANSACTIONDATE, value, nameof(DTRANSACTIONDATE)); } }
-        private short _MAINFLAG; public short MAINFLAG { get { return _MAINFLAG; } set { SetValue(ref _MAINFLAG, value, nameof(MAINFLAG)); } }
+        private int _MAINFLAG; public int MAINFLAG { get { return _MAINFLAG; } set { SetValue(ref _MAINFLAG, value, nameof(MAINFLAG)); } }
         private double? _NBAL; public double? NBAL { get { return _NBAL; } set { SetValue(ref _NBAL, value, nameof(NBAL)); } }
-        private double _NBALQTY; public double NBALQTY { get { return _NBALQTY; } set { SetValue(ref _NBALQTY, value, nameof(NBALQTY)); } }
+        private double? _NBALQTY; public double? NBALQTY { get { return _NBALQTY; } set { SetValue(ref _NBALQTY, value, nameof(NBALQTY)); } }
         private string _NCDSLTRANSACTIONNO; public string NCDSLTRANSACTIONNO { get { return _NCDSLTRANSACTIONNO; } set { SetValue(ref _NCDSLTRANSACTIONNO, value, nameof(NCDSLTRANSACTIONNO)); } }
         private double _NCRQTY; public double NCRQTY { get { return _NCRQTY; } set { SetValue(ref _NCRQTY, value, nameof(NCRQTY)); } }
         private long _NDRNNUMBER; public long NDRNNUMBER { get { return _NDRNNUMBER; } set { SetValue(ref _NDRNNUMBER, value, nameof(NDRNNUMBER)); } }
