@@ -12,6 +12,7 @@ using DAL.Reports;
 using DAL.MISReport;
 using DAL.Masters;
 using BelmeRa.Model.Reports;
+using BelmeRa.Model.Transactions;
 using DAL.Utilities;
 using System.IO;
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.IO;
 using System.Linq;
 
 using BelmeRa.Model;
@@ -1829,5 +1830,35 @@ namespace BLL.Reports
         }
 
         #endregion
+
+        /// <summary>
+        /// Appends one line to a daily log file under log\Err in the application base directory,
+        /// named SendMailMessageLog + lcFileCode + the day as ddMMyyyy + .log. The line is
+        /// lcExchange followed directly by "Date : ", the dd/MM/yyyy date, the time and the
+        /// message. FileMode.Append creates a missing file but not a missing folder, in which case
+        /// File.Open throws to the caller. It returns "OK" whenever it completes.
+        /// </summary>
+        public static string WriteMessageLogEmailBill(string lcExchange, string lcFileCode, string lcMessage)
+        {
+            string vLogLine, vLocFileName;
+            // The time uses hh, a 12-hour clock with no AM/PM marker, so morning and evening
+            // entries can show the same time text.
+            vLogLine = lcExchange +
+            "Date : " + Convert.ToDateTime(DateTime.Today.ToString()).ToString("dd/MM/yyyy") +
+                " Time : " + Convert.ToDateTime(DateTime.Now.ToString()).ToString("hh:mm:ss") +
+                " Message : " + lcMessage;
+
+            vLocFileName = AppDomain.CurrentDomain.BaseDirectory + "\\log\\Err\\SendMailMessageLog" + lcFileCode + Convert.ToDateTime(DateTime.Today.ToString()).ToString("ddMMyyyy") + ".log";
+            // FileShare.ReadWrite lets other readers and writers keep the file open at the same
+            // time. Disposing the StreamWriter also closes this FileStream.
+            FileStream mFileStream = System.IO.File.Open(vLocFileName, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+            using (StreamWriter mFileLogWriter = new StreamWriter(mFileStream))
+            {
+                mFileLogWriter.WriteLine(vLogLine);
+
+                mFileLogWriter.Close();
+            }
+            return "OK";
+        }
     }
 }

@@ -375,6 +375,45 @@ namespace BLL.Reports
         }
 
         /// <summary>
+        /// Get the calculated holding data ready to export in PDF/Printer
+        /// as DataSet.
+        /// </summary>
+        /// <param name="vHoldingSC"></param>
+        /// <returns></returns>
+        public System.Data.DataSet GetHoldingReportDataPreview(HoldingSC vHoldingSC)
+        {
+
+            // Builds a DataSet with relations for report binding. Only the Printer output type
+            // loads data here, so the relation steps below need REPORTOUTPUTTYPE set to Printer.
+            var vReportHoldingDAL = new ReportHoldingDAL(CurrUserObj);
+            System.Data.DataSet resultDataset = null;
+           
+                if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Printer)
+                {
+                    resultDataset = vReportHoldingDAL.GetClientHoldingReport(vHoldingSC);
+                    // Unlike the methods that read by position, this method tests table 0 for
+                    // emptiness.
+                    if (resultDataset.Tables[0].Rows.Count == 0)
+                    {
+                        DAL.DALException.SendMessage("No data found for this criteria.");
+                    }
+                }
+
+
+                // The relations tie TblClientHolding to the address and ledger tables by BO id,
+                // where the ledger's key column is cAccountcode, and to the report notes by firm
+                // number. Passing false for createConstraints adds no unique or foreign-key
+                // constraints, so repeated BO ids in the holding table are allowed. All four named
+                // tables must be present, since Tables[...] returns null for a missing name.
+                resultDataset.Relations.Add("clientdetails_clientAddress", resultDataset.Tables["TblClientHolding"].Columns["CCLIENTBOID"], resultDataset.Tables["TblAdress"].Columns["CCLIENTBOID"], false);
+                resultDataset.Relations.Add("clientdetails_ClientLedger", resultDataset.Tables["TblClientHolding"].Columns["CCLIENTBOID"], resultDataset.Tables["TblLedger"].Columns["cAccountcode"], false);
+
+                resultDataset.Relations.Add("clientdetails_ReportNote", resultDataset.Tables["TblClientHolding"].Columns["NFIRMNUMBER"], resultDataset.Tables["TblReportNote"].Columns["NFIRMNUMBER"], false);
+            return resultDataset;
+        
+        }
+
+        /// <summary>
         /// PRINT and EMAIL outputs read the named tables and return five lists in a fixed order.
         /// Every other output type reads tables 1 and 3 by index and returns the holding list plus
         /// the notes text.

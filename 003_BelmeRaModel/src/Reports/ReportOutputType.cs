@@ -54,6 +54,7 @@ namespace BelmeRa.Model.Reports
         CrystalViewer,
         EXCEL,
         PRINT,
-        EMAIL
+        EMAIL,
+        Printer
     }
 }

@@ -1,6 +1,7 @@
 /*
  * The outcome of bill generation for one client: period, client, bill number, old and new amounts,
- * their difference, a remark and the status.
+ * their difference, a remark and the status; as a status choice of the reports, a DP status code and
+ * its description.
  */
 
 namespace BelmeRa.Model.Transactions
@@ -17,5 +18,7 @@ namespace BelmeRa.Model.Transactions
         private double _NDIFFAMT; public double NDIFFAMT { get { return _NDIFFAMT; } set { SetValue(ref _NDIFFAMT, value, nameof(NDIFFAMT)); } }
         private double _NNEWBILLAMT; public double NNEWBILLAMT { get { return _NNEWBILLAMT; } set { SetValue(ref _NNEWBILLAMT, value, nameof(NNEWBILLAMT)); } }
         private double _NOLDBILLAMT; public double NOLDBILLAMT { get { return _NOLDBILLAMT; } set { SetValue(ref _NOLDBILLAMT, value, nameof(NOLDBILLAMT)); } }
+        private string _CDPSTATUS; public string CDPSTATUS { get { return _CDPSTATUS; } set { SetValue(ref _CDPSTATUS, value, nameof(CDPSTATUS)); } }
+        private string _CDPSTATUSDESCRIPTION; public string CDPSTATUSDESCRIPTION { get { return _CDPSTATUSDESCRIPTION; } set { SetValue(ref _CDPSTATUSDESCRIPTION, value, nameof(CDPSTATUSDESCRIPTION)); } }
     }
 }
