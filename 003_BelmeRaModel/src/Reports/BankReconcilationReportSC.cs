@@ -1,5 +1,5 @@
 /*
- * The bank reconciliation report of one bank account: its receipt, payment, debit and credit entries as separate lists, with the book and bank balances around them.
+ * The bank reconciliation report of one bank account: its receipt, payment, debit and credit entries as separate lists, with the opening and closing balances.
  */
 using System.Collections.Generic;
 

@@ -1,5 +1,5 @@
 /*
- * One unreconciled bank book entry on the bank reconciliation report: voucher, cheque, date and amount.
+ * One bank book entry on the bank reconciliation report: voucher, account, cheque, dates, narration and amount.
  */
 using System;
 

@@ -1,5 +1,5 @@
 /*
- * One fee line of a bill in the bill zoom: transaction, fee code, quantity, rate and amount.
+ * One transaction charged on a bill in the bill zoom: ISIN, quantity, rate, value and CDSL charges.
  */
 using System;
 

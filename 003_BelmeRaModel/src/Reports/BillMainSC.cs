@@ -1,5 +1,5 @@
 /*
- * The header of one bill in the bill zoom: client, bill number, period and totals.
+ * One fee total of a bill in the bill zoom: bill number and date, fee code and description, bill value and CDSL amount.
  */
 using System;
 

@@ -1,5 +1,5 @@
 /*
- * One column a client report can be filtered on: its name, caption and type.
+ * One column a client report can be filtered on: its name, lookup table and column, criteria and shown value.
  */
 
 namespace BelmeRa.Model.Reports

@@ -1,5 +1,5 @@
 /*
- * A picture a printed bill or holding layout shows (logo, signature), with its position in the layout.
+ * A picture stored for a printed layout (logo, signature): the report it belongs to and the image.
  */
 
 namespace BelmeRa.Model.Reports

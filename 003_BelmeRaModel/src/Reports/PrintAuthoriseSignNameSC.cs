@@ -1,5 +1,5 @@
 /*
- * The name, designation and signature image of the person who signs a printed letter.
+ * The authorised signatory named on a printed letter and whether the signature is printed.
  */
 
 namespace BelmeRa.Model.Reports

@@ -1,5 +1,5 @@
 /*
- * A note printed at the foot of a report.
+ * A note printed at the foot of a report: its code and firm.
  */
 
 namespace BelmeRa.Model.Reports
