@@ -50,6 +50,17 @@ namespace BelmeRa.Model.Reports
         Browser,
         ExcelXSLX,
         structuredplain,
-        structuredxml
+        structuredxml,
+        TEXT,
+        Text,
+        RDLC,
+        EmailPDF,
+        EmailXLS,
+        DATASET,
+        UNSPECIFIED,
+        CrystalViewer,
+        PRINT,
+        EMAIL,
+        Printer
     }
 }
