@@ -61,6 +61,14 @@ namespace BelmeRa.Model.Reports
         CrystalViewer,
         PRINT,
         EMAIL,
-        Printer
+        Printer,
+        SMS,
+        EXCELNOEXPRESS,
+        XML,
+        XBRL,
+        Spreadsheet,
+        View,
+        MS_Excel,
+        OutputDirect
     }
 }
