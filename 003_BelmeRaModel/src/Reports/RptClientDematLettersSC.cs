@@ -58,5 +58,9 @@ namespace BelmeRa.Model.Reports
         private int _NRTAID; public int NRTAID { get { return _NRTAID; } set { SetValue(ref _NRTAID, value, nameof(NRTAID)); } }
         private int _NSRNO; public int NSRNO { get { return _NSRNO; } set { SetValue(ref _NSRNO, value, nameof(NSRNO)); } }
         private string _SPECIALINDEXFORSORT; public string SPECIALINDEXFORSORT { get { return _SPECIALINDEXFORSORT; } set { SetValue(ref _SPECIALINDEXFORSORT, value, nameof(SPECIALINDEXFORSORT)); } }
+        private int _NDRNNUMBER; public int NDRNNUMBER { get { return _NDRNNUMBER; } set { SetValue(ref _NDRNNUMBER, value, nameof(NDRNNUMBER)); } }
+        private string _CCLIENTCOUNTRY; public string CCLIENTCOUNTRY { get { return _CCLIENTCOUNTRY; } set { SetValue(ref _CCLIENTCOUNTRY, value, nameof(CCLIENTCOUNTRY)); } }
+        private string _CLOCKINSTATUS; public string CLOCKINSTATUS { get { return _CLOCKINSTATUS; } set { SetValue(ref _CLOCKINSTATUS, value, nameof(CLOCKINSTATUS)); } }
+        private string _QUANTITYINWORD; public string QUANTITYINWORD { get { return _QUANTITYINWORD; } set { SetValue(ref _QUANTITYINWORD, value, nameof(QUANTITYINWORD)); } }
     }
 }
