@@ -25,6 +25,19 @@ namespace BLL
             return vWords;
         }
 
+        /// <summary>
+        /// An amount in rupees and paise, as the balance lines of the letters and vouchers print
+        /// it: 5200.5 gives "Rupees Five Thousand Two Hundred and Paise Fifty Only".
+        /// </summary>
+        public static string ConvertAmountToWord(double vAmount)
+        {
+            long vPaise = (long)Math.Round(vAmount * 100, MidpointRounding.AwayFromZero);
+            string vWords = "Rupees " + Words(vPaise / 100);
+            if (vPaise % 100 != 0)
+                vWords += " and Paise " + Words(vPaise % 100);
+            return vWords + " Only";
+        }
+
         private static string Words(long vNumber)
         {
             if (vNumber < 0)
