@@ -5,6 +5,7 @@ using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters;
 using DAL.Masters;
+using static DAL.DALBase;
 using BelmeRa.Model.Masters.Client;
 using BelmeRa.Model.Authentication;
 using System.Data;
@@ -149,12 +150,12 @@ namespace BLL.Masters
                     mvwRptTranAllSC = ReportTranBLL.FillvwTranAllSC(mDataSet.Tables[0], mvwRptTranAllSC, "N");
                     mListContainer.AddCollection(mvwRptTranAllSC);
                     break;
-                case ClientInfoType.BillLedger:
+                case ClientInfoType.FinancialSt:
                     List<vwRptGlobBillLedgerSC> mvwRptGlobBillLedgerSC = null;
                     mvwRptGlobBillLedgerSC = ReportGlobBillBLL.FillvwGlobBillLedgerSC(mDataSet.Tables[0]);
                     mListContainer.AddCollection(mvwRptGlobBillLedgerSC);
                     break;
-                case ClientInfoType.ChkBookIssue:
+                case ClientInfoType.DISInfo:
                     IssueInstructionBookDAL mIssueInstructionBookDAL;
                     List<IssueInstructionBookSC> mIssueInstructionBookSC;
                     mIssueInstructionBookSC = null;
@@ -171,17 +172,17 @@ namespace BLL.Masters
                     });
                     mListContainer.AddCollection(mIssueInstructionBookSC);
                     break;
-                case ClientInfoType.FeesCharges:
+                case ClientInfoType.FeesDet:
                     List<FeeChargesDetSC> mFeeChargesDetSC;
                     mFeeChargesDetSC = FillClientFeeDetails(mDataSet.Tables[0]);
                     mListContainer.AddCollection(mFeeChargesDetSC);
                     break;
-                case ClientInfoType.BOPOAHOLDER:
+                case ClientInfoType.POAHOLDER:
                     List<BOPOAHolderSC> mBOPOAHolderSC;
                     mBOPOAHolderSC = FillBOPOAHolderSC(mDataSet.Tables[0]);
                     mListContainer.AddCollection(mBOPOAHolderSC);
                     break;
-                case ClientInfoType.DematSetup:
+                case ClientInfoType.DematDet:
                     List<DematSetupSC> mDematSetupSC;
                     List<DematSetupDetSC> mDematSetupDetSC;
                     List<DematRejectDetSC> mDematRejectDetSC;
@@ -191,7 +192,7 @@ namespace BLL.Masters
                     mListContainer.AddCollection(mDematSetupSC, mDematSetupDetSC, mDematRejectDetSC);
                     break;
 
-                case ClientInfoType.Pledge:
+                case ClientInfoType.PledgeDet:
                     List<PledgeMainSC> mPledgeMainSC;
                     List<PledgeDetSC> mPledgeDetSC;
                     List<UnPledgeDetSC> mUnPledgeDetSC;
@@ -201,7 +202,7 @@ namespace BLL.Masters
                     mListContainer.AddCollection(mPledgeMainSC, mPledgeDetSC, mUnPledgeDetSC);
                     break;
 
-                case ClientInfoType.ExtPledge:
+                case ClientInfoType.ExtPledgeDet:
                     List<ExtPledgeMainSC> mExtPledgeMainSC;
                     List<ExtPledgeDetSC> mExtPledgeDetSC;
                     List<ExtUnPledgeSC> mExtUnPledgeSC;
@@ -211,7 +212,7 @@ namespace BLL.Masters
                     mListContainer.AddCollection(mExtPledgeMainSC, mExtPledgeDetSC, mExtUnPledgeSC);
                     break;
 
-                case ClientInfoType.CHFreeze:
+                case ClientInfoType.ClientFreezeUnFreeze:
                     List<ClFreezeSC> mClFreezeSC;
                     List<ClUnFreezeSC> mClUnFreezeSC;
                     mClFreezeSC = FillClFreezeSC(mDataSet.Tables["TBLCDSLCLFREEZESC"]);
@@ -219,7 +220,7 @@ namespace BLL.Masters
                     mListContainer.AddCollection(mClFreezeSC, mClUnFreezeSC);
                     break;
 
-                case ClientInfoType.OFFMKTBUYERS:
+                case ClientInfoType.OffBuyerMaster:
                     List<BenificiaryBuyerDetailsLogSC> mBenificiaryBuyerLogSC;
                     List<DPU9LogSC> mDPU9LogSC;
                     DataTable mTblMain;
@@ -229,7 +230,7 @@ namespace BLL.Masters
                     mListContainer.AddCollection(mBenificiaryBuyerLogSC, mDPU9LogSC);
                     break;
 
-                case ClientInfoType.UCCClientinfo:
+                case ClientInfoType.UCC:
                     List<UCCClientInfoSC> mUCCClientInfoSC;
                     mUCCClientInfoSC = FillUCCClientInfoSC(mDataSet.Tables[0]);
                     mListContainer.AddCollection(mUCCClientInfoSC);

@@ -54,7 +54,7 @@ namespace BelmeRa.Model.Masters.Client
         private string _CISMOBILEFLAG; public string CISMOBILEFLAG { get { return _CISMOBILEFLAG; } set { SetValue(ref _CISMOBILEFLAG, value, nameof(CISMOBILEFLAG)); } }
         private string _CISNAMEFLAG; public string CISNAMEFLAG { get { return _CISNAMEFLAG; } set { SetValue(ref _CISNAMEFLAG, value, nameof(CISNAMEFLAG)); } }
         private string _CISPADDRFLAG; public string CISPADDRFLAG { get { return _CISPADDRFLAG; } set { SetValue(ref _CISPADDRFLAG, value, nameof(CISPADDRFLAG)); } }
-        private string _CISPOA; public string CISPOA { get { return _CISPOA; } set { SetValue(ref _CISPOA, value, nameof(CISPOA)); } }
+        private bool _CISPOA; public bool CISPOA { get { return _CISPOA; } set { SetValue(ref _CISPOA, value, nameof(CISPOA)); } }
         private string _CITPANNUMBER; public string CITPANNUMBER { get { return _CITPANNUMBER; } set { SetValue(ref _CITPANNUMBER, value, nameof(CITPANNUMBER)); } }
         private string _CKYCNUMBERHOLDER1; public string CKYCNUMBERHOLDER1 { get { return _CKYCNUMBERHOLDER1; } set { SetValue(ref _CKYCNUMBERHOLDER1, value, nameof(CKYCNUMBERHOLDER1)); } }
         private string _CKYCNUMBERHOLDER2; public string CKYCNUMBERHOLDER2 { get { return _CKYCNUMBERHOLDER2; } set { SetValue(ref _CKYCNUMBERHOLDER2, value, nameof(CKYCNUMBERHOLDER2)); } }
@@ -185,5 +185,29 @@ namespace BelmeRa.Model.Masters.Client
         private string _cbackofffreezreason; public string cbackofffreezreason { get { return _cbackofffreezreason; } set { SetValue(ref _cbackofffreezreason, value, nameof(cbackofffreezreason)); } }
         private string _cbackofficefreez; public string cbackofficefreez { get { return _cbackofficefreez; } set { SetValue(ref _cbackofficefreez, value, nameof(cbackofficefreez)); } }
         private string _cgeneralremarks; public string cgeneralremarks { get { return _cgeneralremarks; } set { SetValue(ref _cgeneralremarks, value, nameof(cgeneralremarks)); } }
+            private string _CDORMANT; public string CDORMANT { get { return _CDORMANT; } set { SetValue(ref _CDORMANT, value, nameof(CDORMANT)); } }
+        private DateTime _DDORMANTLASTTRANDATE; public DateTime DDORMANTLASTTRANDATE { get { return _DDORMANTLASTTRANDATE; } set { SetValue(ref _DDORMANTLASTTRANDATE, value, nameof(DDORMANTLASTTRANDATE)); } }
+        private double? _NLEDGERBALAMT; public double? NLEDGERBALAMT { get { return _NLEDGERBALAMT; } set { SetValue(ref _NLEDGERBALAMT, value, nameof(NLEDGERBALAMT)); } }
+        private string _CLEDGERBALAMT; public string CLEDGERBALAMT { get { return _CLEDGERBALAMT; } set { SetValue(ref _CLEDGERBALAMT, value, nameof(CLEDGERBALAMT)); } }
+        private double? _NLEDGERLDBALAMT; public double? NLEDGERLDBALAMT { get { return _NLEDGERLDBALAMT; } set { SetValue(ref _NLEDGERLDBALAMT, value, nameof(NLEDGERLDBALAMT)); } }
+        private string _CLEDGERLDBALAMT; public string CLEDGERLDBALAMT { get { return _CLEDGERLDBALAMT; } set { SetValue(ref _CLEDGERLDBALAMT, value, nameof(CLEDGERLDBALAMT)); } }
+        private DateTime? _DLASTBILLDATE; public DateTime? DLASTBILLDATE { get { return _DLASTBILLDATE; } set { SetValue(ref _DLASTBILLDATE, value, nameof(DLASTBILLDATE)); } }
+        private DateTime? _DLASTTRANDATE; public DateTime? DLASTTRANDATE { get { return _DLASTTRANDATE; } set { SetValue(ref _DLASTTRANDATE, value, nameof(DLASTTRANDATE)); } }
+        private DateTime? _DLASTHOLDDATE; public DateTime? DLASTHOLDDATE { get { return _DLASTHOLDDATE; } set { SetValue(ref _DLASTHOLDDATE, value, nameof(DLASTHOLDDATE)); } }
+        private DateTime? _DLASTMARKDATE; public DateTime? DLASTMARKDATE { get { return _DLASTMARKDATE; } set { SetValue(ref _DLASTMARKDATE, value, nameof(DLASTMARKDATE)); } }
+        private DateTime? _DSTARTTRANDATE; public DateTime? DSTARTTRANDATE { get { return _DSTARTTRANDATE; } set { SetValue(ref _DSTARTTRANDATE, value, nameof(DSTARTTRANDATE)); } }
+        private DateTime? _DENDTRANDATE; public DateTime? DENDTRANDATE { get { return _DENDTRANDATE; } set { SetValue(ref _DENDTRANDATE, value, nameof(DENDTRANDATE)); } }
+        private DateTime? _DENDFINDATE; public DateTime? DENDFINDATE { get { return _DENDFINDATE; } set { SetValue(ref _DENDFINDATE, value, nameof(DENDFINDATE)); } }
+        private byte[] _BOSIGNATURE; public byte[] BOSIGNATURE { get { return _BOSIGNATURE; } set { SetValue(ref _BOSIGNATURE, value, nameof(BOSIGNATURE)); } }
+
+        // Debit or credit of the ledger balances, as CalculateCrDr marks them: "Dr" below zero,
+        // "Cr" above, nothing at zero or without a balance.
+        public string CDRCR { get { return DrCr(NLEDGERBALAMT); } }
+        public string CLDDRCR { get { return DrCr(NLEDGERLDBALAMT); } }
+
+        private static string DrCr(double? vBalance)
+        {
+            return vBalance > 0 ? "Cr" : (vBalance < 0 ? "Dr" : string.Empty);
+        }
     }
 }
