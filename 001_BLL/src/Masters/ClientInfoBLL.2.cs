@@ -15,6 +15,7 @@ using System.Data.OleDb;
 using BelmeRa.Model.Reports;
 using DAL;
 using BLL.Reports;
+using BelmeRa.Model.MISReports;
 
 namespace BLL.Masters
 {

@@ -13,6 +13,7 @@ namespace BelmeRa.Model.MISReports
         private string _CCLIENTNAME; public string CCLIENTNAME { get { return _CCLIENTNAME; } set { SetValue(ref _CCLIENTNAME, value, nameof(CCLIENTNAME)); } }
         private string _CSELLERPAN; public string CSELLERPAN { get { return _CSELLERPAN; } set { SetValue(ref _CSELLERPAN, value, nameof(CSELLERPAN)); } }
         private string _CBUYERBOID; public string CBUYERBOID { get { return _CBUYERBOID; } set { SetValue(ref _CBUYERBOID, value, nameof(CBUYERBOID)); } }
+        private string _CBUYERPANEXMPTIONFLAG; public string CBUYERPANEXMPTIONFLAG { get { return _CBUYERPANEXMPTIONFLAG; } set { SetValue(ref _CBUYERPANEXMPTIONFLAG, value, nameof(CBUYERPANEXMPTIONFLAG)); } }
         private string _CBUYERPAN; public string CBUYERPAN { get { return _CBUYERPAN; } set { SetValue(ref _CBUYERPAN, value, nameof(CBUYERPAN)); } }
         private string _CACTIVEDELINKED; public string CACTIVEDELINKED { get { return _CACTIVEDELINKED; } set { SetValue(ref _CACTIVEDELINKED, value, nameof(CACTIVEDELINKED)); } }
         private DateTime _DSETUPDATE; public DateTime DSETUPDATE { get { return _DSETUPDATE; } set { SetValue(ref _DSETUPDATE, value, nameof(DSETUPDATE)); } }
