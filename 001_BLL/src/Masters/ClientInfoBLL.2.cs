@@ -134,7 +134,7 @@ namespace BLL.Masters
             mListContainer = new ListContainer();
             mClientInfoDAL = new ClientInfoDAL(CurrUserObj);
 
-            // The data set is fetched for every type, including ChkBookIssue, which does not use
+            // The data set is fetched for every type, including DISInfo (the cheque book issue), which does not use
             // it and reads through its own reader instead.
             mDataSet = mClientInfoDAL.GetClientInfoType(vClientInfoType, vFirmnumber, vClientBoid, vFinancialyear,
                 vTranStDate, vTranEnDate, vFinanceStDate, vFinanceEnDate, vLastHoldDate, vLastMarketDate);
