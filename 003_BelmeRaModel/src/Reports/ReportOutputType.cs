@@ -50,6 +50,25 @@ namespace BelmeRa.Model.Reports
         Browser,
         ExcelXSLX,
         structuredplain,
-        structuredxml
+        structuredxml,
+        TEXT,
+        Text,
+        RDLC,
+        EmailPDF,
+        EmailXLS,
+        DATASET,
+        UNSPECIFIED,
+        CrystalViewer,
+        PRINT,
+        EMAIL,
+        Printer,
+        SMS,
+        EXCELNOEXPRESS,
+        XML,
+        XBRL,
+        Spreadsheet,
+        View,
+        MS_Excel,
+        OutputDirect
     }
 }
