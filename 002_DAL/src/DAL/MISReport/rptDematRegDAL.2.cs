@@ -50,8 +50,8 @@ namespace DAL.MISReport
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, strCode
            , this.CurrUserObj.IsBranchLogin == "Y"
-           , this.CurrUserObj.CFINANCIALYEAR
            , this.CurrUserObj.LoginName
+           , this.CurrUserObj.CFINANCIALYEAR
            , ref errMsg);
 
 
@@ -90,8 +90,8 @@ namespace DAL.MISReport
 
                 DataTable dtReturn = baseMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, strCode
            , this.CurrUserObj.IsBranchLogin == "Y"
-           , this.CurrUserObj.CFINANCIALYEAR
            , this.CurrUserObj.LoginName
+           , this.CurrUserObj.CFINANCIALYEAR
            , ref errMsg);
 
 
@@ -130,8 +130,8 @@ namespace DAL.MISReport
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, strCode
            , this.CurrUserObj.IsBranchLogin == "Y"
-           , this.CurrUserObj.CFINANCIALYEAR
            , this.CurrUserObj.LoginName
+           , this.CurrUserObj.CFINANCIALYEAR
            , ref errMsg);
 
 
@@ -170,8 +170,8 @@ namespace DAL.MISReport
                 // Call and return method 
                 DataTable dtReturn = baseMISReports.GetListForClientDematDestatReg(vfirmnumber, vClientid, strCode
            , this.CurrUserObj.IsBranchLogin == "Y"
-           , this.CurrUserObj.CFINANCIALYEAR
            , this.CurrUserObj.LoginName
+           , this.CurrUserObj.CFINANCIALYEAR
            , ref errMsg);
 
 
