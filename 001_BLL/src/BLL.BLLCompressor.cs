@@ -40,11 +40,11 @@ namespace BLL
             var mFileLoaction = mLocation + mFileName + ".txt";
             var mZipFile = string.Format("{0}{1}.zip", mLocation, mFileName);
 
-            if (File.Exists(mFileLoaction))
+            if (System.IO.File.Exists(mFileLoaction))
             {
-                File.Delete(mFileLoaction);
+                System.IO.File.Delete(mFileLoaction);
             }
-            File.WriteAllBytes(mFileLoaction, vResult);
+            System.IO.File.WriteAllBytes(mFileLoaction, vResult);
 
             Zip mZip = new Zip();
             bool success = mZip.UnlockComponent("CHILKAT_UNLOCK_CODE_PLACEHOLDER");
@@ -55,7 +55,7 @@ namespace BLL
 
 
             ServiceResponse mResponse = null;
-            if (File.Exists(mZipFile))
+            if (System.IO.File.Exists(mZipFile))
             {
                 FileStream mStream = new FileStream(mZipFile, FileMode.Open, FileAccess.Read);
                 BinaryReader mReader = new BinaryReader(mStream);
@@ -87,9 +87,9 @@ namespace BLL
         {
             using (var mInputStream = new MemoryStream(vBytes))
             {
-                if ((File.GetAttributes(vFileLocation) & FileAttributes.Hidden) != FileAttributes.Hidden)
+                if ((System.IO.File.GetAttributes(vFileLocation) & FileAttributes.Hidden) != FileAttributes.Hidden)
                 {
-                    using (var mFileStream = File.Create(vFileLocation + ".zip"))
+                    using (var mFileStream = System.IO.File.Create(vFileLocation + ".zip"))
                     {
                         using (var mCompressionStream = new GZipStream(mFileStream, CompressionMode.Compress))
                         {
@@ -107,7 +107,7 @@ namespace BLL
                 string currentFileName = fileToDecompress.FullName;
                 string newFileName = currentFileName.Remove(currentFileName.Length - fileToDecompress.Extension.Length);
 
-                using (FileStream decompressedFileStream = File.Create(newFileName))
+                using (FileStream decompressedFileStream = System.IO.File.Create(newFileName))
                 {
                     using (GZipStream decompressionStream = new GZipStream(originalFileStream, CompressionMode.Decompress))
                     {
@@ -323,7 +323,7 @@ namespace BLL
             {
                 var mNewPath = Path.Combine(vTempLocation, item);
                 var mDestStream = Path.Combine(mOutpath, item);
-                File.Copy(mNewPath, mDestStream, true);
+                System.IO.File.Copy(mNewPath, mDestStream, true);
             }
             return mZipFileName;
         }

@@ -400,7 +400,7 @@ namespace BLL
             // cell becomes an empty field. Rows are joined with Environment.NewLine, and
             // AppendLine adds a final line break after the last row.
             sbFilePath.AppendLine(string.Join(Environment.NewLine, datatable.Rows.Cast<DataRow>().Select(dr => string.Join(",", dr.ItemArray.Select(x => Convert.ToString(x))))));
-            File.WriteAllText(filepath, sbFilePath.ToString());
+            System.IO.File.WriteAllText(filepath, sbFilePath.ToString());
             return filepath;
         }
     }

@@ -895,7 +895,7 @@ namespace BLL
             // The containment check runs before File.Exists, so a name that climbs out of
             // Documents (for example "..\web.config") is rejected before anything on disk is
             // touched, even when that file exists.
-            if (IsPathInFolder(lPath + @"Documents\", lPath + @"Documents\" + vFileName) && File.Exists(lPath + @"Documents\" + vFileName))
+            if (IsPathInFolder(lPath + @"Documents\", lPath + @"Documents\" + vFileName) && System.IO.File.Exists(lPath + @"Documents\" + vFileName))
             {
                 vBytes = ConvertFileToByteArr(lPath + @"Documents\" + vFileName);
                 mListContainer.Add(vBytes);

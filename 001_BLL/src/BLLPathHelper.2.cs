@@ -208,7 +208,7 @@ namespace BLL
 
                     Array.ForEach(Directory.GetFiles(directoryName), path =>
                     {
-                        File.Delete(path);
+                        System.IO.File.Delete(path);
                     });
                 }
             }
@@ -271,7 +271,7 @@ namespace BLL
                     Array.ForEach(Directory.GetFiles(directoryName), path =>
                     {
                         if (path.Contains(vSessionID))
-                            File.Delete(path);
+                            System.IO.File.Delete(path);
                     });
                 }
             }

@@ -146,7 +146,7 @@ namespace BLL
 
         public static void WriteErrorLog(string vPath, string vContent)
         {
-            File.AppendAllText(vPath, vContent);
+            System.IO.File.AppendAllText(vPath, vContent);
         }
 
         /// <summary>
@@ -164,7 +164,7 @@ namespace BLL
                 // search only finds files named after ClientName.
                 mPath = string.Format("{0}{1}{2:dd-MMM-yyyy}-{3}.txt", AppDomain.CurrentDomain.BaseDirectory, @"\Log\Err\", DateTime.Now.AddDays(-mCount), ConfigurationManager.AppSettings["ClientName"]);
 
-                if (File.Exists(mPath))
+                if (System.IO.File.Exists(mPath))
                 {
                     mRead = true;
                     break;

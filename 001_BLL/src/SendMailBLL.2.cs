@@ -190,13 +190,13 @@ namespace BLL
                 // send leaves the text log in place.
                 if (vEmailSC.IsSendingErrorLogMail)
                 {
-                    if (File.Exists(vEmailSC.EmailAttachment))
-                        File.Delete(vEmailSC.EmailAttachment);
+                    if (System.IO.File.Exists(vEmailSC.EmailAttachment))
+                        System.IO.File.Delete(vEmailSC.EmailAttachment);
 
                     if (!_ErrorWhileSending)
                     {
-                        if (File.Exists(vEmailSC.EmailAttachment.Replace(".zip", ".txt")))
-                            File.Delete(vEmailSC.EmailAttachment.Replace(".zip", ".txt"));
+                        if (System.IO.File.Exists(vEmailSC.EmailAttachment.Replace(".zip", ".txt")))
+                            System.IO.File.Delete(vEmailSC.EmailAttachment.Replace(".zip", ".txt"));
                     }
                 }
             }

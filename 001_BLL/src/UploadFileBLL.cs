@@ -144,8 +144,8 @@ public sealed class UploadFileBLL
 
         public static string UploadCompanyLogo(string vFileName, byte[] vContent, bool vAppend)
         {
-            if (IsWithinFolder(BLLPathHelper.CompanyLogoPath, BLLPathHelper.CompanyLogoPath + vFileName) && File.Exists(BLLPathHelper.CompanyLogoPath + vFileName))
-                File.Delete(BLLPathHelper.CompanyLogoPath + vFileName);
+            if (IsWithinFolder(BLLPathHelper.CompanyLogoPath, BLLPathHelper.CompanyLogoPath + vFileName) && System.IO.File.Exists(BLLPathHelper.CompanyLogoPath + vFileName))
+                System.IO.File.Delete(BLLPathHelper.CompanyLogoPath + vFileName);
             return Upload(vFileName, vContent, vAppend, BLLPathHelper.CompanyLogoPath);
         }
 
@@ -248,7 +248,7 @@ public sealed class UploadFileBLL
             vFileSize = 0;
             string filename = string.Format("{0}{1}", uploadPath, DocUrl);
             CreateUserToken(uploadPath);
-            if (!IsWithinFolder(uploadPath, filename) || !File.Exists(filename))
+            if (!IsWithinFolder(uploadPath, filename) || !System.IO.File.Exists(filename))
                 return null;
             var fileSize = new System.IO.FileInfo(filename).Length;
             vFileSize = fileSize;
@@ -283,7 +283,7 @@ public sealed class UploadFileBLL
             vFileSize = 0;
             string filename = string.Format("{0}{1}", uploadPath, DocUrl);
             CreateUserToken(uploadPath);
-            if (!IsWithinFolder(uploadPath, filename) || !File.Exists(filename))
+            if (!IsWithinFolder(uploadPath, filename) || !System.IO.File.Exists(filename))
                 return null;
             var fileSize = new System.IO.FileInfo(filename).Length;
             vFileSize = fileSize;
@@ -388,6 +388,29 @@ public sealed class UploadFileBLL
    
         }
 
+        /// <summary>
+        /// Copies the file vFileName of the FTP upload location to vLocalPath on this machine.
+        /// </summary>
+        public void DownloadFIleInLocal(string vFileName, string vLocalPath)
+        {
+            FtpWebRequest request = GetFtpWebRequest(BLLPathHelper.DBUploadLocation + vFileName, WebRequestMethods.Ftp.DownloadFile);
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+            using (Stream responseStream = response.GetResponseStream())
+            using (FileStream localStream = System.IO.File.Create(vLocalPath))
+                responseStream.CopyTo(localStream);
+        }
+
+        /// <summary>
+        /// Sends the local file vLocalFolder + vFileName to the FTP folder vFtpPath under the same
+        /// name and returns the address written.
+        /// </summary>
+        public string UploadFIleFTP(string vFileName, string vFtpPath, string vLocalFolder)
+        {
+            string vAddress = string.Format("{0}/{1}", vFtpPath.TrimEnd('/'), vFileName);
+            UploadFileInFTP(System.IO.File.ReadAllBytes(vLocalFolder + vFileName), vAddress, WebRequestMethods.Ftp.UploadFile);
+            return vAddress;
+        }
+
         #endregion Methods
 
 
@@ -470,13 +493,13 @@ public sealed class UploadFileBLL
                 if (!IsWithinFolder(domain, serverFolder))
                     throw new ArgumentException("Invalid file name.", "_FileName");
                 FileMode vfileMode;
-                if (File.Exists(serverFolder) && _PackageNumber > 0)
+                if (System.IO.File.Exists(serverFolder) && _PackageNumber > 0)
                     vfileMode = FileMode.Append;
                 else
                     vfileMode = FileMode.Create;
 
                 using (BinaryReader binaryReader = new BinaryReader(context.Request.InputStream))
-                using (BinaryWriter binaryWriter = new BinaryWriter(File.Open(serverFolder, vfileMode)))
+                using (BinaryWriter binaryWriter = new BinaryWriter(System.IO.File.Open(serverFolder, vfileMode)))
                 {
                     Byte[] bytes = new Byte[4096];
                     int bytesRead;       

@@ -311,7 +311,7 @@ namespace BLL.Authentication
 
                         using (DataSet ds = new DataSet())
                         {
-                            string lrfilecontents = File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"CurrentVersion.ini"));
+                            string lrfilecontents = System.IO.File.ReadAllText(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, @"CurrentVersion.ini"));
                             // This is a substring test on the trimmed file text. Any content
                             // containing "1.0.4" matches, for example "1.0.4" or "1.0.41".
                             if (lrfilecontents.Trim().Contains("1.0.4") && !string.IsNullOrWhiteSpace(this.lbrpathchk))

@@ -6,7 +6,7 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Import;
 using System.Linq;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.File
 {

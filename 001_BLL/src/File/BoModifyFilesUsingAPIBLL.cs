@@ -97,18 +97,18 @@ namespace BLL.File
                                                 // Only the upload date is read as nullable; the
                                                 // other columns use the helper's non-nullable
                                                 // getters.
-                                                DUPLOADDATE = BelmeRa.DAL.ReaderHelper.GetNullableDateTime(dr, "DUPLOADDATE"),
-                                                NBATCHNUMBER = BelmeRa.DAL.ReaderHelper.GetInt64(dr, "NBATCHNUMBER"),
-                                                CFILENAME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILENAME"),
-                                                CTOKENNUMBER = BelmeRa.DAL.ReaderHelper.GetString(dr, "CTOKENNUMBER"),
-                                                CACKNOWLEDGMENTID = BelmeRa.DAL.ReaderHelper.GetString(dr, "CACKNOWLEDGMENTID"),
-                                                CFILESTATUS = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILESTATUS"),
-                                                CRESPONSE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CRESPONSE"),
-                                                CRESPONSEFILE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CRESPONSEFILE"),
-                                                CCDSLAPIREQKEY = BelmeRa.DAL.ReaderHelper.GetString(dr, "CCDSLAPIREQKEY"),
-                                                CCDSLAPISTATUSURL = BelmeRa.DAL.ReaderHelper.GetString(dr, "CCDSLAPISTATUSURL"),
-                                                CCDSLAPIRESURL = BelmeRa.DAL.ReaderHelper.GetString(dr, "CCDSLAPIRESURL"),
-                                                CCDSLAPIREFURL = BelmeRa.DAL.ReaderHelper.GetString(dr, "CCDSLAPIREFURL")
+                                                DUPLOADDATE = ReaderHelper.GetNullableDateTime(dr, "DUPLOADDATE"),
+                                                NBATCHNUMBER = ReaderHelper.GetInt64(dr, "NBATCHNUMBER"),
+                                                CFILENAME = ReaderHelper.GetString(dr, "CFILENAME"),
+                                                CTOKENNUMBER = ReaderHelper.GetString(dr, "CTOKENNUMBER"),
+                                                CACKNOWLEDGMENTID = ReaderHelper.GetString(dr, "CACKNOWLEDGMENTID"),
+                                                CFILESTATUS = ReaderHelper.GetString(dr, "CFILESTATUS"),
+                                                CRESPONSE = ReaderHelper.GetString(dr, "CRESPONSE"),
+                                                CRESPONSEFILE = ReaderHelper.GetString(dr, "CRESPONSEFILE"),
+                                                CCDSLAPIREQKEY = ReaderHelper.GetString(dr, "CCDSLAPIREQKEY"),
+                                                CCDSLAPISTATUSURL = ReaderHelper.GetString(dr, "CCDSLAPISTATUSURL"),
+                                                CCDSLAPIRESURL = ReaderHelper.GetString(dr, "CCDSLAPIRESURL"),
+                                                CCDSLAPIREFURL = ReaderHelper.GetString(dr, "CCDSLAPIREFURL")
                                              }).ToList();
             return _BoModifyFilesDetailsSC_List;
         }

@@ -99,13 +99,13 @@ namespace BLL.File
                              {
                                  // Looked up by column name; the company mandate id is read from
                                  // the column "cCompanyNachid".
-                                 cnachid = LdC.Service.Utility.BLLConverter.GetString(dr, "cnachid"),
-                                 Cclientid = LdC.Service.Utility.BLLConverter.GetString(dr, "Cclientid"),
-                                 dentrydate = LdC.Service.Utility.BLLConverter.GetDateTime(dr, "dentrydate"),
-                                 cnach = LdC.Service.Utility.BLLConverter.GetString(dr, "cnach"),
-                                 nledgeramt = LdC.Service.Utility.BLLConverter.GetDouble(dr, "nledgeramt"),
-                                 cldclientcode = LdC.Service.Utility.BLLConverter.GetString(dr, "cldclientcode"),
-                                 cCompanynachid = LdC.Service.Utility.BLLConverter.GetString(dr, "cCompanyNachid")
+                                 cnachid = BLLConverter.GetString(dr, "cnachid"),
+                                 Cclientid = BLLConverter.GetString(dr, "Cclientid"),
+                                 dentrydate = BLLConverter.GetDateTime(dr, "dentrydate"),
+                                 cnach = BLLConverter.GetString(dr, "cnach"),
+                                 nledgeramt = BLLConverter.GetDouble(dr, "nledgeramt"),
+                                 cldclientcode = BLLConverter.GetString(dr, "cldclientcode"),
+                                 cCompanynachid = BLLConverter.GetString(dr, "cCompanyNachid")
                              }).ToList();
             }
             else
@@ -113,10 +113,10 @@ namespace BLL.File
                 _BSDAList = (from DataRow dr in mDataTable.Rows
                              select new TempBSDASC
                              {
-                                 CCLIENTBOID = LdC.Service.Utility.BLLConverter.GetString(dr, "CCLIENTBOID"),
-                                 CCLIENTNAME = LdC.Service.Utility.BLLConverter.GetString(dr, "CCLIENTNAME"),
-                                 DACCOUNTOPENINGDATE = LdC.Service.Utility.BLLConverter.GetDateTime(dr, "DACCOUNTOPENINGDATE"),
-                                 CBSDAPANDETAILS = vOptionType == "B" ? LdC.Service.Utility.BLLConverter.GetString(dr, "CBSDAACCOUNT") : LdC.Service.Utility.BLLConverter.GetString(dr, "CITPANNUMBER")
+                                 CCLIENTBOID = BLLConverter.GetString(dr, "CCLIENTBOID"),
+                                 CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
+                                 DACCOUNTOPENINGDATE = BLLConverter.GetDateTime(dr, "DACCOUNTOPENINGDATE"),
+                                 CBSDAPANDETAILS = vOptionType == "B" ? BLLConverter.GetString(dr, "CBSDAACCOUNT") : BLLConverter.GetString(dr, "CITPANNUMBER")
                              }).ToList();
             }
             return _BSDAList;
@@ -136,16 +136,16 @@ namespace BLL.File
             _TempBSCAPANDetailsSC_List = (from System.Data.Common.DbDataRecord dr in vDbDataReader
                                           select new TempBSCAPANDetailsSC
                                           {
-                                              NFIRMNUMBER = BelmeRa.DAL.ReaderHelper.GetInt32(dr, "NFIRMNUMBER"),
-                                              CFILEDESCRIPTION = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILEDESCRIPTION"),
-                                              CFILENAME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILENAME"),
-                                              CFILETYPE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILETYPE"),
-                                              CFILEDIR = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILEDIR"),
-                                              CUSERNAME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CUSERNAME"),
-                                              CIMPEXPDATE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CIMPEXPDATE"),
-                                              CIMPEXPTIME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CIMPEXPTIME"),
-                                              NNOOFRECORDS = BelmeRa.DAL.ReaderHelper.GetInt32(dr, "NNOOFRECORDS"),
-                                              COPTION = BelmeRa.DAL.ReaderHelper.GetString(dr, "COPTION")
+                                              NFIRMNUMBER = ReaderHelper.GetInt32(dr, "NFIRMNUMBER"),
+                                              CFILEDESCRIPTION = ReaderHelper.GetString(dr, "CFILEDESCRIPTION"),
+                                              CFILENAME = ReaderHelper.GetString(dr, "CFILENAME"),
+                                              CFILETYPE = ReaderHelper.GetString(dr, "CFILETYPE"),
+                                              CFILEDIR = ReaderHelper.GetString(dr, "CFILEDIR"),
+                                              CUSERNAME = ReaderHelper.GetString(dr, "CUSERNAME"),
+                                              CIMPEXPDATE = ReaderHelper.GetString(dr, "CIMPEXPDATE"),
+                                              CIMPEXPTIME = ReaderHelper.GetString(dr, "CIMPEXPTIME"),
+                                              NNOOFRECORDS = ReaderHelper.GetInt32(dr, "NNOOFRECORDS"),
+                                              COPTION = ReaderHelper.GetString(dr, "COPTION")
                                           }).ToList();
             return _TempBSCAPANDetailsSC_List;
         }

@@ -89,18 +89,18 @@ namespace BLL.File
             if (!vDbDataReader.HasRows) return null;
 
             // The column names are read but not used below.
-            string[] ColumnNameArray = BelmeRa.DAL.ReaderHelper.GetColumnNames(vDbDataReader);
+            string[] ColumnNameArray = ReaderHelper.GetColumnNames(vDbDataReader);
 
             _ExportBuyersDetailSC_List = (from System.Data.Common.DbDataRecord dr in vDbDataReader
                                          select new BelmeRa.Model.ExportBuyersDetailsSC
                                          {
-                                             CCLIENTBOID = BelmeRa.DAL.ReaderHelper.GetString(dr, "CCLIENTBOID"),
-                                             CBUYERBOID = BelmeRa.DAL.ReaderHelper.GetString(dr, "CBUYERBOID"),
-                                             CBUYERBOTYPE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CBUYERBOTYPE"),
-                                             CBUYERPANEXMPTIONFLAG = BelmeRa.DAL.ReaderHelper.GetString(dr, "CBUYERPANEXMPTIONFLAG"),
-                                             CBUYERPAN = BelmeRa.DAL.ReaderHelper.GetString(dr, "CBUYERPAN"),
-                                             CUPLOADSTATUS = BelmeRa.DAL.ReaderHelper.GetString(dr, "CUPLOADSTATUS"),
-                                             NBATCHNO = BelmeRa.DAL.ReaderHelper.GetInt32(dr, "NBATCHNO")
+                                             CCLIENTBOID = ReaderHelper.GetString(dr, "CCLIENTBOID"),
+                                             CBUYERBOID = ReaderHelper.GetString(dr, "CBUYERBOID"),
+                                             CBUYERBOTYPE = ReaderHelper.GetString(dr, "CBUYERBOTYPE"),
+                                             CBUYERPANEXMPTIONFLAG = ReaderHelper.GetString(dr, "CBUYERPANEXMPTIONFLAG"),
+                                             CBUYERPAN = ReaderHelper.GetString(dr, "CBUYERPAN"),
+                                             CUPLOADSTATUS = ReaderHelper.GetString(dr, "CUPLOADSTATUS"),
+                                             NBATCHNO = ReaderHelper.GetInt32(dr, "NBATCHNO")
                                          }).ToList<BelmeRa.Model.ExportBuyersDetailsSC>();
             return _ExportBuyersDetailSC_List;
         }
@@ -117,29 +117,29 @@ namespace BLL.File
 
             if (!vDbDataReader.HasRows) return null;
 
-            string[] ColumnNameArray = BelmeRa.DAL.ReaderHelper.GetColumnNames(vDbDataReader);
+            string[] ColumnNameArray = ReaderHelper.GetColumnNames(vDbDataReader);
 
             _ExportBuyersDetailSC_List = (from System.Data.Common.DbDataRecord dr in vDbDataReader
                                           select new BelmeRa.Model.LastExportedBuyerDetailsSC
                                           {
-                                              NFIRMNUMBER = BelmeRa.DAL.ReaderHelper.GetInt32(dr, "NFIRMNUMBER"),
-                                              CFILEDESCRIPTION = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILEDESCRIPTION"),
-                                              CFILENAME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILENAME"),
-                                              CFILETYPE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILETYPE"),
-                                              CFILEDIR = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILEDIR"),
-                                              CUSERNAME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CUSERNAME"),
-                                              CIMPEXPDATE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CIMPEXPDATE"),
-                                              CIMPEXPTIME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CIMPEXPTIME"),
-                                              NNOOFRECORDS = BelmeRa.DAL.ReaderHelper.GetInt32(dr, "NNOOFRECORDS"),
-                                              COPTION = BelmeRa.DAL.ReaderHelper.GetString(dr, "COPTION"),
-                                              CIMPEXPSTATUS = BelmeRa.DAL.ReaderHelper.GetString(dr, "CIMPEXPSTATUS"),
-                                              CFILECODE = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILECODE"),
-                                              DFILEDATE = BelmeRa.DAL.ReaderHelper.GetDateTime(dr, "DFILEDATE"),
-                                              DFILEDATEFROM = BelmeRa.DAL.ReaderHelper.GetDateTime(dr, "DFILEDATEFROM"),
-                                              CFILETIME = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILETIME"),
-                                              CAUTOIMPORT = BelmeRa.DAL.ReaderHelper.GetString(dr, "CFILETIME"),
-                                              CSLIPNUMBERS = BelmeRa.DAL.ReaderHelper.GetString(dr, "CSLIPNUMBERS"),
-                                              NDPID = BelmeRa.DAL.ReaderHelper.GetInt32(dr, "NDPID")
+                                              NFIRMNUMBER = ReaderHelper.GetInt32(dr, "NFIRMNUMBER"),
+                                              CFILEDESCRIPTION = ReaderHelper.GetString(dr, "CFILEDESCRIPTION"),
+                                              CFILENAME = ReaderHelper.GetString(dr, "CFILENAME"),
+                                              CFILETYPE = ReaderHelper.GetString(dr, "CFILETYPE"),
+                                              CFILEDIR = ReaderHelper.GetString(dr, "CFILEDIR"),
+                                              CUSERNAME = ReaderHelper.GetString(dr, "CUSERNAME"),
+                                              CIMPEXPDATE = ReaderHelper.GetString(dr, "CIMPEXPDATE"),
+                                              CIMPEXPTIME = ReaderHelper.GetString(dr, "CIMPEXPTIME"),
+                                              NNOOFRECORDS = ReaderHelper.GetInt32(dr, "NNOOFRECORDS"),
+                                              COPTION = ReaderHelper.GetString(dr, "COPTION"),
+                                              CIMPEXPSTATUS = ReaderHelper.GetString(dr, "CIMPEXPSTATUS"),
+                                              CFILECODE = ReaderHelper.GetString(dr, "CFILECODE"),
+                                              DFILEDATE = ReaderHelper.GetDateTime(dr, "DFILEDATE"),
+                                              DFILEDATEFROM = ReaderHelper.GetDateTime(dr, "DFILEDATEFROM"),
+                                              CFILETIME = ReaderHelper.GetString(dr, "CFILETIME"),
+                                              CAUTOIMPORT = ReaderHelper.GetString(dr, "CFILETIME"),
+                                              CSLIPNUMBERS = ReaderHelper.GetString(dr, "CSLIPNUMBERS"),
+                                              NDPID = ReaderHelper.GetInt32(dr, "NDPID")
                                           }).ToList<BelmeRa.Model.LastExportedBuyerDetailsSC>();
             return _ExportBuyersDetailSC_List;
         }

@@ -27,7 +27,7 @@ namespace BLL.File
         {
             string vReturnResult = string.Empty;
 
-            if (vTempExportOtherFrontEndFileParam.CurrWindowType == BelmeRa.Model.WindowType.SPECIAL_DP_ODIN_NEW_FORM
+            if (vTempExportOtherFrontEndFileParam.CurrWindowType == BelmeRa.Model.WindowType.ExportODINFileNew
                 || vTempExportOtherFrontEndFileParam.COPTION == "DION")
             {
                 List<String> FileList = null;

@@ -4,25 +4,17 @@ namespace BLL.File
     using BelmeRa.Model.Authentication;
     using BelmeRa.Model.Export;
     using BelmeRa.Model.Import;
-    using BelmeRa.Model.InternalTransfer;
     using System.IO;
     using ImportsDAL = DAL.File;
     using System;
     using System.Collections.Generic;
     using System.Data.Common;
     using System.Linq;
-    using BelmeRa.Model.SystemGenerated;
-    using BelmeRa.Model.Log;
-    using BelmeRa.Model.Bulletin;
     /// <summary>
     /// To handle Import process
     /// </summary>
     public sealed partial class ImportBLL
     {
-        /// <summary>
-        ///  UserSC Object used to process this BLL
-        /// </summary>
-        private UserSC CurrUserObj { get; set; }
         /// <summary>
         ///  Fill opBoSetup
         /// </summary>

@@ -1,5 +1,4 @@
 using DAL;
-using BelmeRa.Global;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 

@@ -4,7 +4,7 @@ namespace BLL.File
     using System.Collections.Generic;
     using System.Data.Common;
     using System.Linq;
-    using DAL.DALBase;
+    using static DAL.DALBase;
     using DAL.File;
     using BelmeRa.Model;
     using BelmeRa.Model.Import;
@@ -54,11 +54,11 @@ namespace BLL.File
                     {
                         // The stats, results and recent-imports order shown here is shared by most
                         // ImportFile cases below.
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillBankDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillBankDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     // The list returned by the DAL is added after the callback has filled the
                     // other entries.
@@ -68,11 +68,11 @@ namespace BLL.File
                     ImportResult = vImportDAL.ImportFile(vImportSC,
                         vReader =>
                         {
-                            mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                            mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("ResultDetails", this.FillBuyersDetailsSC(vReader));
+                            mContainer.Add("ResultDetails", FillBuyersDetailsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                            mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -81,55 +81,55 @@ namespace BLL.File
                     ImportResult = vImportDAL.ImportFile(vImportSC,
                         vReader =>
                         {
-                            mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                            mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("ResultDetails", this.FillDPU9DetailsSC(vReader));
+                            mContainer.Add("ResultDetails", FillDPU9DetailsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                            mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.DPMASTERFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillDpDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillDpDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.DPCDSLPOORDEMATACCFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillDPC2SC(vReader));
+                        mContainer.Add("ResultDetails", FillDPC2SC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                     case WindowType.POORDEMATACC:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillPoorDemat(vReader));
+                        mContainer.Add("ResultDetails", FillPoorDemat(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.POORDEMATISINWISE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillPoorDemat(vReader));
+                        mContainer.Add("ResultDetails", FillPoorDemat(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                             break;
@@ -140,11 +140,11 @@ namespace BLL.File
                         // POORDEMATBOWISE reads its statistics with FillImportNDSLISIN, not
                         // FillImportStatsSC. Its statistics result set therefore has a different
                         // shape from the other POORDEMAT cases.
-                        mContainer.Add("StatsDetails", this.FillImportNDSLISIN(vReader));
+                        mContainer.Add("StatsDetails", FillImportNDSLISIN(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillNSDLISINSC(vReader));
+                        mContainer.Add("ResultDetails", FillNSDLISINSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -155,11 +155,11 @@ namespace BLL.File
                         // The demat execution import returns results, then recent imports, then
                         // statistics. This is the reverse of the ImportFile order used by most
                         // cases above.
-                        mContainer.Add("ResultDetails", this.FillDEMATIMPORTSC(vReader));
+                        mContainer.Add("ResultDetails", FillDEMATIMPORTSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
 
                     });
                     mContainer.Add("ImportResult", ImportResult);
@@ -167,33 +167,33 @@ namespace BLL.File
                 case WindowType.DPTRANSACTIONRTAFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillRTADetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillRTADetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.DPMASTERDTLSRTAFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillNSDLMasterSC(vReader));
+                        mContainer.Add("ResultDetails", FillNSDLMasterSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.ISINHOLDINGDTLSRTAFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillISINDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillISINDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -204,11 +204,11 @@ namespace BLL.File
                         // The harmonized RTA files return results first and statistics last. The
                         // Fill calls must follow that order, not the stats-first order used by the
                         // non-harmonized cases.
-                        mContainer.Add("ResultDetails", this.FillISINDetailsHarmonizedSC(vReader));
+                        mContainer.Add("ResultDetails", FillISINDetailsHarmonizedSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -216,11 +216,11 @@ namespace BLL.File
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
 
-                        mContainer.Add("ResultDetails", this.FillSettlementDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillSettlementDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -228,22 +228,22 @@ namespace BLL.File
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
 
-                        mContainer.Add("ResultDetails", this.FillISINRateMastHarmonizedSC(vReader));
+                        mContainer.Add("ResultDetails", FillISINRateMastHarmonizedSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.MEMBERMASTERRTAFILEHARMONIZED:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillMemberMasterHarmonizedSC(vReader));
+                        mContainer.Add("ResultDetails", FillMemberMasterHarmonizedSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -251,11 +251,11 @@ namespace BLL.File
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
 
-                        mContainer.Add("ResultDetails", this.FillCorporateActionHarmonizedSC(vReader));
+                        mContainer.Add("ResultDetails", FillCorporateActionHarmonizedSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -267,85 +267,85 @@ namespace BLL.File
                          // Err2nd through Err38 in that order. Every set after the first is added
                          // under the same "ResultDetails" key, so they are distinguished only by
                          // the order they were added in. No statistics set is read on this path.
-                         mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                         mContainer.Add("RecentDetails", FillLatestImport(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClientMasterHarmonized(vReader));
+                         mContainer.Add("ResultDetails", FillImportClientMasterHarmonized(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr2nd(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr2nd(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr3(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr3(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr4(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr4(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr5(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr5(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr6(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr6(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr7(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr7(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr8(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr8(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr9(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr9(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr10(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr10(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr11(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr11(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr12(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr12(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr13(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr13(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr14(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr14(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr15(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr15(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr16(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr16(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr17(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr17(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr18(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr18(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr19(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr19(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr20(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr20(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr21(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr21(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr22(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr22(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr23(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr23(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr24(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr24(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr25(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr25(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr26(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr26(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr27(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr27(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr28(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr28(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr29(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr29(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr30(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr30(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr31(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr31(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr32(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr32(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr33(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr33(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr34(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr34(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr35(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr35(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr36(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr36(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr37(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr37(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr38(vReader));
+                         mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr38(vReader));
                          // The trailing NextResult moves past the last error set and reads nothing
                          // more.
                          vReader.NextResult();
@@ -358,11 +358,11 @@ namespace BLL.File
                     {
                         // The short client master reads just the first error set and files it
                         // under "ResultDetails".
-                        mContainer.Add("ResultDetails", this.FillImportClMstHarmonizedErr(vReader));
+                        mContainer.Add("ResultDetails", FillImportClMstHarmonizedErr(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -370,55 +370,55 @@ namespace BLL.File
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
 
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillISINSectorDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillISINSectorDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.CLOSINGRATERTAFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillClosingDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillClosingDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.EXCHANGEMASTERFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillExchangeDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillExchangeDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.SETTLEMENTMASTERFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillSettlementDetailsSC(vReader));
+                        mContainer.Add("ResultDetails", FillSettlementDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.DPCMDPACCFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillCMIDcd11SC(vReader));
+                        mContainer.Add("ResultDetails", FillCMIDcd11SC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -428,22 +428,22 @@ namespace BLL.File
                         // DPCMDPAREGFILE reads multi-file statistics even though it goes through
                         // ImportFile, so its first result set differs from the DPCMDPACCFILE case
                         // above it.
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillTempPOALinkSC(vReader));
+                        mContainer.Add("ResultDetails", FillTempPOALinkSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.DPCMNEWPOALINKFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillTempNewPOALinkSC(vReader));
+                        mContainer.Add("ResultDetails", FillTempNewPOALinkSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -456,72 +456,72 @@ namespace BLL.File
                         // ImportAllFiles returns 21 result sets in a fixed order: stats, recent
                         // imports, then one set per file kind down to holdings. Each Fill call has
                         // to stay in line with that sequence.
-                        mContainer.Add("StatsDetails", this.FillAllFilesImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillAllFilesImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillRecentImportSC(vReader));
+                        mContainer.Add("RecentDetails", FillRecentImportSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillBankDetailsSC(vReader));
+                        mContainer.Add(FillBankDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDpDetailsSC(vReader));
+                        mContainer.Add(FillDpDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillRTADetailsSC(vReader));
+                        mContainer.Add(FillRTADetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillISINDetailsSC(vReader));
+                        mContainer.Add(FillISINDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillIssuerSC(vReader));
+                        mContainer.Add(FillIssuerSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillExchangeDetailsSC(vReader));
+                        mContainer.Add(FillExchangeDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillSettlementDetailsSC(vReader));
+                        mContainer.Add(FillSettlementDetailsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillNSDLMasterSC(vReader));
+                        mContainer.Add(FillNSDLMasterSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillCMIDcd11SC(vReader));
+                        mContainer.Add(FillCMIDcd11SC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillCMIDdpa72SC(vReader));
+                        mContainer.Add(FillCMIDdpa72SC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillClosingDetailsSC(vReader));
+                        mContainer.Add(FillClosingDetailsSC(vReader));
                         vReader.NextResult();
                         // The key for this entry comes from vImportSC.DPS89 at run time, while the
                         // next one uses the literal "DPB9". Both are filled by
                         // FillTempAcctOpeningSC from consecutive result sets. The two sets can
                         // only be told apart by their keys.
-                        mContainer.Add(vImportSC.DPS89, this.FillTempAcctOpeningSC(vReader));
+                        mContainer.Add(vImportSC.DPS89, FillTempAcctOpeningSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("DPB9", this.FillTempAcctOpeningSC(vReader));
+                        mContainer.Add("DPB9", FillTempAcctOpeningSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillTempBsdaSC(vReader));
+                        mContainer.Add(FillTempBsdaSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillPinCodeSC(vReader));
+                        mContainer.Add(FillPinCodeSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillTempPOALinkSC(vReader));
+                        mContainer.Add(FillTempPOALinkSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillTempSMSAlertSC(vReader));
+                        mContainer.Add(FillTempSMSAlertSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillTransactionsSC(vReader));
+                        mContainer.Add(FillTransactionsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillHoldingsSC(vReader));
+                        mContainer.Add(FillHoldingsSC(vReader));
                     });
                     break;
                 case WindowType.CMDPACCOUNTFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                      {
-                         mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                         mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                          vReader.NextResult();
-                         mContainer.Add("ResultDetails", this.FillCMIDdpa7SC(vReader));
+                         mContainer.Add("ResultDetails", FillCMIDdpa7SC(vReader));
                          vReader.NextResult();
-                         mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                         mContainer.Add("RecentDetails", FillLatestImport(vReader));
                      });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.SMSALERTFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillTempSMSAlertSC(vReader));
+                        mContainer.Add("ResultDetails", FillTempSMSAlertSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -530,76 +530,76 @@ namespace BLL.File
                     // later code sees.
                     ImportResult = vImportDAL.ImportSlipBook(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillTempSlipBookSC(vReader));
+                        mContainer.Add("ResultDetails", FillTempSlipBookSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.BSDAFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillTempBsdaSC(vReader));
+                        mContainer.Add("ResultDetails", FillTempBsdaSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.BILLINGFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
                         // Only a file code of exactly "CASC" is read as CASC billing. Any other
                         // code, including null, is read as sign-off billing. Both readers take the
                         // same result-set position.
                         if (vImportSC.icfilecode == "CASC")
                         {
-                            mContainer.Add("ResultDetails", this.FillImportCASCBLNGSCC(vReader));
+                            mContainer.Add("ResultDetails", FillImportCASCBLNGSCC(vReader));
                         }
                         else
                         {
-                            mContainer.Add("ResultDetails", this.FillImportSIGNOFFBLNGSCC(vReader));
+                            mContainer.Add("ResultDetails", FillImportSIGNOFFBLNGSCC(vReader));
                         }
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.BSDABILLINGFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportBSDABLNGSCC(vReader));
+                        mContainer.Add("ResultDetails", FillImportBSDABLNGSCC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.PINCODEFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillPinCodeSC(vReader));
+                        mContainer.Add("ResultDetails", FillPinCodeSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.ISSUERMASTERFILE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillIssuerSC(vReader));
+                        mContainer.Add("ResultDetails", FillIssuerSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -610,11 +610,11 @@ namespace BLL.File
                 case WindowType.SETTLEMENTABSORDPATRANSACTIONS:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillUCCImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillUCCImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillUCCSegmrntSC(vReader));
+                        mContainer.Add("ResultDetails", FillUCCSegmrntSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     // From here on, several cases add ImportResult without a key, while earlier
                     // cases use the "ImportResult" key. The consumer has to handle both forms.
@@ -623,44 +623,44 @@ namespace BLL.File
                 case WindowType.CDASMISINGDATA:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillUCCImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillUCCImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillMelvonoMissingData(vReader));
+                        mContainer.Add("ResultDetails", FillMelvonoMissingData(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.CDSLFREEZE:
                     ImportResult = vImportDAL.ImportFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillTempCDSLFreezeUnfreezeDPE6SC(vReader));
+                        mContainer.Add("ResultDetails", FillTempCDSLFreezeUnfreezeDPE6SC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.DPMASTERSIGN:
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportDPH1(vReader));
+                        mContainer.Add("ResultDetails", FillImportDPH1(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.EDISREPORT:
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportEDISResponse(vReader));
+                        mContainer.Add("ResultDetails", FillImportEDISResponse(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -671,33 +671,33 @@ namespace BLL.File
                 case WindowType.UCCAPPLICATION://UCCAPPLICATION
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportDPH1(vReader));
+                        mContainer.Add("ResultDetails", FillImportDPH1(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.ClosureDP:
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportDPH1(vReader));
+                        mContainer.Add("ResultDetails", FillImportDPH1(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.ModifyDP:
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportDPH1(vReader));
+                        mContainer.Add("ResultDetails", FillImportDPH1(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -720,15 +720,15 @@ namespace BLL.File
                     // generated before ImportSignatures is called, so a failure there happens
                     // before any import.
                     ImportResult = vImportDAL.ImportSignatures(vImportSC.infirmnumber, vImportSC.NDPID, vImportSC.icdptype,
-                        vImportSC.NDPID == 16000L || vImportSC.NDPID == 33300L ? vImportSC.icimportfilename : (vPOASignature == "POA") ? this.GenerateFileForPOA() : this.GenerateFile(),
+                        vImportSC.NDPID == 16000L || vImportSC.NDPID == 33300L ? vImportSC.icimportfilename : (vPOASignature == "POA") ? GenerateFileForPOA() : GenerateFile(),
                         vReader =>
                         {
                             // This callback reads the signature rows before the statistics, so the
                             // procedure behind ImportSignatures must return its result sets in
                             // that order.
-                            var vResultDetails = this.FillSignaturesSC(vReader);
+                            var vResultDetails = FillSignaturesSC(vReader);
                             vReader.NextResult();
-                            var vStatsDetails = this.FillImportStatsSC(vReader);
+                            var vStatsDetails = FillImportStatsSC(vReader);
 
                             // The line counts come from the returned rows, not from the statistics
                             // result set. For example, 10 rows with 7 of them having CRECORDSTATUS
@@ -756,35 +756,35 @@ namespace BLL.File
                     // remain visible after the call.
                     ImportResult = vImportDAL.ImportTransactions(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillTransactionsSC(vReader));
+                        mContainer.Add("ResultDetails", FillTransactionsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
                         // The fourth result set, the credit transactions, is added without a key
                         // after the stats.
-                        mContainer.Add(this.FillDisplayCreadittransaction(vReader));
+                        mContainer.Add(FillDisplayCreadittransaction(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.ALLIMPORTFILE:
                     ImportResult = vImportDAL.ImportTransactions(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillTransactionsSC(vReader));
+                        mContainer.Add("ResultDetails", FillTransactionsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
                         // ALLIMPORTFILE reads six result sets: transactions, recent, stats, nil
                         // holdings, fresh holdings, then credit transactions. This is two more
                         // than TransactionFile, placed before the credit set.
-                        mContainer.Add(this.FillDisplayNillHolding(vReader));
+                        mContainer.Add(FillDisplayNillHolding(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayFreshHolding(vReader));
+                        mContainer.Add(FillDisplayFreshHolding(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayCreadittransaction(vReader));
+                        mContainer.Add(FillDisplayCreadittransaction(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -793,11 +793,11 @@ namespace BLL.File
                     {
                         // NBFCOLDFILE returns stats before recent imports, which is the reverse of
                         // the other ImportTransactions callers.
-                        mContainer.Add("ResultDetails", this.FillTransactionsSC(vReader));
+                        mContainer.Add("ResultDetails", FillTransactionsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -807,20 +807,20 @@ namespace BLL.File
                     // ImportType that vImportSC carries into ImportHolding.
                     ImportResult = vImportDAL.ImportHolding(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillHoldingsSC(vReader));
+                        mContainer.Add("ResultDetails", FillHoldingsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         // The second NextResult skips a whole result set between the statistics
                         // and the nil-holding rows, and nothing is read from it. Removing either
                         // call moves FillDisplayNillHolding and FillDisplayFreshHolding onto the
                         // wrong result sets.
                         vReader.NextResult();
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayNillHolding(vReader));
+                        mContainer.Add(FillDisplayNillHolding(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayFreshHolding(vReader));
+                        mContainer.Add(FillDisplayFreshHolding(vReader));
                     });
                     // vImportSC is passed by ref, so ImportHolding can set or replace it.
                     // LDUPDATERESULT must therefore be read after the call returns. It is appended
@@ -833,30 +833,30 @@ namespace BLL.File
                 case WindowType.HOLDINGHARMONISED:
                     ImportResult = vImportDAL.ImportHolding(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillHoldingsHarmonizedSC(vReader));
+                        mContainer.Add("ResultDetails", FillHoldingsHarmonizedSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayNillHolding(vReader));
+                        mContainer.Add(FillDisplayNillHolding(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayFreshHolding(vReader));
+                        mContainer.Add(FillDisplayFreshHolding(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.COMMON_HOLDING:
                     ImportResult = vImportDAL.ImportHolding(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillHoldingsHarmonizedSC(vReader));
+                        mContainer.Add("ResultDetails", FillHoldingsHarmonizedSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayNillHolding(vReader));
+                        mContainer.Add(FillDisplayNillHolding(vReader));
                         vReader.NextResult();
-                        mContainer.Add(this.FillDisplayFreshHolding(vReader));
+                        mContainer.Add(FillDisplayFreshHolding(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -866,11 +866,11 @@ namespace BLL.File
                     // is added for these window types.
                     vImportDAL.ImportBoDetails(ref vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillBoSC(vReader));
+                        mContainer.Add("ResultDetails", FillBoSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     break;
 
@@ -882,11 +882,11 @@ namespace BLL.File
                         // All three result sets are read into locals before anything is added. The
                         // extra NextResult after the recent imports advances past the last set
                         // read.
-                        var vStats = this.FillMultipleImportStatsSC(vReader);
+                        var vStats = FillMultipleImportStatsSC(vReader);
                         vReader.NextResult();
-                        var vTempAccounts = this.FillTempAcctOpeningSC(vReader);
+                        var vTempAccounts = FillTempAcctOpeningSC(vReader);
                         vReader.NextResult();
-                        var vRecentDetails = this.FillLatestImport(vReader);
+                        var vRecentDetails = FillLatestImport(vReader);
                         vReader.NextResult();
                         // Insertion order here is results, stats, then recent, which differs from
                         // the order the sets were read in. Consumers use the keys, not the order.
@@ -900,15 +900,15 @@ namespace BLL.File
                 case WindowType.ECSF_SCREEN:
                     ImportResult = vImportDAL.ImportNBFCFiles(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillPledgeNBFCSC(vReader));
+                        mContainer.Add("ResultDetails", FillPledgeNBFCSC(vReader));
                         vReader.NextResult();
                         // The type argument of NBFCRecentImport selects the row model for the
                         // recent-import set. PledgeNBFCSC is used here, and the unpledge and
                         // confiscation cases below use UnpledgeNBFCSC, NBFCUnpledgeSC and
                         // ConfiscateNBFCSC. The ImportType is also passed along for filtering.
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -919,22 +919,22 @@ namespace BLL.File
                         // For the margin, MTF and normal pledge paths, both the first and the
                         // second result sets are added under "StatsDetails". The pledge rows from
                         // the second set therefore share a key with the statistics.
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMARGINPledgeFromLD(vReader));
+                        mContainer.Add("StatsDetails", FillMARGINPledgeFromLD(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.MARGINUNPLEDGE:
                     ImportResult = vImportDAL.ImportMarginPledgeFromLDFiles(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMARGINUnPledgeFromLD(vReader));
+                        mContainer.Add("StatsDetails", FillMARGINUnPledgeFromLD(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -944,111 +944,111 @@ namespace BLL.File
                         // MARGINCONFISCATE reads one fewer result set than the other margin paths.
                         // Its first set is the confiscation rows, and the recent imports follow
                         // immediately after.
-                        mContainer.Add("StatsDetails", this.FillMARGINConfiscateFromLD(vReader));
+                        mContainer.Add("StatsDetails", FillMARGINConfiscateFromLD(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.MTFPLEDGECREATION:
                     ImportResult = vImportDAL.ImportMTFPledge(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMTFPLEDGE(vReader));
+                        mContainer.Add("StatsDetails", FillMTFPLEDGE(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.MTFUNPLEDGE:
                     ImportResult = vImportDAL.ImportMTFPledge(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMTFUnPledge(vReader));
+                        mContainer.Add("StatsDetails", FillMTFUnPledge(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.MTFCONFISCATE:
                     ImportResult = vImportDAL.ImportMTFPledge(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMTFConfiscate(vReader));
+                        mContainer.Add("StatsDetails", FillMTFConfiscate(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.NORMALPLEDGECREATION:
                     ImportResult = vImportDAL.ImportNormalPledge(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillNormalPLEDGE(vReader));
+                        mContainer.Add("StatsDetails", FillNormalPLEDGE(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.NORMALUNPLEDGE:
                     ImportResult = vImportDAL.ImportNormalPledge(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillNormalUnPledge(vReader));
+                        mContainer.Add("StatsDetails", FillNormalUnPledge(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.NORMALCONFISCATE:
                     ImportResult = vImportDAL.ImportNormalPledge(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillNormalConfiscate(vReader));
+                        mContainer.Add("StatsDetails", FillNormalConfiscate(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<PledgeNBFCSC>(vReader,vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.AUTO_UNPLEDGE:
                     ImportResult = vImportDAL.ImportNBFCFiles(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillAutoUnpledgeNBFCSC(vReader));
+                        mContainer.Add("ResultDetails", FillAutoUnpledgeNBFCSC(vReader));
                         vReader.NextResult();
                         // AUTO_UNPLEDGE uses UnpledgeNBFCSC, while UNPLEDGE below uses
                         // NBFCUnpledgeSC. These are different types, and they have to match what
                         // each procedure returns.
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<UnpledgeNBFCSC>(vReader, vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<UnpledgeNBFCSC>(vReader, vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.UNPLEDGE:
                     ImportResult = vImportDAL.ImportNBFCFiles(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillUnpledgeNBFCSC(vReader));
+                        mContainer.Add("ResultDetails", FillUnpledgeNBFCSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<NBFCUnpledgeSC>(vReader, vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<NBFCUnpledgeSC>(vReader, vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.SECURITYCONFISCATION:
                     ImportResult = vImportDAL.ImportNBFCFiles(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillConfiscateNBFCSC(vReader));
+                        mContainer.Add("ResultDetails", FillConfiscateNBFCSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.NBFCRecentImport<ConfiscateNBFCSC>(vReader, vImportSC.ImportType));
+                        mContainer.Add("RecentDetails", NBFCRecentImport<ConfiscateNBFCSC>(vReader, vImportSC.ImportType));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -1059,11 +1059,11 @@ namespace BLL.File
                     // transaction reader, so their responses must return transaction-shaped rows.
                     ImportResult = vImportDAL.ImportEasiestAndCommonResponse(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillTransactionsSC(vReader));
+                        mContainer.Add("ResultDetails", FillTransactionsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -1073,11 +1073,11 @@ namespace BLL.File
                     // statistics last.
                     ImportResult = vImportDAL.ImportPledgeUnpledgeData(vImportSC, vReader =>
                      {
-                         mContainer.Add("ResultDetails", this.FillPledgeUnpledgeSC(vReader));
+                         mContainer.Add("ResultDetails", FillPledgeUnpledgeSC(vReader));
                          vReader.NextResult();
-                         mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                         mContainer.Add("RecentDetails", FillLatestImport(vReader));
                          vReader.NextResult();
-                         mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                         mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                      });
                     mContainer.Add(ImportResult);
                     break;
@@ -1086,11 +1086,11 @@ namespace BLL.File
                     // method with identical readers and differ only in the ImportType they pass.
                     ImportResult = vImportDAL.ImportDormantTransactionsDPF7(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillDormantTransactionsDPF7(vReader));
+                        mContainer.Add("ResultDetails", FillDormantTransactionsDPF7(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -1098,11 +1098,11 @@ namespace BLL.File
                 case WindowType.SAVEDITTransactionFile:
                     ImportResult = vImportDAL.ImportDormantTransactionsDPF7(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillDormantTransactionsDPF7(vReader));
+                        mContainer.Add("ResultDetails", FillDormantTransactionsDPF7(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -1110,11 +1110,11 @@ namespace BLL.File
                 case WindowType.HoldingValuationDPJ9:
                     ImportResult = vImportDAL.ImportHoldingValuationDPJ9(vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillImportHoldingValuationDPJ9(vReader));
+                        mContainer.Add("ResultDetails", FillImportHoldingValuationDPJ9(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
@@ -1122,22 +1122,22 @@ namespace BLL.File
                 case WindowType.InstaBOIDsetup:
                     ImportResult = vImportDAL.ImportBoSetup(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportBoSetup(vReader));
+                        mContainer.Add("ResultDetails", FillImportBoSetup(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add(ImportResult);
                     break;
                 case WindowType.InstaEDISResponse:
                     ImportResult = vImportDAL.ImportBoSetup(vImportSC, vReader =>
                     {
-                        mContainer.Add("ResultDetails", this.FillImportBoSetupResponseHarmonized(vReader));
+                        mContainer.Add("ResultDetails", FillImportBoSetupResponseHarmonized(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         vReader.NextResult();
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                     });
 
                     mContainer.Add(ImportResult);
@@ -1148,22 +1148,22 @@ namespace BLL.File
                 case WindowType.FIUImportTransactionSettlement:
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportBSDAResponseDPI5(vReader));
+                        mContainer.Add("ResultDetails", FillImportBSDAResponseDPI5(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
                 case WindowType.FIUImportMasterResponse:
                     ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                     {
-                        mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                        mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportBOCloseResponseDPI1(vReader));
+                        mContainer.Add("ResultDetails", FillImportBOCloseResponseDPI1(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -1172,11 +1172,11 @@ namespace BLL.File
                     {
                         // The instant BO ID list reads its statistics with
                         // FillImportStatusInstaBo, not one of the shared stats readers.
-                        mContainer.Add("StatsDetails", this.FillImportStatusInstaBo(vReader));
+                        mContainer.Add("StatsDetails", FillImportStatusInstaBo(vReader));
                         vReader.NextResult();
-                        mContainer.Add("ResultDetails", this.FillImportInstaBOID(vReader));
+                        mContainer.Add("ResultDetails", FillImportInstaBOID(vReader));
                         vReader.NextResult();
-                        mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                        mContainer.Add("RecentDetails", FillLatestImport(vReader));
                     });
                     mContainer.Add("ImportResult", ImportResult);
                     break;
@@ -1186,11 +1186,11 @@ namespace BLL.File
                    // order.
                    ImportResult = vImportDAL.ImportFIUTransaction(vImportSC, vReader =>
                      {
-                         mContainer.Add("ResultDetails", this.FillFIUIMPORTSC(vReader));
+                         mContainer.Add("ResultDetails", FillFIUIMPORTSC(vReader));
                          vReader.NextResult();
-                         mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                         mContainer.Add("RecentDetails", FillLatestImport(vReader));
                          vReader.NextResult();
-                         mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                         mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
 
                      });
                     mContainer.Add("ImportResult", ImportResult);
@@ -1205,11 +1205,11 @@ namespace BLL.File
                     {
                         ImportResult = vImportDAL.ImportResponseFile(vImportSC, vReader =>
                         {
-                            mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                            mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("ResultDetails", this.FillImportDPH1(vReader));
+                            mContainer.Add("ResultDetails", FillImportDPH1(vReader));
                             vReader.NextResult();
-                            mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                            mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         });
                         mContainer.Add("ImportResult", ImportResult);
                     }
@@ -1220,11 +1220,11 @@ namespace BLL.File
                     {
                         ImportResult = vImportDAL.ImportEasiestAndCommonResponse(vImportSC, vReader =>
                         {
-                            mContainer.Add("StatsDetails", this.FillMultipleImportStatsSC(vReader));
+                            mContainer.Add("StatsDetails", FillMultipleImportStatsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("ResultDetails", this.FillTransactionsSC(vReader));
+                            mContainer.Add("ResultDetails", FillTransactionsSC(vReader));
                             vReader.NextResult();
-                            mContainer.Add("RecentDetails", this.FillLatestImport(vReader));
+                            mContainer.Add("RecentDetails", FillLatestImport(vReader));
                         });
                         mContainer.Add(ImportResult);
                     }

@@ -5,21 +5,18 @@ using System.Data.Common;
 using System.IO;
 using System.Linq;
 using System.Net;
-using DAL.DALBase;
+using static DAL.DALBase;
 using Ionic.Zip;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Import;
 using BelmeRa.Model.Reports;
-using BelmeRa.Model.Request;
-using BelmeRa.Model.Settings;
 using BelmeRa.Model.Transactions;
 
 namespace BLL.File
 {
     public sealed partial class ImportBLL
     {
-        private UserSC CurrUserObj { get; set; }
 
         public ServiceResponse ImportInstructionsData(InstructionsParamSC vInstructionsParamSC)
         {

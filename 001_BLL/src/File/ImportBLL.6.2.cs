@@ -8,12 +8,7 @@ using System.Text;
 
 using BelmeRa.DAL;
 using BelmeRa.Model;
-using BelmeRa.BLL;
 using BelmeRa.Model.Import;
-using EmailSms;
-using BelmeRa.Fee;
-using BelmeRa.BLL.BackOffice;
-using BLL.BackOffice;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using DAL.File;
 using BelmeRa.Model.Common;
 using BelmeRa.Model.Import;
-using BelmeRa.Model.Validation;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;

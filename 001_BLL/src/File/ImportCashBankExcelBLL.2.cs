@@ -3,7 +3,7 @@ using System.Linq;
 using BelmeRa.Model.Authentication;
 using DAL.File;
 using BelmeRa.Model;
-using DAL.DALBase;  
+using static DAL.DALBase;  
 using BelmeRa.Model.Import; 
 using System.Data.Common;
 

@@ -1,5 +1,5 @@
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.DAL.File;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

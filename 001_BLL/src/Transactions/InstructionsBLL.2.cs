@@ -755,7 +755,7 @@ namespace BLL.Transactions
             lcString = lcExchange + "Date : " + System.Convert.ToDateTime(DateTime.Today.ToString()).ToString("dd/MM/yyyy") + " Time : " + System.Convert.ToDateTime(DateTime.Now.ToString()).ToString("hh:mm:ss") + " Message : " + lcMessage;
 
             lcPath = (AppDomain.CurrentDomain.BaseDirectory) + @"\log\Err\MessageLog" + lcFileCode + System.Convert.ToDateTime(DateTime.Today.ToString()).ToString("ddMMyyyy") + ".log";
-            FileStream mFile = File.Open(lcPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
+            FileStream mFile = System.IO.File.Open(lcPath, FileMode.Append, FileAccess.Write, FileShare.ReadWrite);
             using (StreamWriter Writer = new StreamWriter(mFile))
             {
                 Writer.WriteLine(lcString);
