@@ -141,6 +141,7 @@ namespace BLL.File
                     if (mListBackOfficeOnlySC == null)
                         mListBackOfficeOnlySC = new List<CompareBillSC>();
 
+                    vReader.NextResult();
                     mListStampDutyFileSC = FillCDSLSTTransactionListSC(vReader, vCompareBillParamSC.CFILECODE);
                     if (mListStampDutyFileSC == null)
                         mListStampDutyFileSC = new List<CompareStampBillSC>();
@@ -150,10 +151,12 @@ namespace BLL.File
                     if (mListStampCdslFileSC == null)
                         mListStampCdslFileSC = new List<CompareStampBillSC>();
 
+                    vReader.NextResult();
                     mListTransMatchFileSC = FillTransactionListSC(vReader, vCompareBillParamSC.CFILECODE);
                     if (mListTransMatchFileSC == null)
                         mListTransMatchFileSC = new List<CompareBillSC>();
 
+                    vReader.NextResult();
                     mListTransUnmatchFileSC = FillTransactionListSC(vReader, vCompareBillParamSC.CFILECODE);
                     if (mListTransUnmatchFileSC == null)
                         mListTransUnmatchFileSC = new List<CompareBillSC>();
