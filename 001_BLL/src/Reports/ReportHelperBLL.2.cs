@@ -65,7 +65,7 @@ namespace BLL.Reports
                 fileName = string.Format("{0}logo.jpg", fileName);
 
                 bool IsExits = false;
-                if (File.Exists(fileName))
+                if (System.IO.File.Exists(fileName))
                 {
                     IsExits = true;
                 }
