@@ -53,11 +53,11 @@ namespace BLL.Reports
                 var vCDSLDPFilePath = GetReportFilePath(path, mstring[i].Substring(1, 16));
                 // The existing file is deleted first, so each page is written fresh instead of
                 // keeping older content.
-                if (File.Exists(vCDSLDPFilePath))
+                if (System.IO.File.Exists(vCDSLDPFilePath))
                 {
-                    File.Delete(vCDSLDPFilePath);
+                    System.IO.File.Delete(vCDSLDPFilePath);
                 }
-                File.WriteAllText(vCDSLDPFilePath, mstring[i].Substring(24));
+                System.IO.File.WriteAllText(vCDSLDPFilePath, mstring[i].Substring(24));
                 
             }
             // The caller always gets null back, whether files were written or not. Failures

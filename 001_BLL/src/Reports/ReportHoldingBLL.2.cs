@@ -739,7 +739,7 @@ namespace BLL.Reports
             {
                 string folder = lcFileLocation;
                 DataTable dt = new DataTable();
-                string[] readText = File.ReadAllLines(folder + lcDatFileName);
+                string[] readText = System.IO.File.ReadAllLines(folder + lcDatFileName);
 
                 // Field 2 of each line is the client id and field 9 is the file name. Blank lines
                 // are skipped, but any non-blank line with fewer than ten fields throws
