@@ -388,6 +388,37 @@ public sealed class UploadFileBLL
    
         }
 
+        /// <summary>
+        /// The text of a file in the upload location (a sent-mail log, say), read over FTP when
+        /// uploads go by FTP; empty when the file is not there.
+        /// </summary>
+        public string DownloadFIleByteRead(string vFileName)
+        {
+            if (BLLPathHelper.vUserSC.ISFTPUPLOAD)
+            {
+                FtpWebRequest request = GetFtpWebRequest(BLLPathHelper.DBUploadLocation + vFileName, WebRequestMethods.Ftp.DownloadFile);
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                    return streamReader.ReadToEnd();
+            }
+            CreateUserToken();
+            string vPath = Path.Combine(BLLPathHelper.DBUploadLocation, vFileName);
+            return File.Exists(vPath) ? File.ReadAllText(vPath) : string.Empty;
+        }
+
+        /// <summary>
+        /// Copies a file of the FTP upload location to vLocalPath on this machine.
+        /// </summary>
+        public void DownloadFIleInLocal(string vFileName, string vLocalPath)
+        {
+            FtpWebRequest request = GetFtpWebRequest(BLLPathHelper.DBUploadLocation + vFileName, WebRequestMethods.Ftp.DownloadFile);
+            Directory.CreateDirectory(Path.GetDirectoryName(vLocalPath));
+            using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+            using (Stream vSource = response.GetResponseStream())
+            using (FileStream vTarget = File.Create(vLocalPath))
+                vSource.CopyTo(vTarget);
+        }
+
         #endregion Methods
 
 

@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using DAL.AddOnUtility;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.Authentication;

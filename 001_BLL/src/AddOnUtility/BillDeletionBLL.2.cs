@@ -5,7 +5,7 @@ using BelmeRa.Model;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.Authentication;
 using DAL.AddOnUtility;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.AddOnUtility
 {

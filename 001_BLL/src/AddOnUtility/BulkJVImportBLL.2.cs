@@ -6,7 +6,7 @@ using DAL.AddOnUtility;
 using BelmeRa.Model;
 using BelmeRa.Model.AddOnUtility;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.Authentication;
 
 namespace BLL.AddOnUtility

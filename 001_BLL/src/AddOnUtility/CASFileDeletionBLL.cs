@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Collections.Generic;
 using System.Text;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.AddOnUtility;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.TransactionSetup;

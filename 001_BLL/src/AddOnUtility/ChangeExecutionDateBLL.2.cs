@@ -3,10 +3,9 @@ using System.Linq;
 using System.Text;
 using BelmeRa.Model;
 using BelmeRa.Model.AddOnUtility;
-using BelmeRa.Model.Billing;
 using System.Data.Common;
 using DAL.AddOnUtility;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.Authentication;
 
 namespace BLL.AddOnUtility

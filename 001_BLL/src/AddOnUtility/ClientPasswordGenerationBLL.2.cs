@@ -8,7 +8,7 @@ using System.Data;
 using BelmeRa.Model.AddOnUtility;
 using System.Data.Common;
 
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.AddOnUtility;
 using BelmeRa.Model.Reports;
 

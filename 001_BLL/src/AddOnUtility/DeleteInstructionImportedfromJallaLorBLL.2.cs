@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.AddOnUtility;
 using BelmeRa.Model.AddOnUtility;
 using System.Data.Common;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using DAL.DALBase;
+using static DAL.DALBase;
 using System.Data.Common;
 using BelmeRa.AddOnUtility;
 using BelmeRa.Model;

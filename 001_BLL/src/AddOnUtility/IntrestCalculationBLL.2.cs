@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Collections.Generic;
 using System.Text;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.TransactionSetup;
 using BelmeRa.Model.CommonSetup;

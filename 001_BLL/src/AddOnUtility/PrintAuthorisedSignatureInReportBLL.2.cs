@@ -7,8 +7,6 @@ using BelmeRa.DAL.AddOnUtility;
 using BelmeRa.Model;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.Authentication;
-using BLL.BLLComUtil;
-using BLL.EncApiUtility;
 
 namespace BLL.AddOnUtility
 {

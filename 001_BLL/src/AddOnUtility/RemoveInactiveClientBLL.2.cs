@@ -5,8 +5,6 @@ using System.Text;
 using DAL.AddOnUtility;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
-using BLL.BLLComUtil;
-using BLL.EncApiUtility;
 
 namespace BLL.AddOnUtility
 {

@@ -6,8 +6,6 @@ using DAL.AddOnUtility;
 using BelmeRa.Model;
 using BelmeRa.Model.AddOnUtility;
 using BelmeRa.Model.Authentication;
-using BLL.BLLComUtil;
-using BLL.EncApiUtility;
 
 namespace BLL.AddOnUtility
 {

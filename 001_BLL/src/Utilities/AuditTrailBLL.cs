@@ -6,12 +6,12 @@
  * null when it has no rows. The four lists always go into the container in the same order, with
  * nulls in the slots that were not read.
  */
-using Model;
+using BelmeRa.Model;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Utilities;
-using Model.Utilities;
-using Model.Authentication;
+using BelmeRa.Model.Utilities;
+using BelmeRa.Model.Authentication;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Linq;
@@ -63,21 +63,21 @@ namespace BLL.Utilities
             // values.
             mAuditTrailDAL.GetAuditTrail(vAuditTrailStruc, delegate(DbDataReader vReader)
             {
-                if (vOnload == AuditTrailFormStatus.ONLOAD)
+                if (vOnload == AuditTrailFormStatus.OnLoad)
                 {
                     mOptions = FillOptions(vReader);
                 }
-                else if (vOnload == AuditTrailFormStatus.ISGRIDFILLING)
+                else if (vOnload == AuditTrailFormStatus.OnRefresh)
                 {
                     // For grid filling, one NextResult moves past the option list to the second
-                    // result set. For example, ISGRIDFILLING yields a container of [null, audit
+                    // result set. For example, OnRefresh yields a container of [null, audit
                     // rows, null, null].
                     vReader.NextResult();
                     mAuditTrailSC = FillAuditDetails(vReader, vAuditTrailStruc.COPTION);
                 }
                 else
                 {
-                    // Any status other than ONLOAD and ISGRIDFILLING skips two result sets. It
+                    // Any status other than OnLoad and OnRefresh skips two result sets. It
                     // then reads the third as new values and the fourth as old values, which is
                     // why the fourth NextResult sits between the two fills.
                     vReader.NextResult();

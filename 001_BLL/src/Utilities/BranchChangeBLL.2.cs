@@ -4,7 +4,7 @@ using System.Linq;
 using System.Data.Common;
 using System.ServiceModel;
 using DAL.Utilities;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters;
 using BelmeRa.Model.Utilities;

@@ -1,7 +1,7 @@
 using System.Linq;
 using System.Data.Common;
 using DAL.Utilities;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Utilities;

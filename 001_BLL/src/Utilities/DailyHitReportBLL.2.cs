@@ -5,7 +5,7 @@ using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Utilities;
 using System.Collections.Generic;
 using BelmeRa.DAL.Utilities;
-using DAL.DALBase;
+using static DAL.DALBase;
 
 namespace BLL.Utilities
 {

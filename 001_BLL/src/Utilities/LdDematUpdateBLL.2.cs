@@ -6,7 +6,7 @@ using System.Runtime.Remoting.Messaging;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Utilities;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Utilities;
 
 namespace BLL.Utilities

@@ -1,5 +1,5 @@
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Utilities;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

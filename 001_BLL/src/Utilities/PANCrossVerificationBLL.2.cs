@@ -1,4 +1,4 @@
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Utilities;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

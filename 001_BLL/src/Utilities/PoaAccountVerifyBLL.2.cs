@@ -4,7 +4,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Text;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Utilities;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

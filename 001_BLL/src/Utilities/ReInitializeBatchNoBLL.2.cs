@@ -3,7 +3,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Text;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Utilities;
@@ -20,7 +20,7 @@ namespace BLL.Utilities
         }
 
         /// <summary>
-        /// New mode returns the batch numbers as combo-box items. View mode returns rows shaped by
+        /// On load returns the batch numbers as combo-box items. On batch selection returns rows shaped by
         /// ICOPTION. Any other status adds nothing, so the container goes back empty.
         /// </summary>
         public ServiceResponse GetInitBatchDetails(InitializeBatchNoSC vInitBatchNoParam, FormStatus vStatus)
@@ -33,7 +33,7 @@ namespace BLL.Utilities
             DAL.Utilities.ReinitializeBatchNoDAL ReInitBatchNopBLLObj = new DAL.Utilities.ReinitializeBatchNoDAL(this.CurrUserObj);
             ReInitBatchNopBLLObj.GetInitBatchDetails(vInitBatchNoParam, delegate(DbDataReader vReader)
                 {
-                    if (vStatus == FormStatus.New)
+                    if (vStatus == FormStatus.OnLoad)
                     {
                         ComboBoxSource mComboboxSource = null;
                         // Batch numbers are only read when rows exist. No rows, or a fill that
@@ -46,7 +46,7 @@ namespace BLL.Utilities
                         if (mComboboxSource == null || mComboboxSource.Count == 0) DALException.SendMessage("No Batch Number Found");
                         mListContainerObj.AddCollection(mComboboxSource);
                     }
-                    else if (vStatus == FormStatus.View)
+                    else if (vStatus == FormStatus.OnBatchSelection)
                     {
                         // ICOPTION is compared case-sensitively with exact literals. Any value
                         // other than "COMMON" or "Buyers Details" falls through to the BO upload

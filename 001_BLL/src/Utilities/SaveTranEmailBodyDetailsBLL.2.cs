@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Data.Common;
-using DAL.DALBase;
+using static DAL.DALBase;
 using BelmeRa.DAL.Utilities;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;

@@ -1,6 +1,6 @@
 using BLL.Authentication;
 using DAL;
-using DAL.DALBase;
+using static DAL.DALBase;
 using DAL.Utilities;
 using Ionic.Zip;
 using BelmeRa.Model;
@@ -116,7 +116,7 @@ namespace BLL.Utilities
                 {
                     // One set of SMTP settings is read once and shared by both the branch client
                     // and the family client below.
-                    BelmeRa.Model.Helpers.SmtpSetting smtp = new UserBLL(CurrUserObj).GetSmtpDetails(null);
+                    BelmeRa.Model.SmtpSetting smtp = new UserBLL(CurrUserObj).GetSmtpDetails(null);
                     _EmailBody = vSendMailData.CNOTES1;
                     using (SmtpClient vSmtpClient = new SmtpClient(smtp.CHOSTNAME, smtp.NPORTNO))
                     {
@@ -228,7 +228,7 @@ namespace BLL.Utilities
                 // to the address list found under that id in param.
                 if (ZipFiles(ds))
                 {
-                    BelmeRa.Model.Helpers.SmtpSetting smtp = new UserBLL(CurrUserObj).GetSmtpDetails(null);
+                    BelmeRa.Model.SmtpSetting smtp = new UserBLL(CurrUserObj).GetSmtpDetails(null);
                     _EmailBody = vSendMailData.CNOTES1;
                     using (SmtpClient vSmtpClient = new SmtpClient(smtp.CHOSTNAME, smtp.NPORTNO))
                     {

@@ -4,16 +4,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using BelmeRa.Model.Utilities;
-using BelmeRa.Model.Reporting;
 using DAL;
 using System.Data;
 using System.Data.Common;
 using DAL.Utilities;
 using BelmeRa.Model;
-using BelmeRa.Utilities;
 using BelmeRa.Model.Authentication;
-using DAL.DALBase;
-using BelmeRa.Interface;
+using static DAL.DALBase;
 
 namespace BLL.Utilities
 {

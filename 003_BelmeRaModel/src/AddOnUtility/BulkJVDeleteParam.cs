@@ -7,7 +7,7 @@ namespace BelmeRa.Model.AddOnUtility
 {
     public class BulkJVDeleteParam : ModelBase<BulkJVDeleteParam>
     {
-        private string _IMPORTTYPE; public string IMPORTTYPE { get { return _IMPORTTYPE; } set { SetValue(ref _IMPORTTYPE, value, nameof(IMPORTTYPE)); } }
+        private Enumeration.ImportType _IMPORTTYPE; public Enumeration.ImportType IMPORTTYPE { get { return _IMPORTTYPE; } set { SetValue(ref _IMPORTTYPE, value, nameof(IMPORTTYPE)); } }
         private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private string _COPTION; public string COPTION { get { return _COPTION; } set { SetValue(ref _COPTION, value, nameof(COPTION)); } }
         private string _CFINYEAR; public string CFINYEAR { get { return _CFINYEAR; } set { SetValue(ref _CFINYEAR, value, nameof(CFINYEAR)); } }

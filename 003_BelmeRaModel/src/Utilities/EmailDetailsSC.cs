@@ -17,5 +17,7 @@ namespace BelmeRa.Model.Utilities
         private DateTime _DEXECDATE; public DateTime DEXECDATE { get { return _DEXECDATE; } set { SetValue(ref _DEXECDATE, value, nameof(DEXECDATE)); } }
         private int _ntransfercode; public int ntransfercode { get { return _ntransfercode; } set { SetValue(ref _ntransfercode, value, nameof(ntransfercode)); } }
         private string _cdescription; public string cdescription { get { return _cdescription; } set { SetValue(ref _cdescription, value, nameof(cdescription)); } }
+        private string _CSERIALNO; public string CSERIALNO { get { return _CSERIALNO; } set { SetValue(ref _CSERIALNO, value, nameof(CSERIALNO)); } }
+        private string _CSETTLEMENTTYPE; public string CSETTLEMENTTYPE { get { return _CSETTLEMENTTYPE; } set { SetValue(ref _CSETTLEMENTTYPE, value, nameof(CSETTLEMENTTYPE)); } }
     }
 }

@@ -10,7 +10,7 @@ namespace BelmeRa.Model.Utilities
     {
         private string _CBCODE; public string CBCODE { get { return _CBCODE; } set { SetValue(ref _CBCODE, value, nameof(CBCODE)); } }
         private string _CBDESC; public string CBDESC { get { return _CBDESC; } set { SetValue(ref _CBDESC, value, nameof(CBDESC)); } }
-        private int _NDPID; public int NDPID { get { return _NDPID; } set { SetValue(ref _NDPID, value, nameof(NDPID)); } }
+        private long _NDPID; public long NDPID { get { return _NDPID; } set { SetValue(ref _NDPID, value, nameof(NDPID)); } }
         private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private string _LASTNUMBER; public string LASTNUMBER { get { return _LASTNUMBER; } set { SetValue(ref _LASTNUMBER, value, nameof(LASTNUMBER)); } }
         private string _SERIESDESC; public string SERIESDESC { get { return _SERIESDESC; } set { SetValue(ref _SERIESDESC, value, nameof(SERIESDESC)); } }

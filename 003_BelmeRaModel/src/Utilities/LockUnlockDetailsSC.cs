@@ -8,7 +8,7 @@ namespace BelmeRa.Model.Utilities
 {
     public class LockUnlockDetailsSC : ModelBase<LockUnlockDetailsSC>
     {
-        private int _NDPID; public int NDPID { get { return _NDPID; } set { SetValue(ref _NDPID, value, nameof(NDPID)); } }
+        private long _NDPID; public long NDPID { get { return _NDPID; } set { SetValue(ref _NDPID, value, nameof(NDPID)); } }
         private int _NFIRMNUMBER; public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
         private DateTime? _TRANSACTIONDATE; public DateTime? TRANSACTIONDATE { get { return _TRANSACTIONDATE; } set { SetValue(ref _TRANSACTIONDATE, value, nameof(TRANSACTIONDATE)); } }
         private DateTime? _HOLDINGDATE; public DateTime? HOLDINGDATE { get { return _HOLDINGDATE; } set { SetValue(ref _HOLDINGDATE, value, nameof(HOLDINGDATE)); } }

@@ -16,9 +16,11 @@ namespace BelmeRa.Model.Utilities
         private string _CPHONENOCAPTION; public string CPHONENOCAPTION { get { return _CPHONENOCAPTION; } set { SetValue(ref _CPHONENOCAPTION, value, nameof(CPHONENOCAPTION)); } }
         private string _CTEXTCAPTION; public string CTEXTCAPTION { get { return _CTEXTCAPTION; } set { SetValue(ref _CTEXTCAPTION, value, nameof(CTEXTCAPTION)); } }
         private string _CMESSAGESENDER; public string CMESSAGESENDER { get { return _CMESSAGESENDER; } set { SetValue(ref _CMESSAGESENDER, value, nameof(CMESSAGESENDER)); } }
-        private string _NFEEDID; public string NFEEDID { get { return _NFEEDID; } set { SetValue(ref _NFEEDID, value, nameof(NFEEDID)); } }
+        private int _NFEEDID; public int NFEEDID { get { return _NFEEDID; } set { SetValue(ref _NFEEDID, value, nameof(NFEEDID)); } }
         private long _NDPID; public long NDPID { get { return _NDPID; } set { SetValue(ref _NDPID, value, nameof(NDPID)); } }
         private string _CDPNAME; public string CDPNAME { get { return _CDPNAME; } set { SetValue(ref _CDPNAME, value, nameof(CDPNAME)); } }
         private string _DTODATE; public string DTODATE { get { return _DTODATE; } set { SetValue(ref _DTODATE, value, nameof(DTODATE)); } }
+        private string _CFLASHSMSCAPTION; public string CFLASHSMSCAPTION { get { return _CFLASHSMSCAPTION; } set { SetValue(ref _CFLASHSMSCAPTION, value, nameof(CFLASHSMSCAPTION)); } }
+        private string _CFLASHSMS; public string CFLASHSMS { get { return _CFLASHSMS; } set { SetValue(ref _CFLASHSMS, value, nameof(CFLASHSMS)); } }
     }
 }

@@ -22,5 +22,19 @@ namespace BelmeRa.Model.Utilities
         private DateTime _DDATEOFBIRTH; public DateTime DDATEOFBIRTH { get { return _DDATEOFBIRTH; } set { SetValue(ref _DDATEOFBIRTH, value, nameof(DDATEOFBIRTH)); } }
         private DateTime _DEXECDATE; public DateTime DEXECDATE { get { return _DEXECDATE; } set { SetValue(ref _DEXECDATE, value, nameof(DEXECDATE)); } }
         private DateTime _DSTARTTRANSACTIONDATE; public DateTime DSTARTTRANSACTIONDATE { get { return _DSTARTTRANSACTIONDATE; } set { SetValue(ref _DSTARTTRANSACTIONDATE, value, nameof(DSTARTTRANSACTIONDATE)); } }
+        private string _CBONAME; public string CBONAME { get { return _CBONAME; } set { SetValue(ref _CBONAME, value, nameof(CBONAME)); } }
+        private string _CMOBILENODETAIL; public string CMOBILENODETAIL { get { return _CMOBILENODETAIL; } set { SetValue(ref _CMOBILENODETAIL, value, nameof(CMOBILENODETAIL)); } }
+        private string _CSMSSTATUS; public string CSMSSTATUS { get { return _CSMSSTATUS; } set { SetValue(ref _CSMSSTATUS, value, nameof(CSMSSTATUS)); } }
+        private string _CSMSRESPONSE; public string CSMSRESPONSE { get { return _CSMSRESPONSE; } set { SetValue(ref _CSMSRESPONSE, value, nameof(CSMSRESPONSE)); } }
+        private DateTime _DSENTDATE; public DateTime DSENTDATE { get { return _DSENTDATE; } set { SetValue(ref _DSENTDATE, value, nameof(DSENTDATE)); } }
+        private string _CSENDBY; public string CSENDBY { get { return _CSENDBY; } set { SetValue(ref _CSENDBY, value, nameof(CSENDBY)); } }
+        private DateTime _DACOPENEDDATE; public DateTime DACOPENEDDATE { get { return _DACOPENEDDATE; } set { SetValue(ref _DACOPENEDDATE, value, nameof(DACOPENEDDATE)); } }
+        private string _CSETTLEMENTTYPE; public string CSETTLEMENTTYPE { get { return _CSETTLEMENTTYPE; } set { SetValue(ref _CSETTLEMENTTYPE, value, nameof(CSETTLEMENTTYPE)); } }
+        private DateTime _DENDTRANSACTIONDATE; public DateTime DENDTRANSACTIONDATE { get { return _DENDTRANSACTIONDATE; } set { SetValue(ref _DENDTRANSACTIONDATE, value, nameof(DENDTRANSACTIONDATE)); } }
+        private double _NBILLAMOUNT; public double NBILLAMOUNT { get { return _NBILLAMOUNT; } set { SetValue(ref _NBILLAMOUNT, value, nameof(NBILLAMOUNT)); } }
+        private DateTime _DTRANSACTIONDATE; public DateTime DTRANSACTIONDATE { get { return _DTRANSACTIONDATE; } set { SetValue(ref _DTRANSACTIONDATE, value, nameof(DTRANSACTIONDATE)); } }
+        private string _CISINCODE; public string CISINCODE { get { return _CISINCODE; } set { SetValue(ref _CISINCODE, value, nameof(CISINCODE)); } }
+        private DateTime _DCASHBANKDATE; public DateTime DCASHBANKDATE { get { return _DCASHBANKDATE; } set { SetValue(ref _DCASHBANKDATE, value, nameof(DCASHBANKDATE)); } }
+        private string _CRECEIPTCHEQUENO; public string CRECEIPTCHEQUENO { get { return _CRECEIPTCHEQUENO; } set { SetValue(ref _CRECEIPTCHEQUENO, value, nameof(CRECEIPTCHEQUENO)); } }
     }
 }
