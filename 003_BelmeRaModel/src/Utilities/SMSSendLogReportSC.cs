@@ -1,7 +1,7 @@
 /*
  * The firm's SMS gateway and what goes with a batch of messages: the provider number, its link and
  * the captions and values of the user id, password, phone number and text parameters, the sender,
- * feed id, the DP (id and name) and the date up to which balances are given.
+ * flash-SMS caption and value, feed id, the DP (id and name) and the date up to which balances are given.
  */
 namespace BelmeRa.Model.Utilities
 {
