@@ -65,6 +65,7 @@ namespace BelmeRa.Tests.BLL.Utilities
                 string vStatusLog = File.ReadAllText(Directory.GetFiles(vFolder.Path, "*Emailstatus*").Single());
                 Assert.StartsWith(Client + "|BoId|", vStatusLog);
                 Assert.Contains("asha@contoso.example", vStatusLog);
+                Assert.DoesNotContain("System.Net.Mail.SmtpClient", vStatusLog);
                 Assert.DoesNotContain(Directory.GetFiles(AppDomain.CurrentDomain.BaseDirectory), f => f.EndsWith(Client + ".zip"));
                 Assert.Equal("01/04/2026", Sent("Sp_sendemailnew")["Idstartdate"]);
                 Assert.StartsWith("Emailstatus", (string)Sent("sp_Wpfemail")["icfilename"]);
