@@ -394,6 +394,24 @@ public sealed class UploadFileBLL
         }
 
         /// <summary>
+        /// The text of a file in the upload location (a sent-mail log, say), read over FTP when
+        /// uploads go by FTP; empty when the file is not there.
+        /// </summary>
+        public string DownloadFIleByteRead(string vFileName)
+        {
+            if (BLLPathHelper.vUserSC.ISFTPUPLOAD)
+            {
+                FtpWebRequest request = GetFtpWebRequest(BLLPathHelper.DBUploadLocation + vFileName, WebRequestMethods.Ftp.DownloadFile);
+                using (FtpWebResponse response = (FtpWebResponse)request.GetResponse())
+                using (StreamReader streamReader = new StreamReader(response.GetResponseStream()))
+                    return streamReader.ReadToEnd();
+            }
+            CreateUserToken();
+            string vPath = Path.Combine(BLLPathHelper.DBUploadLocation, vFileName);
+            return System.IO.File.Exists(vPath) ? System.IO.File.ReadAllText(vPath) : string.Empty;
+        }
+
+        /// <summary>
         /// Copies the file vFileName of the FTP upload location to vLocalPath on this machine.
         /// </summary>
         public void DownloadFIleInLocal(string vFileName, string vLocalPath)
