@@ -44,6 +44,13 @@ namespace BelmeRa.Model.Reports
         Data,
         TemplatePreview,
         PreviewAndDigitalSignatureGenerate,
+        XLS,
+        CSV,
+        EXCEL,
+        Browser,
+        ExcelXSLX,
+        structuredplain,
+        structuredxml,
         TEXT,
         Text,
         RDLC,
@@ -52,9 +59,16 @@ namespace BelmeRa.Model.Reports
         DATASET,
         UNSPECIFIED,
         CrystalViewer,
-        EXCEL,
         PRINT,
         EMAIL,
-        Printer
+        Printer,
+        SMS,
+        EXCELNOEXPRESS,
+        XML,
+        XBRL,
+        Spreadsheet,
+        View,
+        MS_Excel,
+        OutputDirect
     }
 }
