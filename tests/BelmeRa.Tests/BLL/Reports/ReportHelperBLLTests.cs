@@ -1,0 +1,49 @@
+using System;
+using System.Data;
+using System.IO;
+using BLL;
+using BLL.Reports;
+using Xunit;
+using static BelmeRa.Tests.BLL.TestSupport;
+
+namespace BelmeRa.Tests.BLL.Reports
+{
+    public class ReportHelperBLLTests : IDisposable
+    {
+        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-rpt-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
+        private readonly string mTempReportLocation = BLLPathHelper.TempReportLocation;
+
+        public ReportHelperBLLTests()
+        {
+            BLLPathHelper.TempReportLocation = mFolder;
+        }
+
+        public void Dispose()
+        {
+            BLLPathHelper.TempReportLocation = mTempReportLocation;
+            if (Directory.Exists(mFolder))
+                Directory.Delete(mFolder, true);
+        }
+
+        [Fact]
+        public void CreateReportWritesTheReportDataWithItsSchemaAndDeleteFilesRemovesIt()
+        {
+            DataSet vReport = new DataSet("Report");
+            vReport.Tables.Add(Table("CCLIENTBOID,NQUANTITY", Row("1201090000000011", 25.5)));
+            vReport.Tables[0].TableName = "TblHolding";
+
+            string vName = ReportHelperBLL.CreateReport(vReport, "holding_1");
+
+            Assert.Equal("holding_1", vName);
+            string vFile = Assert.Single(Directory.GetFiles(mFolder));
+            DataSet vRead = new DataSet();
+            using (FileStream vStream = File.OpenRead(vFile))
+                vRead.ReadXml(vStream);
+            Assert.Equal(typeof(double), vRead.Tables["TblHolding"].Columns["NQUANTITY"].DataType);
+            Assert.Equal(25.5, vRead.Tables["TblHolding"].Rows[0]["NQUANTITY"]);
+
+            Assert.True(new ReportHelperBLL().DeleteFiles("other|holding_1"));
+            Assert.Empty(Directory.GetFiles(mFolder));
+        }
+    }
+}
