@@ -2,8 +2,8 @@
  * One client's global bill: the bill and holding client ids and firms, the client's identity,
  * address, contact, PAN, status and category, the transaction window, the previous, paid, other and
  * bill balances (as numbers and as printed Dr/Cr text), and the lists its bill prints:
- * transactions, first-page fees, charged transactions, holdings, ledger, bill summary and
- * accounting information.
+ * transactions, first-page fees, charged transactions, holdings, ledger, bill summary,
+ * stamp duty and accounting information.
  */
 using System.Collections.Generic;
 

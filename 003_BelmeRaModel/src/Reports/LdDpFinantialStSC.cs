@@ -1,5 +1,5 @@
 /*
- * One line of the DP client's financial statement against the back-office ledger: opening balance, receipts, payments and journal amounts.
+ * One line of the DP client's financial statement against the back-office ledger: opening balance, receipts, payments and journal amounts; as the request, the firm, period, financial year and whether totals a client are asked for.
  */
 using System;
 

@@ -1,5 +1,5 @@
 /*
- * Filters of the slip book (cheque book) reports; the report base filters are all they need.
+ * Filters of the slip book (cheque book) reports: the report base filters and whether destroyed slips count in the inventory balance.
  */
 namespace BelmeRa.Model.Reports
 {

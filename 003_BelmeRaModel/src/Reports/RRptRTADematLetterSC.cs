@@ -1,5 +1,5 @@
 /*
- * Filters of the RTA demat letters: DRN range, RTA list and sort choices, and the setup-date or pending-period selection.
+ * Filters of the RTA demat letters: DRN range, RTA list and sort choices, the setup-date or pending-period selection, and whether letters go ISIN-wise or RTA-wise.
  */
 using System;
 

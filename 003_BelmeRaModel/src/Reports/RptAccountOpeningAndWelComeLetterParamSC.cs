@@ -1,5 +1,5 @@
 /*
- * Filters of the account opening and welcome letters: client status, whether held POA accounts are included and whether the modify date is used.
+ * Filters of the account opening and welcome letters: client status, whether held POA accounts are included, whether the modify date is used, and the enclosures the letter lists (slips, agreement, POA, DRF, password).
  */
 namespace BelmeRa.Model.Reports
 {
