@@ -87,8 +87,8 @@ namespace BLL.Utilities
             }
             // Today's status log is deleted first. WriteEmailMailLog only appends, so without this
             // step a second run on the same day would mix its lines with the earlier run's lines.
-            if ((File.Exists(Path.Combine(logpath, filename))))
-            { File.Delete(Path.Combine(logpath, filename)); }
+            if ((System.IO.File.Exists(Path.Combine(logpath, filename))))
+            { System.IO.File.Delete(Path.Combine(logpath, filename)); }
             ListContainer vcontainer = null;
             if (vSendEmailData.COPTION == "SendEmailBranch")
             {

@@ -31,8 +31,8 @@ namespace BLL.Reports.Main_Reports
         }
 
         /// <summary>
-        /// Serves two screens. When _WindowType equals the breakup report module id, the breakup
-        /// query and mapper are used. Any other value, not only the refund screen's id, takes the
+        /// Serves two screens. When _WindowType is the breakup report (ReportRemissierBreakUp), the breakup
+        /// query and mapper are used. Any other value, not only the refund screen's, takes the
         /// refund path.
         /// </summary>
         public ServiceResponse GetDataforRemissierBreakupReport(ReportRemissierParamSC vReportRemissierParamSC)
@@ -47,7 +47,7 @@ namespace BLL.Reports.Main_Reports
             // The breakup query receives the whole parameter object, while the refund query
             // receives only the firm, the date range and CFROMCODE, so other filters on the object
             // do not reach it.
-            if (vReportRemissierParamSC._WindowType == (int)ModuleIdentifier.mdlmFUTrxRegRemRemissierBreakupReport)
+            if (vReportRemissierParamSC._WindowType == WindowType.ReportRemissierBreakUp)
                 dtblReport = new ReportRemissierDAL(CurrUserObj).GetDataforRemissierBreakupReport(vReportRemissierParamSC);
             else dtblReport = new ReportRemissierDAL(CurrUserObj).GetDataforRemissierRefund(vReportRemissierParamSC.NFIRMNUMBER, vReportRemissierParamSC.DFROMDATE,
                     vReportRemissierParamSC.DTODATE, vReportRemissierParamSC.CFROMCODE);
@@ -56,7 +56,7 @@ namespace BLL.Reports.Main_Reports
 
             // This test repeats the one above; both must keep the same condition, or rows from one
             // query would be mapped with the other query's column layout.
-            if (vReportRemissierParamSC._WindowType == (int)ModuleIdentifier.mdlmFUTrxRegRemRemissierBreakupReport)
+            if (vReportRemissierParamSC._WindowType == WindowType.ReportRemissierBreakUp)
             {
                 lstRemBreakSC = FillReportRemissierBreakSC(dtblReport);
                 LstCont.Add(lstRemBreakSC);
