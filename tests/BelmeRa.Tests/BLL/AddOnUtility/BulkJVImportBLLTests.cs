@@ -20,7 +20,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
         {
             using (UploadFolder vFolder = new UploadFolder())
             {
-                File.WriteAllText(Path.Combine(vFolder.Path, "jv0430.csv"), "30/04/2026,C001,D,120.25,Interest\n30/04/2026,C999,C,120.25,Interest\n");
+                File.WriteAllText(Path.Combine(vFolder.Folder, "jv0430.csv"), "30/04/2026,C001,D,120.25,Interest\n30/04/2026,C999,C,120.25,Interest\n");
                 OracleStandIn.Reset();
                 OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
                 OracleStandIn.Answer("dpcdsl.pk_cashbankjournal.sp_bulkjvimport", Table(Columns,
@@ -29,7 +29,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
                     .Out("ocresult", "OK 1 of 2 imported");
 
                 ListContainer vReply = Unpack<ListContainer>(new BulkJVImportBLL(vFolder.User).ImportJVFile("JV", "10", "MULTI",
-                    new BulkJVImportParam { NFIRMNUMBER = 1, CIMPORTFILENAME = "jv0430.csv", CFILEDIRECTORY = vFolder.Path, CFINYEAR = "2026-2027" }));
+                    new BulkJVImportParam { NFIRMNUMBER = 1, CIMPORTFILENAME = "jv0430.csv", CFILEDIRECTORY = vFolder.Folder, CFINYEAR = "2026-2027" }));
 
                 List<BulkJVImportSC> vLines = (List<BulkJVImportSC>)vReply[0];
                 Assert.Equal(new[] { "U", "S" }, vLines.Select(l => l.CSTATUS));
@@ -39,7 +39,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
                 LoggedCommand vCall = Sent("sp_bulkjvimport");
                 Assert.Equal("jv0430.csv", vCall["icimportfilename"]);
                 Assert.Equal("10", vCall["ijvnumber"]);
-                Assert.Equal(vFolder.Path, vCall["icfiledirectory"]);
+                Assert.Equal(vFolder.Folder, vCall["icfiledirectory"]);
             }
         }
 

@@ -14,7 +14,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
         {
             using (UploadFolder vFolder = new UploadFolder())
             {
-                string vImages = Path.Combine(vFolder.Path, "sign") + Path.DirectorySeparatorChar;
+                string vImages = Path.Combine(vFolder.Folder, "sign") + Path.DirectorySeparatorChar;
                 vFolder.User.CUploadPathAuthSignImg = vImages;
                 OracleStandIn.Reset();
                 OracleStandIn.Answer("dpcdsl.pk_authorisedsignatory.sp_setreportsignature").Out("ocresult", "OK Saved");
@@ -24,7 +24,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
 
                 Assert.Equal("Saved", vResult);
                 Assert.Equal(new byte[] { 0xFF, 0xD8, 0x01 }, File.ReadAllBytes(Path.Combine(vImages, "1_sign.jpg")));
-                Assert.StartsWith("4,Y\n5,N", File.ReadAllText(Assert.Single(Directory.GetFiles(vFolder.Path))));
+                Assert.StartsWith("4,Y\n5,N", File.ReadAllText(Assert.Single(Directory.GetFiles(vFolder.Folder))));
                 LoggedCommand vCall = Sent("sp_setreportsignature");
                 Assert.Equal("Y", vCall["icscan"]);
                 Assert.Equal("R. MEHTA", vCall["icauthorsiedsignatory"]);

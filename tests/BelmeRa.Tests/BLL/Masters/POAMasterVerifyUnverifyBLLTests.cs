@@ -35,7 +35,7 @@ namespace BelmeRa.Tests.BLL.Masters
         [Fact]
         public void SavePOAVerifyUnverifyIsRefusedToAUserWithoutTheRole()
         {
-            using (new Transactions.UploadFolder())
+            using (new UploadFolder())
             {
                 OracleStandIn.Reset();
                 OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(0)));

@@ -1,9 +1,6 @@
 using System;
 using System.Data;
-using System.IO;
 using System.Linq;
-using BelmeRa.Model.Authentication;
-using BLL;
 
 namespace BelmeRa.Tests.BLL.Transactions
 {
@@ -35,43 +32,6 @@ namespace BelmeRa.Tests.BLL.Transactions
                 vTable.Rows.Add(vNew);
             }
             return vTable;
-        }
-    }
-
-    /// <summary>
-    /// The user's upload folders for one test, under the temporary folder and deleted after: the
-    /// saves write what the screen sent there (UploadFileBLL.GenerateCSVFile) and hand the file's
-    /// name to the procedure; scanned instructions go to its Instructions folder.
-    /// </summary>
-    internal sealed class UploadFolder : IDisposable
-    {
-        private readonly UserSC mPathUser = BLLPathHelper.vUserSC;
-        private readonly UserSC mCurrentUser = BelmeRa.User.Current;
-        public readonly string Folder = Path.Combine(Path.GetTempPath(), "belmera-trans-" + Guid.NewGuid().ToString("N"));
-
-        public UploadFolder()
-        {
-            UserSC vUser = TestSupport.User();
-            // GenerateCSVFile joins folder and name with a backslash; the closing separator keeps
-            // the file inside the folder where that is not a separator.
-            vUser.CUploadPath = Folder + Path.DirectorySeparatorChar;
-            vUser.CUploadPathInstruction = Path.Combine(Folder, "Instructions");
-            BLLPathHelper.vUserSC = vUser;
-            BelmeRa.User.Current = vUser;
-        }
-
-        /// <summary>The text of the file the job wrote under vName.</summary>
-        public string Read(string vName)
-        {
-            return File.ReadAllText(Directory.GetFiles(Folder).Single(f => f.EndsWith(vName, StringComparison.Ordinal)));
-        }
-
-        public void Dispose()
-        {
-            BLLPathHelper.vUserSC = mPathUser;
-            BelmeRa.User.Current = mCurrentUser;
-            if (Directory.Exists(Folder))
-                Directory.Delete(Folder, true);
         }
     }
 }

@@ -51,8 +51,8 @@ namespace BelmeRa.Tests.BLL.Utilities
                     Table("CSMTPFROMEMAIL,CHOSTADDRESS,CHOSTUSERNAME,CHOSTPASSWORD,NPORT,CENABLESSL,CTOEMAILID,CDOMAINNAME",
                         Row("dp@contoso.example", "127.0.0.1", "dp", EncryptionUtility.Encrypt("mailsecret"), 1m, "N", "", "")));
                 OracleStandIn.Answer("dpcdsl.pk_sendmailbranchwpf.sp_Wpfemail").Out("ocresult", " status loaded");
-                File.WriteAllText(Path.Combine(vFolder.Path, "holding-" + Client + ".txt"), "Holding of " + Client);
-                File.WriteAllText(Path.Combine(vFolder.Path, "emailsentlog.txt"), "1," + Client + ",a,b,c,d,e,holding-" + Client + ".txt\n");
+                File.WriteAllText(Path.Combine(vFolder.Folder, "holding-" + Client + ".txt"), "Holding of " + Client);
+                File.WriteAllText(Path.Combine(vFolder.Folder, "emailsentlog.txt"), "1," + Client + ",a,b,c,d,e,holding-" + Client + ".txt\n");
                 ListContainer vData = new ListContainer();
                 vData.AddCollection("SendEmail", "report rows", "client rows", new Dictionary<string, string> { { Client, "asha@contoso.example" } });
                 SendMailSC vMail = new SendMailSC { NFIRMNUMBER = 1, COPTION = "SendEmail", CNOTES1 = "Statements attached", DTRANSACTIONFROMDATE = new DateTime(2026, 4, 1) };
@@ -62,7 +62,7 @@ namespace BelmeRa.Tests.BLL.Utilities
                 Assert.Equal("emailsentlog.txtstatus loaded", vResult);
                 SendBRFMEmailSC vSent = Assert.Single(vMail.SendBRFMEmailSC);
                 Assert.Equal(Client, vSent.CBRFMCODE);
-                string vStatusLog = File.ReadAllText(Directory.GetFiles(vFolder.Path, "*Emailstatus*").Single());
+                string vStatusLog = File.ReadAllText(Directory.GetFiles(vFolder.Folder, "*Emailstatus*").Single());
                 Assert.StartsWith(Client + "|BoId|", vStatusLog);
                 Assert.Contains("asha@contoso.example", vStatusLog);
                 Assert.DoesNotContain("System.Net.Mail.SmtpClient", vStatusLog);
