@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Text;
-using BelmeRa.Model.Authentication;
 using BLL;
 using Xunit;
 using static BelmeRa.Tests.BLL.TestSupport;
@@ -10,23 +9,12 @@ namespace BelmeRa.Tests.BLL
 {
     public class UploadFileBLLTests : IDisposable
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-upload-" + Guid.NewGuid().ToString("N"));
-        private readonly UserSC mPathUser = BLLPathHelper.vUserSC;
-
-        public UploadFileBLLTests()
-        {
-            // As the service does for a call: the user whose folders the upload goes to.
-            UserSC vUser = User();
-            vUser.CUploadPath = mFolder;
-            BLLPathHelper.vUserSC = vUser;
-            BelmeRa.User.Current = vUser;
-        }
+        // As the service does for a call: the user whose folders the upload goes to.
+        private readonly UploadFolder mUpload = new UploadFolder();
 
         public void Dispose()
         {
-            BLLPathHelper.vUserSC = mPathUser;
-            if (Directory.Exists(mFolder))
-                Directory.Delete(mFolder, true);
+            mUpload.Dispose();
         }
 
         [Fact]
@@ -35,7 +23,7 @@ namespace BelmeRa.Tests.BLL
             Assert.Equal("BO01.txt", UploadFileBLL.UploadFile("BO01.txt", Encoding.ASCII.GetBytes("first;"), false));
             Assert.Equal("BO01.txt", UploadFileBLL.UploadFile("BO01.txt", Encoding.ASCII.GetBytes("second"), true));
 
-            Assert.Equal("first;second", File.ReadAllText(Path.Combine(mFolder, "BO01.txt")));
+            Assert.Equal("first;second", File.ReadAllText(Path.Combine(mUpload.Folder, "BO01.txt")));
         }
 
         [Fact]

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Export;
-using BLL;
 using BLL.File;
 using Ionic.Zip;
 using Oracle.ManagedDataAccess;
@@ -14,30 +13,16 @@ namespace BelmeRa.Tests.BLL.Files
 {
     public class ExportOtherFrontEndFileBLLTests : IDisposable
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-odin-" + Guid.NewGuid().ToString("N"));
-        private readonly BelmeRa.Model.Authentication.UserSC mPathUser = BLLPathHelper.vUserSC;
-        private readonly BelmeRa.Model.Authentication.UserSC mUser = User();
+        private readonly UploadFolder mUpload = new UploadFolder();
 
         public ExportOtherFrontEndFileBLLTests()
         {
             OracleStandIn.Reset();
-            Directory.CreateDirectory(mFolder);
-            // The code joins the upload folder and a file name with a backslash, as on Windows;
-            // here that makes "up\name" a file of the test folder.
-            mUser.CUploadPath = Path.Combine(mFolder, "up");
-            BLLPathHelper.vUserSC = mUser;
-            BelmeRa.User.Current = mUser;
         }
 
         public void Dispose()
         {
-            BLLPathHelper.vUserSC = mPathUser;
-            Directory.Delete(mFolder, true);
-        }
-
-        private string Uploaded(string vName)
-        {
-            return mUser.CUploadPath + "\\" + vName;
+            mUpload.Dispose();
         }
 
         [Fact]
@@ -46,18 +31,18 @@ namespace BelmeRa.Tests.BLL.Files
             OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
             OracleStandIn.Answer("dpcdsl.pk_expoholding.sp_expholdingodinnew")
                 .Out("ocresult", "OK").Out("ocfilepoa", "ODINPOA.TXT").Out("ocfilenonpoa", "ODINNONPOA.TXT");
-            File.WriteAllText(Uploaded("ODINPOA.TXT"), "1201234500000001|INE002A01018|100");
-            File.WriteAllText(Uploaded("ODINNONPOA.TXT"), "1201234500000002|INE009A01021|25");
+            File.WriteAllText(mUpload.FileOf("ODINPOA.TXT"), "1201234500000001|INE002A01018|100");
+            File.WriteAllText(mUpload.FileOf("ODINNONPOA.TXT"), "1201234500000002|INE009A01021|25");
             var vParam = new TempExportOtherFrontEndFileParam
             {
                 CurrWindowType = WindowType.ExportODINFileNew, COPTION = "New", NFIRMNUMBER = 1,
                 UserName = "DPUSER", DHOLDINGDATE = new DateTime(2024, 3, 31)
             };
 
-            string vResult = new ExportOtherFrontEndFileBLL(mUser).ExportOtherFrontEndFile(vParam);
+            string vResult = new ExportOtherFrontEndFileBLL(mUpload.User).ExportOtherFrontEndFile(vParam);
 
             Assert.Equal("NewODIN.zip", vResult);
-            using (ZipFile vZip = ZipFile.Read(Uploaded("NewODIN.zip")))
+            using (ZipFile vZip = ZipFile.Read(mUpload.FileOf("NewODIN.zip")))
             {
                 string[] vContents = vZip.Entries.Select(e =>
                 {
@@ -81,10 +66,10 @@ namespace BelmeRa.Tests.BLL.Files
             OracleStandIn.Answer("dpcdsl.pk_expoholding.sp_expholdingdion").Out("ocresult", "OK").Out("ocexportfile", "DION0331.TXT");
             var vParam = new TempExportOtherFrontEndFileParam { COPTION = "DION", NFIRMNUMBER = 1, DHOLDINGDATE = new DateTime(2024, 3, 31) };
 
-            string vResult = new ExportOtherFrontEndFileBLL(mUser).ExportOtherFrontEndFile(vParam);
+            string vResult = new ExportOtherFrontEndFileBLL(mUpload.User).ExportOtherFrontEndFile(vParam);
 
             Assert.Equal("DION0331.TXT", vResult);
-            Assert.Empty(Directory.GetFiles(mFolder));
+            Assert.Empty(Directory.GetFiles(mUpload.Folder));
             Assert.Equal("31/03/2024", Sent("sp_expholdingdion")["idholdingdate"]);
         }
     }

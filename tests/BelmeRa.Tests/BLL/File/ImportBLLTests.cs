@@ -4,7 +4,6 @@ using System.IO;
 using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Import;
-using BLL;
 using BLL.File;
 using Oracle.ManagedDataAccess;
 using Xunit;
@@ -12,57 +11,44 @@ using static BelmeRa.Tests.BLL.TestSupport;
 
 namespace BelmeRa.Tests.BLL.Files
 {
-    public class ImportBLLTests : IDisposable
+    public class ImportBLLTests
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-import-" + Guid.NewGuid().ToString("N"));
-        private readonly BelmeRa.Model.Authentication.UserSC mPathUser = BLLPathHelper.vUserSC;
-
-        public void Dispose()
-        {
-            BLLPathHelper.vUserSC = mPathUser;
-            if (Directory.Exists(mFolder))
-                Directory.Delete(mFolder, true);
-        }
-
         [Fact]
         public void ImportFilesListsTheSignatureImagesInAFileImportsThemAndCountsTheSucceededOnes()
         {
-            OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
-            OracleStandIn.Answer("dpcdsl.pk_importcdslmasters.sp_impsigns",
-                Table("CCLIENTBOID,CCLIENTNAME,CDPINTERNALREFERENCENO,NSIGNATURENUMBER,CSIGNATUREFILENAME,CRECORDSTATUS,CREMARKS",
-                    Row("1201234500000001", "A SHAH", "REF1", 1, "1201234500000001_SIGN1.JPG", "Succeeded", " "),
-                    Row("1201234500000002", "B RAO", "REF2", 1, "1201234500000002_SIGN1.JPG", "Failed", "BO not found")),
-                Table("NTotalNoOfLines,NSucessfulNoOfLines", Row(5, 5)))
-                .Out("ocresult", "OK Signatures imported");
-            string vImages = Path.Combine(mFolder, "img") + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(vImages);
-            File.WriteAllText(vImages + "1201234500000001_SIGN1.JPG", "image");
-            File.WriteAllText(vImages + "1201234500000002_SIGN1.JPG", "image");
-            // Names of 19 characters or less are not signature images.
-            File.WriteAllText(vImages + "thumbs.db", "index");
-            string vUpload = Path.Combine(mFolder, "up") + Path.DirectorySeparatorChar;
-            var vUser = User();
-            vUser.CUploadPath = vUpload;
-            vUser.CUploadPathImg = vImages;
-            BLLPathHelper.vUserSC = vUser;
-            BelmeRa.User.Current = vUser;
-            var vImport = new ImportParamSC { ImportType = WindowType.SignatureReceviedCircular, infirmnumber = 1, NDPID = 12345, icdptype = "C" };
+            using (UploadFolder vFolder = new UploadFolder())
+            {
+                OracleStandIn.Reset();
+                OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
+                OracleStandIn.Answer("dpcdsl.pk_importcdslmasters.sp_impsigns",
+                    Table("CCLIENTBOID,CCLIENTNAME,CDPINTERNALREFERENCENO,NSIGNATURENUMBER,CSIGNATUREFILENAME,CRECORDSTATUS,CREMARKS",
+                        Row("1201234500000001", "A SHAH", "REF1", 1, "1201234500000001_SIGN1.JPG", "Succeeded", " "),
+                        Row("1201234500000002", "B RAO", "REF2", 1, "1201234500000002_SIGN1.JPG", "Failed", "BO not found")),
+                    Table("NTotalNoOfLines,NSucessfulNoOfLines", Row(5, 5)))
+                    .Out("ocresult", "OK Signatures imported");
+                string vImages = vFolder.User.CUploadPathImg + Path.DirectorySeparatorChar;
+                Directory.CreateDirectory(vImages);
+                File.WriteAllText(vImages + "1201234500000001_SIGN1.JPG", "image");
+                File.WriteAllText(vImages + "1201234500000002_SIGN1.JPG", "image");
+                // Names of 19 characters or less are not signature images.
+                File.WriteAllText(vImages + "thumbs.db", "index");
+                var vImport = new ImportParamSC { ImportType = WindowType.SignatureReceviedCircular, infirmnumber = 1, NDPID = 12345, icdptype = "C" };
 
-            ListContainer vReply = Unpack<ListContainer>(new ImportBLL(vUser).ImportFiles(vImport));
+                ListContainer vReply = Unpack<ListContainer>(new ImportBLL(vFolder.User).ImportFiles(vImport));
 
-            var vStats = (ImportStatsSC)vReply[0];
-            Assert.Equal(2, vStats.NTOTALNOOFLINES);
-            Assert.Equal(1, vStats.NSUCESSFULNOOFLINES);
-            Assert.Equal(2, ((List<TempSignaturesSC>)vReply[1]).Count);
-            Assert.Equal(new List<string> { "Signatures imported" }, vReply[2]);
-            string vList = Assert.Single(Directory.GetFiles(vUpload));
-            Assert.Equal(new[] { "1201234500000001_SIGN1.JPG", "1201234500000002_SIGN1.JPG" },
-                File.ReadAllText(vList).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).OrderBy(x => x));
-            LoggedCommand vCall = Sent("sp_impsigns");
-            Assert.EndsWith((string)vCall["icimportfilename"], vList);
-            Assert.Equal("BO", vCall["icoption"]);
-            Assert.Equal("C", vCall["icdptype"]);
+                var vStats = (ImportStatsSC)vReply[0];
+                Assert.Equal(2, vStats.NTOTALNOOFLINES);
+                Assert.Equal(1, vStats.NSUCESSFULNOOFLINES);
+                Assert.Equal(2, ((List<TempSignaturesSC>)vReply[1]).Count);
+                Assert.Equal(new List<string> { "Signatures imported" }, vReply[2]);
+                string vList = Assert.Single(Directory.GetFiles(vFolder.Folder));
+                Assert.Equal(new[] { "1201234500000001_SIGN1.JPG", "1201234500000002_SIGN1.JPG" },
+                    File.ReadAllText(vList).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).OrderBy(x => x));
+                LoggedCommand vCall = Sent("sp_impsigns");
+                Assert.EndsWith((string)vCall["icimportfilename"], vList);
+                Assert.Equal("BO", vCall["icoption"]);
+                Assert.Equal("C", vCall["icdptype"]);
+            }
         }
     }
 }

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using BelmeRa.Model;
 using BelmeRa.Model.Masters;
-using BLL;
 using BLL.Masters;
 using Oracle.ManagedDataAccess;
 using Xunit;
@@ -54,31 +52,19 @@ namespace BelmeRa.Tests.BLL.Masters
         [Fact]
         public void SaveDISVerifyUnverifyRefusesAUserWithoutTheVerifyRole()
         {
-            string vFolder = Path.Combine(Path.GetTempPath(), "belmera-dis-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-            var vPathUser = BLLPathHelper.vUserSC;
-            try
+            using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
                 OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(0)));
                 OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("N", Row(0)));
                 OracleStandIn.Answer("from TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLVERIFYDISBOOKISSUE")));
-                var vUser = User();
-                vUser.CUploadPath = vFolder;
-                BLLPathHelper.vUserSC = vUser;
-                BelmeRa.User.Current = vUser;
 
                 CustomException vError = Assert.Throws<CustomException>(() =>
-                    new DISVerifyUnverifyBLL(vUser).SaveDISVerifyUnverify(1, "1201234500000001,40", "V"));
+                    new DISVerifyUnverifyBLL(vFolder.User).SaveDISVerifyUnverify(1, "1201234500000001,40", "V"));
 
                 Assert.Contains("Permission denied", vError.Message);
                 Assert.Contains("'CDSLVERIFYDISBOOKISSUE'", Sent("from TBLCDSLMENUROLES").CommandText);
                 Assert.DoesNotContain(OracleStandIn.Log, c => c.CommandText.Contains("spdisverify"));
-            }
-            finally
-            {
-                BLLPathHelper.vUserSC = vPathUser;
-                if (Directory.Exists(vFolder))
-                    Directory.Delete(vFolder, true);
             }
         }
     }

@@ -1,7 +1,5 @@
-using System;
 using System.IO;
 using BelmeRa.Model.Masters.FATCA;
-using BLL;
 using BLL.Masters;
 using Oracle.ManagedDataAccess;
 using Xunit;
@@ -9,44 +7,33 @@ using static BelmeRa.Tests.BLL.TestSupport;
 
 namespace BelmeRa.Tests.BLL.Masters
 {
-    public class FatcaBLLTests : IDisposable
+    public class FatcaBLLTests
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-fatca-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-        private readonly BelmeRa.Model.Authentication.UserSC mPathUser = BLLPathHelper.vUserSC;
-
-        public void Dispose()
-        {
-            BLLPathHelper.vUserSC = mPathUser;
-            if (Directory.Exists(mFolder))
-                Directory.Delete(mFolder, true);
-        }
-
         [Fact]
         public void SaveFatcaDetailsWritesTheIndividualDeclarationToAFileAndSavesThatFile()
         {
-            OracleStandIn.Reset();
-            OracleStandIn.Answer("dpcdsl.pk_clientmaster.sp_savefatcadetails").Out("ocresult", "OK FATCA saved");
-            var vUser = User();
-            vUser.CUploadPath = mFolder;
-            BLLPathHelper.vUserSC = vUser;
-            BelmeRa.User.Current = vUser;
-            var vParam = new FatcaParam
+            using (UploadFolder vFolder = new UploadFolder())
             {
-                FatcaBaseSC = new FatcaBaseSC { CCLIENTTPYE = "I" },
-                CFILEHOLDER1DETAILSInd = "1201234500000001,IN,N",
-                CFILEHOLDER1DETAILSNonInd = " "
-            };
+                OracleStandIn.Reset();
+                OracleStandIn.Answer("dpcdsl.pk_clientmaster.sp_savefatcadetails").Out("ocresult", "OK FATCA saved");
+                var vParam = new FatcaParam
+                {
+                    FatcaBaseSC = new FatcaBaseSC { CCLIENTTPYE = "I" },
+                    CFILEHOLDER1DETAILSInd = "1201234500000001,IN,N",
+                    CFILEHOLDER1DETAILSNonInd = " "
+                };
 
-            string vReply = new FatcaBLL(vUser).SaveFatcaDetails(vParam, 1, "I");
+                string vReply = new FatcaBLL(vFolder.User).SaveFatcaDetails(vParam, 1, "I");
 
-            Assert.Equal("FATCA saved", vReply);
-            string vFile = Assert.Single(Directory.GetFiles(mFolder));
-            Assert.StartsWith("1201234500000001,IN,N", File.ReadAllText(vFile));
-            // The blank non-individual part is left as it is.
-            Assert.Equal(" ", vParam.CFILEHOLDER1DETAILSNonInd);
-            LoggedCommand vCall = Sent("sp_savefatcadetails");
-            Assert.EndsWith((string)vCall["icfilename"], vFile);
-            Assert.Equal("I", vCall["icclienttype"]);
+                Assert.Equal("FATCA saved", vReply);
+                string vFile = Assert.Single(Directory.GetFiles(vFolder.Folder));
+                Assert.StartsWith("1201234500000001,IN,N", File.ReadAllText(vFile));
+                // The blank non-individual part is left as it is.
+                Assert.Equal(" ", vParam.CFILEHOLDER1DETAILSNonInd);
+                LoggedCommand vCall = Sent("sp_savefatcadetails");
+                Assert.EndsWith((string)vCall["icfilename"], vFile);
+                Assert.Equal("I", vCall["icclienttype"]);
+            }
         }
     }
 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using BelmeRa.Model.Authentication;
 using BelmeRa.Model;
 using BelmeRa.Model.Transactions;
 using BLL.Transactions;
@@ -13,23 +12,12 @@ namespace BelmeRa.Tests.BLL.Transactions
 {
     public class BOSetupInternalBLLTests : IDisposable
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-bosetup-" + Guid.NewGuid().ToString("N"));
-        private readonly UserSC mPathUser = global::BLL.BLLPathHelper.vUserSC;
-
-        public BOSetupInternalBLLTests()
-        {
-            // As the service does for a call: the user whose upload folder the revoke file goes to.
-            UserSC vUser = User();
-            vUser.CUploadPath = Path.Combine(mFolder, "upload");
-            global::BLL.BLLPathHelper.vUserSC = vUser;
-            BelmeRa.User.Current = vUser;
-        }
+        // As the service does for a call: the user whose upload folder the revoke file goes to.
+        private readonly UploadFolder mUpload = new UploadFolder();
 
         public void Dispose()
         {
-            global::BLL.BLLPathHelper.vUserSC = mPathUser;
-            if (Directory.Exists(mFolder))
-                Directory.Delete(mFolder, true);
+            mUpload.Dispose();
         }
 
         [Fact]
@@ -61,7 +49,7 @@ namespace BelmeRa.Tests.BLL.Transactions
 
             Assert.Equal("Revoked 1 record(s)", vResult);
             LoggedCommand vSave = Sent("sp_borevoke");
-            string vFile = Assert.Single(Directory.GetFiles(mFolder, "*" + vSave["icfilename"], SearchOption.AllDirectories));
+            string vFile = Assert.Single(Directory.GetFiles(mUpload.Folder, "*" + vSave["icfilename"], SearchOption.AllDirectories));
             Assert.Equal("1201234500000001", File.ReadAllText(vFile).Trim());
             Assert.Equal("E", vSave["icuact"]);
             Assert.Equal("/data/revoke", vSave["icfiledirectory"]);
