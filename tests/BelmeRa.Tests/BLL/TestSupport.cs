@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using Ionic.Zip;
@@ -43,16 +44,23 @@ namespace BelmeRa.Tests.BLL
         /// </summary>
         public static DataTable Table(string vColumns, params object[][] vRows)
         {
-            DataTable vTable = new DataTable();
-            string[] vNames = vColumns.Split(',');
-            for (int i = 0; i < vNames.Length; i++)
-            {
-                object vFirst = vRows.Select(r => r[i]).FirstOrDefault(v => v != null && v != DBNull.Value);
-                vTable.Columns.Add(vNames[i].Trim(), vFirst == null ? typeof(string) : vFirst.GetType());
-            }
-            foreach (object[] vRow in vRows)
-                vTable.Rows.Add(vRow.Select(v => v ?? DBNull.Value).ToArray());
-            return vTable;
+            if (vRows.Any(r => r.Length != vColumns.Split(',').Length))
+                throw new ArgumentException("a row does not give one value for each column");
+            return Build(vColumns, vRows, (vRow, vName, vAt) => vRow[vAt]);
+        }
+
+        /// <summary>
+        /// A result table with every column vColumns names, as a procedure returns it; each row is an
+        /// object whose properties set some of those columns, the others stay null.
+        /// </summary>
+        public static DataTable Rows(string vColumns, params object[] vRows)
+        {
+            string[] vNames = vColumns.Split(',').Select(c => c.Trim()).ToArray();
+            foreach (var vProperty in vRows.SelectMany(r => r.GetType().GetProperties()))
+                if (!vNames.Contains(vProperty.Name, StringComparer.OrdinalIgnoreCase))
+                    throw new ArgumentException(vProperty.Name + " is not a column of the result");
+            return Build(vColumns, vRows, (vRow, vName, vAt) =>
+                vRow.GetType().GetProperty(vName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(vRow));
         }
 
         /// <summary>
@@ -61,16 +69,29 @@ namespace BelmeRa.Tests.BLL
         /// </summary>
         public static DataTable WideRow(string vColumns, params object[] vValues)
         {
-            DataTable vTable = new DataTable();
-            DataRow vRow = vTable.NewRow();
-            foreach (string vName in vColumns.Split(','))
+            return Build(vColumns, new[] { vValues }, (vRow, vName, vAt) =>
             {
-                int vAt = Array.IndexOf(vValues, vName);
-                object vValue = vAt >= 0 ? vValues[vAt + 1] : char.ToUpperInvariant(vName[0]) == 'N' ? (object)0 : "N";
-                vTable.Columns.Add(vName, vValue.GetType());
-                vRow[vName] = vValue;
+                int vIndex = Array.IndexOf(vRow, vName);
+                return vIndex >= 0 ? vRow[vIndex + 1] : char.ToUpperInvariant(vName[0]) == 'N' ? (object)0 : "N";
+            });
+        }
+
+        /// <summary>
+        /// The table of columns vColumns with a row for each of vRows, vValue(row, column name, column
+        /// index) giving each value; null is an empty value, and a column takes the type of its first
+        /// value (text when there is none).
+        /// </summary>
+        private static DataTable Build<T>(string vColumns, T[] vRows, Func<T, string, int, object> vValue)
+        {
+            DataTable vTable = new DataTable();
+            string[] vNames = vColumns.Split(',').Select(c => c.Trim()).ToArray();
+            for (int i = 0; i < vNames.Length; i++)
+            {
+                object vFirst = vRows.Select(r => vValue(r, vNames[i], i)).FirstOrDefault(v => v != null && v != DBNull.Value);
+                vTable.Columns.Add(vNames[i], vFirst == null ? typeof(string) : vFirst.GetType());
             }
-            vTable.Rows.Add(vRow);
+            foreach (T vRow in vRows)
+                vTable.Rows.Add(vNames.Select((n, i) => vValue(vRow, n, i) ?? DBNull.Value).ToArray());
             return vTable;
         }
 

@@ -8,7 +8,6 @@ using BLL.Reports.InspectionReports;
 using Oracle.ManagedDataAccess;
 using Xunit;
 using static BelmeRa.Tests.BLL.TestSupport;
-using static BelmeRa.Tests.BLL.Transactions.TransactionsTestSupport;
 
 namespace BelmeRa.Tests.BLL.InspectionReports
 {

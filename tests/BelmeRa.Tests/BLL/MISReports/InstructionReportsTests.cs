@@ -9,7 +9,6 @@ using BLL.MISReports;
 using Oracle.ManagedDataAccess;
 using Xunit;
 using static BelmeRa.Tests.BLL.TestSupport;
-using static BelmeRa.Tests.BLL.Transactions.TransactionsTestSupport;
 
 namespace BelmeRa.Tests.BLL.MISReports
 {

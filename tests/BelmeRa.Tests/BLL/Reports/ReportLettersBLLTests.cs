@@ -7,7 +7,6 @@ using Oracle.ManagedDataAccess;
 using Xunit;
 using static BelmeRa.Tests.BLL.Reports.Letters.LettersTestSupport;
 using static BelmeRa.Tests.BLL.TestSupport;
-using static BelmeRa.Tests.BLL.Transactions.TransactionsTestSupport;
 
 namespace BelmeRa.Tests.BLL.Reports
 {

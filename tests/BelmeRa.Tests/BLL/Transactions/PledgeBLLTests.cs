@@ -6,7 +6,6 @@ using BLL.Transactions;
 using Oracle.ManagedDataAccess;
 using Xunit;
 using static BelmeRa.Tests.BLL.TestSupport;
-using static BelmeRa.Tests.BLL.Transactions.TransactionsTestSupport;
 
 namespace BelmeRa.Tests.BLL.Transactions
 {
