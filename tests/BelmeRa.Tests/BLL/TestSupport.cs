@@ -101,6 +101,16 @@ namespace BelmeRa.Tests.BLL
         }
 
         /// <summary>
+        /// The request a cloud-database client sends: vCriteria serialized, with that client signed in
+        /// for the call (User.Current, which BLLCompressor reads). Unpack reads the reply.
+        /// </summary>
+        public static ServiceRequest Request(object vCriteria)
+        {
+            BelmeRa.User.Current = User();
+            return new ServiceRequest { DataStream = SerializationHelper.Serialize(vCriteria) };
+        }
+
+        /// <summary>
         /// The reply's content: Data as it is, or the DataStream (unzipped first when compressed)
         /// read back with the SerializationHelper that BLLCompressor serialized it with.
         /// </summary>

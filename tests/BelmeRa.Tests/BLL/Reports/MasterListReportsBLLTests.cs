@@ -11,13 +11,6 @@ namespace BelmeRa.Tests.BLL.Reports
     /// <summary>The master list reports: branch, courier, family, general account and opening balance.</summary>
     public class MasterListReportsBLLTests
     {
-        /// <summary>The criteria as the report screen sends them: serialized for a cloud-database user.</summary>
-        private static ServiceRequest Request(object vCriteria)
-        {
-            BelmeRa.User.Current = User();
-            return new ServiceRequest { DataStream = SerializationHelper.Serialize(vCriteria) };
-        }
-
         [Fact]
         public void GetBranchMasterDataPrintListsTheBranchesInTheCodeRange()
         {

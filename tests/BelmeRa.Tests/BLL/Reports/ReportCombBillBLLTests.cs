@@ -19,9 +19,7 @@ namespace BelmeRa.Tests.BLL.Reports
 
         private static ServiceRequest PrintApril()
         {
-            BelmeRa.User.Current = User();
-            GlobalBillSC vBill = new GlobalBillSC { NFIRMNUMBER = 1, Formnm = WindowType.ReportGlobal.ToString(), REPORTOUTPUTTYPE = ReportOutputType.Print, CFINANCIALYEAR = "2026-2027", DLDSTARTDATE = new DateTime(2026, 4, 1), DLDENDDATE = new DateTime(2026, 4, 30) };
-            return new ServiceRequest { DataStream = SerializationHelper.Serialize(vBill) };
+            return Request(new GlobalBillSC { NFIRMNUMBER = 1, Formnm = WindowType.ReportGlobal.ToString(), REPORTOUTPUTTYPE = ReportOutputType.Print, CFINANCIALYEAR = "2026-2027", DLDSTARTDATE = new DateTime(2026, 4, 1), DLDENDDATE = new DateTime(2026, 4, 30) });
         }
 
         private static void AnswerHoldingDates()

@@ -23,10 +23,9 @@ namespace BelmeRa.Tests.BLL.Reports
             OracleStandIn.Answer("select", Table("CCLIENTBOID"));
             OracleStandIn.Answer(LedgerQuery, Rows("CCLIENTBOID,CCLIENTNAME,CBRANCHNAME,CFAMILYCODE,CFAMILYNAME,CBRANCHCODE,CCLIENTADDRESS1,CCLIENTADDRESS2,CCLIENTADDRESS3,CCLIENTCITYPIN,CCLIENTSTATECOUNTRY,CCLIENTSTATECOUNTRYPIN,CCLIENTPHONEFAXNO,CLDCLIENTCODE,CCLIENTSHNAME,CCLIENTTHNAME,CCUSTOMERSTATUS,CCUSTOMERSUBSTATUS,CDPSTATUSDESCRIPTION,CGUARDIANNAME,CCUSTOMERCATEGORY,CEMAILADDRESS,CEMAILADDRESSCC,CEMAILADDRESSBCC,CDLEDGERDATE,CLEDGERVOUCHERNUMBER,CBANKCODE,CBANKCHEQUENO,CLEDGERNARRATION,NLEDGERDEBITAMT,NLEDGERCREDITAMT,CDEBITCREDIT,NFIRMNUMBER,DDATE,NBANKRECO,NBALQTY,cBalance,Cmode,citpannumber",
                 new { CCLIENTBOID = "1201090000000011", CCLIENTNAME = "Asha Rao", CEMAILADDRESS = "asha.rao@mail.in", CLEDGERVOUCHERNUMBER = "-A", CLEDGERNARRATION = "Opening Balance", NLEDGERDEBITAMT = 300.0, cBalance = "300.00 Dr" }));
-            BelmeRa.User.Current = User();
             FinancialSC vStatement = new FinancialSC { NFIRMNUMBER = 1, FinancialYear = "2026-2027", CREPORTFINANCIALYEAR = "2026-2027", DFROMDATE = new DateTime(2026, 4, 1), DTODATE = new DateTime(2026, 4, 30), REPORTOUTPUTTYPE = ReportOutputType.Screen };
 
-            ListContainer vReply = Unpack<ListContainer>(new ReportFinancialStBLL(User()).GetFinancialStDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vStatement) }));
+            ListContainer vReply = Unpack<ListContainer>(new ReportFinancialStBLL(User()).GetFinancialStDataPrint(Request(vStatement)));
 
             ReportFinancialSC vLine = Assert.Single((List<ReportFinancialSC>)vReply[0]);
             Assert.Equal(" ", vLine.CLEDGERVOUCHERNUMBER);

@@ -25,10 +25,9 @@ namespace BelmeRa.Tests.BLL.Reports
                 Rows(FirstPage, new { CCLIENTBOID = "1201090000000011", NFIRMNUMBER = 1, NFEESCODE = 1, CFEESDESCRIPTION = "AMC", NBILLVALUE = 300.0, CBILLNUMBER = "5120" }),
                 Table("CCLIENTBOID"), Table("CCLIENTBOID"), Table("CCLIENTBOID"), Table("CCLIENTBOID"), Table("CCLIENTBOID"),
                 Table("NFIRMNUMBER,NCODE,CNOTES1", Row(1, 1, "Pay by the due date")), Table("NFIRMNUMBER"), Table("NFIRMNUMBER"), Table("CCLIENTBOID"));
-            BelmeRa.User.Current = User();
             GlobalBillSC vBill = new GlobalBillSC { NFIRMNUMBER = 1, Formnm = WindowType.GlobalBill.ToString(), CurrWindowType = WindowType.GlobalBill, REPORTOUTPUTTYPE = ReportOutputType.Preview, FinancialYear = "2026-2027", DLDSTARTDATE = new DateTime(2026, 4, 1), DLDENDDATE = new DateTime(2026, 4, 30) };
 
-            ListContainer vReply = Unpack<ListContainer>(new ReportGlobBillBLL(User()).GetGlobBillReportDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vBill) }));
+            ListContainer vReply = Unpack<ListContainer>(new ReportGlobBillBLL(User()).GetGlobBillReportDataPrint(Request(vBill)));
 
             GlobalBillMainSC vClient = Assert.Single((List<GlobalBillMainSC>)vReply[0]);
             Assert.Equal("Asha Rao", vClient.CCLIENTNAME);

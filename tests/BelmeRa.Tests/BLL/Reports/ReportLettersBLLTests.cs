@@ -78,10 +78,9 @@ namespace BelmeRa.Tests.BLL.Reports
             OracleStandIn.Reset();
             AnswerLetter("TBLCDSLPHYSICALTODEMAT.ddrnsetupdate >= to_date", Rows("NRTAID,NFIRMNUMBER,NDEMATREQUESTNUMBER,NDEMATREQQTY,CISINCODE,CCLIENTBOID,CDRFNUMBER,DDRNSETUPDATE,NNOOFCERTIFICATES,CCLIENTNAME,NLOTNO,CRTAADDRESS1,CRTAADDRESS2,CRTAADDRESS3,CRTACITY,CRTAZIP,CRTASTATE,CRTACOUNTRY,CRTAPHONE1,CRTAPHONE2,CISINSHORTNAME,CRTAFIRSTNAME,NDRNNUMBER,ISINDESC,CLOCKINSTATUS,CCUSTOMERSTATUS,CSHTITLE,CSHFIRSTNAME,CSHMIDDLENAME,CSHLASTNAME,CTHTITLE,CTHFIRSTNAME,CTHMIDDLENAME,CTHLASTNAME,CCLIENTADDRESS1,CCLIENTADDRESS2,CCLIENTADDRESS3,CCLIENTCITY,CCLIENTPINCODE,CCLIENTSTATE,CCLIENTCOUNTRY,CSECURITYDESCRIPTION,NTRANSACTION,NSUBTRANSACTION,CRTAEMAIL",
                 new { NRTAID = 4, CCLIENTBOID = Client, CCLIENTNAME = "Asha Rao", NDEMATREQQTY = 250.0, NLOTNO = 3, CRTAFIRSTNAME = "Link Registry", CRTACITY = "Mumbai", CRTAZIP = "400083", CLOCKINSTATUS = "N", CRTAEMAIL = "rta@link.in" }));
-            BelmeRa.User.Current = User();
             RRptRTADematLetterSC vParam = new RRptRTADematLetterSC { NFIRMNUMBER = 1, DFROMDATE = From, DTODATE = To, UDSRTAs = "" };
 
-            ListContainer vReply = Unpack<ListContainer>(new RptRTADematSetupAndPendingandRejLetBLL(User()).GetLetRTADematSetupDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vParam) }));
+            ListContainer vReply = Unpack<ListContainer>(new RptRTADematSetupAndPendingandRejLetBLL(User()).GetLetRTADematSetupDataPrint(Request(vParam)));
 
             RptRTADematSetupLetSC vLetter = Assert.Single((List<RptRTADematSetupLetSC>)vReply[0]);
             Assert.Equal("250 ( Two Hundred Fifty )", vLetter.CTOTALQTY);

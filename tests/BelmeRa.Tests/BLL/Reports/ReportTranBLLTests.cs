@@ -25,10 +25,9 @@ namespace BelmeRa.Tests.BLL.Reports
                 new { NFIRMNUMBER = 1, CCLIENTBOID = "1201090000000011", CISINCODE = "INE001A01036", CISINSHORTNAME = "ACME LTD", CTRANSACTIONTYPE = "FREE", NCRQTY = 100.0, NDRQTY = 0.0, DTRANSACTIONDATE = new DateTime(2026, 4, 2) },
                 new { NFIRMNUMBER = 1, CCLIENTBOID = "1201090000000011", CISINCODE = "INE001A01036", CISINSHORTNAME = "ACME LTD", CTRANSACTIONTYPE = "FREE", NCRQTY = 0.0, NDRQTY = 30.0, DTRANSACTIONDATE = new DateTime(2026, 4, 9) }));
             OracleStandIn.Answer("from tblcdslnotes where ncode=2", Table("NFIRMNUMBER,NCODE,CNOTES1", Row(1, 2, "Check your holdings every month")));
-            BelmeRa.User.Current = User();
             TransactionSC vStatement = new TransactionSC { NFIRMNUMBER = 1, FinancialYear = "2026-2027", DFROMDATE = new DateTime(2026, 4, 1), DTODATE = new DateTime(2026, 4, 30), REPORTOUTPUTTYPE = ReportOutputType.Screen };
 
-            ListContainer vReply = Unpack<ListContainer>(new ReportTranBLL(User()).GetTranStReportDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vStatement) }));
+            ListContainer vReply = Unpack<ListContainer>(new ReportTranBLL(User()).GetTranStReportDataPrint(Request(vStatement)));
 
             List<ReportTranSC> vLines = (List<ReportTranSC>)vReply[0];
             Assert.Equal(new double?[] { 100, 70 }, new[] { vLines[0].NBALQTY, vLines[1].NBALQTY });

@@ -23,10 +23,9 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             OracleStandIn.Answer("select tblclmast.cclientboid as CClientBOID",
                 Table("CClientBOID,CClientName,CBranchName,DACCOUNTOPENINGDATE,DACCOUNTCLOSINGDATE,CITPANNUMBER,CSHFIRSTNAME,cclientstatus,cdpstatusdescription,cdpstatus,cmajordate,ddateofbirth,cbranchcode,CFAMILYCODE,CGROUPCODE,CLDCLIENTCODE,CCLIENTTELEPHONENO,caddr,cpin,cmob,cfathernm",
                     Client("1201234500000003", "Zoya", "Pune", ""), Client("1201234500000001", "Ravi", "Pune", "Meera"), Client("1201234500000002", "Asha", "Mumbai", " ")));
-            BelmeRa.User.Current = User();
             RBoSetupMasterSC vCriteria = new RBoSetupMasterSC { NFIRMNUMBER = 1, CBRANCHCODE = "B01", NSORTORDER = 0 };
 
-            ListContainer vReply = Unpack<ListContainer>(new ReportBoSetupMasterBLL(User()).GetBoSetupDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vCriteria) }));
+            ListContainer vReply = Unpack<ListContainer>(new ReportBoSetupMasterBLL(User()).GetBoSetupDataPrint(Request(vCriteria)));
 
             List<ReportBoSetupMasterSC> vClients = (List<ReportBoSetupMasterSC>)vReply[0];
             Assert.Equal(new[] { "Asha", "Ravi", "Zoya" }, vClients.ConvertAll(c => c.CCLIENTNAME));

@@ -18,10 +18,9 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             OracleStandIn.Answer("select tblClFees.cFeesmaincode,tblClFees.cFeesDescription,tblClFees.nFixedamount",
                 Table("nFirmnumber,cFeesmaincode,cFeesDescription,cDpFees,nFixedamount,nMinimum,nMaximum,nPercentage,nPercertificate,dfromdate,dtodate",
                     Row(1, "C01", "Debit charge", "Debit", 15.0, 10.0, 500.0, 0.04, 0.0, new DateTime(2026, 4, 1), null)));
-            BelmeRa.User.Current = User();
             RChargeMasterSC vCriteria = new RChargeMasterSC { NFIRMNUMBER = 1, BCODE = true, CFROMCHARGECODE = "C01", CTOCHARGECODE = "C09" };
 
-            ListContainer vReply = Unpack<ListContainer>(new ReportChargeMasterBLL(User()).GetChargeMasterDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vCriteria) }));
+            ListContainer vReply = Unpack<ListContainer>(new ReportChargeMasterBLL(User()).GetChargeMasterDataPrint(Request(vCriteria)));
 
             ReportChargeMasterSC vCharge = Assert.Single((List<ReportChargeMasterSC>)vReply[0]);
             Assert.Equal("Debit", vCharge.CDPFEES);

@@ -17,10 +17,9 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             OracleStandIn.Reset();
             OracleStandIn.Answer("From TBLCDSLCOMPANY,TBLCDSLSERIES", Table("nfirmnumber,ndpid,cseriescode,cseriesdescription,cseriestag,cseriesmonth,cseriestype,dseriesdate,nlastseriesno,cbranchname,ncorrelate,caccountname",
                 Row(1, 12345L, "BR01", "Bank receipts", "BR", "N", "A", null, 120L, "Pune", 0L, "HDFC Bank")));
-            BelmeRa.User.Current = User();
             RVoucherSeriesSC vCriteria = new RVoucherSeriesSC { NFIRMNUMBER = 1, ALPHA = true, CFROMDESC = "A", CTODESC = "C" };
 
-            ListContainer vReply = Unpack<ListContainer>(new ReportVoucherSeriesMasterBLL(User()).GetVoucherDataPrint(new ServiceRequest { DataStream = SerializationHelper.Serialize(vCriteria) }));
+            ListContainer vReply = Unpack<ListContainer>(new ReportVoucherSeriesMasterBLL(User()).GetVoucherDataPrint(Request(vCriteria)));
 
             ReportVoucherSeriesSC vSeries = Assert.Single((List<ReportVoucherSeriesSC>)vReply[0]);
             Assert.Equal("Bank receipts", vSeries.CSERIESDESCRIPTION);
