@@ -39,6 +39,27 @@ namespace BelmeRa.Tests.BLL
         }
 
         /// <summary>
+        /// The signed-in user holds the DBA role: TelraVio's ValidateConnection.checkRoles reads the
+        /// count of its first query and passes every role check.
+        /// </summary>
+        public static void GrantDba()
+        {
+            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+        }
+
+        /// <summary>
+        /// The signed-in user lacks the role vRoleCode, which the roles lookup (TBLCDSLMENUROLES) lists:
+        /// no DBA, no BELMERA_ADMIN, and the query for the grant itself gets no row, so checkRoles
+        /// answers "Permission denied or Roles not defined...".
+        /// </summary>
+        public static void LackRole(string vRoleCode)
+        {
+            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(0m)));
+            OracleStandIn.Answer("from TBLCDSLMENUROLES", Table("CROLECODE", Row(vRoleCode)));
+            OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("COUNT", Row(0m)));
+        }
+
+        /// <summary>
         /// A result table: vColumns names the columns ("A,B"), each row gives their values; a
         /// column takes the type of its first non-null value (text when there is none).
         /// </summary>

@@ -22,7 +22,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
             {
                 File.WriteAllText(Path.Combine(vFolder.Folder, "jv0430.csv"), "30/04/2026,C001,D,120.25,Interest\n30/04/2026,C999,C,120.25,Interest\n");
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.pk_cashbankjournal.sp_bulkjvimport", Table(Columns,
                     Row("JV0010", new DateTime(2026, 4, 30), "C001", 120.25m, null, "HO", "D", "Interest", "Success"),
                     Row("JV0010", new DateTime(2026, 4, 30), "C999", null, 120.25m, "HO", "C", "Interest", "Un-Success : no account C999")))
@@ -47,7 +47,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
         public void AJvFileTheImportCannotReadIsRefused()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.pk_cashbankjournal.sp_bulkjvsingleimport", Table(Columns)).Out("ocresult", "OK");
 
             CustomException vError = Assert.Throws<CustomException>(() => new BulkJVImportBLL(User()).ImportJVFile("JV", "10", "SINGLE",

@@ -13,7 +13,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.SP_ALLREIMPSIGN").Out("ocresult", "OK 1 signature reset");
 
                 string vResult = new ReImportSignatureBLL(vFolder.User).SaveResetSignatureDetails(1, "R", "BO", "ALL", "1201234500000001", "/scans/out");

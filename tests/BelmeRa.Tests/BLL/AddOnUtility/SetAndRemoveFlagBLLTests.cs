@@ -29,7 +29,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
         public void SaveSetAndRemoveFlagDetailsRemovingTheDigitalFlagRunsTheRemoval()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.sp_removedigitalstatus").Out("ocresult", "OK 1 flag removed");
 
             string vResult = new SetAndRemoveFlagBLL(User()).SaveSetAndRemoveFlagDetails(

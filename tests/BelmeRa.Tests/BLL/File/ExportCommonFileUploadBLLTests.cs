@@ -15,7 +15,7 @@ namespace BelmeRa.Tests.BLL.Files
         public void ExportCommonFileRecordsReturnsTheExportFilesAndTheRecentExports()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.Pk_exportcdsldata.spexportcdsldatawpf",
                 Table("NFIRMNUMBER,CFILEDESCRIPTION,CFILENAME,CFILETYPE,CFILEDIR,CUSERNAME,CIMPEXPDATE,CIMPEXPTIME,NNOOFRECORDS,COPTION,CIMPEXPSTATUS,CFILECODE,DFILEDATE,DFILEDATEFROM,CFILETIME",
                     Row(1, "Common file", "08DP0401.001", "E", " ", "DPUSER", "01/04/2024", "10:15", 3, "A", "S", "CMNF", new DateTime(2024, 4, 1), new DateTime(2024, 4, 1), "10:15")))

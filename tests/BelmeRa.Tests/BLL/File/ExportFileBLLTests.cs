@@ -19,11 +19,6 @@ namespace BelmeRa.Tests.BLL.Files
             OracleStandIn.Reset();
         }
 
-        private static void GrantRoles()
-        {
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
-        }
-
         [Fact]
         public void ExportMilesHoldingSendsTheHoldingDateGroupAndFileAndReturnsTheResult()
         {
@@ -63,7 +58,7 @@ namespace BelmeRa.Tests.BLL.Files
         [Fact]
         public void ExportODINFileReturnsTheResultAndTheFileTheProcedureWrote()
         {
-            GrantRoles();
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.Pk_ExpoHolding.sp_expholdingodin").Out("ocresult", "OK ODIN file written").Out("ofile", "ODIN310324.TXT");
             var vParam = new TempODINFileSC { NFIRMNUMBER = 1, UserName = "DPUSER", DHOLDINGDATE = new DateTime(2024, 3, 31), CBRANCHCODE = "HO", NONE = true };
 
@@ -123,7 +118,7 @@ namespace BelmeRa.Tests.BLL.Files
         [Fact]
         public void GetExportBOPOASinaturesReadsTheSignaturesOfThePeriod()
         {
-            GrantRoles();
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.Pk_executequeryverify.sp_getbosignature",
                 Table("CCLIENTBOID,CSIGNATUREFILENAME", Row("1201234500000001", "1201234500000001_1.JPG")),
                 Table("CFILENAME", Row("SIGNS.TXT")));
@@ -142,9 +137,7 @@ namespace BelmeRa.Tests.BLL.Files
         [Fact]
         public void GetExportBOPOASinaturesRefusesAUserWithoutTheSignatureExportRole()
         {
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(0)));
-            OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("N", Row(0)));
-            OracleStandIn.Answer("from TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLEXPORTBOSIGNATURE")));
+            LackRole("CDSLEXPORTBOSIGNATURE");
             var vParam = new TempBOPOAParamSC { NFIRMNUMBER = 1, DFROMDATE = new DateTime(2023, 9, 1), DTODATE = new DateTime(2023, 9, 28) };
 
             CustomException vError = Assert.Throws<CustomException>(() => new ExportBOPOASinaturesBLL(User()).GetExportBOPOASinatures(vParam));

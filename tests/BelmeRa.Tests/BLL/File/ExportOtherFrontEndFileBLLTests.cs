@@ -28,7 +28,7 @@ namespace BelmeRa.Tests.BLL.Files
         [Fact]
         public void TheNewODINExportZipsThePOAAndNonPOAFilesTheProcedureWrote()
         {
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.pk_expoholding.sp_expholdingodinnew")
                 .Out("ocresult", "OK").Out("ocfilepoa", "ODINPOA.TXT").Out("ocfilenonpoa", "ODINNONPOA.TXT");
             File.WriteAllText(mUpload.FileOf("ODINPOA.TXT"), "1201234500000001|INE002A01018|100");

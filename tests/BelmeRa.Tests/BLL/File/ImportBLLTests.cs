@@ -19,7 +19,7 @@ namespace BelmeRa.Tests.BLL.Files
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.pk_importcdslmasters.sp_impsigns",
                     Table("CCLIENTBOID,CCLIENTNAME,CDPINTERNALREFERENCENO,NSIGNATURENUMBER,CSIGNATUREFILENAME,CRECORDSTATUS,CREMARKS",
                         Row("1201234500000001", "A SHAH", "REF1", 1, "1201234500000001_SIGN1.JPG", "Succeeded", " "),

@@ -16,7 +16,7 @@ namespace BelmeRa.Tests.BLL.Masters
             using (UploadFolder vUpload = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("sp_changefeescode").Out("ocresult", "Charge code changed for 2 accounts");
                 var vVariation = new CDSLChargesVariationSC
                 {
@@ -38,9 +38,7 @@ namespace BelmeRa.Tests.BLL.Masters
         public void SaveCDSLChargesVariationDetailsIsRefusedToAUserWithoutTheRole()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(0m)));
-            OracleStandIn.Answer("TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLCHGSVAROTHERS")));
-            OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("COUNT", Row(0m)));
+            LackRole("CDSLCHGSVAROTHERS");
 
             CustomException vError = Assert.Throws<CustomException>(() => new CDSLChargesVariationBLL(User())
                 .SaveCDSLChargesVariationDetails(new CDSLChargesVariationSC { NFIRMNUMBER = 1, CFILENAME = string.Empty }, "X"));

@@ -16,7 +16,7 @@ namespace BelmeRa.Tests.BLL.Masters
             using (UploadFolder vUpload = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("sp_bodataimport",
                     Table("cclientboid,cclientname,cstatus", Row("1201090000000011", "Asha Rao", "Imported"), Row("1201090000000012", "Ravi Rao", "Rejected")))
                     .Out("ocresult", "2 records read");

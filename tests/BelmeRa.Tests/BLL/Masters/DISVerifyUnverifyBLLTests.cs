@@ -55,9 +55,7 @@ namespace BelmeRa.Tests.BLL.Masters
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(0)));
-                OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("N", Row(0)));
-                OracleStandIn.Answer("from TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLVERIFYDISBOOKISSUE")));
+                LackRole("CDSLVERIFYDISBOOKISSUE");
 
                 CustomException vError = Assert.Throws<CustomException>(() =>
                     new DISVerifyUnverifyBLL(vFolder.User).SaveDISVerifyUnverify(1, "1201234500000001,40", "V"));

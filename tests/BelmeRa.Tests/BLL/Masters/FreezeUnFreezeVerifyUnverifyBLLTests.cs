@@ -15,7 +15,7 @@ namespace BelmeRa.Tests.BLL.Masters
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("N", Row(1)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.SP_instverify").Out("ocresult", "OK 1 verified");
 
                 string vReply = new FreezeUnFreezeVerifyUnverifyBLL(vFolder.User).SaveFreezeUnFreezeVerifyUnverify(new FreezeUnFreezeVerifyUnverifyParam

@@ -38,10 +38,7 @@ namespace BelmeRa.Tests.BLL.Masters
             using (new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(0)));
-                OracleStandIn.Answer("from TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLMASTERPOAUNVERIFY")));
-                OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("COUNT", Row(0)));
-                OracleStandIn.Answer("select * from dba_role_privs where granted_role= 'CDSLMASTERPOAUNVERIFY'", Table("GRANTEE"));
+                LackRole("CDSLMASTERPOAUNVERIFY");
 
                 CustomException vError = Assert.Throws<CustomException>(() =>
                     new POAMasterVerifyUnverifyBLL(User()).SavePOAVerifyUnverify(1, WindowType.POAVerify, "2201090000000001"));

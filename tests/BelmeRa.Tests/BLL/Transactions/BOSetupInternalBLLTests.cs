@@ -42,7 +42,7 @@ namespace BelmeRa.Tests.BLL.Transactions
         public void SaveBOInternalRevokeWritesTheUploadAndHandsItsNameToTheProcedure()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("CNT", Row(1)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.pk_internalrejection.sp_borevoke").Out("ocresult", "Revoked 1 record(s)");
 
             string vResult = new BOSetupInternalRevokeBLL(User()).SaveBOInternalRevoke(1, "E", "1201234500000001", "/data/revoke");

@@ -17,7 +17,7 @@ namespace BelmeRa.Tests.BLL.Transactions
         public void SaveBillDataGeneratesTheBillsFromTheAmcStartDateWhenNoBillDataIsMissing()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("CNT", Row(1)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.pk_billgennewSLBO.sp_amccreation",
                 Table(StatusColumns, Row("01/12/2026", "31/12/2026", "1201234500000001", "Asha Rao", "AMC1", "AMC done ", 0.0, 300.0, 0.0, "S")),
                 Table("CROWID,DTRANSACTIONDATE,CCLIENTBOID,CISINCODE,NFEESCODE,NQUANTITY,CNEWFEESDESCRIPTION,NRATE,NBILLNUMBER"),

@@ -17,7 +17,7 @@ namespace BelmeRa.Tests.BLL.Transactions
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("CNT", Row(1)));
+                GrantDba();
                 OracleStandIn.Answer("sp_getrematverify",
                     Rows("nfirmnumber,dentrydate,crrfnumber,cclientboid,cclientname,cisincode,clockinstatus,clottype,nquantity,clockincode,clockinid,dlockinreleasedate,crematremarks,cmaker,ntransaction,cshfirstname,cthfirstname,cisinshortname,nvalue,drejectdate,nrejectioncode,crejectremarks,CCHECKER,DDATEOFRECEIPT",
                         new { nfirmnumber = 1, crrfnumber = "RRF0001", cclientname = "ASHA RAO", nquantity = 50.0, ntransaction = 99L, cmaker = "MAKER" }));

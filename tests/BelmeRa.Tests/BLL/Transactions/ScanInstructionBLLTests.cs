@@ -18,7 +18,7 @@ namespace BelmeRa.Tests.BLL.Transactions
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("CNT", Row(1)));
+                GrantDba();
                 OracleStandIn.Answer("sp_scaninstructions").Out("ocresult", "2 Instructions Scanned");
                 // What the scan screen sends: the scanned slips by file name, their list, the firm.
                 ListContainer vSent = new ListContainer();

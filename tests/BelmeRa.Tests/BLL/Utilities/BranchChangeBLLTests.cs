@@ -17,7 +17,7 @@ namespace BelmeRa.Tests.BLL.Utilities
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.PK_BRANCHCHANGENEW.SP_BRANCHCHANGE",
                     Table("CCLIENTBOID,CCLIENTNAME,CNEWBRANCH,CNEWFAMILY,CRESULT", Row("1201234500000001", "ASHA RAO", "PUNE", "F01", "Changed")))
                     .Out("ocresult", "OK 1 client moved");
@@ -42,9 +42,7 @@ namespace BelmeRa.Tests.BLL.Utilities
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(0m)));
-                OracleStandIn.Answer("TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLBRANCHCHANGEIMP")));
-                OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("COUNT", Row(0m)));
+                LackRole("CDSLBRANCHCHANGEIMP");
 
                 CustomException vError = Assert.Throws<CustomException>(() => new BranchChangeBLL(vFolder.User).SaveBranchChange(
                     new BranchParamSC { INFirmNumber = 1, UAct = "I", Filename = "1201234500000001,PUNE,F01" }));

@@ -24,7 +24,7 @@ namespace BelmeRa.Tests.BLL.Utilities
         public void SaveDebitFinancialTransferToLDPostsTheVoucherAndGivesEachClientsOutcome()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.pk_LdFinancialTran.SP_LDJV",
                 Table("CCLIENTBOID,CCLIENTNAME,CREMARKS,CSTATUS", Row("1201234500000001", "ASHA RAO", "Debit 250.00 posted", "S")))
                 .Out("ocresult", "OK JV 42");

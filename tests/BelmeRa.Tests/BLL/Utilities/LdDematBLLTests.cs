@@ -22,7 +22,7 @@ namespace BelmeRa.Tests.BLL.Utilities
         public void UpdateLdDematGivesTheUpdatedRequestsAndTheResult()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.sp_lddematupdate", Demats()).Out("ocresult", "OK 1 updated");
 
             ListContainer vReply = Unpack<ListContainer>(new LdDematUpdateBLL(User()).UpdateLdDemat(1, "U", "01/04/2026", "30/04/2026"));

@@ -124,7 +124,7 @@ namespace BelmeRa.Tests.BLL.Utilities
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.sp_ldrestrictupdate").Out("ocresult", "OK 1 restricted");
 
                 string vResult = new LDRestrictOutwardsDetailsBLL(vFolder.User).SaveRestrictOutwardDetails(1, "U", "D", Client + ",AR01");

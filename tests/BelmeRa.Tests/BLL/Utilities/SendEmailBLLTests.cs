@@ -45,7 +45,7 @@ namespace BelmeRa.Tests.BLL.Utilities
             using (UploadFolder vFolder = new UploadFolder())
             {
                 OracleStandIn.Reset();
-                OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(1m)));
+                GrantDba();
                 OracleStandIn.Answer("dpcdsl.Sp_sendemailnew").Out("ocresult", "OK emailsentlog.txt");
                 OracleStandIn.Answer("dpcdsl.pk_executequeryutils.sp_getappsetting",
                     Table("CSMTPFROMEMAIL,CHOSTADDRESS,CHOSTUSERNAME,CHOSTPASSWORD,NPORT,CENABLESSL,CTOEMAILID,CDOMAINNAME",
