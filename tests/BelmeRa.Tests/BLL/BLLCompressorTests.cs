@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BLL;
@@ -12,19 +11,11 @@ namespace BelmeRa.Tests.BLL
     // branch or cloud-database one, and zipped when it is large.
     public class BLLCompressorTests : IDisposable
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-zip-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-        private readonly string mUploadLocation = BLLPathHelper.AppUploadLocation;
-
-        public BLLCompressorTests()
-        {
-            Directory.CreateDirectory(mFolder);
-            BLLPathHelper.AppUploadLocation = mFolder;
-        }
+        private readonly TempFolder mFolder = TempFolder.AsUploadLocation("belmera-zip-");
 
         public void Dispose()
         {
-            BLLPathHelper.AppUploadLocation = mUploadLocation;
-            Directory.Delete(mFolder, true);
+            mFolder.Dispose();
         }
 
         [Fact]

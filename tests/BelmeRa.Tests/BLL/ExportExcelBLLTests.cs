@@ -10,19 +10,11 @@ namespace BelmeRa.Tests.BLL
 {
     public class ExportExcelBLLTests : IDisposable
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-export-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-        private readonly string mUploadLocation = BLLPathHelper.AppUploadLocation;
-
-        public ExportExcelBLLTests()
-        {
-            BLLPathHelper.AppUploadLocation = mFolder;
-        }
+        private readonly TempFolder mFolder = TempFolder.AsUploadLocation("belmera-export-", false);
 
         public void Dispose()
         {
-            BLLPathHelper.AppUploadLocation = mUploadLocation;
-            if (Directory.Exists(mFolder))
-                Directory.Delete(mFolder, true);
+            mFolder.Dispose();
         }
 
         private static ExcelOptionSC BranchExport()
@@ -40,7 +32,7 @@ namespace BelmeRa.Tests.BLL
             string vFileName = new ExportExcelBLL(User()).GenerateExcel(BranchExport());
 
             Assert.StartsWith("BOMASTER_BRANCH_", vFileName);
-            string[] vLines = File.ReadAllLines(mFolder + vFileName);
+            string[] vLines = File.ReadAllLines(mFolder.Folder + vFileName);
             Assert.Equal("DP ID,Branch Code,Branch Name", vLines[0]);
             Assert.Equal("12345,PN,Pune", vLines[2]);
             Assert.Contains("tblcdslbrmast.nfirmnumber = 1", Sent("from tblcdslbrmast").CommandText);

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using BLL;
 using BLL.Reports;
 using Xunit;
 using static BelmeRa.Tests.BLL.TestSupport;
@@ -10,19 +9,11 @@ namespace BelmeRa.Tests.BLL.Reports
 {
     public class ReportHelperBLLTests : IDisposable
     {
-        private readonly string mFolder = Path.Combine(Path.GetTempPath(), "belmera-rpt-" + Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
-        private readonly string mTempReportLocation = BLLPathHelper.TempReportLocation;
-
-        public ReportHelperBLLTests()
-        {
-            BLLPathHelper.TempReportLocation = mFolder;
-        }
+        private readonly TempFolder mFolder = TempFolder.AsTempReportLocation("belmera-rpt-");
 
         public void Dispose()
         {
-            BLLPathHelper.TempReportLocation = mTempReportLocation;
-            if (Directory.Exists(mFolder))
-                Directory.Delete(mFolder, true);
+            mFolder.Dispose();
         }
 
         [Fact]
@@ -35,7 +26,7 @@ namespace BelmeRa.Tests.BLL.Reports
             string vName = ReportHelperBLL.CreateReport(vReport, "holding_1");
 
             Assert.Equal("holding_1", vName);
-            string vFile = Assert.Single(Directory.GetFiles(mFolder));
+            string vFile = Assert.Single(Directory.GetFiles(mFolder.Folder));
             DataSet vRead = new DataSet();
             using (FileStream vStream = File.OpenRead(vFile))
                 vRead.ReadXml(vStream);
@@ -43,7 +34,7 @@ namespace BelmeRa.Tests.BLL.Reports
             Assert.Equal(25.5, vRead.Tables["TblHolding"].Rows[0]["NQUANTITY"]);
 
             Assert.True(new ReportHelperBLL().DeleteFiles("other|holding_1"));
-            Assert.Empty(Directory.GetFiles(mFolder));
+            Assert.Empty(Directory.GetFiles(mFolder.Folder));
         }
     }
 }
