@@ -39,6 +39,18 @@ namespace BelmeRa.Tests.BLL
         }
 
         /// <summary>
+        /// A branch user signed in for the year 2026-2027: the reports that limit their rows to the
+        /// user's branches take the branch flag, the year and the login from it.
+        /// </summary>
+        public static UserSC BranchUser()
+        {
+            UserSC vUser = User();
+            vUser.IsBranchLogin = "Y";
+            vUser.CFINANCIALYEAR = "2026-2027";
+            return vUser;
+        }
+
+        /// <summary>
         /// The signed-in user holds the DBA role: TelraVio's ValidateConnection.checkRoles reads the
         /// count of its first query and passes every role check.
         /// </summary>

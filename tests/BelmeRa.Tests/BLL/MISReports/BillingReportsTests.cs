@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using BelmeRa.Model;
-using BelmeRa.Model.Authentication;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Reports;
 using BLL.MISReports;
@@ -21,11 +20,8 @@ namespace BelmeRa.Tests.BLL.MISReports
             OracleStandIn.Reset();
             OracleStandIn.Answer("sp_getbillingfreqsummary", Table("NBILLINGFREQUENCY,CBILLINGDESCRIPTION,NTOT",
                 Row(1m, "Monthly", 40m), Row(3m, "Quarterly", 12m)));
-            UserSC vUser = User();
-            vUser.IsBranchLogin = "Y";
-            vUser.CFINANCIALYEAR = "2026-2027";
 
-            ListContainer vReply = Unpack<ListContainer>(new BillingFrequencyDetailsBLL(vUser).GetBillingFrqSummary(
+            ListContainer vReply = Unpack<ListContainer>(new BillingFrequencyDetailsBLL(BranchUser()).GetBillingFrqSummary(
                 new ClientBillingFrqParam { NFIRMNUMBER = 7, CFINANCIALYEAR = "2001-2002" }, WindowType.ClientBillingSummary));
 
             List<ClientBillingFrequencySC> vRows = (List<ClientBillingFrequencySC>)vReply[0];

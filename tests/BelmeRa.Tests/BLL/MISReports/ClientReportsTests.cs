@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BelmeRa.Model;
-using BelmeRa.Model.Authentication;
 using BelmeRa.Model.MISReports;
 using BLL.MISReports;
 using Oracle.ManagedDataAccess;
@@ -19,11 +18,8 @@ namespace BelmeRa.Tests.BLL.MISReports
             OracleStandIn.Reset();
             OracleStandIn.Answer("TBLCDSLCUSTSTHOLDER", Table("CCLIENTBOID,CCLIENTNAME,CITPANNUMBER,NTOTALRECORDS",
                 Row("1201090000000011", "  ASHA RAO  ", "ABCDE1234F", 3m)));
-            UserSC vUser = User();
-            vUser.IsBranchLogin = "Y";
-            vUser.CFINANCIALYEAR = "2026-2027";
 
-            ListContainer vReply = Unpack<ListContainer>(new AccountOpeningStatusBLL(vUser).GetClientPanStatus(
+            ListContainer vReply = Unpack<ListContainer>(new AccountOpeningStatusBLL(BranchUser()).GetClientPanStatus(
                 new AccountOpeningStatusParam { NFIRMNUMBER = 7, Holder = "Third Holder", UserName = "OTHER", CFINANCIALYEAR = "2001-2002" }));
 
             AccountOpeningStatusSC vRow = Assert.Single((List<AccountOpeningStatusSC>)vReply[0]);

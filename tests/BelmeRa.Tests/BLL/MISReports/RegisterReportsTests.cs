@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BelmeRa.Model;
-using BelmeRa.Model.Authentication;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Reports;
 using BLL.MISReports;
@@ -18,14 +17,6 @@ namespace BelmeRa.Tests.BLL.MISReports
     public class RegisterReportsTests
     {
         private const string PledgeColumns = "DINWARDDATE,NPLEDGESEQUENCENO,CISINCODE,CISINSHORTNAME,CPLEDGORBOID,CCLIENTNAME,CPLEDGEEBOID,CPLEDGEENAME,DPLEDGEEXPDATE,CPLEDGECODE,CPLEDGESUBCODE,CCDSLPLEDGECODE,CCDSLPLEDGESUBCODE,CPLEDGEDESC,NPLEDGEQTY";
-
-        private static UserSC BranchUser()
-        {
-            UserSC vUser = User();
-            vUser.IsBranchLogin = "Y";
-            vUser.CFINANCIALYEAR = "2026-2027";
-            return vUser;
-        }
 
         [Fact]
         public void DematRegisterListsTheRequestsOfTheSessionUsersBranches()

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using BelmeRa.Model;
-using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Reports;
 using BLL.Reports.Main_Reports.Master.Cheque_Book;
 using Oracle.ManagedDataAccess;
@@ -19,11 +18,8 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             OracleStandIn.Answer("dpcdsl.PK_DATA.sp_getdatafordislet", Table("NST", Row("1")),
                 Table("CCLIENTBOID,CCLIENTNAME,NBOOKNUMBER,NSTARTCHEQUENO,NTOTALCHEQUES,DISSUEDATE,NENDCHEQUENO,CSLIPNO",
                     Row("1201234500000001", "Asha Rao", 7L, 1001L, 25L, new DateTime(2026, 6, 1), 1025L, "1004,1007")));
-            UserSC vUser = User();
-            vUser.IsBranchLogin = "Y";
-            vUser.CFINANCIALYEAR = "2026-2027";
 
-            List<ReportUnUsedSlipDetailsSC> vBooks = Unpack<List<ReportUnUsedSlipDetailsSC>>(new ReportUnUsedSlipsBLL(vUser).GetDataForUnusedSlip(
+            List<ReportUnUsedSlipDetailsSC> vBooks = Unpack<List<ReportUnUsedSlipDetailsSC>>(new ReportUnUsedSlipsBLL(BranchUser()).GetDataForUnusedSlip(
                 new ReportUnusedSlipParamSC { NFIRMNUMBER = 1, UserName = "SOMEONE", CFINANCIALYEAR = "1999-2000" }));
 
             ReportUnUsedSlipDetailsSC vBook = Assert.Single(vBooks);
