@@ -26,13 +26,13 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
             {
                 vDataTable = new DataTable();
                 string vResult = "";
-                MainReport vMainReport = new MainReport();
-                vMainReport.OraConnection = currentDatabase;
+                Utility vUtility = new Utility();
+                vUtility.OraConnection = currentDatabase;
 
                 // GetBoSingle is TelraVio's Utility query, which takes the branch login as a boolean.
-                vDataTable = new Utility { OraConnection = currentDatabase }.GetBoSingle((int)vFirmnumber, vFromDate, vToDate, vCode, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName , ref vResult, false);
+                vDataTable = vUtility.GetBoSingle((int)vFirmnumber, vFromDate, vToDate, vCode, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName , ref vResult, false);
 
-                vMainReport = null;
+                vUtility = null;
                                 
                 if (vResult.Trim().Substring(0, 2) != "OK")
                 {
