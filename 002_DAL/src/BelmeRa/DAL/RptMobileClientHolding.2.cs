@@ -3,6 +3,7 @@ using BelmeRa.DAL.Reports;
 using BelmeRa.Model.Reports;
 using DevExpress.XtraReports.Parameters;
 using DAL;
+using static BelmeRa.DAL.MobileReport.ReportLayout;
 
 namespace BelmeRa.DAL
 {
@@ -197,9 +198,9 @@ namespace BelmeRa.DAL
             GroupHeader1.Controls.Add(xrTable7);
 
             lblcHoldingGrHead = Cell("lblcHoldingGrHead", "Total", "DetailHeaderFooterStyle");
-            nHoldingGrQtyTotal = Sum("nHoldingGrQtyTotal", "NHOLDINGQTY", "{0:0.000}");
+            nHoldingGrQtyTotal = Sum("nHoldingGrQtyTotal", "NHOLDINGQTY", "{0:0.000}", "DetailHeaderFooterStyle");
             xrTableCell11 = Cell("xrTableCell11", null, "DetailHeaderFooterStyle");
-            TxtGrpVal = Sum("TxtGrpVal", "NAMT", "{0:0.00}");
+            TxtGrpVal = Sum("TxtGrpVal", "NAMT", "{0:0.00}", "DetailHeaderFooterStyle");
             xrTableRow4 = Row("xrTableRow4", lblcHoldingGrHead, nHoldingGrQtyTotal, xrTableCell11, TxtGrpVal);
             xrTable6 = Table("xrTable6", xrTableRow4);
             GroupFooter1.Controls.Add(xrTable6);
@@ -222,9 +223,9 @@ namespace BelmeRa.DAL
 
             #region GroupFooterHoldingDesc : the client's totals, market date, notes, ledger balance and dues
             lblcHoldingGrAllHead = Cell("lblcHoldingGrAllHead", "Grand Total", "DetailHeaderFooterStyle");
-            nHoldingGrAllQtyTotal = Sum("nHoldingGrAllQtyTotal", "NHOLDINGQTY", "{0:0.000}");
+            nHoldingGrAllQtyTotal = Sum("nHoldingGrAllQtyTotal", "NHOLDINGQTY", "{0:0.000}", "DetailHeaderFooterStyle");
             xrTableCell25 = Cell("xrTableCell25", null, "DetailHeaderFooterStyle");
-            nHoldingGrAllVALTotal = Sum("nHoldingGrAllVALTotal", "NAMT", "{0:0.00}");
+            nHoldingGrAllVALTotal = Sum("nHoldingGrAllVALTotal", "NAMT", "{0:0.00}", "DetailHeaderFooterStyle");
             xrTableRow21 = Row("xrTableRow21", lblcHoldingGrAllHead, nHoldingGrAllQtyTotal, xrTableCell25, nHoldingGrAllVALTotal);
             xrTable9 = Table("xrTable9", xrTableRow21);
 
@@ -270,17 +271,6 @@ namespace BelmeRa.DAL
             PaperKind = DevExpress.Drawing.Printing.DXPaperKind.A4;
         }
 
-        private static Parameter Param(string vName, System.Type vType = null, string vValueInfo = null)
-        {
-            Parameter mParameter = new Parameter { Name = vName, Description = vName, Visible = false };
-            if (vType != null)
-            {
-                mParameter.Type = vType;
-                mParameter.ValueInfo = vValueInfo;
-            }
-            return mParameter;
-        }
-
         private static XRControlStyle Style(string vName, float vSize, DevExpress.Drawing.DXFontStyle vFontStyle, DevExpress.XtraPrinting.TextAlignment vAlignment)
         {
             return new XRControlStyle { Name = vName, Font = new DevExpress.Drawing.DXFont("Times New Roman", vSize, vFontStyle), TextAlignment = vAlignment };
@@ -289,37 +279,6 @@ namespace BelmeRa.DAL
         private static XRLabel Label(string vName, string vText, string vStyleName)
         {
             return new XRLabel { Name = vName, Text = vText, StyleName = vStyleName };
-        }
-
-        /// <summary>A cell with a fixed caption, or bound to a data field when vField is given.</summary>
-        private static XRTableCell Cell(string vName, string vText, string vStyleName, string vField = null, string vFormat = "")
-        {
-            XRTableCell mCell = new XRTableCell { Name = vName, Text = vText, StyleName = vStyleName, Weight = 1D };
-            if (vField != null)
-                mCell.DataBindings.Add(new XRBinding("Text", null, vField, vFormat));
-            return mCell;
-        }
-
-        /// <summary>A cell summing vField over its group.</summary>
-        private static XRTableCell Sum(string vName, string vField, string vFormat)
-        {
-            XRTableCell mCell = Cell(vName, null, "DetailHeaderFooterStyle", vField);
-            mCell.Summary = new XRSummary { Running = SummaryRunning.Group, FormatString = vFormat, IgnoreNullValues = true };
-            return mCell;
-        }
-
-        private static XRTableRow Row(string vName, params XRTableCell[] vCells)
-        {
-            XRTableRow mRow = new XRTableRow { Name = vName, Weight = 1D };
-            mRow.Cells.AddRange(vCells);
-            return mRow;
-        }
-
-        private static XRTable Table(string vName, params XRTableRow[] vRows)
-        {
-            XRTable mTable = new XRTable { Name = vName };
-            mTable.Rows.AddRange(vRows);
-            return mTable;
         }
     }
 }

@@ -16,6 +16,7 @@ using System.IO;
 using System.Linq;
 using DevExpress.XtraReports.Parameters;
 using DevExpress.XtraReports.UI;
+using static BelmeRa.DAL.MobileReport.ReportLayout;
 
 namespace BelmeRa.DAL.MobileReport
 {
@@ -231,12 +232,12 @@ namespace BelmeRa.DAL.MobileReport
             XRTableCell mTo = Cell("xrToDate", null);
             mTo.DataBindings.Add(new XRBinding(pcTodate, "Text", "To {0}"));
             lblBranch = Cell("lblBranch", "Branch");
-            TxtBranch = Cell("TxtBranch", null, "CBRANCHNAME");
+            TxtBranch = Cell("TxtBranch", null, null, "CBRANCHNAME");
             lblFamily = Cell("lblFamily", "Family");
-            TxtFamily = Cell("TxtFamily", null, "CFAMILYNAME");
+            TxtFamily = Cell("TxtFamily", null, null, "CFAMILYNAME");
             tblClient = Table("tblClient",
                 Row("xrRowPeriod", mFrom, mTo),
-                Row("xrRowClient", Cell("lblClientId", "BO ID"), Cell("TxtClientId", null, "CCLIENTBOID"), Cell("lblClientName", "Name"), Cell("TxtClientName", null, "CCLIENTNAME")),
+                Row("xrRowClient", Cell("lblClientId", "BO ID"), Cell("TxtClientId", null, null, "CCLIENTBOID"), Cell("lblClientName", "Name"), Cell("TxtClientName", null, null, "CCLIENTNAME")),
                 Row("xrRowBranch", lblBranch, TxtBranch, lblFamily, TxtFamily));
             GroupHeaderClient.GroupFields.Add(new GroupField("CCLIENTBOID"));
             GroupHeaderClient.Controls.AddRange(new XRControl[] { lblHeadLine, lblRundate, xrPageRundate, tblClient });
@@ -248,13 +249,13 @@ namespace BelmeRa.DAL.MobileReport
             GroupHeaderColumns.Controls.Add(tblColumns);
 
             // One line per ledger entry.
-            tblLedger = Table("tblLedger", Row("xrRowLedger", Cell("xrLedgerDate", null, "CDLEDGERDATE"), Cell("xrLedgerVoucher", null, "CLEDGERVOUCHERNUMBER"),
-                Cell("xrLedgerCheque", null, "CBANKCHEQUENO"), Cell("xrLedgerNarration", null, "CLEDGERNARRATION"), Cell("xrLedgerDebit", null, "NLEDGERDEBITAMT", "{0:0.00;-0.00; }"),
-                Cell("xrLedgerCredit", null, "NLEDGERCREDITAMT", "{0:0.00;-0.00; }"), Cell("xrLedgerBalance", null, "CBALANCE")));
+            tblLedger = Table("tblLedger", Row("xrRowLedger", Cell("xrLedgerDate", null, null, "CDLEDGERDATE"), Cell("xrLedgerVoucher", null, null, "CLEDGERVOUCHERNUMBER"),
+                Cell("xrLedgerCheque", null, null, "CBANKCHEQUENO"), Cell("xrLedgerNarration", null, null, "CLEDGERNARRATION"), Cell("xrLedgerDebit", null, null, "NLEDGERDEBITAMT", "{0:0.00;-0.00; }"),
+                Cell("xrLedgerCredit", null, null, "NLEDGERCREDITAMT", "{0:0.00;-0.00; }"), Cell("xrLedgerBalance", null, null, "CBALANCE")));
             Detail.Controls.Add(tblLedger);
 
             // The client's debit and credit totals, the special note and the company's name.
-            tblTotals = Table("tblTotals", Row("xrRowTotals", Cell("lblTotal", "Total"), Sum("xrTotalDebit", "NLEDGERDEBITAMT"), Sum("xrTotalCredit", "NLEDGERCREDITAMT")));
+            tblTotals = Table("tblTotals", Row("xrRowTotals", Cell("lblTotal", "Total"), Sum("xrTotalDebit", "NLEDGERDEBITAMT", "{0:0.00}"), Sum("xrTotalCredit", "NLEDGERCREDITAMT", "{0:0.00}")));
             lblSpecialNote = ParamLabel("lblSpecialNote", pcSpecialnote);
             lblCompanyFoot = ParamLabel("lblCompanyFoot", p_cCompanyfoot);
             GroupFooterClient.Controls.AddRange(new XRControl[] { tblTotals, lblSpecialNote, lblCompanyFoot });
@@ -272,53 +273,11 @@ namespace BelmeRa.DAL.MobileReport
             PaperKind = DevExpress.Drawing.Printing.DXPaperKind.A4;
         }
 
-        private static Parameter Param(string vName, Type vType = null, string vValueInfo = null)
-        {
-            Parameter mParameter = new Parameter { Name = vName, Description = vName, Visible = false };
-            if (vType != null)
-            {
-                mParameter.Type = vType;
-                mParameter.ValueInfo = vValueInfo;
-            }
-            return mParameter;
-        }
-
         private static XRLabel ParamLabel(string vName, Parameter vParameter)
         {
             XRLabel mLabel = new XRLabel { Name = vName };
             mLabel.DataBindings.Add(new XRBinding(vParameter, "Text", string.Empty));
             return mLabel;
-        }
-
-        /// <summary>A cell with a fixed caption, or bound to a ledger column when vField is given.</summary>
-        private static XRTableCell Cell(string vName, string vText, string vField = null, string vFormat = "")
-        {
-            XRTableCell mCell = new XRTableCell { Name = vName, Text = vText, Weight = 1D };
-            if (vField != null)
-                mCell.DataBindings.Add(new XRBinding("Text", null, vField, vFormat));
-            return mCell;
-        }
-
-        /// <summary>A cell summing vField over the client's entries.</summary>
-        private static XRTableCell Sum(string vName, string vField)
-        {
-            XRTableCell mCell = Cell(vName, null, vField);
-            mCell.Summary = new XRSummary { Running = SummaryRunning.Group, FormatString = "{0:0.00}", IgnoreNullValues = true };
-            return mCell;
-        }
-
-        private static XRTableRow Row(string vName, params XRTableCell[] vCells)
-        {
-            XRTableRow mRow = new XRTableRow { Name = vName, Weight = 1D };
-            mRow.Cells.AddRange(vCells);
-            return mRow;
-        }
-
-        private static XRTable Table(string vName, params XRTableRow[] vRows)
-        {
-            XRTable mTable = new XRTable { Name = vName };
-            mTable.Rows.AddRange(vRows);
-            return mTable;
         }
     }
 }
