@@ -65,7 +65,7 @@ namespace BelmeRa.Tests.BLL.Admin
             // The database now takes the new password and refuses the old one.
             Assert.Throws<CustomException>(() => new ActiveOlineUserBLL(User()).GetActiveOlineUsers());
             new ActiveOlineUserBLL(User(Login, "new secret")).GetActiveOlineUsers();
-            Sent("sp_ActiveUsers");
+            Assert.Single(OracleStandIn.Log, c => c.CommandText.EndsWith("sp_ActiveUsers"));
         }
 
         [Fact]
@@ -100,7 +100,7 @@ namespace BelmeRa.Tests.BLL.Admin
             Assert.Null(vCompany.DSTREGDDATE);
             Assert.Equal("CDSL", Assert.Single((ComboBoxSource)vReply[1]).CValueMember);
             Assert.Equal(new DateTime(2027, 3, 31), Assert.Single((List<CompanyFinancialYearSC>)vReply[2]).DENDDATE);
-            Sent("sp_companymaster");
+            Assert.Single(OracleStandIn.Log, c => c.CommandText.EndsWith("sp_companymaster"));
         }
     }
 

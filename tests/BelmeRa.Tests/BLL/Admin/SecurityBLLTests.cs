@@ -24,7 +24,7 @@ namespace BelmeRa.Tests.BLL.Admin
             Assert.Equal("api secret", vSettings.CCDSLAPIREQPWD);
             Assert.Equal("https://upload.example", vSettings.CCDSLAPIUPLOADURL);
             Assert.Equal(12345L, vSettings.NDPID);
-            Sent("sp_getcdslapisetting");
+            Assert.Single(OracleStandIn.Log, c => c.CommandText.EndsWith("sp_getcdslapisetting"));
         }
 
         [Fact]
@@ -83,7 +83,7 @@ namespace BelmeRa.Tests.BLL.Admin
             ActiveOlineUserSC vSession = Assert.Single((List<ActiveOlineUserSC>)Assert.Single(vReply));
             Assert.Equal("PC-07", vSession.TERMINAL);
             Assert.Equal("ACTIVE", vSession.STATUS);
-            Sent("sp_ActiveUsers");
+            Assert.Single(OracleStandIn.Log, c => c.CommandText.EndsWith("sp_ActiveUsers"));
         }
     }
 }

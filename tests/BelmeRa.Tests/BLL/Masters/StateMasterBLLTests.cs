@@ -32,7 +32,7 @@ namespace BelmeRa.Tests.BLL.Masters
             Assert.False(vStates[1].CAPPLYSERVICETAX);
             Assert.False(vStates[1].CDEFAULTSTATE);
             Assert.Equal(30, vStates[1].NSTATECODE);
-            Sent("sp_getstates");
+            Assert.Single(OracleStandIn.Log, c => c.CommandText.Contains("sp_getstates"));
         }
 
         [Fact]
