@@ -451,6 +451,7 @@ namespace DAL.Transactions
             DbCommand currentCommand = null;
             try
             {
+                new UnPledgeDAL(CurrUserObj).GetUnPledgeDetails(vUnPledgeParam, vBorrowReader);
             }
             catch (Exception ex)
             {
@@ -468,7 +469,7 @@ namespace DAL.Transactions
             string vResult = string.Empty;
             try
             {
-                vResult = DALDatabase.GetResult(currentDatabase, currentCommand);
+                vResult = new UnPledgeDAL(CurrUserObj).SaveUnPledgeDetails(vUnPledgeParam, vUact);
             }
             catch (Exception ex)
             {
