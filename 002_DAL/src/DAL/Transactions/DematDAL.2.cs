@@ -112,9 +112,9 @@ namespace DAL.Transactions
             try
             {
                 vChkDematCmd = currentDatabase.GetStoredProcCommand("dpcdsl.sp_checkdematdetails");
-                currentDatabase.AddOutParameter(vChkDematCmd, "ocresultoutchar,", DbType.AnsiString, 5000);
-                currentDatabase.AddOutParameter(vChkDematCmd, "ocledgerbalanceoutchar,", DbType.String, 5000);
-                currentDatabase.AddOutParameter(vChkDematCmd, "ocldclientcodeoutchar,", DbType.String, 5000);
+                currentDatabase.AddOutParameter(vChkDematCmd, "ocresultoutchar", DbType.AnsiString, 5000);
+                currentDatabase.AddOutParameter(vChkDematCmd, "ocledgerbalanceoutchar", DbType.String, 5000);
+                currentDatabase.AddOutParameter(vChkDematCmd, "ocldclientcodeoutchar", DbType.String, 5000);
                 currentDatabase.AddInParameter(vChkDematCmd, "infirmnumbernumber,", DbType.Int32, vFIRMNUMBER);
                 currentDatabase.AddInParameter(vChkDematCmd, "icuactchar,", DbType.String, vIUACT);
                 currentDatabase.AddInParameter(vChkDematCmd, "icclientboidchar,", DbType.String, vCCLIENTBOID);

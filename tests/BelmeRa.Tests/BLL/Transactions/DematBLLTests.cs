@@ -42,5 +42,18 @@ namespace BelmeRa.Tests.BLL.Transactions
             Assert.Equal("DRF-7", vQuery["icdrfnumber"]);
             Assert.Equal("N", vQuery["icsearchlist"]);
         }
+
+        [Fact]
+        public void CheckDematDetailsAnswersTheResultWithTheLedgerBalanceAndTheClientCode()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("dpcdsl.sp_checkdematdetails").Out("ocresultoutchar", "Y").Out("ocledgerbalanceoutchar", "-250.50").Out("ocldclientcodeoutchar", "LD-11");
+
+            string vResult = new DematBLL(User()).CheckDematDetails(1, "1201090000000011", "2026-2027", "I", out string[] vParam);
+
+            Assert.Equal("Y", vResult);
+            Assert.Equal(new[] { "-250.50", "LD-11" }, vParam);
+            Assert.Equal("1201090000000011", Sent("sp_checkdematdetails")["icclientboidchar"]);
+        }
     }
 }
