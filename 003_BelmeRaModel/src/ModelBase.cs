@@ -147,8 +147,10 @@ namespace BelmeRa.Model
         }
 
         /// <summary>
-        /// The errors of all readable properties, one a line; empty when there are none.
+        /// The errors of all readable properties, one a line; empty when there are none. Not data: a
+        /// serialized reply leaves it out, as it does the indexer.
         /// </summary>
+        [Newtonsoft.Json.JsonIgnore]
         public string Error
         {
             get

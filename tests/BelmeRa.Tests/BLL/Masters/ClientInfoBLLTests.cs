@@ -36,5 +36,21 @@ namespace BelmeRa.Tests.BLL.Masters
             Assert.Contains("cclientboid = '1201090000000011'", Convert.ToString(vCall["icclientaddr"]));
             Assert.Contains("from TBLCDSLPHYSICALTODEMAT, TBLCDSLPHYTODEMATREJCODE", Convert.ToString(vCall["icholdingsql2"]));
         }
+
+        [Fact]
+        public void GetClientInfoTypeForFeesGivesTheClientsCharges()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("from vwcldpfees",
+                Rows("NFEESCODE,DPFEES,NFIXEDAMOUNT,NMINIMUM,NMAXIMUM,NPERCENTAGE,NPERCERTIFICATE,DFROMDATE,DTODATE,CSETASDEFAULT,DLASTMODIFIEDDATE,NFREEINSTRUCTIONS,CINCLUDECDSLCHGSINRATE",
+                    new { NFEESCODE = 5, DPFEES = "Debit instruction", NFIXEDAMOUNT = 25.5, DFROMDATE = new DateTime(2026, 4, 1), DTODATE = new DateTime(2027, 3, 31) }));
+
+            ListContainer vReply = Unpack<ListContainer>(new ClientInfoBLL(User()).GetClientInfoType(ClientInfoType.FeesDet, 1, "1201090000000011", "2026-2027", "", "", "", "", "", ""));
+
+            FeeChargesDetSC vCharge = Assert.Single((List<FeeChargesDetSC>)vReply[0]);
+            Assert.Equal("Debit instruction", vCharge.CDPFEESDESCRIPTION);
+            Assert.Equal("31/03/2027", vCharge.DTODATE);
+            Assert.Contains("cclientboid = '1201090000000011'", Sent("from vwcldpfees").CommandText);
+        }
     }
 }

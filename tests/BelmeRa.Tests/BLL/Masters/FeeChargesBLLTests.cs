@@ -23,18 +23,7 @@ namespace BelmeRa.Tests.BLL.Masters
                 Table("NCATCD,CCATCODE,CCATDESC", Row(7, 3, "Annual")))
                 .Out("ocresult", "OK");
 
-            // The charge's To Date range is written day first, as the product's culture reads it.
-            var vCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
-            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
-            ListContainer vReply;
-            try
-            {
-                vReply = Unpack<ListContainer>(new FeeChargesBLL(User()).GetClientFeeDetails(1, "STD"));
-            }
-            finally
-            {
-                System.Threading.Thread.CurrentThread.CurrentCulture = vCulture;
-            }
+            ListContainer vReply = Unpack<ListContainer>(new FeeChargesBLL(User()).GetClientFeeDetails(1, "STD"));
 
             FeeChargesMstSC vSchedule = Assert.Single((List<FeeChargesMstSC>)vReply[0]);
             Assert.Equal("Standard", vSchedule.CFEESDESCRIPTION);
@@ -49,6 +38,24 @@ namespace BelmeRa.Tests.BLL.Masters
             Assert.Equal(3, vCategory.NCATCODE);
             Assert.Equal(7, vCategory.NCATCD);
             Assert.Equal("STD", Sent("sp_getclientfeedetails")["icfeesmaincode"]);
+        }
+
+        [Fact]
+        public void GetFilteredClientFeeDetailsGivesTheChargesOfTheSchedule()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("sp_getclientbillquery",
+                Rows("NFEESCODE,DPFEES,NFIXEDAMOUNT,NMINIMUM,NMAXIMUM,NPERCENTAGE,NPERCERTIFICATE,COPERATOR,DLASTMODIFIEDDATE,DFROMDATE,DTODATE,"
+                    + "CSETASDEFAULT,NFREEINSTRUCTIONS,CHOLDINGCHECK,CINCLUDECDSLCHGSINRATE,CFEESMAINCODE,NFIRMNUMBER,NHOLDINGVALUE,NAMCCODE",
+                    new { NFEESCODE = 5, NFIXEDAMOUNT = 25.5, DFROMDATE = new DateTime(2026, 4, 1), DTODATE = new DateTime(2027, 3, 31), CFEESMAINCODE = "STD", NFIRMNUMBER = 1, NHOLDINGVALUE = 0.0, NAMCCODE = 3 }));
+
+            ListContainer vReply = Unpack<ListContainer>(new FeeChargesBLL(User()).GetFilteredClientFeeDetails(1, "STD"));
+
+            FeeChargesDetSC vCharge = Assert.Single((List<FeeChargesDetSC>)vReply[0]);
+            Assert.Equal(25.5, vCharge.NFIXEDAMOUNT);
+            Assert.Equal("31/03/2027", vCharge.DTODATE);
+            Assert.Equal(3, vCharge.NAMCCODE);
+            Assert.Contains("cfeesmaincode = 'STD'", Convert.ToString(Sent("sp_getclientbillquery")["icclientaddr"]));
         }
     }
 }
