@@ -308,7 +308,7 @@ namespace BLL.File
                 System.IO.File.Copy(System.IO.Path.Combine(BLLPathHelper.DBUploadLocation, "getfailedinstruction.csv"),
                  System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory + "\\log\\", "getfailedinstruction.csv"), true);
 
-                stream = new FileStream(AppDomain.CurrentDomain.BaseDirectory + "\\log\\" + FileName, FileMode.Open);
+                stream = new FileStream(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory + "\\log\\", FileName), FileMode.Open);
                 using (StreamReader dr = new StreamReader(stream))
                 {
                     cStreamReader = dr.ReadToEnd();

@@ -50,5 +50,34 @@ namespace BelmeRa.Tests.BLL.Files
                 Assert.Equal("C", vCall["icdptype"]);
             }
         }
+
+        [Fact]
+        public void GetFailedInstructionReadsTheFailedLinesThroughTheLogFolder()
+        {
+            // The log folder the job copies the file into and reads it from (one name under Linux).
+            string vLog = AppDomain.CurrentDomain.BaseDirectory + "\\log\\";
+            using (UploadFolder vFolder = new UploadFolder())
+            {
+                Directory.CreateDirectory(vLog);
+                try
+                {
+                    File.WriteAllText(vFolder.Folder + "getfailedinstruction.csv",
+                        "7,1201090000000011,A SHAH,CM01,INE000A01011,CONTOSO LTD,100,BO not found,04-05-2026,Failed\n");
+
+                    ListContainer vReply = Unpack<ListContainer>(new ImportBLL(vFolder.User).GetFailedInstruction("ImportOnMarket"));
+
+                    TempInstructionSC vLine = Assert.Single((List<TempInstructionSC>)vReply[0]);
+                    Assert.Equal(7, vLine.NSERIALNO);
+                    Assert.Equal("INE000A01011", vLine.CISINCODE);
+                    Assert.Equal(100, vLine.NQUANTITY);
+                    Assert.Equal(new DateTime(2026, 5, 4), vLine.DINSTDATE);
+                    Assert.Equal("Failed", vLine.CRECORDSTATUS);
+                }
+                finally
+                {
+                    Directory.Delete(vLog, true);
+                }
+            }
+        }
     }
 }
