@@ -2437,7 +2437,7 @@ namespace BelmeRa.Model
         DematRematInternalRevokeGrid,
         DematRestatusRevokeGrid,
         DematVerification,
-        DematVerify,
+        DematVerify = DematVerification,
         Dematdestat,
         DestatInternalReject,
         DestatVerification,

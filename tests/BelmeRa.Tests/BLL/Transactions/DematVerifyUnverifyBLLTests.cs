@@ -20,7 +20,7 @@ namespace BelmeRa.Tests.BLL.Transactions
                     Row(new DateTime(2026, 12, 5), "DRF-9", "1201234500000002", "Ravi Rao", "INE000A01001", null, "1001", "1100", "F-2", "EQ", "MAKER", 9, 1, "CONTOSO", 100.0, new DateTime(2026, 12, 4)),
                     Row(new DateTime(2026, 12, 5), "DRF-3", "1201234500000001", "Asha Rao", "INE000A01001", null, "2001", "2050", "F-1", "EQ", "MAKER", 3, 1, "CONTOSO", 50.0, null)));
 
-            ListContainer vReply = Unpack<ListContainer>(new DematVerifyUnverifyBLL(User()).GetDematVerifyUnverify(1, WindowType.DematVerify));
+            ListContainer vReply = Unpack<ListContainer>(new DematVerifyUnverifyBLL(User()).GetDematVerifyUnverify(1, WindowType.DematVerification));
 
             var vDemats = (List<DematVerifyUnverifySC>)vReply[0];
             Assert.Equal(new[] { "DRF-3", "DRF-9" }, vDemats.ConvertAll(d => d.CDRFNUMBER));
