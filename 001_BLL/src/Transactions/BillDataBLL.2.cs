@@ -316,6 +316,12 @@ namespace BLL.Transactions
 
         public ServiceResponse GetBillRefreshCheckforMissData(BillGenerationParamSC vBillGenerationParamSC)
         {
+            return GetBillRefreshCheckforMissData(vBillGenerationParamSC, false);
+        }
+
+        // vCheckData reads the missing-data check instead of the refresh check, into the same lists.
+        private ServiceResponse GetBillRefreshCheckforMissData(BillGenerationParamSC vBillGenerationParamSC, bool vCheckData)
+        {
             ServiceResponse mResponse = null;
             List<MissingClosingRateSC> mMissingClosingRateSC = null;
             List<AccountCodeCheckSC> mAccountCodeCheckSC = null;
@@ -339,7 +345,7 @@ namespace BLL.Transactions
 
                  mClientListSC = FillClientListSC(vReader);
                  mlistContainer.Add(mClientListSC);
-             });
+             }, vCheckData);
             mlistContainer.Add(mMessage);
             mResponse = BLLCompressor.Serialize<ListContainer>(ref mlistContainer);
             return mResponse;
@@ -349,9 +355,7 @@ namespace BLL.Transactions
 
         public ServiceResponse GetBillCheckDataforMissData(BillGenerationParamSC vBillGenerationParamSC)
         {
-            ServiceResponse vServiceResponse = null;
-
-            return vServiceResponse;
+            return GetBillRefreshCheckforMissData(vBillGenerationParamSC, true);
         }
 
         public string SaveBillMissData(BillGenerationParamSC vBillGenerationParamSC)

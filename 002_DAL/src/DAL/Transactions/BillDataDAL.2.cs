@@ -342,16 +342,17 @@ namespace DAL.Transactions
 
         /// <summary>
         /// Looks for missing billing data before a bill run. It returns five strings in this order:
-        /// result, ocheck, oHoldError, oTranError, oCIGNOREZEROCLRATE.
+        /// result, ocheck, oHoldError, oTranError, oCIGNOREZEROCLRATE. With vCheckData it reads the
+        /// missing-data check (sp_BillCheckDataforMissData) in the same way.
         /// </summary>
-        public List<String> BillRefreshCheckforMissData(BillGenerationParamSC vBillGenerationParamSC, BorrowReader vBorrowReader)
+        public List<String> BillRefreshCheckforMissData(BillGenerationParamSC vBillGenerationParamSC, BorrowReader vBorrowReader, bool vCheckData = false)
         {
             var lresult = new List<string>();
 
             DbCommand lcmdmydbcmd = null;
             try
             {
-                lcmdmydbcmd = currentDatabase.GetStoredProcCommand(@"dpcdsl.pk_billGenCheck.sp_BillRefreshCheckforMissData");
+                lcmdmydbcmd = currentDatabase.GetStoredProcCommand(vCheckData ? Spr.GetBillCheckDataforMissData : @"dpcdsl.pk_billGenCheck.sp_BillRefreshCheckforMissData");
                 DALDatabase.SetResult(currentDatabase, lcmdmydbcmd);
                 currentDatabase.AddOutParameter(lcmdmydbcmd, "ocheck", System.Data.DbType.AnsiString, 100);
                 currentDatabase.AddOutParameter(lcmdmydbcmd, "oHoldError", System.Data.DbType.AnsiString, 100);

@@ -30,6 +30,12 @@ namespace BelmeRa.Tests.BLL.Transactions
                 Table("X"))
                 .Out("ocresult", "Bills generated");
             var vRequest = new BillGenerationParamSC { NFIRMNUMBER = 1, NFLAG = 23, CUCACT = "I", nBillFrequency = 1, dBillEndDate = new DateTime(2026, 12, 31), dBillGenDate = new DateTime(2026, 12, 31), dFinEndDate = new DateTime(2027, 3, 31), dBillPostDate = new DateTime(2026, 12, 31) };
+            OracleStandIn.Answer("dpcdsl.pk_billGenCheck.sp_BillCheckDataforMissData", Table("CACCODE"), Table("CISINCODE"), Table("CCLIENTBOID"))
+                .Out("ocresult", "No data missing").Out("ocheck", "N");
+
+            ListContainer vCheck = Unpack<ListContainer>(new BillDataBLL(User()).GetBillCheckDataforMissData(vRequest));
+            Assert.Equal(new[] { "No data missing", "N", "", "", "" }, (List<string>)vCheck[3]);
+            Assert.Equal("31/12/2026", Sent("sp_BillCheckDataforMissData")["icbilldate"]);
 
             ListContainer vReply = Unpack<ListContainer>(new BillDataBLL(User()).SaveBillData(vRequest));
 
