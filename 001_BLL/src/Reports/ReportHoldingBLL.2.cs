@@ -414,7 +414,7 @@ namespace BLL.Reports
         }
 
         /// <summary>
-        /// PRINT and EMAIL outputs read the named tables and return five lists in a fixed order.
+        /// Print and Email outputs read the named tables and return five lists in a fixed order.
         /// Every other output type reads tables 1 and 3 by index and returns the holding list plus
         /// the notes text.
         /// </summary>
@@ -424,7 +424,7 @@ namespace BLL.Reports
             HoldingSC vHoldingSC = BLLCompressor.DeSerialize<HoldingSC>(vServiceRequest);
             DataSet ds = null;
             ListContainer container = new ListContainer();
-            if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.PRINT || vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.EMAIL)
+            if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Print || vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Email)
             {
                 List<vwRptClientAddrSC> mRptClientAddrSCList = null;
                 List<vwRptClHoldingReportSC> mRptClHoldingReportSCList = null;

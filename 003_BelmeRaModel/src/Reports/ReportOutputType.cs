@@ -59,8 +59,6 @@ namespace BelmeRa.Model.Reports
         DATASET,
         UNSPECIFIED,
         CrystalViewer,
-        PRINT,
-        EMAIL,
         Printer,
         SMS,
         EXCELNOEXPRESS,

@@ -90,7 +90,7 @@ namespace BLL.Reports.Main_Reports
             // SMS and e-mail output return before the empty-data check, so these modes send the
             // container even when there are no rows. For them it is serialized directly rather
             // than through BLLCompressor.
-            if (vClientFinanceParamSC.REPORTOUTPUTTYPE == BelmeRa.Model.Reports.ReportOutputType.SMS || vClientFinanceParamSC.REPORTOUTPUTTYPE == BelmeRa.Model.Reports.ReportOutputType.EMAIL)
+            if (vClientFinanceParamSC.REPORTOUTPUTTYPE == BelmeRa.Model.Reports.ReportOutputType.SMS || vClientFinanceParamSC.REPORTOUTPUTTYPE == BelmeRa.Model.Reports.ReportOutputType.Email)
             {
                 BelmeRa.Model.ServiceResponse lServiceResponseEmail = new ServiceResponse() { DataStream = BelmeRa.Model.SerializationHelper.Serialize(lListContainer) };
                 return lServiceResponseEmail;
