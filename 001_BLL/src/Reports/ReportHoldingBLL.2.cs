@@ -383,12 +383,12 @@ namespace BLL.Reports
         public System.Data.DataSet GetHoldingReportDataPreview(HoldingSC vHoldingSC)
         {
 
-            // Builds a DataSet with relations for report binding. Only the Printer output type
-            // loads data here, so the relation steps below need REPORTOUTPUTTYPE set to Printer.
+            // Builds a DataSet with relations for report binding. Only the Preview output type
+            // loads data here, so the relation steps below need REPORTOUTPUTTYPE set to Preview.
             var vReportHoldingDAL = new ReportHoldingDAL(CurrUserObj);
             System.Data.DataSet resultDataset = null;
            
-                if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Printer)
+                if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Preview)
                 {
                     resultDataset = vReportHoldingDAL.GetClientHoldingReport(vHoldingSC);
                     // Unlike the methods that read by position, this method tests table 0 for
@@ -406,9 +406,9 @@ namespace BLL.Reports
                 // constraints, so repeated BO ids in the holding table are allowed. All four named
                 // tables must be present, since Tables[...] returns null for a missing name.
                 resultDataset.Relations.Add("clientdetails_clientAddress", resultDataset.Tables["TblClientHolding"].Columns["CCLIENTBOID"], resultDataset.Tables["TblAdress"].Columns["CCLIENTBOID"], false);
-                resultDataset.Relations.Add("clientdetails_ClientLedger", resultDataset.Tables["TblClientHolding"].Columns["CCLIENTBOID"], resultDataset.Tables["TblLedger"].Columns["cAccountcode"], false);
+                resultDataset.Relations.Add("clientdetails_ClientLedger", resultDataset.Tables["TblClientHolding"].Columns["CCLIENTBOID"], resultDataset.Tables["TBLCDSLLEDGER"].Columns["cAccountcode"], false);
 
-                resultDataset.Relations.Add("clientdetails_ReportNote", resultDataset.Tables["TblClientHolding"].Columns["NFIRMNUMBER"], resultDataset.Tables["TblReportNote"].Columns["NFIRMNUMBER"], false);
+                resultDataset.Relations.Add("clientdetails_ReportNote", resultDataset.Tables["TblClientHolding"].Columns["NFIRMNUMBER"], resultDataset.Tables["TBLCDSLREPORTNote"].Columns["NFIRMNUMBER"], false);
             return resultDataset;
         
         }

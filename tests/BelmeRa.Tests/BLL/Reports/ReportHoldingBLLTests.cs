@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
+using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.Reports;
 using BLL.Reports;
@@ -68,6 +70,20 @@ namespace BelmeRa.Tests.BLL.Reports
             Assert.Equal(1500.0, Assert.Single((List<vwRptBoHoldLedgerSC>)vReply[2]).nBal);
             Assert.Equal("Holdings as per depository records", Assert.Single((List<vwRptReportNoteSC>)vReply[3]).cNotes1);
             Assert.Contains(vAddressQuery, Convert.ToString(Sent("sp_getclientholdingquery")["icclientaddr"]));
+        }
+
+        [Fact]
+        public void GetHoldingReportDataPreviewRelatesTheHoldingToItsAddressLedgerAndNote()
+        {
+            AnswerHolding();
+
+            DataSet vData = new ReportHoldingBLL(User()).GetHoldingReportDataPreview(Criteria(ReportOutputType.Preview));
+
+            DataRow vHolding = vData.Tables["TblClientHolding"].Rows[0];
+            Assert.Equal("Asha Rao", vHolding.GetChildRows("clientdetails_clientAddress").Single()["CCLIENTNAME"]);
+            Assert.Equal(1500.0, vHolding.GetChildRows("clientdetails_ClientLedger").Single()["NBAL"]);
+            Assert.Equal("Holdings as per depository records", vHolding.GetChildRows("clientdetails_ReportNote").Single()["CNOTES1"]);
+            Assert.Contains("select -1 as nfirmnumber", Convert.ToString(Sent("sp_getclientholdingquery")["icclientaddr"]));
         }
 
         [Fact]
