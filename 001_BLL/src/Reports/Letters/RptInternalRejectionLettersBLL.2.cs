@@ -178,8 +178,8 @@ namespace BLL.Reports.Letters
             ListContainer mListContainer = new ListContainer();
 
             List<RptInternalRejectionSelectionSC> vList = null;
-            DataTable mDataTable; BelmeRa.DAL.Reports.Letters.RptInternalRejectionDestatLetterDAL mRptRejectionDematLetterDAL = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionDestatLetterDAL(this.CurrUserObj);
-            mDataTable = mRptRejectionDematLetterDAL.GetDRFDetailsForInternalRejectionDstatLetter(vFirmNumber, vFromdate, vTodate, null);
+            DataTable mDataTable; BelmeRa.DAL.Reports.Letters.RptInternalRejectionRestatLetterDAL mRptRejectionDematLetterDAL = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionRestatLetterDAL(this.CurrUserObj);
+            mDataTable = mRptRejectionDematLetterDAL.GetDRFDetailsForInternalRejectionRestatLetter(vFirmNumber, vFromdate, vTodate, null);
             vList = FillSelectionList(mDataTable, "InternalRejectionDestatLetter");
             mListContainer.Add(vList);
             mServiceResponse = BLLCompressor.Serialize(ref mListContainer);

@@ -34,5 +34,17 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
             Assert.Equal("R. IYER", ((PrintAuthoriseSignNameSC)vReply[1]).CAUTHORISEDSIGNATORY);
             Assert.Contains("TBLCDSLDEMATREJECT.cdrfnumber))  >= 'D-880'", Sent("TBLCDSLDEMATREJECT.drejectdate) >= to_date").CommandText);
         }
+
+        [Fact]
+        public void GetDRFDetailsForInternalRejectionRestatLetterReadsTheRestatRejections()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("from TBLCDSLCLMAST, TBLCDSLRESTATREJECT", Table("NFIRMNUMBER,CCLIENTBOID,CCLIENTNAME,CBRANCHCODE,CFAMILYCODE,CGROUPCODE,CDPSTATUSDESCRIPTION"));
+
+            ListContainer vReply = Unpack<ListContainer>(new RptInternalRejectionLettersBLL(User()).GetDRFDetailsForInternalRejectionRestatLetter(1, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31)));
+
+            Assert.Null(vReply[0]);
+            Assert.Contains("TBLCDSLRESTATREJECT.drejectdate  >= to_date('01/05/2026'", Sent("TBLCDSLRESTATREJECT").CommandText);
+        }
     }
 }
