@@ -36,15 +36,18 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
         }
 
         [Fact]
-        public void GetDRFDetailsForInternalRejectionRestatLetterReadsTheRestatRejections()
+        public void TheDrfSelectionsOfDestatRematAndRestatReadTheDrfNumbersOfTheirOwnRejections()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("from TBLCDSLCLMAST, TBLCDSLRESTATREJECT", Table("NFIRMNUMBER,CCLIENTBOID,CCLIENTNAME,CBRANCHCODE,CFAMILYCODE,CGROUPCODE,CDPSTATUSDESCRIPTION"));
+            foreach (string vTable in new[] { "DESTAT", "REMAT", "RESTAT" })
+                OracleStandIn.Answer("TBLCDSL" + vTable + "REJECT where", Rows("NFIRMNUMBER,CDRFNUMBER,CCLIENTBOID,CCLIENTNAME", new { NFIRMNUMBER = 1, CDRFNUMBER = vTable + "-7", CCLIENTBOID = Client }));
+            RptInternalRejectionLettersBLL vBLL = new RptInternalRejectionLettersBLL(User());
+            DateTime vFrom = new DateTime(2026, 5, 1), vTo = new DateTime(2026, 5, 31);
 
-            ListContainer vReply = Unpack<ListContainer>(new RptInternalRejectionLettersBLL(User()).GetDRFDetailsForInternalRejectionRestatLetter(1, new DateTime(2026, 5, 1), new DateTime(2026, 5, 31)));
+            ServiceResponse[] vReplies = { vBLL.GetDRFDetailsForInternalRejectionDestatLetter(1, vFrom, vTo), vBLL.GetDRFDetailsForInternalRejectionRematLetter(1, vFrom, vTo), vBLL.GetDRFDetailsForInternalRejectionRestatLetter(1, vFrom, vTo) };
 
-            Assert.Null(vReply[0]);
-            Assert.Contains("TBLCDSLRESTATREJECT.drejectdate  >= to_date('01/05/2026'", Sent("TBLCDSLRESTATREJECT").CommandText);
+            Assert.Equal(new[] { "DESTAT-7", "REMAT-7", "RESTAT-7" }, Array.ConvertAll(vReplies, r => ((List<RptInternalRejectionSelectionSC>)Unpack<ListContainer>(r)[0])[0].Selection));
+            Assert.Contains("TBLCDSLRESTATREJECT.drejectdate >=  to_date('01/05/2026'", Sent("TBLCDSLRESTATREJECT.CMFRRFNUMBER as cdrfnumber").CommandText);
         }
     }
 }

@@ -52,9 +52,6 @@ namespace BelmeRa.DAL.Reports.Letters
             }
         }
 
-        /// <summary>
-        /// vCDRFNO is not passed to RptLetters, so its value does not change the rows returned.
-        /// </summary>
         public DataTable GetDRFDetailsForInternalRejectionDstatLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate, string vCDRFNO = null)
         {
             string sException = string.Empty;
@@ -62,7 +59,7 @@ namespace BelmeRa.DAL.Reports.Letters
             {
                 RptLetters lReport = new RptLetters();
                 lReport.OraConnection = currentDatabase;
-                DataTable dt = (lReport.GetClientListForInternalRejectionDestatLetter(vFirmNumber, vFromdate, vTodate , CurrUserObj.IsBranchLogin=="Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref sException));
+                DataTable dt = (lReport.GetDRFDetailsForInternalRejectionDestatLetter(vFirmNumber, vFromdate, vTodate, vCDRFNO, CurrUserObj.IsBranchLogin=="Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref sException));
                 if (sException.Trim() != "OK")
                 {
                     return null;

@@ -48,10 +48,6 @@ namespace BelmeRa.DAL.Reports.Letters
             }
         }
 
-        /// <summary>
-        /// vCDRFNO is not forwarded, so every call returns the same client list as
-        /// GetClientListForInternalRejectionRematLetter for the same inputs.
-        /// </summary>
         public DataTable GetDRFDetailsForInternalRejectionRematLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate, string vCDRFNO = null)
         {
             string sException = string.Empty;
@@ -59,7 +55,7 @@ namespace BelmeRa.DAL.Reports.Letters
             {
                 RptLetters lReport = new RptLetters();
                 lReport.OraConnection = currentDatabase;
-                DataTable dt = (lReport.GetClientListForInternalRejectionRematLetter(vFirmNumber, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref sException));
+                DataTable dt = (lReport.GetDRFDetailsForInternalRejectionRematLetter(vFirmNumber, vFromdate, vTodate, vCDRFNO, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref sException));
                 if (sException.Trim() != "OK")
                 {
                     return null;

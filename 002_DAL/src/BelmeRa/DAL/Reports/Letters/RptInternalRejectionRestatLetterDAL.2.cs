@@ -49,9 +49,6 @@ namespace BelmeRa.DAL.Reports.Letters
             }
         }
 
-        /// <summary>
-        /// vCDRFNO does not reach the query, so the result depends only on firm, dates and user.
-        /// </summary>
         public DataTable GetDRFDetailsForInternalRejectionRestatLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate, string vCDRFNO = null)
         {
             string sException = string.Empty;
@@ -59,7 +56,7 @@ namespace BelmeRa.DAL.Reports.Letters
             {
                 RptLetters lReport = new RptLetters();
                 lReport.OraConnection = currentDatabase;
-                DataTable dt = (lReport.GetClientListForInternalRejectionRestatLetter(vFirmNumber, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref sException));
+                DataTable dt = (lReport.GetDRFDetailsForInternalRejectionRestatLetter(vFirmNumber, vFromdate, vTodate, vCDRFNO, CurrUserObj.IsBranchLogin == "Y", CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref sException));
                 if (sException.Trim() != "OK")
                 {
                     return null;
