@@ -72,8 +72,8 @@ namespace BLL.AddOnUtility
             return mServiceResponse;
         }
         /// <summary>
-        /// Unlike ImportJVFile there is no null check here, so a result with no rows makes the loop
-        /// below throw.
+        /// As in ImportJVFile, a result with no rows is reported as a file-format problem before the
+        /// loop below runs.
         /// </summary>
         public ServiceResponse ImportCashBankFile(string vSeries,BulkJVImportParam vBulkJVImportParam)
         {
@@ -86,6 +86,8 @@ namespace BLL.AddOnUtility
             {
                 mBulkJVImportList = FillCBImportList(vReader);
             }));
+            if(mBulkJVImportList == null)
+                    DAL.DALException.SendException("Please check file Format Again.", "Bulk JV Import Error");
             foreach (BulkJVImportSC bulkjvobj in mBulkJVImportList)
             {
                 if (bulkjvobj.CSHOWSTATUS.Contains("Un-Success"))
