@@ -147,7 +147,7 @@ namespace BLL.AddOnUtility
 
             Dtl.ImportCashBankFile(vSeries, vBulkJVImportParam, out mSuccessMsg, vReader =>
             {
-                mBulkJVImportList = FillCBImportList(vReader);
+                mBulkJVImportList = FillCBImportList(vReader) ?? new List<BulkJVImportSC>();
             });
 
             foreach (BulkJVImportSC row in mBulkJVImportList)
