@@ -22,7 +22,8 @@ namespace BLL
         public static bool IsValidToken()
         {
             System.ServiceModel.Channels.MessageHeaders lObjMsgHeader = OperationContext.Current.IncomingMessageHeaders;
-            UserSC lObjUser = lObjMsgHeader.GetHeader<UserSC>("Identity", "http://www.identity-ns.example");
+            int lHeaderIndex = lObjMsgHeader.FindHeader("Identity", "http://www.identity-ns.example");
+            UserSC lObjUser = lHeaderIndex < 0 ? null : lObjMsgHeader.GetHeader<UserSC>(lHeaderIndex);
             if (lObjUser != null)
                 return true;
             else
