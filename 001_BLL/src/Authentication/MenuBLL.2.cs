@@ -274,7 +274,7 @@ namespace BLL.Authentication
                         IsEditCol = ReaderHelper.GetString(dr, "IsEditCol") == "Y",
                         IsDeleteCol = ReaderHelper.GetString(dr, "IsDeleteCol") == "Y",
                         KeyGesture = ReaderHelper.GetString(dr, "cKeyGesture"),
-                        IsQuickLaunch = ReaderHelper.GetString(dr, "csetasquicklaunch") != "N",
+                        IsQuickLaunch = IsQuickMenu(ReaderHelper.GetString(dr, "csetasquicklaunch")),
 
                         COPERATORNAME = (ReaderHelper.GetString(dr, "coperator") == string.Empty) ? "NULL" : vOperator
                     }).ToList();
