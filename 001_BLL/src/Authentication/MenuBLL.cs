@@ -177,7 +177,7 @@ namespace BLL.Authentication
             MenuDAL mMenuDAL = new MenuDAL(CurrUserObj);
             mMenuDAL.GetAuthorizedMenu(vCompanySC, vOperator, reader =>
             {
-                mMenuSC = FillMenuSC(vOperator, reader);
+                mMenuSC = FillMenuSC(vOperator, reader) ?? new List<MenuSC>();
             });
 
             // FillMenuSC sets COPERATORNAME to vOperator for rows with a non-empty coperator and
