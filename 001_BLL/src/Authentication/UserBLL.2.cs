@@ -295,6 +295,7 @@ namespace BLL.Authentication
                     string[] lines = line.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
                     // The second line of AppSetting.ini must be non-blank for the updater to be
                     // started below.
+                    lurlpath = lines[0].Trim();
                     lbrpathchk = lines[1].Trim();
                 }
                 using (WebClient wc = new WebClient())
