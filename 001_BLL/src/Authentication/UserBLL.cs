@@ -477,7 +477,7 @@ namespace BLL.Authentication
                     CFAX = BLLConverter.GetString(dr, "CFAX"),
                     CEMAIL = "Email: " + BLLConverter.GetString(dr, "CEMAIL"),
                     CWEBSITE = BLLConverter.GetString(dr, "CWEBSITE"),
-                    PCOMPANYLOGO = (byte[])dr["PCOMPANYLOGO"]
+                    PCOMPANYLOGO = dr["PCOMPANYLOGO"] != DBNull.Value ? (byte[])dr["PCOMPANYLOGO"] : new byte[0]
                     
 
                 }).ToList();
