@@ -32,6 +32,8 @@ namespace BLL
         public static bool IsValidToken()
         {
             MessageHeaders mHeaders = OperationContext.Current.IncomingMessageHeaders;
+            if (mHeaders.FindHeader("Identity", "http://www.identity-namespace.example") < 0)
+                return false;
             var mUserObj = mHeaders.GetHeader<UserSC>("Identity", "http://www.identity-namespace.example");
 
             if (mUserObj != null)
