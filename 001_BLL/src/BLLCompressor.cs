@@ -50,10 +50,12 @@ namespace BLL
 
             if (System.IO.File.Exists(zipFile))
             {
-                FileStream lObjFStream = new FileStream(zipFile, FileMode.Open, FileAccess.Read);
-                System.IO.BinaryReader lObjBinReader = new System.IO.BinaryReader(lObjFStream);
-                byte[] b = lObjBinReader.ReadBytes(Convert.ToInt32(lObjFStream.Length));
-                lObjResp = new ServiceResponse() { FileName = fileName + ".txt", DataStream = b, IsCompressed = true };
+                using (FileStream lObjFStream = new FileStream(zipFile, FileMode.Open, FileAccess.Read))
+                using (System.IO.BinaryReader lObjBinReader = new System.IO.BinaryReader(lObjFStream))
+                {
+                    byte[] b = lObjBinReader.ReadBytes(Convert.ToInt32(lObjFStream.Length));
+                    lObjResp = new ServiceResponse() { FileName = fileName + ".txt", DataStream = b, IsCompressed = true };
+                }
             }
             return lObjResp;
         }
@@ -207,10 +209,9 @@ namespace BLL
             IEnumerable<IEnumerable<T>> lBatches = Chunk(ref vTarget, 100000);
 
             Dictionary<int, byte[]> lDicBytes = new Dictionary<int, byte[]>();
-            byte[] b = null;
+            byte[] b = SerializationHelper.Serialize(vTarget);
             for (int i = 0; i < lBatches.Count(); i++)
             {
-                b = SerializationHelper.Serialize(vTarget);
                 lDicBytes.Add(i, b);
             }
 
