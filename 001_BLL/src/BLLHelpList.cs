@@ -510,9 +510,11 @@ namespace BLL
             String vFilePath = AppDomain.CurrentDomain.BaseDirectory;
             ListContainer vListContainer = new ListContainer();
             byte[] vFileInByteArray = null;
-            if (File.Exists(vFilePath + "Documents\\" + vFileName))
+            String vDocPath = Path.GetFullPath(vFilePath + "Documents\\");
+            String vFullPath = Path.GetFullPath(vDocPath + vFileName);
+            if (vFullPath.StartsWith(vDocPath, StringComparison.OrdinalIgnoreCase) && File.Exists(vFullPath))
             {
-                vFileInByteArray = ConvertFileToByteArr(vFilePath + "Documents\\" + vFileName);
+                vFileInByteArray = ConvertFileToByteArr(vFullPath);
                 vListContainer.Add(vFileInByteArray);
             }
             retResult = BLLCompressor.Serialize(ref vListContainer);
@@ -520,7 +522,7 @@ namespace BLL
         }
         private static byte[] ConvertFileToByteArr(string path)
         {
-            Stream stream = new FileStream(path, FileMode.Open);
+            Stream stream = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
             byte[] b = new byte[stream.Length];
             using (var ms = new MemoryStream())
             {
