@@ -316,16 +316,15 @@ namespace BLL
             {
                 foreach (DataRow dr in vDataTable.Rows)
                 {
-                    // Inserting at index 0 builds the list in reverse row order, unlike the
-                    // string-column overloads, which keep the row order.
-                    lComboBoxSource.Insert(0, new ComboBoxData { DisplayMember = dr.GetString(vDisplayMember), CValueMember = dr.GetString(vValueMember), COtherDetails = dr.GetString(vOtherDetails.Value) });
+                    // Rows are added in row order, like the string-column overloads.
+                    lComboBoxSource.Add(new ComboBoxData { DisplayMember = dr.GetString(vDisplayMember), CValueMember = dr.GetString(vValueMember), COtherDetails = dr.GetString(vOtherDetails.Value) });
                 }
             }
             else
             {
                 foreach (DataRow dr in vDataTable.Rows)
                 {
-                    lComboBoxSource.Insert(0, new ComboBoxData { DisplayMember = dr.GetString(vDisplayMember), CValueMember = dr.GetString(vValueMember) });
+                    lComboBoxSource.Add(new ComboBoxData { DisplayMember = dr.GetString(vDisplayMember), CValueMember = dr.GetString(vValueMember) });
                 }
             }
 
@@ -540,7 +539,7 @@ namespace BLL
         {
             string lMailingAddress = string.Empty;
             if(!string.IsNullOrWhiteSpace(Address1))
-                lMailingAddress = Address1;
+                lMailingAddress = string.Format("{0}{1}", Address1, Environment.NewLine);
             if (!string.IsNullOrWhiteSpace(Address2))
                 lMailingAddress = string.Format("{0}{1}{2}", lMailingAddress, Address2, Environment.NewLine);
             if (!string.IsNullOrWhiteSpace(Address3))
@@ -599,7 +598,7 @@ namespace BLL
                 string lcProvider = string.Empty;
                 string lcSmsUrl = string.Empty;
                 string lcProviderResponse = string.Empty;
-                bool blnSentStatus = true;
+                bool blnSentStatus = false;
                 string lcMessage = string.Empty;
 
                 // The gateway URL layout depends on the provider number. "{0}" marks where the
@@ -629,7 +628,7 @@ namespace BLL
                         {
                             lcSmsUrl = Convert.ToString(mSMSSendLogReportSC.CSMSPROVIDERLINK + "?" + mSMSSendLogReportSC.CSMSUSERIDCAPTION + "=" + mSMSSendLogReportSC.CSMSUSERID
                                 + "&" + mSMSSendLogReportSC.CSMSUSERPWDCAPTION + "=" + mSMSSendLogReportSC.CSMSUSERPWD + "&" + mSMSSendLogReportSC.CPHONENOCAPTION + "="
-                                + dr.CMOBILENO.Trim() + "&" + mSMSSendLogReportSC.CTEXTCAPTION + "={0}from=" + mSMSSendLogReportSC.CMESSAGESENDER);
+                                + dr.CMOBILENO.Trim() + "&" + mSMSSendLogReportSC.CTEXTCAPTION + "={0}&from=" + mSMSSendLogReportSC.CMESSAGESENDER);
                             break;
                         }
                     case 5:
@@ -719,11 +718,11 @@ namespace BLL
                         case "Special Message":
                             {
                                 lcSmsDetails = mSMSType.CSPECIALMESSAGE;
-                                lcSmsDetails = lcSmsDetails.Replace(" ", "%20");
                                 lcSmsDetails = lcSmsDetails.Replace("<<CCLIENTBOID>>", dr.CBOID);
                                 lcSmsDetails = lcSmsDetails.Replace("<<LEDGERBAL>>", string.Format("{0:0.00}", dr.NBAL));
 
                                 lcSmsDetails = lcSmsDetails.Replace("<<DOB>>", dr.DDATEOFBIRTH.ToString("dd/MM/yyyy"));
+                                lcSmsDetails = Uri.EscapeDataString(lcSmsDetails);
                                 break;
                             }
                         case "Ledger Balance (Debit)":
@@ -813,10 +812,12 @@ namespace BLL
                     lcSmsUrl = lcSmsUrl.Replace("{0}", lcSmsDetails);
                     lcSmsUrl = lcSmsUrl.Replace(" ", "%20");
 
+                    // A network or HTTP error is logged as a failed send for this recipient, and
+                    // the loop goes on with the next one.
+                    try
+                    {
                     WebRequest req = WebRequest.Create(lcSmsUrl);
                     req.Proxy = null;
-                    // There is no try/catch here. Any network or HTTP error ends the whole loop,
-                    // and no log file is written for the recipients already processed.
                     WebResponse resp = req.GetResponse();
 
                     using (StreamReader sr = new StreamReader(resp.GetResponseStream()))
@@ -824,16 +825,16 @@ namespace BLL
 
                         lcProviderResponse = sr.ReadToEnd();
 
-                        // blnSentStatus starts true for every recipient, so the success strings
-                        // checked below never turn a send into a failure. Any non-empty response
-                        // logs "SMS Send Successfully" with flag 0. An empty response leaves
-                        // lcMessage empty and keeps the flag from the previous recipient.
+                        // blnSentStatus starts false for every recipient and is set when the
+                        // provider's success string is found; providers 1 and 5 have no such
+                        // string and count any non-empty response as sent. An empty response leaves
+                        // lcMessage empty and the flag false.
                         if (!string.IsNullOrWhiteSpace(lcProviderResponse))
                         {
                             switch (mSMSSendLogReportSC.NSMSPROVIDER)
                             {
                                 case 1:
-
+                                    blnSentStatus = true;
                                     break;
                                 case 2:
                                     {
@@ -857,7 +858,7 @@ namespace BLL
                                     }
                                 case 5:
                                     {
-
+                                        blnSentStatus = true;
                                         break;
                                     }
 
@@ -909,6 +910,12 @@ namespace BLL
                                 lnSuccessReject = 1;
                             }
                         }
+                    }
+                    }
+                    catch (WebException)
+                    {
+                        lcMessage = "Cannot send SMS";
+                        lnSuccessReject = 1;
                     }
                     // The text is un-escaped only for the log line. Each log record is
                     // '~'-separated: firm, BO id, file type, mobile, provider, success/reject
@@ -986,7 +993,9 @@ namespace BLL
                 {
                     // Only off-market and inter-depository instructions fill in the body template.
                     // For any other option the body stays the unfilled selected-details text, and
-                    // lcMessage keeps its value from the previous recipient.
+                    // lcMessage is left empty.
+                    lcMessage = string.Empty;
+                    lcMailTitle = string.Empty;
                     switch (lcSmsOption)
                     {
                         
@@ -1097,8 +1106,7 @@ namespace BLL
 
                     // Any reply other than "SEND" (case and surrounding spaces ignored) is logged
                     // as the failure text. The title field is filled only when the
-                    // instruction-details marker was present, and it carries over to later
-                    // recipients.
+                    // instruction-details marker was present, and is left empty otherwise.
                     if (lcProviderResponse.ToUpper().Trim() == "SEND")
                     {
                         lcLogMessage = lcLogMessage + String.Format("{0}{1}", (string.Join(",", new string[]{(mSMSType.NFIRMNUMBER + "~" + dr.CBOID + "~" + mSMSType.mFileType+
@@ -1149,8 +1157,8 @@ namespace BLL
                 {
                     lcSocketIpAdd = lcIPPort[0];
                     // Expects the query result to be "ip~port". With no '~' the split yields one
-                    // element, so index 1 throws; the outer catch swallows that and the method
-                    // returns "Remote" with the port left at 0 and the message empty.
+                    // element, so index 1 throws; the outer catch then returns "01~" plus the
+                    // exception text.
                     lnSocketPort = Convert.ToInt16(lcIPPort[1]);
                 }
                 try
@@ -1172,9 +1180,9 @@ namespace BLL
                     return "01~" + ex.Message; 
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                return "01~" + ex.Message;
             }
             return lcHostType;
 

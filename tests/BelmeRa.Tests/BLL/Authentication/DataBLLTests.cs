@@ -39,8 +39,8 @@ namespace BelmeRa.Tests.BLL.Authentication
             var vTypes = (List<InstructionTypeSC>)vReply[4];
             Assert.Equal(new[] { 3, 4, -1 }, vTypes.ConvertAll(t => t.Code));
             Assert.Equal("Inter - Depository", vTypes[1].DisplayString);
-            // The drop-down list takes column 1 as text and value, rows in reverse order.
-            Assert.Equal(new[] { "Second", "First" }, ((ComboBoxSource)vReply[6]).ConvertAll(c => c.DisplayMember));
+            // The drop-down list takes column 1 as text and value, rows in their order.
+            Assert.Equal(new[] { "First", "Second" }, ((ComboBoxSource)vReply[6]).ConvertAll(c => c.DisplayMember));
             Assert.Empty((List<ReportSettingSC>)vReply[7]);
             // Without LD settings one blank entry stands in.
             Assert.Equal(" ", Assert.Single((List<LdFtpSettingSC>)vReply[8]).CHOSTNAME);
