@@ -628,9 +628,9 @@ namespace BLL
                         // counter i, which advances only when one of those sentences is written.
                         // Any other cell is written as its own text followed by ". ", so "Pay by
                         // cheque" becomes "Pay by cheque. ".
-                        if (NoteType.Trim() == "*" && i == 2)
+                        if (NoteType.Trim() == "*" && i == 1)
                             formate = String.Format("{0}. Write Your Bo Id and Bill No on the reverse side of Cheque/DD/Pay Order ", i++);
-                        else if (NoteType.Trim() == "*" && i == 3)
+                        else if (NoteType.Trim() == "*" && i == 2)
                             formate = String.Format("{0}. Please make the above payments before {1}, please ignore the bill if you have already paid ", i++, DueDate);
                         else
                             formate = String.Format("{0}. ", NoteType);
@@ -757,7 +757,7 @@ namespace BLL
                 string MessageFormat = string.Empty;
                 string SMSSendingAddress = string.Empty;
                 string SMSSendingStatus = string.Empty;
-                bool tempbool = true;
+                bool tempbool = false;
 
                 // NSMSPROVIDER picks the gateway's query layout. The caption fields name the
                 // parameters, and {0} marks where the message text goes. Codes 6 and 7 share a
@@ -775,7 +775,7 @@ namespace BLL
                         break;
                     case 4:
                         MessageFormat = mSMSSendLogReportSC.CSMSPROVIDERLINK + "?" + mSMSSendLogReportSC.CSMSUSERIDCAPTION + "=" + mSMSSendLogReportSC.CSMSUSERID + "&" + mSMSSendLogReportSC.CSMSUSERPWDCAPTION + "=" +
-                        mSMSSendLogReportSC.CSMSUSERPWD + "&" + mSMSSendLogReportSC.CPHONENOCAPTION + "=" + mitem.CMOBILENO.Trim() + "&" + mSMSSendLogReportSC.CTEXTCAPTION + "={0}from=" + mSMSSendLogReportSC.CMESSAGESENDER;
+                        mSMSSendLogReportSC.CSMSUSERPWD + "&" + mSMSSendLogReportSC.CPHONENOCAPTION + "=" + mitem.CMOBILENO.Trim() + "&" + mSMSSendLogReportSC.CTEXTCAPTION + "={0}&from=" + mSMSSendLogReportSC.CMESSAGESENDER;
                         break;
                     case 6:
                     case 7:
@@ -887,6 +887,7 @@ namespace BLL
                             // caught by the full-address encoding below.
                             SpecialMessage = mSMSType.CSPECIALMESSAGE;
                             SpecialMessage = SpecialMessage.Replace(" ", "%20");
+                            SpecialMessage = SpecialMessage.Replace("&", "%26");
                             SpecialMessage = SpecialMessage.Replace("<<CCLIENTBOID>>", mitem.CBOID);
                             SpecialMessage = SpecialMessage.Replace("<<LEDGERBAL>>", string.Format("{0:0.00}", mitem.NBAL));
                             SpecialMessage = SpecialMessage.Replace("<<DOB>>", mitem.DDATEOFBIRTH.ToString("dd/MM/yyyy"));
@@ -918,6 +919,7 @@ namespace BLL
                             switch (mSMSSendLogReportSC.NSMSPROVIDER)
                             {
                                 case 1:
+                                    tempbool = true;
                                     break;
                                 case 2:
                                     if (strSMSSendingStatus.Contains("Id="))
@@ -938,6 +940,7 @@ namespace BLL
                                     }
                                     break;
                                 case 5:
+                                    tempbool = true;
                                     break;
                                 case 6:
                                     if (strSMSSendingStatus.Contains("Message GID="))
