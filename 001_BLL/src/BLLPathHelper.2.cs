@@ -134,13 +134,14 @@ namespace BLL
                 // NLST returns bare names one per line; splitting on both CR and LF with empty
                 // entries removed handles CRLF or LF endings.
                 var request = UploadFileBLL.GetFtpWebRequest(vDestinationPath, "NLST");
-                var response = (FtpWebResponse)request.GetResponse();
-
+                using (var response = (FtpWebResponse)request.GetResponse())
+                {
                 using (var sr = new StreamReader(response.GetResponseStream()))
                 {
                     directoryInfo = sr.ReadToEnd().Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 }
                 response.Close();
+                }
             }
             else
             {
