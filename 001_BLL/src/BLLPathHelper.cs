@@ -150,6 +150,8 @@ namespace BLL
                 // together with the ListDirectory method, and the reply is read as plain text.
                 FtpWebRequest request = UploadFileBLL.GetFtpWebRequest(ImporttFilesToLocation, WebRequestMethods.Ftp.ListDirectory);
                 FtpWebResponse response = (FtpWebResponse)request.GetResponse();
+                try
+                {
                 using (StreamReader reader = new StreamReader(response.GetResponseStream()))
                 {
                     // Splitting on each character of the newline with RemoveEmptyEntries turns a
@@ -157,7 +159,11 @@ namespace BLL
                     // entries.
                     DownloadFiles = reader.ReadToEnd().Split(Environment.NewLine.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
                 }
+                }
+                finally
+                {
                 response.Close();
+                }
             }
             else
             {
