@@ -126,8 +126,8 @@ namespace BLL
                 FileInfo fileInfo_File = new FileInfo(vFilenamePath);
                 FileInfo fileInfo_SigFile = new FileInfo(vSigFilenamePath);
 
-                // If either file is missing, the error is reported and the method ends returning
-                // mSuccess, which is still true from the unlock.
+                // If either file is missing, SendException reports the error by throwing, so no
+                // result is returned.
                 if (fileInfo_File.Exists && fileInfo_SigFile.Exists)
                 {
                     // Only this branch returns the real verification result.
