@@ -55,10 +55,10 @@ namespace BLL
             List<DateTime> mResult = null;
             mResult = new List<DateTime>();
             // The DAL runs the query and passes the open reader to the delegate, which adds the
-            // date from the first column into mResult.
+            // date from the first column of each row into mResult.
             DALBussinessHelper.GetHolidayMaster(vUserSC, vFirmNumber, vHolidayDate, delegate(DbDataReader vReader)
             {
-                if (vReader.Read())
+                while (vReader.Read())
                 {
                     mResult.Add(vReader.GetDateTime(0));
                 }
