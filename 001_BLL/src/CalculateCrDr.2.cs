@@ -80,7 +80,7 @@ namespace BLL
             if (Counter == 0 && OpeningBalance != null)
             {
                 if (OpeningBalance < 0)
-                    _CurrentBalance += OpeningBalance.Value - (System.Math.Abs(Credit) - Debit);
+                    _CurrentBalance += OpeningBalance.Value + (System.Math.Abs(Credit) - Debit);
                 else if (OpeningBalance > 0)
                     _CurrentBalance += OpeningBalance.Value + (System.Math.Abs(Credit) - Debit);
                 Counter++;
