@@ -113,9 +113,9 @@ namespace BLL
             {
                 if (OpeningBalance < 0 && OpeningBalance != null)
                 {
-                    // A negative opening has the row's movement subtracted rather than added:
-                    // opening -100, credit 30, debit 10 gives -100 - 20 = -120.
-                    this._CurrentBalance = this._CurrentBalance + Convert.ToDouble(OpeningBalance - (Math.Abs(Credit) - Debit));
+                    // A negative opening has the row's movement added:
+                    // opening -100, credit 30, debit 10 gives -100 + 20 = -80.
+                    this._CurrentBalance = this._CurrentBalance + Convert.ToDouble(OpeningBalance + (Math.Abs(Credit) - Debit));
                 }
                 else if (OpeningBalance >= 0 && OpeningBalance != null)
                 {
