@@ -137,9 +137,9 @@ namespace BLL
 
                 mResult = ErrorDALObj.AddErrorLog(vErrSCObj);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                throw ex;
+                throw;
             }
             return mResult;
         }
@@ -150,7 +150,7 @@ namespace BLL
         }
 
         /// <summary>
-        /// Searches back from yesterday up to 10 days for a log named by date and ClientName, zips
+        /// Searches back from yesterday up to 10 days for a log named by IP address and date, zips
         /// the newest one found and mails it; today's log is never sent.
         /// </summary>
         public static void SendErrorLogMail()
@@ -160,9 +160,8 @@ namespace BLL
             string mPath = string.Empty;
             while (mCount <= 10)
             {
-                // This name uses ClientName while ErrorLogPath names files by IP address, so this
-                // search only finds files named after ClientName.
-                mPath = string.Format("{0}{1}{2:dd-MMM-yyyy}-{3}.txt", AppDomain.CurrentDomain.BaseDirectory, @"\Log\Err\", DateTime.Now.AddDays(-mCount), ConfigurationManager.AppSettings["ClientName"]);
+                // This name matches ErrorLogPath, which names files by IP address and date.
+                mPath = string.Format("{0}{1}{2}-{3:dd-MMM-yyyy}.txt", AppDomain.CurrentDomain.BaseDirectory, @"\Log\Err\", IpAddress, DateTime.Now.AddDays(-mCount));
 
                 if (System.IO.File.Exists(mPath))
                 {
