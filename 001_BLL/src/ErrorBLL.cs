@@ -64,7 +64,7 @@ namespace BLL
                         return ipAddress.ToString();
                     }
                 }
-                return Convert.ToString(IpAddress);
+                return Dns.GetHostName();
             }
         }
         /// <summary>
@@ -163,9 +163,9 @@ namespace BLL
         private static string GetErrorId(ErrorSC vErrObj)
         {
             StringBuilder m_sBld = new StringBuilder();
-            // A new Random is seeded from the tick count on each call, so two errors logged while
-            // the tick count holds the same value get the same trailing number.
-            Random m_RndObj = new Random(Environment.TickCount);
+            // A new Random is seeded from a fresh Guid on each call, so two errors logged while
+            // the tick count holds the same value do not share a seed.
+            Random m_RndObj = new Random(Guid.NewGuid().GetHashCode());
 
             // The date is formatted as dd-MMM-yyyy and its dashes are removed, so day, month
             // abbreviation and year run together.
