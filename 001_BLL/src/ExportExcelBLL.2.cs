@@ -345,21 +345,20 @@ namespace BLL
         }
         /// <summary>
         /// Writes three one-cell rows, one each for company, financial year and report name. It
-        /// reads CurrExcelOption, so it must run only after GenerateExcel has set it. The values
-        /// are inserted without XML escaping, so they must not contain markup characters such as
-        /// &lt; or &amp;.
+        /// reads CurrExcelOption, so it must run only after GenerateExcel has set it. The company
+        /// and report names are XML-escaped before they are inserted.
         /// </summary>
         private string GenerateHeader()
         {
             StringBuilder lBuilder = new StringBuilder();
             lBuilder.AppendLine("<Row  ss:AutoFitHeight=\"0\" >");
-            lBuilder.AppendLine("<Cell ss:StyleID='HeaderStyle'><Data ss:Type=\"String\"> Company Name : " + CurrExcelOption.CompanyName + "</Data></Cell>");
+            lBuilder.AppendLine("<Cell ss:StyleID='HeaderStyle'><Data ss:Type=\"String\"> Company Name : " + System.Security.SecurityElement.Escape(CurrExcelOption.CompanyName) + "</Data></Cell>");
             lBuilder.AppendLine("</Row>");
             lBuilder.AppendLine("<Row  ss:AutoFitHeight=\"0\" >");
             lBuilder.AppendLine("<Cell ss:StyleID='HeaderStyle'><Data ss:Type=\"String\"> Financial Year : " + CurrExcelOption.FinancialYear + "</Data></Cell>");
             lBuilder.AppendLine("</Row>");
             lBuilder.AppendLine("<Row  ss:AutoFitHeight=\"0\" >");
-            lBuilder.AppendLine("<Cell ss:StyleID='HeaderStyle'><Data ss:Type=\"String\"> ReportName : " + CurrExcelOption.ReportName + "</Data></Cell>");
+            lBuilder.AppendLine("<Cell ss:StyleID='HeaderStyle'><Data ss:Type=\"String\"> ReportName : " + System.Security.SecurityElement.Escape(CurrExcelOption.ReportName) + "</Data></Cell>");
             lBuilder.AppendLine("</Row>");
             return lBuilder.ToString();
         }
@@ -471,7 +470,7 @@ namespace BLL
                         w.Write(lBuilder.ToString());
                         lBuilder = new StringBuilder(capacity);
                     }
-                    lBuilder.AppendLine(string.Join(",", r.ItemArray));
+                    lBuilder.AppendLine(string.Join(",", r.ItemArray.Select(v => Convert.ToString(v).Replace(",", " "))));
                 }
                 w.Write(lBuilder.ToString());
             }
