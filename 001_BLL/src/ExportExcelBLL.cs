@@ -493,9 +493,9 @@ namespace BLL
                         sw.Write(sb.ToString());
                         sb = new StringBuilder(capacity);
                     }
-                    // ItemArray values are joined with commas using each value's own text form;
-                    // DBNull becomes an empty field.
-                    sb.AppendLine(string.Join(",", dr.ItemArray));
+                    // ItemArray values are joined with commas using each value's own text form,
+                    // with commas inside values turned into spaces; DBNull becomes an empty field.
+                    sb.AppendLine(string.Join(",", dr.ItemArray.Select(v => Convert.ToString(v).Replace(",", " "))));
                 }
                 // Writes whatever remains in the buffer, which is only the header line when the
                 // table has no rows.
