@@ -88,7 +88,7 @@ namespace BLL.File
                             CDPINTERNALREFERENCENO = ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CDPINTERNALREFERENCENO),
                             CCLIENTBOID = ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CCLIENTBOID),
                             CCLIENTNAME = ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CCLIENTNAME),
-                            CREMARKS = ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CMESSAGE).Substring(0, (ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CMESSAGE).IndexOf("~") - 1)),
+                            CREMARKS = ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CMESSAGE).Split('~')[0],
                             CClientSTATUS = ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CMESSAGE).Substring(ReaderHelper.GetString(dr, TempBSDAResponseDPI5Table.CMESSAGE).IndexOf("~") + 1),
                             CRECORDSTATUS = ReaderHelper.TryGetString(dr, TempBSDAResponseDPI5Table.CRECORDSTATUS, mColumns),
                             CUPLOADSTATUS = ReaderHelper.TryGetString(dr, TempBSDAResponseDPI5Table.CUPLOADSTATUS, mColumns)
