@@ -567,7 +567,7 @@ namespace BLL.File
             // The "as" cast gives null both for null input and for a value that is not a DateTime,
             // so both cases map to String.Empty.
             var date = vObject as DateTime?;
-            return (date != null) ? date.DateTime().ToString("dd/MM/yyyy") : String.Empty;
+            return (date != null) ? date.Value.ToString("dd/MM/yyyy") : String.Empty;
         }
 
       
