@@ -346,10 +346,9 @@ namespace BLL.File
                     mContainer.Add(mEasiestSC);
                     break;
             }
-            // Only "ImportEasiestOnLine" is excluded here. For "ImportEDISInstructions" the
-            // container receives the online list and then a null entry, so it holds two items
-            // rather than one.
-            if (vImportType != "ImportEasiestOnLine")
+            // "ImportEasiestOnLine" and "ImportEDISInstructions" are excluded here, since their
+            // online list was already added above, so the container holds one item.
+            if (vImportType != "ImportEasiestOnLine" && vImportType != "ImportEDISInstructions")
             {
                 mContainer.Add(mOnMarketSC);
             }
@@ -440,7 +439,7 @@ namespace BLL.File
                                         cisinname = dr.GetString("cisinname"),
                                         cpledgeeboid = dr.GetString("cpledgeeboid"),
                                         nquantity = dr.GetDouble("nquantity"),
-                                        cagreementno = dr.GetString("cisincode"),
+                                        cagreementno = dr.GetString("cagreementno"),
                                         cstatus = dr.GetString("cstatus"),
                                         CREMARKS = dr.GetString("cstatus"),
                                         CRECORDSTATUS = dr.GetString("cstatus").Substring(0, 1)
