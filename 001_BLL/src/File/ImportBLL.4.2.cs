@@ -513,7 +513,7 @@ namespace BLL.File
                             select new TempDematImportSC
                             {
                                 CDRFNUMBER = ReaderHelper.GetString(dr, "CDRFNUMBER"),
-                                DENTRYDATE = ReaderHelper.GetDateTime(dr, "CDRFNUMBER"),
+                                DENTRYDATE = ReaderHelper.GetDateTime(dr, "DENTRYDATE"),
                                 CCLIENTBOID = ReaderHelper.GetString(dr, "CCLIENTBOID"),
                                 DDATEOFRECEIPT = ReaderHelper.GetDateTime(dr, "DDATEOFRECEIPT"),
                                 CISINCODE = ReaderHelper.GetString(dr, "CISINCODE"),

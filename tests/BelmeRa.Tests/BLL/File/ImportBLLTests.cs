@@ -79,5 +79,22 @@ namespace BelmeRa.Tests.BLL.Files
                 }
             }
         }
+
+        [Fact]
+        public void ImportFilesReadsTheEntryDateOfEachDematExecutionRow()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("dpcdsl.pk_importcdsltransactions.spreadlines",
+                WideRow("CDRFNUMBER,DENTRYDATE,CCLIENTBOID,DDATEOFRECEIPT,CISINCODE,CCERTIFICATENUMBER,CCERTIFICATENUMBERTO,NQUANTITY,CFOLIONUMBER,CSTARTDISTINCTIVENO,CENDDISTINCTIVENO,CREMARKS,CSTATUS",
+                    "CDRFNUMBER", "4501", "DENTRYDATE", new DateTime(2026, 11, 3), "DDATEOFRECEIPT", new DateTime(2026, 11, 2)),
+                Table("X"), Table("X"))
+                .Out("ocresult", "OK Demat imported");
+
+            ListContainer vReply = Unpack<ListContainer>(new ImportBLL(User()).ImportFiles(new ImportParamSC { ImportType = WindowType.DEMATEXECUTIONFILE, infirmnumber = 1 }));
+
+            TempDematImportSC vRow = Assert.Single((List<TempDematImportSC>)vReply[0]);
+            Assert.Equal("4501", vRow.CDRFNUMBER);
+            Assert.Equal(new DateTime(2026, 11, 3), vRow.DENTRYDATE);
+        }
     }
 }
