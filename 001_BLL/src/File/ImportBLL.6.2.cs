@@ -473,8 +473,7 @@ namespace BLL.File
 
         /// <summary>
         /// Null on no rows, otherwise one ClMstHarmonizedErr20 per row. Each property is filled
-        /// from the column name written beside it, not from a column that merely shares the
-        /// property's name.
+        /// from the column that shares the property's name.
         /// </summary>
         private static List<ClMstHarmonizedErr20> FillImportClMstHarmonizedErr20(DbDataReader vDbDataReader)
         {
@@ -490,8 +489,8 @@ namespace BLL.File
 
                             CCLIENTBOID = ReaderHelper.GetString(dr, "CCLIENTBOID"),
                             CDPINTERNALREFERENCENO = ReaderHelper.GetString(dr, "CDPINTERNALREFERENCENO"),
-                            NREPORTCODE = ReaderHelper.GetInt16(dr, "NREPORTCODECREMARKS"),
-                            CSENDMAIL = ReaderHelper.GetString(dr, "CSENDMAILCREMARKS"),
+                            NREPORTCODE = ReaderHelper.GetInt16(dr, "NREPORTCODE"),
+                            CSENDMAIL = ReaderHelper.GetString(dr, "CSENDMAIL"),
                             CREMARKS = ReaderHelper.GetString(dr, "CREMARKS")
 
                         }).ToList();
@@ -503,8 +502,8 @@ namespace BLL.File
 
         /// <summary>
         /// Null on no rows, otherwise one ClMstHarmonizedErr21 per row. Like Err12, this filler
-        /// reads no CDPINTERNALREFERENCENO column, and each property takes the column name written
-        /// beside it.
+        /// reads no CDPINTERNALREFERENCENO column, and each property takes the column that shares
+        /// its name.
         /// </summary>
         private static List<ClMstHarmonizedErr21> FillImportClMstHarmonizedErr21(DbDataReader vDbDataReader)
         {
@@ -519,9 +518,9 @@ namespace BLL.File
                         {
 
                             CCLIENTBOID = ReaderHelper.GetString(dr, "CCLIENTBOID"),
-                            CPMSFIRSTNAME = ReaderHelper.GetString(dr, "CPMSFIRSTNAMECREMARKS"),
-                            CCHANGEREASONCODE = ReaderHelper.GetString(dr, "CCHANGEREASONCODECREMARKS"),
-                            CPMSEMAILADDRESS = ReaderHelper.GetString(dr, "CPMSEMAILADDRESSCREMARKS"),
+                            CPMSFIRSTNAME = ReaderHelper.GetString(dr, "CPMSFIRSTNAME"),
+                            CCHANGEREASONCODE = ReaderHelper.GetString(dr, "CCHANGEREASONCODE"),
+                            CPMSEMAILADDRESS = ReaderHelper.GetString(dr, "CPMSEMAILADDRESS"),
                             CREMARKS = ReaderHelper.GetString(dr, "CREMARKS")
 
                         }).ToList();
