@@ -101,7 +101,7 @@ namespace BLL.File
             // The exchange text goes straight before "Date :" with no separator. Date and time are
             // turned into the current culture's string form and parsed back before they are
             // formatted.
-            lcLogMessage = lcExchange + "Date : " + Convert.ToDateTime(DateTime.Today.ToString()).ToString("dd/MM/yyyy") + " Time : " + Convert.ToDateTime(DateTime.Now.ToString()).ToString("hh:mm:ss") + " Message : " + lcMessage;
+            lcLogMessage = lcExchange + "Date : " + Convert.ToDateTime(DateTime.Today.ToString()).ToString("dd/MM/yyyy") + " Time : " + Convert.ToDateTime(DateTime.Now.ToString()).ToString("HH:mm:ss") + " Message : " + lcMessage;
             // For file code X, the name is MessageLogX followed by the day, month and four-digit
             // year. The file sits under log\Err in the application base folder, and that folder
             // must already exist.
