@@ -146,8 +146,8 @@ namespace BLL.InspectionReports
 
                      CCLIENTBOID = BLLConverter.GetString(dr, "CCLIENTBOID"),
                      CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
-                     CISINCODE = BLLConverter.GetString(dr, "CCLIENTNAME"),
-                     CISINSHORTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
+                     CISINCODE = BLLConverter.GetString(dr, "CISINCODE"),
+                     CISINSHORTNAME = BLLConverter.GetString(dr, "CISINSHORTNAME"),
                      NQUANTITY = BLLConverter.GetDouble(dr,"NQUANTITY"),
                      NTRANVALUE = BLLConverter.GetDouble(dr,"NTRANVALUE"),
                      DTRANSACTIONDATE = BLLConverter.GetDateTime(dr,"DTRANSACTIONDATE"),
@@ -295,8 +295,8 @@ namespace BLL.InspectionReports
 
                      CCLIENTBOID = BLLConverter.GetString(dr, "CCLIENTBOID"),
                      CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
-                     CISINCODE = BLLConverter.GetString(dr, "CCLIENTNAME"),
-                     CISINSHORTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
+                     CISINCODE = BLLConverter.GetString(dr, "CISINCODE"),
+                     CISINSHORTNAME = BLLConverter.GetString(dr, "CISINSHORTNAME"),
                      NQUANTITY = BLLConverter.GetDouble(dr, "NQUANTITY"),
                      NTRANVALUE = BLLConverter.GetDouble(dr, "NTRANVALUE"),
                      DTRANSACTIONDATE = BLLConverter.GetDateTime(dr, "DTRANSACTIONDATE"),

@@ -122,5 +122,22 @@ namespace BelmeRa.Tests.BLL.InspectionReports
             Assert.Equal(new DateTime(2026, 4, 20), vAlert.DACCOUNTCLOSINGDATE);
             Assert.Contains("tblcdslcldetails.daccountclosingdate)))) <= 30", Sent("as ndays").CommandText);
         }
+
+        [Fact]
+        public void GetFIUAlertDataGivesEachHighValueTransactionItsSecurity()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("with clparameter as",
+                Rows("CCLIENTBOID,CCLIENTNAME,CISINCODE,CISINSHORTNAME,NQUANTITY,NTRANVALUE,DTRANSACTIONDATE,NCONSIDERATIONAMT,DINSTPAYMENTDATE,NINSTPAYMENTMODE,CINSTPAYMENTBANKAC,CINSTPAYMENTBANKBRANCH,CINSTPAYMENTCHEQUENUMBER,CINSTPAYMENTDESC",
+                    new { CCLIENTBOID = Client, CCLIENTNAME = "ASHA RAO", CISINCODE = "INE002A01018", CISINSHORTNAME = "RELIANCE", NQUANTITY = 100.0, NTRANVALUE = 1500000.0, DTRANSACTIONDATE = new DateTime(2026, 4, 7) }));
+
+            ListContainer vReply = Unpack<ListContainer>(new CDSLFIUAlertsBLL(User()).GetFIUAlertData(
+                new CDSLFIUAlertsParamSC { NFIRMNUMBER = 1, DFROMDATE = new DateTime(2026, 4, 1), DTODATE = new DateTime(2026, 4, 30), CTRANOPTION = "FIU_2373" }));
+
+            CDSLFIUAlertsSC vAlert = Assert.Single((List<CDSLFIUAlertsSC>)vReply[0]);
+            Assert.Equal("ASHA RAO", vAlert.CCLIENTNAME);
+            Assert.Equal("INE002A01018", vAlert.CISINCODE);
+            Assert.Equal("RELIANCE", vAlert.CISINSHORTNAME);
+        }
     }
 }
