@@ -32,8 +32,8 @@ namespace BLL.MISReports
             mListContainer = new ListContainer();
             ClientAgeingDetailsReportDAL mClientAgeingDetailsReportDAL = new ClientAgeingDetailsReportDAL(CurrUserObj);
             mDataTable = mClientAgeingDetailsReportDAL.GetDataForDebitCreditAgingFOR3year(vClientAgeingDetailsReportParamSC);
-            // The fill runs before the null check below, so a null table fails inside the fill
-            // instead of reaching the no-data message.
+            // The fill runs before the null check below; a null table yields an empty list
+            // and then reaches the no-data message.
             mClientAgeingDetailsReportSC = FillClientAgeingDetailsReport(mDataTable);
             mListContainer.Add(mClientAgeingDetailsReportSC);
 
@@ -53,6 +53,7 @@ namespace BLL.MISReports
         private List<ClientAgeingDetailsReportSC> FillClientAgeingDetailsReport(DataTable dt)
         {
             List<ClientAgeingDetailsReportSC> mClientAgeingDetailsReportSC = new List<ClientAgeingDetailsReportSC>();
+            if (dt == null) return mClientAgeingDetailsReportSC;
             // The finally block is empty, so any error from a missing column or a bad conversion
             // passes straight to the caller.
             try
