@@ -104,7 +104,7 @@ namespace BLL.MISReports
                 CFAMILYCODE = BLLConverter.GetString(dr, "CFAMILYCODE"),
                 CFAMILYNAME = BLLConverter.GetString(dr, "CFAMILYNAME"),
                 DOB = BLLConverter.GetDateTime(dr, "DDOB"),
-                DUPLOADEDON =  BLLConverter.GetDateTime(dr, "DUPLOADEDON").ToString("dd/MM/yyyy") == "01-01-0001"? " ": BLLConverter.GetDateTime(dr, "DUPLOADEDON").ToString("dd/MM/yyyy")
+                DUPLOADEDON =  BLLConverter.GetDateTime(dr, "DUPLOADEDON").Date == DateTime.MinValue? " ": BLLConverter.GetDateTime(dr, "DUPLOADEDON").ToString("dd/MM/yyyy")
                 
 
             }).ToList();
