@@ -71,10 +71,9 @@ namespace BLL.MISReports
             // caller.
             if (dtDataTable.Rows.Count == 0)
                 return null;
-            // DUPLOADEDON is stored as text: the date is formatted as dd/MM/yyyy, and if that text
-            // equals "01-01-0001" a single space is stored instead. The custom format's "/" is the
-            // current culture's date separator, so the result of that comparison depends on the
-            // culture.
+            // DUPLOADEDON is stored as text: the date is formatted as dd/MM/yyyy, and if the date
+            // is 01-01-0001 a single space is stored instead. The custom format's "/" is the
+            // current culture's date separator.
             mClientModifyReportDetailsSCList = dtDataTable.Rows.Cast<DataRow>().Select(dr => new ClientModifyReportDetailsSC()
             {
                 NEDITTRANNUMBER = BLLConverter.GetInt32(dr, "NEDITTRANNUMBER"),                
@@ -96,7 +95,7 @@ namespace BLL.MISReports
                 CFAMILYCODE = BLLConverter.GetString(dr, "CFAMILYCODE"),
                 CFAMILYNAME = BLLConverter.GetString(dr, "CFAMILYNAME"),
                 DOB = BLLConverter.GetDateTime(dr, "DDOB"),
-                DUPLOADEDON = BLLConverter.GetDateTime(dr, "DUPLOADEDON").ToString("dd/MM/yyyy") == "01-01-0001" ? " " : BLLConverter.GetDateTime(dr, "DUPLOADEDON").ToString("dd/MM/yyyy")
+                DUPLOADEDON = BLLConverter.GetDateTime(dr, "DUPLOADEDON").Date == System.DateTime.MinValue ? " " : BLLConverter.GetDateTime(dr, "DUPLOADEDON").ToString("dd/MM/yyyy")
             }).ToList();
 
             return mClientModifyReportDetailsSCList;
