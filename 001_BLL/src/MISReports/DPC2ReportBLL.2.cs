@@ -19,6 +19,7 @@ namespace BLL.MISReports
     {
         private static string OldCombination;
         private static int SpecialIndex = 0;
+        private static readonly object SpecialIndexLock = new object();
         private BelmeRa.Model.Authentication.UserSC CurrUserObj
         { get; set; }
 
@@ -108,6 +109,10 @@ namespace BLL.MISReports
             if (mDataTable.Rows.Count == 0)
                 return null;
 
+            lock (SpecialIndexLock)
+            {
+            OldCombination = null;
+            SpecialIndex = 0;
             mListResult = (from DataRow dr in mDataTable.Rows
                            select new DPC2ReportSC
                            {
@@ -139,6 +144,7 @@ namespace BLL.MISReports
                                                                                                          : (BLLConverter.GetString(dr, "CCLIENTBOID") + BLLConverter.GetString(dr, "CCLIENTNAME")))
                            }
                  ).ToList();
+            }
 
             return mListResult;
         }
@@ -172,6 +178,8 @@ namespace BLL.MISReports
         }
         public static int GetSpecialIndex(string vCombination)
         {
+            lock (SpecialIndexLock)
+            {
             if (OldCombination != vCombination)
             {
                 OldCombination = vCombination;
@@ -180,6 +188,7 @@ namespace BLL.MISReports
             }
             else
                 return SpecialIndex;
+            }
         }
     }
 }
