@@ -63,7 +63,7 @@ namespace BLL.MISReports
         {
 
             if (vSortordr == 1) //1=Chronological
-                return executiondate.ToString("dd/MM/yyyy");
+                return executiondate.ToString("yyyyMMdd");
             else if (vSortordr == 2) //2=Transaction
                 return " ";
             else if (vSortordr == 3) //3=Scrip name
