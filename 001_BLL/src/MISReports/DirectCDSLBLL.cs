@@ -84,14 +84,14 @@ namespace BLL.MISReports
 
         #region private string getCsortOrderField(int vSortordr, DateTime executiondate, double NCDSLTRANSACTIONNO, string CISINSHORTNAME, string CCLIENTNAME, double NQUANTITY, string CSERIALNO)
         /// <summary>
-        /// Text sort key. Order 1 gives the date as dd/MM/yyyy, 3 the ISIN short name, 4 the client
+        /// Text sort key. Order 1 gives the date as yyyy/MM/dd, 3 the ISIN short name, 4 the client
         /// name and 6 the serial number. Orders 2 and 5 give a single space, so that every row ties
         /// and the numeric key decides. Any other value falls back to the client name.
         /// </summary>
         private string getCsortOrderField(int vSortordr, DateTime executiondate, double NCDSLTRANSACTIONNO, string CISINSHORTNAME, string CCLIENTNAME, double NQUANTITY, string CSERIALNO)
         {
             if (vSortordr == 1)
-                return executiondate.ToString("dd/MM/yyyy");
+                return executiondate.ToString("yyyy/MM/dd");
             else if (vSortordr == 2)
                 return " ";
             else if (vSortordr == 3)
