@@ -203,11 +203,15 @@ namespace BLL.MISReports
         }
 
         /// <summary>
-        /// Shared by every instance of this class. Only getNetBalance and the reset in
-        /// GetDataMakercheckerSubZoom change these fields.
+        /// Shared by every instance of this class running on the same thread; each thread keeps
+        /// its own copy. Only getNetBalance and the reset in GetDataMakercheckerSubZoom change
+        /// these fields.
         /// </summary>
+        [ThreadStatic]
         private static double result = 0d;
+        [ThreadStatic]
         private static string OldName = string.Empty;
+        [ThreadStatic]
         private static string NewName = string.Empty;
 
     }
