@@ -46,6 +46,7 @@ namespace BLL.MISReports
         private static double result = 0;
         private static string OldName = string.Empty; 
         private static string NewName = string.Empty;
+        private static readonly object balanceLock = new object();
 
         #endregion
 
@@ -132,10 +133,13 @@ namespace BLL.MISReports
             // Clearing OldName makes the first row's key differ from it, which resets the running
             // total to 0 before the first row is added. This holds unless that key is itself
             // empty.
-            OldName = string.Empty;
-            NewName = string.Empty;
-            mDataTable = vReportMakerCheckerDAL.GetDataForSummaryMakercheckerSubZoom(vReportMakerCheckerParamSC);
-            mReportDetailMakerCheckerSC = fillMakerCheckerSubZoomList(mDataTable);
+            lock (balanceLock)
+            {
+                OldName = string.Empty;
+                NewName = string.Empty;
+                mDataTable = vReportMakerCheckerDAL.GetDataForSummaryMakercheckerSubZoom(vReportMakerCheckerParamSC);
+                mReportDetailMakerCheckerSC = fillMakerCheckerSubZoomList(mDataTable);
+            }
             lst.Add(mReportDetailMakerCheckerSC);
             if (mDataTable == null || mDataTable.Rows.Count == 0)
             {
