@@ -165,7 +165,7 @@ namespace BLL.MISReports
                          NFEESCODE = BLLConverter.GetInt32(dr, "NFEESCODE"),
                          CCOUNTERDPID = BLLConverter.GetString(dr, "CCOUNTERDPID"),
                          COUNTERBENID = voption == "2" ? BLLConverter.GetString(dr, "CCOUNTERDPID") != null ? BLLConverter.GetString(dr, "CCOUNTERDPID") + BLLConverter.GetString(dr, "COUNTERBENID")
-                                                                : BLLConverter.GetString(dr, "COUNTERBENID").Substring(0, 8) + '-' + BLLConverter.GetString(dr, "COUNTERBENID").Substring(7, 8) : BLLConverter.GetString(dr, "COUNTERBENID"),
+                                                                : BLLConverter.GetString(dr, "COUNTERBENID").Substring(0, 8) + '-' + BLLConverter.GetString(dr, "COUNTERBENID").Substring(8, 8) : BLLConverter.GetString(dr, "COUNTERBENID"),
                          CCOUNTERBOID = BLLConverter.GetString(dr, "CCOUNTERBOID"),
                          NCDSLRATEAPPLICABLE = BLLConverter.GetDouble(dr, "NCDSLRATEAPPLICABLE"),
                          NCLVALUE = BLLConverter.GetDouble(dr, "NCLVALUE"),
