@@ -177,7 +177,8 @@ namespace BLL.MISReports
                                             CCOUNTERDPID = BLLConverter.GetString(dr, "CCOUNTERDPID"),
                                             COUNTERBENID = voption != "2" ? BLLConverter.GetString(dr, "COUNTERBENID") :
                                                             BLLConverter.GetString(dr, "CCOUNTERDPID") != null ? BLLConverter.GetString(dr, "CCOUNTERDPID") + BLLConverter.GetString(dr, "COUNTERBENID") :
-                                                            BLLConverter.GetString(dr, "COUNTERBENID").Substring(0, 8) + '-' + BLLConverter.GetString(dr, "COUNTERBENID").Substring(7, 8),
+                                                            (BLLConverter.GetString(dr, "COUNTERBENID") ?? "").Length < 16 ? BLLConverter.GetString(dr, "COUNTERBENID") :
+                                                            BLLConverter.GetString(dr, "COUNTERBENID").Substring(0, 8) + '-' + BLLConverter.GetString(dr, "COUNTERBENID").Substring(8, 8),
                                             CCOUNTERBOID = BLLConverter.GetString(dr, "CCOUNTERBOID"),
                                             CEARLYPAYINBOID = BLLConverter.GetString(dr, "CEARLYPAYINBOID"),
                                             DDATEOFISSUE = BLLConverter.GetString(dr,  "CSERIALNO") == "0" ? (DateTime?)null :
