@@ -77,14 +77,14 @@ namespace BLL.MISReports
 
             lDataSet = lReportSubbrokertrackerDAL.GetDataForSubbrokertrackerZoom(vReportSubbrokertrackerParam);
 
+            if (lDataSet == null || lDataSet.Tables.Count == 0 || !lDataSet.Tables.Contains("DebitTable") || !lDataSet.Tables.Contains("CreditTable"))
+                DAL.DALException.SendMessage("No Data found for this criteria.");
             // Tables are looked up by the names DebitTable and CreditTable. Either list is null
             // when its table has no rows.
             List<ReportSubbrokertrackerZoomSC> lstReportSubbrokertrackerZoomDebitSC = fillListForReportSubBrokerTrackerZoom(lDataSet.Tables["DebitTable"]);
             List<ReportSubbrokertrackerZoomSC> lstReportSubbrokertrackerZoomCreditSC = fillListForReportSubBrokerTrackerZoom(lDataSet.Tables["CreditTable"]);
             // The debit list is added first and the credit list second, in one AddCollection call.
             dataStructure.AddCollection(lstReportSubbrokertrackerZoomDebitSC, lstReportSubbrokertrackerZoomCreditSC);
-            if (lDataSet == null || lDataSet.Tables.Count == 0)
-                DAL.DALException.SendMessage("No Data found for this criteria.");
             lSRecResponse = BLLCompressor.Serialize<ListContainer>(ref dataStructure);
             return lSRecResponse;
         }
