@@ -71,7 +71,7 @@ namespace BLL.MISReports
             if (vReportTransactionBreakupParamSC.ISGST)
                 vReportTransactionBreakupDetSC = fillTransactionBreakupDet(dataset.Tables["TblServiceAllTax"], vReportTransactionBreakupParamSC.ISGST);
             // The ledger posting rows are built only on the GST path.
-            // fillTransactionBreakupDetJondre gives null for a table with fewer than two rows, so
+            // fillTransactionBreakupDetJondre gives null for a table with no rows, so
             // a GST response can carry null in its third slot.
             if (vReportTransactionBreakupParamSC.ISGST)
                 vReportTransactionBreakupDetJoindreSC = fillTransactionBreakupDetJondre(dataset.Tables["TblServiceAllTaxJoindre"], vReportTransactionBreakupParamSC.ISGST);
@@ -357,9 +357,9 @@ namespace BLL.MISReports
         private List<ReportTransactionBreakupDetJoindreSC> fillTransactionBreakupDetJondre(DataTable mDataTable, bool vISGST)
         {
             List<ReportTransactionBreakupDetJoindreSC> _vTempList = null;
-            // This mapping needs at least two rows. With zero or one row it returns null. The
+            // This mapping needs at least one row. With zero rows it returns null. The
             // vISGST flag is accepted but not used in this mapping.
-            if (mDataTable.Rows.Count < 2)
+            if (mDataTable.Rows.Count == 0)
                 return null;
             _vTempList = (from DataRow dr in mDataTable.Rows
                           select new ReportTransactionBreakupDetJoindreSC()
