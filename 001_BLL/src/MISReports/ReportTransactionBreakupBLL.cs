@@ -30,10 +30,10 @@ namespace BLL.MISReports
         #region Global Variables
         /// <summary>
         /// Running serial number given to summary rows in fillList through ++srno, so the first
-        /// mapped row gets 1, the next 2, and so on. Nothing resets it, so a second
-        /// GetDataForTranBreakup call on the same instance carries on from the last value. For
+        /// mapped row gets 1, the next 2, and so on. fillList sets it back to 0 before mapping, so
+        /// every GetDataForTranBreakup call on the same instance numbers its rows from 1. For
         /// example, a first call with 4 rows numbers them 1 to 4, and a second call with 3 rows
-        /// numbers them 5, 6 and 7.
+        /// numbers them 1, 2 and 3.
         /// </summary>
         private int srno = 0;
         #endregion
@@ -180,6 +180,7 @@ namespace BLL.MISReports
                 // tax is the one GST-only amount read through GetNullableDouble, so a null there
                 // also becomes 0. NCDSLCHARGESRATE is read whatever vISGST is, unlike the GST
                 // rates. GAINLOSS and VOLUME follow the same null-to-0 rule as the charges.
+                srno = 0;
                 vReportTransactionDetailBreakupSCList = mDataTable.Rows.Cast<DataRow>().Select(dr => new ReportTransactionBreakupSC()
                 {
                     NVOLUME = BLLConverter.GetNullableDouble(dr, "VOLUME") == null ?0:BLLConverter.GetNullableDouble(dr, "VOLUME"),
