@@ -121,7 +121,7 @@ namespace BLL.Masters
                     mAccClsTransferOneToOneSC.NTRANNO = vAcClsTranfOnetoOneParam.NTRANNO;
                 }
 
-                if (mFOtherClosureDetails == null && mAccClsTransferOneToOneSC != null || vAcClsTranfOnetoOneParam.UACT == "I")
+                if ((mFOtherClosureDetails == null || vAcClsTranfOnetoOneParam.UACT == "I") && mAccClsTransferOneToOneSC != null)
                 {
                     mAccClsTransferOneToOneSC.NTRANNO = vAcClsTranfOnetoOneParam.NTRANNO;
                     mAccClsTransferOneToOneSC.CSTATUSFLAG = "A";
