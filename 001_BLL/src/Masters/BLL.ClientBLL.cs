@@ -95,7 +95,7 @@ namespace BLL.Masters
                 CBRANCHCODE = ReaderHelper.GetString(dr, "CBRANCHCODE"),
                 CBRANCHNAME = ReaderHelper.GetString(dr, "CBRANCHNAME"),
                 CCDSLSTATEMENTFREQUENCT = ReaderHelper.GetString(dr, "CCDSLSTATEMENTFREQUENCT"),
-                CECS = ReaderHelper.GetString(dr, "CECS").Substring(0, 1),
+                CECS = string.IsNullOrEmpty(ReaderHelper.GetString(dr, "CECS")) ? ReaderHelper.GetString(dr, "CECS") : ReaderHelper.GetString(dr, "CECS").Substring(0, 1),
                 CFAMILYCODE = ReaderHelper.GetString(dr, "CFAMILYCODE"),
                 CFAMILYNAME = ReaderHelper.GetString(dr, "CFAMILYNAME"),
                 CLANGUAGEDESCRIPTION = ReaderHelper.GetString(dr, "CLANGUAGEDESCRIPTION"),
@@ -175,7 +175,7 @@ namespace BLL.Masters
             {
                 // Holder PAN Number
 
-                if (CITPANNUMBER1.Length > 4)
+                if (CITPANNUMBER1.Length > 5)
                 {
                     // The first two and last four characters are kept, and the middle is starred
                     // out. For example, "ABCDE1234F" (10 chars) gives "AB" + 4 stars + "234F",
@@ -373,7 +373,7 @@ namespace BLL.Masters
             {
                 // Second holder PAN Number
 
-                if (CSHITPANNUMBERFORMASM.Length > 4)
+                if (CSHITPANNUMBERFORMASM.Length > 5)
                 {
                     CSHITPANNUMBERFORMASk = CSHITPANNUMBERFORMASM.Substring(0, 2);
                     CSHITPANNUMBERFORMASk = CSHITPANNUMBERFORMASk + "".PadLeft(CSHITPANNUMBERFORMASM.Count() - 6, '*') + CSHITPANNUMBERFORMASM.Substring(CSHITPANNUMBERFORMASM.Length - 4);
@@ -445,7 +445,7 @@ namespace BLL.Masters
             {
                 // Third holder PAN Number
 
-                if (CTHITPANNUMBERFORMASk.Length > 4)
+                if (CTHITPANNUMBERFORMASk.Length > 5)
                 {
                     CTHITPANNUMBER1 = CTHITPANNUMBERFORMASk.Substring(0, 2);
                     CTHITPANNUMBER1 = CTHITPANNUMBER1 + "".PadLeft(CTHITPANNUMBERFORMASk.Count() - 6, '*') + CTHITPANNUMBERFORMASk.Substring(CTHITPANNUMBERFORMASk.Length - 4);
