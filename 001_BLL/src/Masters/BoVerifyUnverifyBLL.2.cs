@@ -141,10 +141,9 @@ namespace BLL.Masters
             BoVerifyUnverifyDAL mDAL = new BoVerifyUnverifyDAL(CurrUserObj);
             mDAL.GetCDSLSign(vFirmNumber, vClientBOID, vImageFileName, vReader =>
             {
-                mBODetailsValuesSC = FillCDSLSign(vReader);
+                mBODetailsValuesSC = FillCDSLSign(vReader) ?? new BODetailsValuesSC();
             });
-            // FillCDSLSign returns null when no row exists, which would throw here before the
-            // image check.
+            // FillCDSLSign returns null when no row exists; an empty record is used in that case.
             if (mBODetailsValuesSC.PSIGNATUREIMAGE != null)
                 mBODetailsValuesSC.PSIGNATUREIMAGE = BLLConverter.ConvertToJpegByte(mBODetailsValuesSC.PSIGNATUREIMAGE, ImageFormat.Jpeg);
             mlistContainer.Add(mBODetailsValuesSC);
