@@ -135,7 +135,7 @@ namespace BLL.Masters
                 CPMSSTATE = ReaderHelper.GetString(dr, "CPMSSTATE"),
                 CPMSCITY = ReaderHelper.GetString(dr, "CPMSCITY"),
                 NPMSCSEQNO = ReaderHelper.GetInt16(dr, "NPMSCSEQNO"),
-                DPMSDATEOFBIRTH = ReaderHelper.GetDateTime(dr, "NPMSCSEQNO"),
+                DPMSDATEOFBIRTH = ReaderHelper.GetDateTime(dr, "DPMSDATEOFBIRTH"),
                 CPMSISDCODE = ReaderHelper.GetString(dr, "CPMSISDCODE"),
                 CPMSMOBILENO = ReaderHelper.GetString(dr, "CPMSMOBILENO"),
                 CPMSFAXNO = ReaderHelper.GetString(dr, "CPMSFAXNO"),
@@ -163,7 +163,7 @@ namespace BLL.Masters
 			{
 				// Everything except the last four characters becomes '*' and the total length
 				// stays the same. A ten-digit number ending in 3210 comes back as "******3210".
-				mask = "".PadLeft(maskdata.Count() - 4, '*') + maskdata.Substring(maskdata.Length - 4);
+				mask = "".PadLeft(Math.Max(0, maskdata.Count() - 4), '*') + maskdata.Substring(Math.Max(0, maskdata.Length - 4));
 				mRetStruct.CPMSMOBILENO = mask;
 			}
             else
