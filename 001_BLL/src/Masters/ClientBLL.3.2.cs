@@ -463,11 +463,11 @@ namespace BLL.Masters
             // still masks. A blank PAN is passed through as it is.
             if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(vCentralPAN))
             {
-                // Values of four characters or fewer are never masked. A PAN longer than four
+                // Values of six characters or fewer are never masked. A PAN longer than six
                 // characters keeps its first 2 and last 4 characters, and stars fill the rest. For
                 // example, a 10-character value becomes 2 kept + 4 stars + 4 kept, so "ABCDEFGHIJ"
                 // turns into "AB****GHIJ".
-                if (vCentralPAN.Length > 4)
+                if (vCentralPAN.Length > 6)
                 {
                     var Left = vCentralPAN.Substring(0, 2);
                     var Right = vCentralPAN.Substring(vCentralPAN.Length - 4);
@@ -520,7 +520,7 @@ namespace BLL.Masters
                         // This branch handles a value with no '@'. The first 2 characters are kept
                         // and the rest is replaced.
                         var Left = KRAEMail.Substring(0, 2);
-                        var Right = "*".PadRight(KRAEMail.Length - 2);
+                        var Right = "".PadRight(KRAEMail.Length - 2, '*');
                         MKRAEMail = Left + Right;
                     }
                     mPMSDetailsSC.CPMSEMAILADDRESS = MKRAEMail;
