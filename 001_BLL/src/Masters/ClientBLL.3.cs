@@ -648,7 +648,7 @@ namespace BLL.Masters
             string lPANNO = first.CITPANNUMBER;
             if (ISDISABLEMASK != "Y")
             {
-                if (lPANNO.Length > 4)
+                if (lPANNO.Length > 5)
                 {
                     // The tax ID keeps its first two and last four characters with Length - 6
                     // stars between them, so "ABCDE1234F" becomes "AB" + "****" + "234F", giving
