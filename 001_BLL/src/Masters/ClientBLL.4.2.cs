@@ -150,7 +150,7 @@ namespace BLL.Masters
             {
 
 
-                if (S_CNOMINEEPAN.Length > 4)
+                if (S_CNOMINEEPAN.Length > 5)
                 {
                     // The first two characters, the stars and the last four are joined in that
                     // order. For a 10-character value "AB12CD34EF", the result is "AB" + "****" +
@@ -194,7 +194,7 @@ namespace BLL.Masters
                     else
                     {
                         if (S_CNOMINEEEMAIL.Length > 2)
-                            strEmail = S_CNOMINEEEMAIL.Substring(0, 2) + "*".PadRight(S_CNOMINEEEMAIL.Length - 2);
+                            strEmail = S_CNOMINEEEMAIL.Substring(0, 2) + "".PadRight(S_CNOMINEEEMAIL.Length - 2, '*');
                         else
                             strEmail = "*".PadRight(S_CNOMINEEEMAIL.Length);
 
@@ -241,7 +241,7 @@ namespace BLL.Masters
             {
 
 
-                if (S_CNMGUARDIANPAN.Length > 4)
+                if (S_CNMGUARDIANPAN.Length > 5)
                 {
                     strPAN2 = S_CNMGUARDIANPAN.Substring(0, 2);
                     strPAN2 += "".PadLeft(S_CNMGUARDIANPAN.Count() - 6, '*') + S_CNMGUARDIANPAN.Substring(S_CNMGUARDIANPAN.Length - 4);
@@ -279,7 +279,7 @@ namespace BLL.Masters
                     else
                     {
                         if (S_CNMGUARDIANEMAIL.Length > 2)
-                            strEmail2 = S_CNMGUARDIANEMAIL.Substring(0, 2) + "*".PadRight(S_CNMGUARDIANEMAIL.Length - 2);
+                            strEmail2 = S_CNMGUARDIANEMAIL.Substring(0, 2) + "".PadRight(S_CNMGUARDIANEMAIL.Length - 2, '*');
                         else
                             strEmail2 = "*".PadRight(S_CNMGUARDIANEMAIL.Length);
 
@@ -408,7 +408,7 @@ namespace BLL.Masters
             {
 
 
-                if (S_CNOMINEEPAN.Length > 4)
+                if (S_CNOMINEEPAN.Length > 5)
                 {
                     strPAN = S_CNOMINEEPAN.Substring(0, 2);
                     strPAN += "".PadLeft(S_CNOMINEEPAN.Count() - 6, '*') + S_CNOMINEEPAN.Substring(S_CNOMINEEPAN.Length - 4);
@@ -446,7 +446,7 @@ namespace BLL.Masters
                     else
                     {
                         if (S_CNOMINEEEMAIL.Length > 2)
-                            strEmail = S_CNOMINEEEMAIL.Substring(0, 2) + "*".PadRight(S_CNOMINEEEMAIL.Length - 2);
+                            strEmail = S_CNOMINEEEMAIL.Substring(0, 2) + "".PadRight(S_CNOMINEEEMAIL.Length - 2, '*');
                         else
                             strEmail = "*".PadRight(S_CNOMINEEEMAIL.Length);
 
@@ -490,7 +490,7 @@ namespace BLL.Masters
             {
 
 
-                if (S_CNMGUARDIANPAN.Length > 4)
+                if (S_CNMGUARDIANPAN.Length > 5)
                 {
                     strPAN2 = S_CNMGUARDIANPAN.Substring(0, 2);
                     strPAN2 += "".PadLeft(S_CNMGUARDIANPAN.Count() - 6, '*') + S_CNMGUARDIANPAN.Substring(S_CNMGUARDIANPAN.Length - 4);
@@ -528,7 +528,7 @@ namespace BLL.Masters
                     else
                     {
                         if (S_CNMGUARDIANEMAIL.Length > 2)
-                            strEmail2 = S_CNMGUARDIANEMAIL.Substring(0, 2) + "*".PadRight(S_CNMGUARDIANEMAIL.Length - 2);
+                            strEmail2 = S_CNMGUARDIANEMAIL.Substring(0, 2) + "".PadRight(S_CNMGUARDIANEMAIL.Length - 2, '*');
                         else
                             strEmail2 = "*".PadRight(S_CNMGUARDIANEMAIL.Length);
 
