@@ -121,7 +121,7 @@ namespace BLL.Masters
             string nomineePan = nomineeSC3.CNOMINEEPAN;
             if ((ISDISABLEMASK != "Y") && !String.IsNullOrWhiteSpace(nomineePan))
             {
-                if (nomineePan.Length > 4)
+                if (nomineePan.Length > 5)
                 {
                     string firstPart = nomineePan.Substring(0, 2);
                     // The star count is the full length minus the 2 kept at the front and the 4
@@ -208,7 +208,7 @@ namespace BLL.Masters
             string cnmguardianPan = nomineeSC3.CNMGUARDIANPAN;
             if ((ISDISABLEMASK != "Y") && !String.IsNullOrWhiteSpace(cnmguardianPan))
             {
-                if (cnmguardianPan.Length > 4)
+                if (cnmguardianPan.Length > 5)
                 {
                     string firstPart = cnmguardianPan.Substring(0, 2);
                     string secondPart = "".PadLeft(cnmguardianPan.Count() - 6, '*');
@@ -329,7 +329,7 @@ namespace BLL.Masters
             string cminorPan = minorSC.CMINORPAN;
             if ((ISDISABLEMASK != "Y") && !String.IsNullOrWhiteSpace(cminorPan))
             {
-                if (cminorPan.Length > 4)
+                if (cminorPan.Length > 5)
                 {
                     string firstPart = cminorPan.Substring(0, 2);
                     string secondPart = "".PadLeft(cminorPan.Count() - 6, '*');
