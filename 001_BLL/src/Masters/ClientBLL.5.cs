@@ -142,7 +142,7 @@ namespace BLL.Masters
             x3CNOMINEEPAN = model.CNOMINEEPAN;
             if ((ISDISABLEMASK) != "Y")
             {
-                if (x3CNOMINEEPAN.Length > 4)
+                if (x3CNOMINEEPAN.Length > 5)
                 {
                     // Worked example for a 10-character value: "ABCDE1234F" gives "AB" + "****"
                     // (10 - 6 = 4 asterisks) + "234F", that is "AB****234F".
@@ -314,7 +314,7 @@ namespace BLL.Masters
             xCMINORPAN = model.CMINORPAN;
             if ((ISDISABLEMASK) != "Y")
             {
-                if (xCMINORPAN.Length > 4)
+                if (xCMINORPAN.Length > 5)
                 {
                     // For a 10-character PAN, 10 - 6 = 4 asterisks are inserted between the
                     // two-character head and the four-character tail.
