@@ -624,15 +624,15 @@ namespace BLL.Masters
                 {
                     if (tempSECHOLDEREMAIL.Contains("@"))
                     {
-                        y = y = (tempSECHOLDEREMAIL.Substring(0, 2)) +
-                                    ("".PadLeft(tempSECHOLDEREMAIL.IndexOf('@') - 2, '*') + tempSECHOLDEREMAIL.Substring(tempSECHOLDEREMAIL.IndexOf('@')));
+                        y = y = (tempSECHOLDEREMAIL.Substring(0, Math.Min(2, tempSECHOLDEREMAIL.IndexOf('@')))) +
+                                    ("".PadLeft(Math.Max(0, tempSECHOLDEREMAIL.IndexOf('@') - 2), '*') + tempSECHOLDEREMAIL.Substring(tempSECHOLDEREMAIL.IndexOf('@')));
                     }
                     else
                     {
                         // Without an '@', a value longer than two characters keeps only its first
                         // two characters readable and hides the rest, and a value of two
                         // characters or fewer keeps none of its original characters.
-                        y = tempSECHOLDEREMAIL.Length > 2 ? tempSECHOLDEREMAIL.Substring(0, 2) + "*".PadRight(tempSECHOLDEREMAIL.Length - 2)
+                        y = tempSECHOLDEREMAIL.Length > 2 ? tempSECHOLDEREMAIL.Substring(0, 2) + "".PadRight(tempSECHOLDEREMAIL.Length - 2, '*')
                             : "*".PadRight(tempSECHOLDEREMAIL.Length);
                     }
 
@@ -719,14 +719,14 @@ namespace BLL.Masters
                 {
                     if (tempthemail.Contains("@"))
                     {
-                        y = y = (tempthemail.Substring(0, 2)) +
-                                    ("".PadLeft(tempthemail.IndexOf('@') - 2, '*') + tempthemail.Substring(tempthemail.IndexOf('@')));
+                        y = y = (tempthemail.Substring(0, Math.Min(2, tempthemail.IndexOf('@')))) +
+                                    ("".PadLeft(Math.Max(0, tempthemail.IndexOf('@') - 2), '*') + tempthemail.Substring(tempthemail.IndexOf('@')));
                     }
                     else
                     {
                         // Without an '@', only the first two characters of a value longer than two
                         // remain readable.
-                        y = tempthemail.Length > 2 ? tempthemail.Substring(0, 2) + "*".PadRight(tempthemail.Length - 2)
+                        y = tempthemail.Length > 2 ? tempthemail.Substring(0, 2) + "".PadRight(tempthemail.Length - 2, '*')
                             : "*".PadRight(tempthemail.Length);
                     }
 
