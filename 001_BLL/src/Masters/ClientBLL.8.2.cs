@@ -560,7 +560,7 @@ namespace BLL.Masters
                    // Keeps the last four characters and replaces every earlier character with '*',
                    // so the length stays the same. For example, "9876543210" has 10 characters, so
                    // it gets 6 stars plus "3210", giving "******3210".
-                   mDispTelePhoneNo = "".PadLeft((mTelephoneNo.Count()) - 4, '*') + mTelephoneNo.Substring(mTelephoneNo.Length - 4);
+                   mDispTelePhoneNo = "".PadLeft(Math.Max((mTelephoneNo.Count()) - 4, 0), '*') + mTelephoneNo.Substring(Math.Max(mTelephoneNo.Length - 4, 0));
                    mClientBaseSC.CCLIENTTELEPHONENO = mDispTelePhoneNo;
 
                }
