@@ -93,7 +93,7 @@ namespace BLL.Masters
             {
                 // Keeps the total length and hides all but the tail. A 20-character value becomes
                 // 16 stars followed by its last 4 characters; Count() here equals Length.
-                StarEmailId = "".PadLeft(MyEmailId.Count() - 4, '*') + MyEmailId.Substring(MyEmailId.Length - 4);
+                StarEmailId = MyEmailId == null ? null : MyEmailId.Length < 4 ? "".PadLeft(MyEmailId.Length, '*') : "".PadLeft(MyEmailId.Count() - 4, '*') + MyEmailId.Substring(MyEmailId.Length - 4);
                 mClientBaseSC.CEMAILFORSMS = StarEmailId;
             }
             else
@@ -207,7 +207,7 @@ namespace BLL.Masters
             {
                 // Uses the same last-four rule as the client e-mail: a 10-digit phone becomes 6
                 // stars plus its last 4 digits.
-                StarHolderMobileNo = "".PadLeft(lcNomineePhone.Count() - 4, '*') + lcNomineePhone.Substring(lcNomineePhone.Length - 4);
+                StarHolderMobileNo = lcNomineePhone == null ? null : lcNomineePhone.Length < 4 ? "".PadLeft(lcNomineePhone.Length, '*') : "".PadLeft(lcNomineePhone.Count() - 4, '*') + lcNomineePhone.Substring(lcNomineePhone.Length - 4);
                 mStarNomineeSC.CNOMINEEPHONE = StarHolderMobileNo;
             }
             else
@@ -219,7 +219,7 @@ namespace BLL.Masters
             {
                 // Shows the first 2 and last 4 characters with stars between them, keeping the
                 // length. A 10-character PAN yields 2 characters, then 4 stars, then 4 characters.
-                StarHolderPanNo = lcNomineePan.Substring(0, 2) + "".PadLeft(lcNomineePan.Count() - 6, '*') + lcNomineePan.Substring(lcNomineePan.Length - 4);
+                StarHolderPanNo = lcNomineePan == null ? null : lcNomineePan.Length < 6 ? "".PadLeft(lcNomineePan.Length, '*') : lcNomineePan.Substring(0, 2) + "".PadLeft(lcNomineePan.Count() - 6, '*') + lcNomineePan.Substring(lcNomineePan.Length - 4);
                 mStarNomineeSC.CNOMINEEPAN = StarHolderPanNo;
             }
             else
@@ -227,7 +227,7 @@ namespace BLL.Masters
                 mStarNomineeSC.CNOMINEEPAN = mStarNomineeSC.CNOMINEEPAN;
             }
 
-            if (ISDISABLEMASK != "Y")
+            if (ISDISABLEMASK != "Y" && lcNomineeEmailId != null)
             {
                 // An address containing '@' keeps its domain visible, while a value without one is
                 // cut to its first two characters plus padding.
@@ -236,15 +236,14 @@ namespace BLL.Masters
                     // Stars the local part after its first two characters. With '@' at index 7,
                     // the result is 2 characters, 5 stars, then '@' and the unchanged domain, so
                     // the length is preserved.
-                    StarHolderEmailId = lcNomineeEmailId.Substring(0, 2) + "".PadLeft((lcNomineeEmailId.IndexOf('@') - 2), '*') + lcNomineeEmailId.Substring(lcNomineeEmailId.IndexOf('@'));
+                    StarHolderEmailId = lcNomineeEmailId.Substring(0, Math.Min(lcNomineeEmailId.IndexOf('@'), 2)) + "".PadLeft(Math.Max(lcNomineeEmailId.IndexOf('@') - 2, 0), '*') + lcNomineeEmailId.Substring(lcNomineeEmailId.IndexOf('@'));
                 }
                 else
                 {
-                    // PadRight pads with spaces, so this branch gives one star followed by spaces
-                    // rather than a row of stars. A 6-character value becomes its first 2
-                    // characters, a star and 3 spaces. Values of length 0 or 1 yield "*" alone,
-                    // and length 2 yields "* ".
-                    StarHolderEmailId = lcNomineeEmailId.Length > 2 ? lcNomineeEmailId.Substring(0, 2) + "*".PadRight(lcNomineeEmailId.Length - 2) : "*".PadRight(lcNomineeEmailId.Length);
+                    // This branch keeps the first 2 characters and stars the rest, so the length
+                    // is preserved. A 6-character value becomes its first 2 characters and 4
+                    // stars. Values of length 2 or less become stars only.
+                    StarHolderEmailId = lcNomineeEmailId.Length > 2 ? lcNomineeEmailId.Substring(0, 2) + "".PadRight(lcNomineeEmailId.Length - 2, '*') : "".PadRight(lcNomineeEmailId.Length, '*');
                 }
                 mStarNomineeSC.CNOMINEEEMAIL = StarHolderEmailId;
             }
@@ -321,7 +320,7 @@ namespace BLL.Masters
             {
                 // Only the last four digits stay visible: an 11-character phone gives 7 stars and
                 // 4 digits.
-                StarHolderMobileNo = "".PadLeft(lcNomineePhone.Count() - 4, '*') + lcNomineePhone.Substring(lcNomineePhone.Length - 4);
+                StarHolderMobileNo = lcNomineePhone == null ? null : lcNomineePhone.Length < 4 ? "".PadLeft(lcNomineePhone.Length, '*') : "".PadLeft(lcNomineePhone.Count() - 4, '*') + lcNomineePhone.Substring(lcNomineePhone.Length - 4);
                 mStarNomineeSC.CNMGUARDIANPHONE = StarHolderMobileNo;
             }
             else
@@ -332,7 +331,7 @@ namespace BLL.Masters
             if (ISDISABLEMASK != "Y")
             {
                 // The first two and last four PAN characters stay visible, as for the nominee.
-                StarHolderPanNo = lcNomineePan.Substring(0, 2) + "".PadLeft(lcNomineePan.Count() - 6, '*') + lcNomineePan.Substring(lcNomineePan.Length - 4);
+                StarHolderPanNo = lcNomineePan == null ? null : lcNomineePan.Length < 6 ? "".PadLeft(lcNomineePan.Length, '*') : lcNomineePan.Substring(0, 2) + "".PadLeft(lcNomineePan.Count() - 6, '*') + lcNomineePan.Substring(lcNomineePan.Length - 4);
                 mStarNomineeSC.CNMGUARDIANPAN = StarHolderPanNo;
             }
             else
@@ -340,19 +339,19 @@ namespace BLL.Masters
                 mStarNomineeSC.CNMGUARDIANPAN = mStarNomineeSC.CNMGUARDIANPAN;
             }
 
-            if (ISDISABLEMASK != "Y")
+            if (ISDISABLEMASK != "Y" && lcNomineeEmailId != null)
             {
                 // Keeps the domain when an '@' is present; otherwise only the first two characters
                 // survive.
                 if (lcNomineeEmailId.Contains("@"))
                 {
-                    StarHolderEmailId = lcNomineeEmailId.Substring(0, 2) + "".PadLeft((lcNomineeEmailId.IndexOf('@') - 2), '*') + lcNomineeEmailId.Substring(lcNomineeEmailId.IndexOf('@'));
+                    StarHolderEmailId = lcNomineeEmailId.Substring(0, Math.Min(lcNomineeEmailId.IndexOf('@'), 2)) + "".PadLeft(Math.Max(lcNomineeEmailId.IndexOf('@') - 2, 0), '*') + lcNomineeEmailId.Substring(lcNomineeEmailId.IndexOf('@'));
                 }
                 else
                 {
-                    // As in the nominee method, spaces rather than stars follow the single '*'
-                    // here, because PadRight pads with spaces.
-                    StarHolderEmailId = lcNomineeEmailId.Length > 2 ? lcNomineeEmailId.Substring(0, 2) + "*".PadRight(lcNomineeEmailId.Length - 2) : "*".PadRight(lcNomineeEmailId.Length);
+                    // As in the nominee method, stars follow the first two characters and the
+                    // length is preserved.
+                    StarHolderEmailId = lcNomineeEmailId.Length > 2 ? lcNomineeEmailId.Substring(0, 2) + "".PadRight(lcNomineeEmailId.Length - 2, '*') : "".PadRight(lcNomineeEmailId.Length, '*');
                 }
                 mStarNomineeSC.CNMGUARDIANEMAIL = StarHolderEmailId;
             }
@@ -417,7 +416,7 @@ namespace BLL.Masters
             if (ISDISABLEMASK != "Y")
             {
                 // A 10-digit number becomes 6 stars followed by its last 4 digits.
-                StarHolderMobileNo = "".PadLeft(lcNomineePhone.Count() - 4, '*') + lcNomineePhone.Substring(lcNomineePhone.Length - 4);
+                StarHolderMobileNo = lcNomineePhone == null ? null : lcNomineePhone.Length < 4 ? "".PadLeft(lcNomineePhone.Length, '*') : "".PadLeft(lcNomineePhone.Count() - 4, '*') + lcNomineePhone.Substring(lcNomineePhone.Length - 4);
                 mStarMinorSC.CGUARDIANTELEPHONENO = StarHolderMobileNo;
             }
             else
@@ -429,7 +428,7 @@ namespace BLL.Masters
             {
                 // With a 10-character PAN the result is the first 2 characters, 4 stars and the
                 // last 4 characters, so the length is unchanged.
-                StarHolderPanNo = lcNomineePan.Substring(0, 2) + "".PadLeft(lcNomineePan.Count() - 6, '*') + lcNomineePan.Substring(lcNomineePan.Length - 4);
+                StarHolderPanNo = lcNomineePan == null ? null : lcNomineePan.Length < 6 ? "".PadLeft(lcNomineePan.Length, '*') : lcNomineePan.Substring(0, 2) + "".PadLeft(lcNomineePan.Count() - 6, '*') + lcNomineePan.Substring(lcNomineePan.Length - 4);
                 mStarMinorSC.CMINORPAN = StarHolderPanNo;
             }
             else
