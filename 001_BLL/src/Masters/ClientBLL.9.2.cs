@@ -66,7 +66,7 @@ namespace BLL.Masters
                 String PhoneNo = details.CSECONDHOLDERMOBILE;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(PhoneNo))
                 {
-                    str = "".PadLeft(PhoneNo.Count() - 4, '*') + PhoneNo.Substring(PhoneNo.Length - 4);
+                    str = "".PadLeft(Math.Max(PhoneNo.Count() - 4, 0), '*') + PhoneNo.Substring(Math.Max(PhoneNo.Length - 4, 0));
                     details.CSECONDHOLDERMOBILE = str;
                 }
                 else
@@ -78,10 +78,10 @@ namespace BLL.Masters
                 {
                     if (Email.Contains("@"))
                     {
-                        strEmail = Email.Substring(0, 2);
-                        // The number of stars is IndexOf('@') - 2, so the masked text is the same
-                        // length as the input.
-                        strEmail = strEmail + ("".PadLeft(Email.IndexOf('@') - 2, '*') + Email.Substring(Email.IndexOf('@')));
+                        strEmail = Email.Substring(0, Math.Min(2, Email.IndexOf('@')));
+                        // The number of stars is IndexOf('@') - 2 (never below zero), so the masked
+                        // text is the same length as the input.
+                        strEmail = strEmail + ("".PadLeft(Math.Max(Email.IndexOf('@') - 2, 0), '*') + Email.Substring(Email.IndexOf('@')));
                     }
                     else
                     {
@@ -143,7 +143,7 @@ namespace BLL.Masters
                 String PhoneNo = details.CTHIRDHOLDERMOBILE;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(PhoneNo))
                 {
-                    str = "".PadLeft(PhoneNo.Count() - 4, '*') + PhoneNo.Substring(PhoneNo.Length - 4);
+                    str = "".PadLeft(Math.Max(PhoneNo.Count() - 4, 0), '*') + PhoneNo.Substring(Math.Max(PhoneNo.Length - 4, 0));
                     details.CTHIRDHOLDERMOBILE = str;
                 }
                 else
@@ -157,8 +157,8 @@ namespace BLL.Masters
                 {
                     if (Email.Contains("@"))
                     {
-                        strEmail = Email.Substring(0, 2);
-                        strEmail = strEmail + ("".PadLeft(Email.IndexOf('@') - 2, '*') + Email.Substring(Email.IndexOf('@')));
+                        strEmail = Email.Substring(0, Math.Min(2, Email.IndexOf('@')));
+                        strEmail = strEmail + ("".PadLeft(Math.Max(Email.IndexOf('@') - 2, 0), '*') + Email.Substring(Email.IndexOf('@')));
                     }
                     else
                     {
@@ -278,7 +278,7 @@ namespace BLL.Masters
                 String PhoneNo = details.CEMAILFORSMS;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(PhoneNo))
                 {
-                    str = "".PadLeft(PhoneNo.Count() - 4, '*') + PhoneNo.Substring(PhoneNo.Length - 4);
+                    str = "".PadLeft(Math.Max(PhoneNo.Count() - 4, 0), '*') + PhoneNo.Substring(Math.Max(PhoneNo.Length - 4, 0));
                     details.CEMAILFORSMS = str;
                 }
                 else
@@ -365,7 +365,7 @@ namespace BLL.Masters
                 String PhoneNo = details.CNOMINEEPHONE;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(PhoneNo))
                 {
-                    str = "".PadLeft(PhoneNo.Count() - 4, '*') + PhoneNo.Substring(PhoneNo.Length - 4);
+                    str = "".PadLeft(Math.Max(PhoneNo.Count() - 4, 0), '*') + PhoneNo.Substring(Math.Max(PhoneNo.Length - 4, 0));
                     details.CNOMINEEPHONE = str;
                 }
                 else
@@ -378,8 +378,8 @@ namespace BLL.Masters
                 String Pan = details.CNOMINEEPAN;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(Pan))
                 {
-                    strPan = Pan.Substring(0, 2);
-                    strPan = strPan + ("".PadLeft(Pan.Count() - 6, '*') + Pan.Substring(Pan.Length - 4));
+                    strPan = Pan.Substring(0, Math.Min(2, Pan.Length));
+                    strPan = strPan + ("".PadLeft(Math.Max(Pan.Count() - 6, 0), '*') + Pan.Substring(Math.Max(Pan.Length - 4, strPan.Length)));
 
                     details.CNOMINEEPAN = strPan;
                 }
@@ -394,8 +394,8 @@ namespace BLL.Masters
                 {
                     if (Email.Contains("@"))
                     {
-                        strEmail = Email.Substring(0, 2);
-                        strEmail = strEmail + ("".PadLeft(Email.IndexOf('@') - 2, '*') + Email.Substring(Email.IndexOf('@')));
+                        strEmail = Email.Substring(0, Math.Min(2, Email.IndexOf('@')));
+                        strEmail = strEmail + ("".PadLeft(Math.Max(Email.IndexOf('@') - 2, 0), '*') + Email.Substring(Email.IndexOf('@')));
                     }
                     else
                     {
@@ -461,7 +461,7 @@ namespace BLL.Masters
                 String PhoneNo = details.CNMGUARDIANPHONE;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(PhoneNo))
                 {
-                    str = "".PadLeft(PhoneNo.Count() - 4, '*') + PhoneNo.Substring(PhoneNo.Length - 4);
+                    str = "".PadLeft(Math.Max(PhoneNo.Count() - 4, 0), '*') + PhoneNo.Substring(Math.Max(PhoneNo.Length - 4, 0));
                     details.CNMGUARDIANPHONE = str;
                 }
                 else
@@ -473,8 +473,8 @@ namespace BLL.Masters
                 String Pan = details.CNMGUARDIANPAN;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(Pan))
                 {
-                    strPan = Pan.Substring(0, 2);
-                    strPan = strPan + ("".PadLeft(Pan.Count() - 6, '*') + Pan.Substring(Pan.Length - 4));
+                    strPan = Pan.Substring(0, Math.Min(2, Pan.Length));
+                    strPan = strPan + ("".PadLeft(Math.Max(Pan.Count() - 6, 0), '*') + Pan.Substring(Math.Max(Pan.Length - 4, strPan.Length)));
 
                     details.CNMGUARDIANPAN = strPan;
                 }
@@ -489,8 +489,8 @@ namespace BLL.Masters
                 {
                     if (Email.Contains("@"))
                     {
-                        strEmail = Email.Substring(0, 2);
-                        strEmail = strEmail + ("".PadLeft(Email.IndexOf('@') - 2, '*') + Email.Substring(Email.IndexOf('@')));
+                        strEmail = Email.Substring(0, Math.Min(2, Email.IndexOf('@')));
+                        strEmail = strEmail + ("".PadLeft(Math.Max(Email.IndexOf('@') - 2, 0), '*') + Email.Substring(Email.IndexOf('@')));
                     }
                     else
                     {
@@ -549,7 +549,7 @@ namespace BLL.Masters
                 String PhoneNo = details.CGUARDIANTELEPHONENO;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(PhoneNo))
                 {
-                    str = "".PadLeft(PhoneNo.Count() - 4, '*') + PhoneNo.Substring(PhoneNo.Length - 4);
+                    str = "".PadLeft(Math.Max(PhoneNo.Count() - 4, 0), '*') + PhoneNo.Substring(Math.Max(PhoneNo.Length - 4, 0));
                     details.CGUARDIANTELEPHONENO = str;
                 }
                 else
@@ -561,8 +561,8 @@ namespace BLL.Masters
                 String Pan = details.CMINORPAN;
                 if (ISDISABLEMASK != "Y" && !string.IsNullOrWhiteSpace(Pan))
                 {
-                    strPan = Pan.Substring(0, 2);
-                    strPan = strPan + ("".PadLeft(Pan.Count() - 6, '*') + Pan.Substring(Pan.Length - 4));
+                    strPan = Pan.Substring(0, Math.Min(2, Pan.Length));
+                    strPan = strPan + ("".PadLeft(Math.Max(Pan.Count() - 6, 0), '*') + Pan.Substring(Math.Max(Pan.Length - 4, strPan.Length)));
 
                     details.CMINORPAN = strPan;
                 }
