@@ -522,10 +522,10 @@ namespace BLL.Masters
                 if (ISDISABLEMASK != "Y")
                 {
                     var pan = mClientInformationSC.CITPANNUMBER;
-                    // Values of four characters or fewer are left unmasked. A ten-character value
+                    // Values of five characters or fewer are left unmasked. A ten-character value
                     // such as ABCDE1234F keeps "AB" and "234F" with four stars between them:
                     // "AB****234F".
-                    if (pan.Length > 4)
+                    if (pan.Length > 5)
                     {
                         mOut = pan.Substring(0, 2) + "".PadLeft(pan.Count() - 6, '*') + pan.Substring(pan.Length - 4);
                         mClientInformationSC.CITPANNUMBER = mOut;
@@ -571,7 +571,7 @@ namespace BLL.Masters
                     // field. A change to one rule has to be made in all four blocks to keep them
                     // alike.
                     var pan1 = mClientInformationSC.CNOMINEE1PAN;
-                    if (pan1.Length > 4)
+                    if (pan1.Length > 5)
                     {
                         mOut = pan1.Substring(0, 2) + "".PadLeft(pan1.Count() - 6, '*') + pan1.Substring(pan1.Length - 4);
                         mClientInformationSC.CNOMINEE1PAN = mOut;
@@ -614,7 +614,7 @@ namespace BLL.Masters
                     // The second nominee uses the same rules, writing back into the CNOMINEE2
                     // fields.
                     var pan2 = mClientInformationSC.CNOMINEE2PAN;
-                    if (pan2.Length > 4)
+                    if (pan2.Length > 5)
                     {
                         mOut = pan2.Substring(0, 2) + "".PadLeft(pan2.Count() - 6, '*') + pan2.Substring(pan2.Length - 4);
                         mClientInformationSC.CNOMINEE2PAN = mOut;
@@ -657,7 +657,7 @@ namespace BLL.Masters
                     // The third nominee uses the same rules again, writing back into the CNOMINEE3
                     // fields.
                     var pan3 = mClientInformationSC.CNOMINEE3PAN;
-                    if (pan3.Length > 4)
+                    if (pan3.Length > 5)
                     {
                         mOut = pan3.Substring(0, 2) + "".PadLeft(pan3.Count() - 6, '*') + pan3.Substring(pan3.Length - 4);
                         mClientInformationSC.CNOMINEE3PAN = mOut;
