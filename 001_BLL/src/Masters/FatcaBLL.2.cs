@@ -97,8 +97,8 @@ namespace BLL.Masters
                                     CCUSTOMERSUBSTATUS = ReaderHelper.GetString(dr, "CCUSTOMERSUBSTATUS"),
                                     CCUSTOMERCATEGORY = ReaderHelper.GetString(dr, "CCUSTOMERCATEGORY"),
                                     CGENDER = ReaderHelper.GetString(dr, "CGENDER"),
-                                    DDATEOFBIRTH = Convert.ToDateTime(ReaderHelper.GetDateTime(dr, "DDATEOFBIRTH").ToString("dd/MM/yyy")),
-                                    DDATEOFINCORPORATION = Convert.ToDateTime(ReaderHelper.GetDateTime(dr, "DDATEOFINCORPORATION").ToString("dd/MM/yyy")),
+                                    DDATEOFBIRTH = ReaderHelper.GetDateTime(dr, "DDATEOFBIRTH").Date,
+                                    DDATEOFINCORPORATION = ReaderHelper.GetDateTime(dr, "DDATEOFINCORPORATION").Date,
                                     CNATIONDESCRIPTION = ReaderHelper.GetString(dr, "CNATIONDESCRIPTION"),
                                     CCUSTOMEROCCUPATIONTYPE = ReaderHelper.GetString(dr, "CCUSTOMEROCCUPATIONTYPE"),
                                     CDPINTERNALREFERENCENO = ReaderHelper.GetString(dr, "CDPINTERNALREFERENCENO"),
@@ -128,7 +128,7 @@ namespace BLL.Masters
                                           INDCCLIENTTYPE1 = ReaderHelper.GetString(dr, "INDCCLIENTTYPE1"),
                                           INDCFATHERNAME1 = ReaderHelper.GetString(dr, "INDCFATHERNAME1"),
                                           INDCSPOUSENAME1 = ReaderHelper.GetString(dr, "INDCSPOUSENAME1"),
-                                          INDCGENDER1 = ReaderHelper.GetString(dr, "INDCGENDER1")=="Male"?"M":"F",
+                                          INDCGENDER1 = MapGender(ReaderHelper.GetString(dr, "INDCGENDER1")),
                                           INDNOCCUPATIONCODE1 = ReaderHelper.GetInt32(dr, "INDNOCCUPATIONCODE1"),
                                           INDCNATIONALITY1 = ReaderHelper.GetString(dr, "INDCNATIONALITY1"),
                                           INDDDATEOFBIRTH1 = ReaderHelper.GetDateTime(dr, "INDDDATEOFBIRTH1"),
@@ -195,6 +195,15 @@ namespace BLL.Masters
                                           INDCKYCVERIFICATIONDATE3 = ReaderHelper.GetDateTime(dr, "INDCKYCVERIFICATIONDATE3")
                                       }).ToList();
             return mlistFatcaIndividualSC;
+        }
+
+        private static string MapGender(string vGender)
+        {
+            if (string.Equals(vGender, "Male", StringComparison.OrdinalIgnoreCase))
+                return "M";
+            if (string.Equals(vGender, "Female", StringComparison.OrdinalIgnoreCase))
+                return "F";
+            return vGender;
         }
 
         /// <summary>

@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
+using BelmeRa.Model;
 using BelmeRa.Model.Masters.FATCA;
 using BLL.Masters;
 using Oracle.ManagedDataAccess;
@@ -34,6 +37,22 @@ namespace BelmeRa.Tests.BLL.Masters
                 Assert.EndsWith((string)vCall["icfilename"], vFile);
                 Assert.Equal("I", vCall["icclienttype"]);
             }
+        }
+
+        [Fact]
+        public void GetFatcaDetailsKeepsTheDatesOfADayAfterTheTwelfth()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("dpcdsl.pk_clientmaster.sp_getfatcadetails",
+                WideRow("CCLIENTBOID,CCLIENTNAME,CMAKER,CCHECKER,NDPID,CENTRYMODE,CFREEZACCOUNT,CCUSTOMERPRODUCTSTATUS,CCUSTOMERSTATUS,CCUSTOMERSUBSTATUS,CCUSTOMERCATEGORY,CGENDER,DDATEOFBIRTH,DDATEOFINCORPORATION,CNATIONDESCRIPTION,CCUSTOMEROCCUPATIONTYPE,CDPINTERNALREFERENCENO,NHOLDERS,CNATIONALITY,CCUSTOMEROCCUPATION,CITPANNUMBER,CSHITPANNUMBER,CTHITPANNUMBER",
+                    "DDATEOFBIRTH", new DateTime(1985, 3, 25, 14, 30, 0), "DDATEOFINCORPORATION", new DateTime(2001, 12, 31)),
+                Table("X"), Table("X"), Table("X"), Table("X"), Table("X"));
+
+            ListContainer vReply = Unpack<ListContainer>(new FatcaBLL(User()).GetFatcaDetails(1, "1201090000000001"));
+
+            FatcaBaseSC vBase = Assert.Single((List<FatcaBaseSC>)vReply[0]);
+            Assert.Equal(new DateTime(1985, 3, 25), vBase.DDATEOFBIRTH);
+            Assert.Equal(new DateTime(2001, 12, 31), vBase.DDATEOFINCORPORATION);
         }
     }
 }
