@@ -142,9 +142,8 @@ namespace BLL.Masters
                 return null;
 
             // Cast walks the reader row by row, and ToList forces those reads now, before the
-            // caller moves on with NextResult. Both dates are written out as day/month/year text
-            // and then parsed back with the current culture, which drops the time of day. For
-            // example, 2 March 1985 14:30 becomes "02/03/1985" and comes back as a date at
+            // caller moves on with NextResult. Both dates keep only their date part, which drops
+            // the time of day. For example, 2 March 1985 14:30 comes back as 2 March 1985 at
             // midnight. The three PAN properties read columns with other names: citpannumber,
             // cshitpannumber and cthitpannumber.
             objProp = vDbDataReader.Cast<DbDataRecord>().Select(dr => new FatcaBaseSC
@@ -161,8 +160,8 @@ namespace BLL.Masters
                 CCUSTOMERSUBSTATUS = ReaderHelper.GetString(dr, "CCUSTOMERSUBSTATUS"),
                 CCUSTOMERCATEGORY = ReaderHelper.GetString(dr, "CCUSTOMERCATEGORY"),
                 CGENDER = ReaderHelper.GetString(dr, "CGENDER"),
-                DDATEOFBIRTH = Convert.ToDateTime(ReaderHelper.GetDateTime(dr, "DDATEOFBIRTH").ToString("dd/MM/yyy")),
-                DDATEOFINCORPORATION = Convert.ToDateTime(ReaderHelper.GetDateTime(dr, "DDATEOFINCORPORATION").ToString("dd/MM/yyy")),
+                DDATEOFBIRTH = ReaderHelper.GetDateTime(dr, "DDATEOFBIRTH").Date,
+                DDATEOFINCORPORATION = ReaderHelper.GetDateTime(dr, "DDATEOFINCORPORATION").Date,
                 CNATIONDESCRIPTION = ReaderHelper.GetString(dr, "CNATIONDESCRIPTION"),
                 CCUSTOMEROCCUPATIONTYPE = ReaderHelper.GetString(dr, "CCUSTOMEROCCUPATIONTYPE"),
                 CDPINTERNALREFERENCENO = ReaderHelper.GetString(dr, "CDPINTERNALREFERENCENO"),
@@ -192,8 +191,8 @@ namespace BLL.Masters
 
             // Only holder 1's gender is converted: exactly "Male" becomes "M", and any other
             // value, including an empty one, becomes "F". Holders 2 and 3 keep their gender text
-            // as read. Dates here are copied straight from the reader, without the text round trip
-            // used for the header set.
+            // as read. Dates here are copied straight from the reader, keeping the time of day
+            // that the header set drops.
             objProp = vDbDataReader.Cast<DbDataRecord>().Select(dr => new FatcaIndividualSC
             {
                 /* holder 1 */
