@@ -134,7 +134,7 @@ namespace BLL.Masters
                 CSTATUSFLAG = ReaderHelper.GetString(dr, "CSTATUSFLAG"),
                 DUNFREEZERECEIPTDATE = ReaderHelper.TryGetDateTime(dr, "DDATEOFUNFREEZRECEIPT", mColumns) == default(DateTime) ? ReaderHelper.GetDateTime(dr, "DFREEZEINITDATE") : ReaderHelper.GetDateTime(dr, "DDATEOFUNFREEZRECEIPT"),
                 CUNFREEZEREMARKS = ReaderHelper.TryGetString(dr, "CUNFREEZREMARKS", mColumns),
-                CUNFREEZEREMARKSTYPE = SetFreezeRemarkType(ReaderHelper.GetString(dr, "CUNFREEZREMARKS")),
+                CUNFREEZEREMARKSTYPE = SetFreezeRemarkType(ReaderHelper.TryGetString(dr, "CUNFREEZREMARKS", mColumns)),
                 DUNFREEZEDATE = ReaderHelper.TryGetDateTime(dr, "DUNFREEZEDATE", mColumns) == default(DateTime) ? ReaderHelper.GetDateTime(dr, "DFREEZEINITDATE") : ReaderHelper.GetDateTime(dr, "DUNFREEZEDATE"),
             }).ToList();
 
