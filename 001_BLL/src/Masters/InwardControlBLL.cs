@@ -138,6 +138,7 @@ namespace BLL.Masters
                 }));
                 // The issue lookup uses the caller's firm number with the first detail row's book
                 // number and file type.
+                if (mInwardControlDetSC != null)
                 objInwardControlDAL.GetChqBookIssuedTo(vFirmNumber, mInwardControlDetSC.ElementAt(0).NBOOKNUMBER, mInwardControlDetSC.ElementAt(0).NFILETYPE, new BorrowReader(vReader =>
                 {
                     mChqBookIssueSC = FillChqBookIssueSC(vReader);
@@ -186,7 +187,7 @@ namespace BLL.Masters
         /// </summary>
         private void UpdateInstructions(ref List<GeneralCategorySC> vInstructionsSC)
         {
-            vInstructionsSC = vInstructionsSC.Select(x =>
+            vInstructionsSC = (vInstructionsSC ?? new List<GeneralCategorySC>()).Select(x =>
             {
                 x.CCATCODE = GetInstCode(x.CCATDESC);
                 return x;
