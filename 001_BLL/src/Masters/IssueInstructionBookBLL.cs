@@ -230,6 +230,7 @@ namespace BLL.Masters
 
             // The slip combo takes table 0, using columns 0 and 1 as its two fields.
             mFromSlip = BLLHelper.FillComboBoxSource(mDatSet.Tables[0], 0, 1);
+            mlstCmbBookType = BLLHelper.FillComboBoxSource(mDatSet.Tables[1], 0, 1);
             DataTable dt = mDatSet.Tables[2];
             // The book-category list is built from table 2 through the three-column overload (0,
             // 0, 2). The contract-number combo comes from table 3 with columns 0 and 1.
