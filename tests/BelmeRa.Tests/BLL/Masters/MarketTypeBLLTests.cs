@@ -15,7 +15,7 @@ namespace BelmeRa.Tests.BLL.Masters
         {
             OracleStandIn.Reset();
             OracleStandIn.Answer("dpcdsl.pk_othermaster.sp_getmarkettype",
-                Table("NEXCHANGEID,CEXCHANGEID,NCLEARINGHOUSEID,CCLEARINGHOUSEDESCRIPTION", Row(11, "11", 1L, "ICCL")),
+                Table("NEXCHANGEID,CEXCHANGEID,NCLEARINGHOUSEID,CEXCHSHORTCODE,CCLEARINGHOUSEDESCRIPTION", Row(11, "11", 1L, "BSE", "ICCL")),
                 Table("CFILEDESC,NNFILETYPE", Row("CDSL", "1")),
                 Table("NFILETYPE,CFILETYPE,CMARKETCODE,CMARKETTYPEDESC,NEXCHANGECODE,CEXCHANGECODE,CSEGMENTCODE,CMARKETTYPE",
                     Row(1, "CDSL", "N", "Normal", null, "BSE", "CM", "N")));
@@ -25,7 +25,9 @@ namespace BelmeRa.Tests.BLL.Masters
             // Packed as file types, exchanges, market types: not the order they are read in.
             ComboBoxData vFileType = Assert.Single((ComboBoxSource)vReply[0]);
             Assert.Equal("CDSL", vFileType.DisplayMember);
-            Assert.Equal("ICCL", Assert.Single((List<ExchangeDetailsSC>)vReply[1]).CCLEARINGHOUSEDESCRIPTION);
+            ExchangeDetailsSC vExchange = Assert.Single((List<ExchangeDetailsSC>)vReply[1]);
+            Assert.Equal("ICCL", vExchange.CCLEARINGHOUSEDESCRIPTION);
+            Assert.Equal("BSE", vExchange.CEXCHSHORTCODE);
             MarketTypeSC vMarket = Assert.Single((List<MarketTypeSC>)vReply[2]);
             Assert.Equal("Normal", vMarket.CMARKETTYPEDESC);
             Assert.Null(vMarket.NEXCHANGECODE);
