@@ -96,7 +96,7 @@ namespace BLL.Masters
             {
                 NEXCHANGEID = ReaderHelper.GetInt32(dr, "NEXCHANGEID"),
                 NCLEARINGHOUSEID = ReaderHelper.GetInt64(dr, "NCLEARINGHOUSEID"),
-                CEXCHSHORTCODE = ReaderHelper.GetString(dr, "NCLEARINGHOUSEID"),
+                CEXCHSHORTCODE = ReaderHelper.GetString(dr, "CEXCHSHORTCODE"),
                 CCLEARINGHOUSEDESCRIPTION = ReaderHelper.GetString(dr, "CCLEARINGHOUSEDESCRIPTION"),
             }).ToList();
             return FillExchangeIDDetails;
