@@ -92,11 +92,11 @@ namespace BLL.Masters
             _ODrStockSC = (from DbDataRecord dr in vDbDataReader.Cast<DbDataRecord>()
                            select new PromotersStockSC()
                            { 
-                               // Firm number and DP id are read as 16-bit values in this mapping.
+                               // Firm number is read as a 16-bit value and DP id as a 64-bit value in this mapping.
                                NFIRMNUMBER = ReaderHelper.GetInt16(dr, "NFIRMNUMBER"),
                                CLIENTBOID = ReaderHelper.GetString(dr, "CLIENTBOID"),
                                CLIENTNAME = ReaderHelper.GetString(dr, "CLIENTNAME"),
-                               NDPID = ReaderHelper.GetInt16(dr, "NDPID")
+                               NDPID = ReaderHelper.GetInt64(dr, "NDPID")
                            }).ToList();
             return _ODrStockSC;
         }
