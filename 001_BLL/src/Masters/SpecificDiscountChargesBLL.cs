@@ -80,8 +80,8 @@ namespace BLL.Masters
                         objServiceRespone = BLLCompressor.Serialize<List<SpecificCMChargesSC>>(ref mSpecificCMCharges);
                         break;
                     }
-                // FillSpecificDiscountDetails maps rows only for "Client Spec Charges", so this
-                // case always serializes a null list, whatever rows the DAL returns.
+                // FillSpecificDiscountDetails maps rows for "Client Spec Charges" and "EXCH", so
+                // this case serializes the rows the DAL returns.
                 case "EXCH":
                     {
                         List<SpecificCMChargesSC> mSpecificCMCharges = null;                        
@@ -159,8 +159,8 @@ namespace BLL.Masters
         }
 
         /// <summary>
-        /// Rows are mapped only when vlcOption is "Client Spec Charges". Any other option returns
-        /// null even when the reader has rows. COPTION passes through GetType to become a short
+        /// Rows are mapped only when vlcOption is "Client Spec Charges" or "EXCH". Any other option
+        /// returns null even when the reader has rows. COPTION passes through GetType to become a short
         /// type code, and CBOID and CBONAME fill CID and CNAME. Minimum, maximum and percent use
         /// the nullable getter with the column list. Percent is read from NPERCENT, not NPERCENTAGE
         /// as in the overview mapper.
@@ -171,7 +171,7 @@ namespace BLL.Masters
             if (!vDbDataReader.HasRows)
                 return null;
             string[] mColumn = ReaderHelper.GetColumnNames(vDbDataReader);
-            if (vlcOption == "Client Spec Charges")
+            if (vlcOption == "Client Spec Charges" || vlcOption == "EXCH")
             {
                 // ToList materializes all rows immediately, within the DAL callback, instead of
                 // leaving a deferred query over the reader.
@@ -179,7 +179,7 @@ namespace BLL.Masters
                  .Select(dr => new SpecificCMChargesSC
                  {
                      CTYPE = GetType(ReaderHelper.GetString(dr, "COPTION")),
-                     CID = ReaderHelper.GetString(dr, "CBOID"),
+                     CID = ReaderHelper.GetString(dr, vlcOption == "EXCH" ? "CEXCHID" : "CBOID"),
                      CNAME = ReaderHelper.GetString(dr, "CBONAME"),
                      nFixed = ReaderHelper.GetDouble(dr, "NFIXED"),
                      nMinimum = ReaderHelper.TryGetNullableDouble(dr, "NMINIMUM", mColumn),
