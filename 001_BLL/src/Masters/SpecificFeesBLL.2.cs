@@ -81,9 +81,7 @@ namespace BLL.Masters
                     // serializes a null list instead of raising "No Data Found".
                     vServiceResponse = BLLCompressor.Serialize(ref mSpecificCMCharges);
                     break;
-                // The EXCH branch calls the same DAL query and filler as client charges, but
-                // FillSpecificFeeDetails builds a list only for "Client Spec Charges", so this
-                // branch serializes a null list.
+                // The EXCH branch calls the same DAL query and filler as client charges.
                 case "EXCH":
                     new SpecificFeesDAL(CurrUserObj).GetSpecificFeeDetails(vFirmNumber, vFeesMainCode, lcOption, lnFeesCode, vReader =>
                     {
@@ -177,9 +175,9 @@ namespace BLL.Masters
                // result set, so minimum, maximum and percent may come back null while fixed and
                // dates must be present.
                mColumn = ReaderHelper.GetColumnNames(vDbDataReader);
-               // Only "Client Spec Charges" yields rows; for any other option the reader is left
-               // unread and null is returned.
-               if (vlcOption == "Client Spec Charges")
+               // Only "Client Spec Charges" and "EXCH" yield rows, an EXCH row keyed by CEXCHID; for
+               // any other option the reader is left unread and null is returned.
+               if (vlcOption == "Client Spec Charges" || vlcOption == "EXCH")
                 { 
                  vlistClientFeeDetails = (from DbDataRecord dr in vDbDataReader
                                                  select new SpecificCMChargesSC()
@@ -187,7 +185,7 @@ namespace BLL.Masters
                                                      // The raw option code is mapped to a short type, for
                                                      // example "CMID" becomes "CM".
                                                      CTYPE = GetType(ReaderHelper.GetString(dr, "COPTION")),
-                                                     CID = ReaderHelper.GetString(dr, "CBOID") ,
+                                                     CID = ReaderHelper.GetString(dr, vlcOption == "EXCH" ? "CEXCHID" : "CBOID"),
                                                      CNAME = ReaderHelper.GetString(dr, "CBONAME"),
                                                      nFixed = ReaderHelper.GetDouble(dr, "NFIXED"),
                                                      nMinimum = ReaderHelper.TryGetNullableDouble(dr, "NMINIMUM", mColumn),                                                    

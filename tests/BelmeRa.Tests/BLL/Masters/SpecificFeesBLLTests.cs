@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using BelmeRa.Model.Masters;
 using BelmeRa.Tests.BLL.Transactions;
 using BLL.Masters;
@@ -27,6 +28,20 @@ namespace BelmeRa.Tests.BLL.Masters
                 Assert.Equal("I", vCall["iuact"]);
                 Assert.Equal(1, vCall["infirmnumber"]);
             }
+        }
+
+        [Fact]
+        public void GetSpecificFeesDetailsMapsTheExchangeCharges()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("from TBLCDSLSPACFEESexch", Table("COPTION,CEXCHID,CBONAME,NFIXED,NMINIMUM,NMAXIMUM,NPERCENT,DFROMDATE,DTODATE",
+                Row(" ", "BSE", "11", 5.0, null, null, null, new DateTime(2026, 4, 1), new DateTime(2027, 3, 31))));
+
+            var vCharges = Unpack<List<SpecificCMChargesSC>>(new SpecificFeesBLL(User()).GetSpecificFeesDetails(1, "F1", "EXCH", 7));
+
+            SpecificCMChargesSC vCharge = Assert.Single(vCharges);
+            Assert.Equal("BSE", vCharge.CID);
+            Assert.Equal(5.0, vCharge.nFixed);
         }
     }
 }
