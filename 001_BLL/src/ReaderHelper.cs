@@ -244,9 +244,8 @@ namespace BLL
 
         public static string GetStringWithoutTrim(this DbDataRecord vDbDataRecord, int vColumnName)
         {
-            // This overload reads through the record's typed GetString accessor. The name-based
-            // overload passes the raw value to the converter instead.
-            return ModelConverters.StringWithoutTrim((object)vDbDataRecord.GetString(vColumnName));
+            // This overload passes the raw value to the converter, as the name-based overload does.
+            return ModelConverters.StringWithoutTrim(vDbDataRecord[vColumnName]);
         }
 
         public static string GetStringWithoutTrim(this DbDataRecord vDbDataRecord, string vColumnName)
@@ -323,14 +322,14 @@ namespace BLL
             if (vColumns.Contains(vColumnName))
             {
                 // String values go through the nullable converter. Other present values go through
-                // the non-nullable DateTime converter and are then lifted to DateTime?.
+                // the nullable converter's object overload.
                 if (vDbDataRecord[vColumnName].GetType() == typeof(string))
                 {
                     return ModelConverters.NullableDateTime(Convert.ToString(vDbDataRecord[vColumnName]));
                 }
                 else
                 {
-                    return ModelConverters.DateTime(vDbDataRecord[vColumnName]);
+                    return ModelConverters.NullableDateTime(vDbDataRecord[vColumnName]);
                 }
             }
             return null;
@@ -386,7 +385,7 @@ namespace BLL
         {
             if (vColumns.Contains(vColumnName))
             {
-                if (vDbDataRecord.GetType() == typeof(string))
+                if (vDbDataRecord[vColumnName].GetType() == typeof(string))
                 {
                     return ModelConverters.DateTime(Convert.ToString(vDbDataRecord[vColumnName]));
                 }
