@@ -50,7 +50,7 @@ namespace BLL
                 // Moves to the participant id result set. FillRecordStatistics also needs the
                 // detail list already built from the first set.
                 vReader.NextResult();
-                mRecoTranHoldingStatistics = FillRecordStatistics(vReader, mRecoTranHoldingDP57);
+                mRecoTranHoldingStatistics = FillRecordStatistics(vReader, mRecoTranHoldingDP57 ?? new List<Model.Import.RecoTranHoldingDP57SC>());
             });
             mListContainer.AddCollection(new object[] {
                     mRecoTranHoldingDP57,mRecoTranHoldingStatistics
