@@ -139,9 +139,8 @@ namespace BLL.Reports
                 OldVoucher = CVOUCHERNUMBER;
                 if (NVOUCHERAMOUNT != null)
                 {
-                    // Substring(0, 2) throws when the voucher number is shorter than two
-                    // characters.
-                    return (string.Format("{0:0.00}", NVOUCHERAMOUNT) + (CVOUCHERNUMBER.Substring(0, 2) == "RE" ? " Dr" : " Cr"));
+                    // A voucher number shorter than two characters is marked Cr.
+                    return (string.Format("{0:0.00}", NVOUCHERAMOUNT) + ((CVOUCHERNUMBER ?? string.Empty).StartsWith("RE", StringComparison.Ordinal) ? " Dr" : " Cr"));
                 }
                 else
                     return " ";
