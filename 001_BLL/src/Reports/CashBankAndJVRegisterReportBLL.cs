@@ -118,7 +118,7 @@ namespace BLL.Reports
         /// and null on the repeats, with " Dr" when the number starts with "RE" and " Cr"
         /// otherwise, or a single space when the amount is missing; e.g. RE01 1500, RE01 1500, PA02
         /// 200.5 give "1500.00 Dr", null, "200.50 Cr". A voucher number shorter than two characters
-        /// that reaches the amount branch makes Substring throw.
+        /// that reaches the amount branch gets " Cr".
         /// </summary>
         private string GetVoucherNo(double? NVOUCHERAMOUNT, string CVOUCHERNUMBER)
         {
@@ -126,7 +126,7 @@ namespace BLL.Reports
             {
                 OldVoucher = CVOUCHERNUMBER;
                 if (NVOUCHERAMOUNT.HasValue)
-                    return string.Format("{0:0.00}", (Convert.ToDouble(NVOUCHERAMOUNT)))+ (CVOUCHERNUMBER.Substring(0, 2) == "RE" ? " Dr" : " Cr");
+                    return string.Format("{0:0.00}", (Convert.ToDouble(NVOUCHERAMOUNT)))+ (CVOUCHERNUMBER.StartsWith("RE", StringComparison.Ordinal) ? " Dr" : " Cr");
                 else
                     return " ";
             }
