@@ -75,13 +75,13 @@ namespace BLL.Reports.Letters
             List<RptClientDematLettersSC> mClientDematLetterLst = null;
             DataTable mLetterDt = null;
             List<RptClientDematLetterParamSC> vRptClientDematLetterParamSCLst = null;
-            // Empty default, replaced by the result of FillPrintAuthorisedData, which is null for
-            // a signatory table without rows.
+            // Empty default, kept when the signatory table is missing or has no rows, and
+            // otherwise replaced by the result of FillPrintAuthorisedData.
             PrintAuthoriseSignNameSC mPrintAuthorisedData = new PrintAuthoriseSignNameSC();
             DAL.Reports.RptClientDematSetupLetterDAL mRptClientDematSetupLetterDAL = new DAL.Reports.RptClientDematSetupLetterDAL(CurrUserObj);
             DataSet mDataSet = mRptClientDematSetupLetterDAL.GetDataForClientDematSetupLetter(vRptClientDematLetterParamSC);
             mLetterDt = mDataSet.Tables["TblMain"];
-            if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0) mPrintAuthorisedData = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
+            if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0) mPrintAuthorisedData = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
             // A missing or empty main table is reported through DALException.SendMessage with a
             // fixed message.
             if (mLetterDt == null || mLetterDt.Rows.Count == 0) DAL.DALException.SendMessage("No Data found for this criteria.");
