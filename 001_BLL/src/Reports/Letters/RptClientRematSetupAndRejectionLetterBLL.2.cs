@@ -32,9 +32,10 @@ namespace BLL.Reports.Letters
 
         /// <summary>
         /// Static, so the last key is shared by every instance and every request in the process and
-        /// is never reset here. Concurrent reports can interleave their sort keys.
+        /// is never reset here. Reports take SpecialIndexLock so their sort keys do not interleave.
         /// </summary>
         private static string OldCombination;
+        private static readonly object SpecialIndexLock = new object();
         /// <summary>
         /// Static counter that only ever grows. Sort indexes keep climbing across calls and are not
         /// restarted at 1 for each report.
@@ -121,7 +122,7 @@ namespace BLL.Reports.Letters
                 RptClientRematSetupLetterDAL mRptClientRematSetupLetterDAL = new RptClientRematSetupLetterDAL(CurrUserObj);
                 Ds = mRptClientRematSetupLetterDAL.GetDataForClientRematSetupLetter(vRptClientRematSetupAndRejectionParamSC);
                 mDataTable = Ds.Tables["TblMain"];
-                if (Ds.Tables["TblAuthSign"] != null || Ds.Tables["TblAuthSign"].Rows.Count != 0)
+                if (Ds.Tables["TblAuthSign"] != null && Ds.Tables["TblAuthSign"].Rows.Count != 0)
                     mRptPrintAuthorisedSignatureSotreSC = FillPrintAuthorisedData(Ds.Tables["TblAuthSign"]);
                 // Assumed to raise an exception that ends the call, since an empty table should
                 // not reach the fill method and the letter builder.
@@ -134,7 +135,7 @@ namespace BLL.Reports.Letters
                 RptClientRematRejectionLetterDAL mRptClientRematRejectionLetterDAL = new RptClientRematRejectionLetterDAL(CurrUserObj);
                 Ds = mRptClientRematRejectionLetterDAL.GetDataForClientRematRejectionLetter(vRptClientRematSetupAndRejectionParamSC);
                 mDataTable = Ds.Tables["TblMain"];
-                if (Ds.Tables["TblAuthSign"] != null || Ds.Tables["TblAuthSign"].Rows.Count != 0)
+                if (Ds.Tables["TblAuthSign"] != null && Ds.Tables["TblAuthSign"].Rows.Count != 0)
                     mRptPrintAuthorisedSignatureSotreSC = FillPrintAuthorisedData(Ds.Tables["TblAuthSign"]);
                 if (mDataTable == null || mDataTable.Rows.Count == 0) DALException.SendMessage("No Data found for this criteria.");
 
@@ -170,13 +171,16 @@ namespace BLL.Reports.Letters
         /// </summary>
         public static int GetSpecialIndex(string vCombination)
         {
-            if (OldCombination != vCombination)
+            lock (SpecialIndexLock)
             {
-                OldCombination = vCombination;
-                SpecialIndex++;
-                return SpecialIndex;
+                if (OldCombination != vCombination)
+                {
+                    OldCombination = vCombination;
+                    SpecialIndex++;
+                    return SpecialIndex;
+                }
+                else return SpecialIndex;
             }
-            else return SpecialIndex;
         }
 
         /// <summary>
@@ -237,7 +241,7 @@ namespace BLL.Reports.Letters
             if (mDataTable.Rows.Count == 0) return null;
             // The query runs in row order inside ToList. GetSerialNO and GetSpecialIndex depend on
             // that sequence, so the order of the data table decides the numbering.
-            mClientRematSetupAndRejectionSCList = (from DataRow dr in mDataTable.Rows
+            lock (SpecialIndexLock) mClientRematSetupAndRejectionSCList = (from DataRow dr in mDataTable.Rows
                                                    select new RptClientRematSetupAndRejectionSC
                                                    {
                                                        INDEX = BLLHelper.ApplyIndex(BLLConverter.GetString(dr, "CCLIENTBOID")),
@@ -306,7 +310,7 @@ namespace BLL.Reports.Letters
             List<RptClientRematSetupAndRejectionSC> mClientRematRejectionLetterSCList = null;
 
             if (vDataTable.Rows.Count == 0) return null;
-            mClientRematRejectionLetterSCList = (from DataRow dr in vDataTable.Rows
+            lock (SpecialIndexLock) mClientRematRejectionLetterSCList = (from DataRow dr in vDataTable.Rows
                                                  select new RptClientRematSetupAndRejectionSC
                                                  {
                                                      INDEX = BLLHelper.ApplyIndex(BLLConverter.GetString(dr, "CCLIENTBOID")),
