@@ -4,7 +4,7 @@
  * model records, and returns them packed by BLLCompressor.Serialize. The letter path also reads an
  * authorised-signatory table and places it after the letter list. While letter rows are mapped,
  * GetSerialNO numbers rows within a run of one key using instance fields, and GetSpecialIndex
- * numbers runs of a sort key using static fields shared by every instance. Both count correctly
+ * numbers runs of a sort key using thread-static fields shared by every instance on a thread. Both count correctly
  * only when the rows arrive already grouped by those keys.
  */
 #region
@@ -41,14 +41,16 @@ namespace BLL.Reports.Letters
         /// </summary>
         private Model.Authentication.UserSC CurrUserObj { get; set; }
         /// <summary>
-        /// Static, so every instance shares it, and nothing in this class resets it. It starts as
+        /// Static per thread, so every instance on a thread shares it, and nothing in this class resets it. It starts as
         /// null, so the first key GetSpecialIndex sees counts as a change.
         /// </summary>
+        [ThreadStatic]
         private static string OldCombination = null;
         /// <summary>
-        /// Static counter behind SPECIALINDEXFORSORT. It only grows, so a new report continues from
-        /// the last value of the previous one.
+        /// Static per-thread counter behind SPECIALINDEXFORSORT. It only grows, so a new report on the same
+        /// thread continues from the last value of the previous one.
         /// </summary>
+        [ThreadStatic]
         private static int SpecialIndex = 0;
         /// <summary>
         /// Last serial handed out by GetSerialNO for the current key.
@@ -208,7 +210,7 @@ namespace BLL.Reports.Letters
         /// <summary>
         /// Returns the same number for consecutive equal keys and the next number whenever the key
         /// changes. Starting fresh, keys X, X, Y, X give 1, 1, 2, 3. The counter keeps rising
-        /// across every report built in the process, so only the order of the values within one
+        /// across every report built on the same thread, so only the order of the values within one
         /// list carries meaning.
         /// </summary>
         public static int GetSpecialIndex(string vCombination)
@@ -287,7 +289,7 @@ namespace BLL.Reports.Letters
                     select new Model.Reports.RptClientRematSetupAndRejectionSC
                     {
                         // The city line joins pin, state and country with commas, so P, S and C
-                        // give "P, S, C". A phone value of exactly one space becomes empty; any
+                        // give "P, S, C". A blank phone value becomes empty; any
                         // other value is trimmed and prefixed with "Tel No. : ". The short-name
                         // line is empty when cClientShName is blank, and otherwise joins
                         // cClientShName and cClientThName with a comma. CDPID takes the first
@@ -321,7 +323,7 @@ namespace BLL.Reports.Letters
                                       + BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                         CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                         CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                        CCLIENTTELEPHONENO = BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " "
+                        CCLIENTTELEPHONENO = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO"))
                                                  ? ""
                                                  : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim(),
                         CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
