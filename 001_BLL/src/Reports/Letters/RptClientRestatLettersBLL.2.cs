@@ -156,10 +156,9 @@ namespace BLL.Reports.Letters
 
                     OPDataTable = OPDataSet.Tables["TblMain"];
 
-                    // The || means a null TblAuthSign table is not skipped: the second test then
-                    // reads Rows on null. When the table is there but empty,
-                    // FillPrintAuthorisedData returns null and replaces the empty default object.
-                    if (OPDataSet.Tables["TblAuthSign"] != null || OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    // A missing or empty TblAuthSign table is skipped, so the empty default object
+                    // is kept.
+                    if (OPDataSet.Tables["TblAuthSign"] != null && OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         OPPrintAuthoriseSignNameSC = FillPrintAuthorisedData(OPDataSet.Tables["TblAuthSign"]);
 
                     // When there are no rows, the message is sent first. If SendMessage returns
@@ -182,7 +181,7 @@ namespace BLL.Reports.Letters
 
                     OPDataTable = OPDataSet.Tables["TblMain"];
 
-                    if (OPDataSet.Tables["TblAuthSign"] != null || OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (OPDataSet.Tables["TblAuthSign"] != null && OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         OPPrintAuthoriseSignNameSC = FillPrintAuthorisedData(OPDataSet.Tables["TblAuthSign"]);
 
                     if (OPDataTable == null || OPDataTable.Rows.Count == 0) DALException.SendMessage("No Data found for this criteria.");
