@@ -385,7 +385,7 @@ namespace BLL.Reports.Letters
 
         /// <summary>
         /// An instance method because each row calls GetSerialNO. It mirrors the setup mapping for
-        /// the BOID split, sort key, address and phone fields, and adds the rejection fields
+        /// the BOID split, sort key, address and fax fields, and adds the rejection fields
         /// instead of the lock-in and certificate ones.
         /// </summary>
         private List<Model.Reports.Letters.RptClientRestatLettersSC> FillRestatRejectionLetterData(DataTable vDataTable, Model.Reports.Letters.RptClientRestatLettersParamSC vRptClientRestatLettersParamSC)
@@ -432,7 +432,7 @@ namespace BLL.Reports.Letters
                                CCLIENTCITY = BLLConverter.GetString((dr), "CCLIENTCITY"),
                                CCLIENTSTATE = BLLConverter.GetString((dr), "CCLIENTSTATE"),
                                CCLIENTCITYPIN = string.Join(", ", BLLConverter.GetString((dr), "CCLIENTCITYPIN"), BLLConverter.GetString((dr), "CCLIENTSTATE"), BLLConverter.GetString((dr), "CCLIENTCOUNTRY")),
-                               CCLIENTTELEPHONENO = ((BLLConverter.GetString((dr), "CCLIENTTELEPHONENO") == " ") ? "" : "Tel No. : " + BLLConverter.GetString((dr), "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString((dr), "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString((dr), "CCLIENTFAXNO").Trim() + " "),
+                               CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString((dr), "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString((dr), "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString((dr), "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString((dr), "CCLIENTFAXNO").Trim() + " "),
                                CCLIENTFAXNO = BLLConverter.GetString((dr), "CCLIENTFAXNO"),
                                CEMAILADDRESS = BLLConverter.GetString((dr), "CEMAILADDRESS"),
                                CCLIENTCOUNTRY = BLLConverter.GetString((dr), "CCLIENTCOUNTRY"),
