@@ -102,7 +102,7 @@ namespace BLL.Reports.Letters
                 mDataSet = vRptDormentLetterDAL.GetDataForRptDormentLetter(vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
 
                 mDataTable = mDataSet.Tables["TblMain"];
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -118,7 +118,7 @@ namespace BLL.Reports.Letters
                 mDataSet = vRptFreezeUnfreezeLetterDAL.GetReportDataForFrUnfrLetterData(vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
 
                 mDataTable = mDataSet.Tables["TblMain"];
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -132,7 +132,7 @@ namespace BLL.Reports.Letters
                 mDataSet = vRptCommonLetterDAL.GetDataForCommonLetter(vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
 
                 mDataTable = mDataSet.Tables["TblMain"];
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -147,7 +147,7 @@ namespace BLL.Reports.Letters
                 mDataSet = vRptClientHavingDebitFinancialLetterDAL.GetDataForRptClientHavingDebitFinancialLetter(vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
 
                 mDataTable = mDataSet.Tables["TblMain"];
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found ");
@@ -160,7 +160,7 @@ namespace BLL.Reports.Letters
                 mDataSet = mRptClientHavingDebitFinancialLetterDAL.GetDataForRptClientHavingDebitFinancialLetter(vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
 
                 mDataTable = mDataSet.Tables["TblMain"];
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
@@ -175,7 +175,7 @@ namespace BLL.Reports.Letters
                 mDataSet = vRptNoticeForClosingLetterDAL.GetDataForRptNoticeForCLoseLetter(vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
 
                 mDataTable = mDataSet.Tables["TblMain"];
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
@@ -191,7 +191,7 @@ namespace BLL.Reports.Letters
 
                 mDataTable = mDataSet.Tables["TblMain"];
                 if (mDataTable == null || mDataTable.Rows.Count == 0) DALException.SendMessage("No Data Found");
-                if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthorisedSignatory = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                 mRptDCDCLetterClient = FillDormantAndCommonAndDebitLetterDataForDis(vReportName, mDataSet.Tables[0], mDataSet.Tables[1], vRptDormantAndCommonAndDebitAndCloseNoteLetterParamSC);
@@ -577,6 +577,7 @@ namespace BLL.Reports.Letters
 
             m_UNUSEDSLIPSC = (from a in vMainDataTable.AsEnumerable()
                               join b in vChqDataTable.AsEnumerable() on a.Field<String>("CCLIENTBOID") equals b.Field<String>("CCLIENTBOID")
+                              where BLLConverter.GetString(b, "CCLIENTBOID") == vCLIENTBOID
                               select new UNUSEDSLIPSC()
                               {
                                   CCLIENTBOID = BLLConverter.GetString(b, "CCLIENTBOID"),
