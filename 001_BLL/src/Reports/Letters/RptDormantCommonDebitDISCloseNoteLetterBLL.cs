@@ -170,9 +170,9 @@ namespace BLL.Reports.Letters
 
                     mMainDataTable = mDataSet.Tables["TblMain"];
 
-                    // Whenever TblAuthSign exists the filler runs. For an empty table the filler
-                    // returns null, so the default signatory object is then replaced by null.
-                    if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    // The filler runs only when TblAuthSign exists and has rows; otherwise the
+                    // default signatory object is kept.
+                    if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         mAuthoriseSignNameSC = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                     // Reports "No Data found for this criteria." through DALException.SendMessage.
@@ -194,7 +194,7 @@ namespace BLL.Reports.Letters
 
                     mMainDataTable = mDataSet.Tables["TblMain"];
 
-                    if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         mAuthoriseSignNameSC = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                     if (mMainDataTable == null || mMainDataTable.Rows.Count == 0)
@@ -216,7 +216,7 @@ namespace BLL.Reports.Letters
 
                     mMainDataTable = mDataSet.Tables["TblMain"];
 
-                    if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         mAuthoriseSignNameSC = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
 
@@ -238,7 +238,7 @@ namespace BLL.Reports.Letters
 
                     mMainDataTable = mDataSet.Tables["TblMain"];
 
-                    if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         mAuthoriseSignNameSC = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
 
@@ -261,7 +261,7 @@ namespace BLL.Reports.Letters
 
                     mMainDataTable = mDataSet.Tables["TblMain"];
 
-                    if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         mAuthoriseSignNameSC = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                     if (mMainDataTable == null || mMainDataTable.Rows.Count == 0)
@@ -288,7 +288,7 @@ namespace BLL.Reports.Letters
                     if (mMainDataTable == null || mMainDataTable.Rows.Count == 0)
                         DALException.SendMessage("No Data Found");
                   
-                    if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         mAuthoriseSignNameSC = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
 
                     // Tables are passed by position: index 0 as the letter rows and index 1 as the
@@ -314,8 +314,8 @@ namespace BLL.Reports.Letters
                 else
                     mDataContainer.Add(vReportNameAsKey, mSCS);
 
-                // The signatory record is added without a key, after the letter list. It can be
-                // null when TblAuthSign came back empty.
+                // The signatory record is added without a key, after the letter list. It stays the
+                // default object when TblAuthSign came back missing or empty.
                 mDataContainer.Add(mAuthoriseSignNameSC);
 
 
@@ -783,7 +783,7 @@ namespace BLL.Reports.Letters
 
 
             /// <summary>
-            /// Performs an inner join of the main and cheque tables on CCLIENTBOID and builds one
+            /// Performs an inner join of the main table and the cheque rows of vCLIENTBOID on CCLIENTBOID and builds one
             /// slip record per matching pair, with every value taken from the cheque row. Main rows
             /// without cheque rows contribute nothing. Each cheque row appears once for every main
             /// row that shares its ID.
@@ -799,7 +799,7 @@ namespace BLL.Reports.Letters
                 // Convert.ToInt16 throws OverflowException once that span exceeds 32767, and
                 // ntotalcheques is likewise read as a 16-bit value. ToList runs the join at once,
                 // so the result reflects the tables at call time.
-                mSC = vMainDataTable.AsEnumerable().Join(vChqDataTable.AsEnumerable(), a => a.Field<string>("CCLIENTBOID"), b => b.Field<string>("CCLIENTBOID"), (a, b) => new UNUSEDSLIPSC()
+                mSC = vMainDataTable.AsEnumerable().Join(vChqDataTable.AsEnumerable().Where(b => BLLConverter.GetString(b, "CCLIENTBOID") == vCLIENTBOID), a => a.Field<string>("CCLIENTBOID"), b => b.Field<string>("CCLIENTBOID"), (a, b) => new UNUSEDSLIPSC()
                 {
                     CCLIENTBOID = BLLConverter.GetString(b, "CCLIENTBOID"),
                     cslipno = BLLConverter.GetString(b, "cslipno"),
