@@ -305,8 +305,7 @@ namespace BLL.Reports.Letters
             string myKey = string.Empty;
 
             // Starts as an empty signatory record. Only a branch that reads TblAuthSign replaces
-            // it. FillPrintAuthorisedData returns null for a table with no rows, so the value
-            // added at the end can be null.
+            // it. A missing or empty TblAuthSign leaves the empty record in place.
             var objPrintAuthoriseSignName = new Model.Reports.PrintAuthoriseSignNameSC();
 
             List<Model.Reports.RptInternalRejectionAndClientModifyLetterParamSC> lstRptInternalRejectionAndClientModifyLetterParamSC = null;
@@ -323,7 +322,7 @@ namespace BLL.Reports.Letters
                 vDataTable = vDataSet.Tables["TblMain"];
                 // The signatory details come from a second table in the same DataSet returned by
                 // the same DAL call.
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 // An empty main table is reported before mapping. FillInternalRejectionLettersData
@@ -342,7 +341,7 @@ namespace BLL.Reports.Letters
                 var vobjDALRptInternalRejectionDematLetter = new DAL.Reports.RptInternalRejectionDematLetterDAL(CurrUserObj);
                 vDataSet = vobjDALRptInternalRejectionDematLetter.GetDataForInternalRejectionDematLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -357,7 +356,7 @@ namespace BLL.Reports.Letters
                 var vobjDALRptInternalRejectionDematLetter = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionRematLetterDAL(CurrUserObj);
                 vDataSet = vobjDALRptInternalRejectionDematLetter.GetDataForInternalRejectionRematLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -371,7 +370,7 @@ namespace BLL.Reports.Letters
                 var vobjDALRptInternalRejectionDematLetter = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionDestatLetterDAL(CurrUserObj);
                 vDataSet = vobjDALRptInternalRejectionDematLetter.GetDataForInternalRejectionDestatLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -385,7 +384,7 @@ namespace BLL.Reports.Letters
                 var vobjDALRptInternalRejectionDematLetter = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionRestatLetterDAL(CurrUserObj);
                 vDataSet = vobjDALRptInternalRejectionDematLetter.GetDataForInternalRejectionRestatLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -402,7 +401,7 @@ namespace BLL.Reports.Letters
                 // The DIS DAL's data method also has no For in its name.
                 vDataSet = vobjDALRptInternalRejectionDISLetter.GetDataInternalRejectionDISLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -417,7 +416,7 @@ namespace BLL.Reports.Letters
                 var vobjDALRptInternalRejectionPledgeLetter = new DAL.Reports.RptInternalRejectionPledgeLetterDAL(CurrUserObj);
                 vDataSet = vobjDALRptInternalRejectionPledgeLetter.GetDataForInternalRejectionPledgeLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -433,7 +432,7 @@ namespace BLL.Reports.Letters
                 var vobjDALRptClientModifyLetter = new DAL.Reports.RptClientModifyLetterDAL(CurrUserObj);
                 vDataSet = vobjDALRptClientModifyLetter.GetDataClientModifyLetter(vRptInternalRejectionAndClientModifyLetterParamSC);
                 vDataTable = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     objPrintAuthoriseSignName = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
                 if (vDataTable == null || vDataTable.Rows.Count == 0)
@@ -472,6 +471,8 @@ namespace BLL.Reports.Letters
         {
             List<Model.Reports.RptInternalRejectionAndClientModifyLetterSC> vDataList = null;
 
+            lock (SpecialIndexLock)
+            {
             // Returns null rather than an empty list, so callers check for null.
             if (vDataTable.Rows.Count == 0)
             {
@@ -757,6 +758,7 @@ namespace BLL.Reports.Letters
 
             // Null when the report name matched no branch.
             return vDataList;
+            }
         }
 
         /// <summary>
@@ -787,6 +789,7 @@ namespace BLL.Reports.Letters
         /// numbers continue from earlier reports.
         /// </summary>
         private static int SpecialIndex = 0;
+        private static readonly object SpecialIndexLock = new object();
 
         /// <summary>
         /// Gives consecutive calls with the same key the same number and gives a new key the next
@@ -895,8 +898,7 @@ namespace BLL.Reports.Letters
 
         /// <summary>
         /// Builds one signatory record from the CPRINTSIGNATURE and CAUTHORISEDSIGNATORY columns
-        /// through ReaderHelper.Single. A null or empty table gives null, which replaces the
-        /// default empty record in GetDataForInternalRejectionLetters.
+        /// through ReaderHelper.Single. A null or empty table gives null.
         /// </summary>
         private static Model.Reports.PrintAuthoriseSignNameSC FillPrintAuthorisedData(DataTable vDataTable)
         {
