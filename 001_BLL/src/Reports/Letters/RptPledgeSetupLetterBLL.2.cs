@@ -153,7 +153,7 @@ namespace BLL.Reports.Letters
                     CCLIENTSTATE = dr.GetString("CCLIENTSTATE"),
                     CCLIENTCOUNTRY = dr.GetString("CCLIENTCOUNTRY"),
                     CCLIENTCITYPIN = String.Join(", ", dr.GetString("CCLIENTCITYPIN")),
-                    CCLIENTTELEPHONENO = (dr.GetString("CCLIENTTELEPHONENO") == " "
+                    CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(dr.GetString("CCLIENTTELEPHONENO"))
                         ? ""
                         : "Tel No. : " + dr.GetString("CCLIENTTELEPHONENO").Trim() + " ") +
                           (string.IsNullOrWhiteSpace(dr.GetString("CCLIENTFAXNO"))
