@@ -156,7 +156,7 @@ namespace BLL.Reports.Letters
             // printed as "Lock-In". CCLIENTCITY joins the PIN, state and country with ", ", so an
             // empty state still leaves its separator, e.g. "400001, , Country". CCLIENTSHNAME is
             // empty when the short name is blank; otherwise it reads "Short, Third". The telephone
-            // part is dropped only when the value is exactly one space, and the fax part is
+            // part is dropped when the value is blank, and the fax part is
             // dropped when it is blank.
             ListED = vDataTable.Rows.Cast<DataRow>().Select((DataRow dr) => new RptPledgeSetupLetterSC()
             {
@@ -190,7 +190,7 @@ namespace BLL.Reports.Letters
                 CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                 CCLIENTCOUNTRY = BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                 CCLIENTCITYPIN = string.Join(", ", BLLConverter.GetString(dr, "CCLIENTCITYPIN")),
-                CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
+                CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                 CBRANCHCODE = BLLConverter.GetString(dr, "CBRANCHCODE"),
                 CCLIENTSHNAME = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "cClientShName")) ? "" : BLLConverter.GetString(dr, "cClientShName") + ", " + BLLConverter.GetString(dr, "cClientThName"),
                 SPECIALINDEXFORSORT = ((vRptPledgeSetupLetterParamSC.NSORTORDER != 0) ? String.Concat(BLLConverter.GetString(dr, "CPLEDGORBOID"), BLLConverter.GetString(dr, "CCLIENTNAME"), BLLConverter.GetString(dr, "NSERIALNO"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetString(dr, "NPLEDGESEQUENCENO")) : String.Concat(BLLConverter.GetString(dr, "CCLIENTNAME"), BLLConverter.GetString(dr, "CPLEDGORBOID"), BLLConverter.GetString(dr, "NSERIALNO"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetString(dr, "NPLEDGESEQUENCENO"))),
