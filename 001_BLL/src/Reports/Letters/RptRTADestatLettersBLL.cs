@@ -309,7 +309,7 @@ namespace BLL.Reports.Letters
         /// <summary>
         /// Maps rejection-letter rows. Unlike the setup mapping, it keeps the full BOID in
         /// CCLIENTBOID and puts characters 8–15 in CCLIENTID and characters 0–7 in CDPID.
-        /// NDRNNUMBER is read through GetInt32 and widened to long.
+        /// NDRNNUMBER is read through GetInt64.
         /// </summary>
         private List<RptRTADestatLettersSC> FillRTADestatRejectionLetterData(DataTable vDataTable, RptRTADestatLettersParamSC vRptRTADestatLettersParamSC)
         {
@@ -336,7 +336,7 @@ namespace BLL.Reports.Letters
                 CCLIENTBOID = BLLConverter.GetString(dr, "CCLIENTBOID"),
                 CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
                 NRTAID = BLLConverter.GetInt32(dr, "NRTAID"),
-                NDRNNUMBER = (long)BLLConverter.GetInt32(dr, "NDRNNUMBER"),
+                NDRNNUMBER = BLLConverter.GetInt64(dr, "NDRNNUMBER"),
                 CRTAADDRESS1 = BLLConverter.GetString(dr, "CRTAADDRESS1"),
                 CRTAADDRESS2 = BLLConverter.GetString(dr, "CRTAADDRESS2"),
                 CRTAADDRESS3 = BLLConverter.GetString(dr, "CRTAADDRESS3"),
