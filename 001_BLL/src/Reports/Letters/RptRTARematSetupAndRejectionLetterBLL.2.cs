@@ -37,14 +37,16 @@ namespace BLL.Reports.Letters
         private string OldSerialCombination;
 
         /// <summary>
-        /// This field is static, so the last sort key is shared by every instance and every request
-        /// in the process, and no method here ever resets it.
+        /// This field is static per thread, so the last sort key is shared by every instance on the
+        /// same thread, and no method here ever resets it.
         /// </summary>
+        [ThreadStatic]
         private static string OldCombination;
         /// <summary>
         /// This field is static and only ever grows. SPECIALINDEXFORSORT values therefore keep
         /// counting up across calls instead of starting again at 1 for each report.
         /// </summary>
+        [ThreadStatic]
         private static int SpecialIndex;
 
         /// <summary>
@@ -357,7 +359,7 @@ namespace BLL.Reports.Letters
         /// <summary>
         /// Gives consecutive rows that share a key the same index and moves to the next value when
         /// the key changes. For the keys X, X, Y starting from 5, it returns 6, 6, 7. The state is
-        /// static and not synchronised, so concurrent requests share and interleave the counter.
+        /// kept per thread, so concurrent requests on different threads do not share the counter.
         /// </summary>
         public static int GetSpecialIndex(string vCombination)
         {
