@@ -158,7 +158,7 @@ namespace BLL.Reports.Letters
                 // parameter object for its NSORTORDER value.
                 vDataTable = vDataSet.Tables["TblMain"];
                 vRptRTARematSetupAndRejectionLetterSCList = FillRTARematSetupLetter(vDataTable, vRptRTARematSetupAndRejectionLetterParamSC);
-                if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     vPrintAuthoriseSignNameSC = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
 
             }
@@ -188,7 +188,7 @@ namespace BLL.Reports.Letters
             // The signatory is read from TblAuthSign for both letter types;
             // FillPrintAuthorisedData yields null for an empty table, which replaces the empty
             // default object created above.
-            if (vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+            if (vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                 vPrintAuthoriseSignNameSC = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
             vListContainer.AddCollection(vPrintAuthoriseSignNameSC);
 
@@ -450,10 +450,12 @@ namespace BLL.Reports.Letters
 
         #region GetSpecialIndex
         /// <summary>
-        /// Static, so the previous key and the counter are shared by every instance and every call
-        /// in the process, and nothing in this class resets them.
+        /// Static per thread, so the previous key and the counter are shared by every instance and
+        /// every call on the same thread, and nothing in this class resets them.
         /// </summary>
+        [ThreadStatic]
         private static string OldCombination = null;
+        [ThreadStatic]
         private static int SpecialIndex = 0;
         /// <summary>
         /// Raises the counter by one whenever the key differs from the previous key, and returns it
