@@ -347,7 +347,7 @@ namespace BLL.Reports.Letters
                                 CCLIENTBOID= BLLConverter.GetString(dr, "CCLIENTBOID"),
                                 CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
                                 NRTAID = BLLConverter.GetInt32(dr, "NRTAID"),
-                                NDRNNUMBER = BLLConverter.GetInt32(dr, "NDRNNUMBER"),
+                                NDRNNUMBER = BLLConverter.GetInt64(dr, "NDRNNUMBER"),
                                 CRTAADDRESS1 = BLLConverter.GetString(dr, "CRTAADDRESS1"),
                                 CRTAADDRESS2 = BLLConverter.GetString(dr, "CRTAADDRESS2"),
                                 CRTAADDRESS3 = BLLConverter.GetString(dr, "CRTAADDRESS3"),
