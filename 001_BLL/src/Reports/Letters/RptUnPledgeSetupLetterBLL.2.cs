@@ -174,7 +174,7 @@ namespace BLL.Reports.Letters
                      CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                      CCLIENTCOUNTRY = BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                      CCLIENTCITYPIN = string.Join(", ", new string[]{BLLConverter.GetString(dr,"CCLIENTCITYPIN")}),
-                     CCLIENTTELEPHONENO = ((BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " ") ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ")
+                     CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ")
                                         + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                      CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                      CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
