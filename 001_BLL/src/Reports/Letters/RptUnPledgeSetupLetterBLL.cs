@@ -172,7 +172,7 @@ namespace BLL.Reports.Letters
                                              // The telephone text is built as Tel No. : number
                                              // followed by Fax : number, each trimmed and given a
                                              // trailing space. The telephone part is dropped when
-                                             // the value is exactly one space, and the fax part is
+                                             // the value is blank, and the fax part is
                                              // dropped when the fax is blank. SPECIALINDEXFORSORT
                                              // concatenates key columns into one string:
                                              // NSORTORDER 0 puts client name before pledgor BO ID,
@@ -188,7 +188,7 @@ namespace BLL.Reports.Letters
                                              CISINSHORTNAME = BLLConverter.GetString(dr, "CISINSHORTNAME"),
                                              CSECURITYTYPE = BLLConverter.GetString(dr, "CSECURITYTYPE") == "F" ? "Free" : "Lock-In",
                                              NQUANTITY = BLLConverter.GetDouble(dr, "NQUANTITY"),
-                                             NPLEDGEVALUE = (double)BLLConverter.GetInt32(dr, "NPLEDGEVALUE"),
+                                             NPLEDGEVALUE = BLLConverter.GetDouble(dr, "NPLEDGEVALUE"),
                                              CDPINTERNALREFERENCENO = BLLConverter.GetString(dr, "CDPINTERNALREFERENCENO"),
                                              CPLEDGEEBOID = BLLConverter.GetString(dr, "CPLEDGEEBOID"),
                                              CPLEDGEEDPID = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPLEDGEEBOID"))) == true ? null : BLLConverter.GetString(dr, "CPLEDGEEBOID").Substring(0, 8),
@@ -202,13 +202,13 @@ namespace BLL.Reports.Letters
                                              CCLIENTCITY = string.Join(", ", BLLConverter.GetString(dr, "CCLIENTCITYPIN"),BLLConverter.GetString(dr,"CCLIENTSTATE"),BLLConverter.GetString(dr,"CCLIENTCOUNTRY")),CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                                              CCLIENTCOUNTRY = BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                                              CCLIENTCITYPIN = string.Join(", ", BLLConverter.GetString(dr, "CCLIENTCITYPIN")),
-                                             CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) == true ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
+                                             CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) == true ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) == true ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                                              CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                                              CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
                                              CCLIENTSHNAME = BLLConverter.GetString(dr, "CCLIENTSHNAME"),
                                              CCLIENTTHNAME = BLLConverter.GetString(dr, "CCLIENTTHNAME"),
                                              NSUBTRANSACTION = BLLConverter.GetInt32(dr, "NSUBTRANSACTION"),
-                                             SPECIALINDEXFORSORT = (vRptPledgeSetupLetterParamSC.NSORTORDER == 0) ? BLLConverter.GetString(dr, "CCLIENTNAME") + BLLConverter.GetString(dr, "CPLEDGORBOID") + BLLConverter.GetString(dr, "NSERIALNO") + BLLConverter.GetString(dr, "CISINCODE") + BLLConverter.GetString(dr, "NPLEDGESEQUENCENO") + BLLConverter.GetInt32(dr, "NSUBTRANSACTION") : BLLConverter.GetString(dr, "CPLEDGORBOID") + BLLConverter.GetString(dr, "CCLIENTNAME") + BLLConverter.GetString(dr, "NSERIALNO") + BLLConverter.GetString(dr, "ISINCODE") + BLLConverter.GetString(dr, "NPLEDGESEQUENCENO") + BLLConverter.GetInt32(dr, "NSUBTRANSACTION"),
+                                             SPECIALINDEXFORSORT = (vRptPledgeSetupLetterParamSC.NSORTORDER == 0) ? BLLConverter.GetString(dr, "CCLIENTNAME") + BLLConverter.GetString(dr, "CPLEDGORBOID") + BLLConverter.GetString(dr, "NSERIALNO") + BLLConverter.GetString(dr, "CISINCODE") + BLLConverter.GetString(dr, "NPLEDGESEQUENCENO") + BLLConverter.GetInt32(dr, "NSUBTRANSACTION") : BLLConverter.GetString(dr, "CPLEDGORBOID") + BLLConverter.GetString(dr, "CCLIENTNAME") + BLLConverter.GetString(dr, "NSERIALNO") + BLLConverter.GetString(dr, "CISINCODE") + BLLConverter.GetString(dr, "NPLEDGESEQUENCENO") + BLLConverter.GetInt32(dr, "NSUBTRANSACTION"),
                                              CDPNAME = BLLConverter.GetString(dr, "CDPNAME"),
 
                                          }).ToList();
