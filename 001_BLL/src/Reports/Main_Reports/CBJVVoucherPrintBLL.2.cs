@@ -15,7 +15,7 @@ namespace BLL.Reports.Main_Reports
 {
     /// <summary>
     /// Prints cash, bank and journal vouchers and cheque deposit lists. Rows in each voucher are
-    /// numbered through the shared static counter below.
+    /// numbered through the per-thread static counter below.
     /// </summary>
     public sealed class CBJVVoucherPrintBLL
     {
@@ -135,10 +135,12 @@ namespace BLL.Reports.Main_Reports
             return mJournalvoucherList;
         }
         /// <summary>
-        /// This numbering state is static, so it is shared by every instance and every call. Each
-        /// fill method resets it before numbering.
+        /// This numbering state is thread-static, so each thread has its own copy, shared by every
+        /// instance and call on that thread. Each fill method resets it before numbering.
         /// </summary>
+        [ThreadStatic]
         private static string OldVouchernumber=string.Empty;
+        [ThreadStatic]
         private static int SrNo;
         /// <summary>
         /// Returns the running serial number within a voucher. It restarts at 1 whenever the
