@@ -4,8 +4,8 @@
  * list. Each public method fetches a DataTable, maps its rows with a private filler, and
  * serializes the ListContainer either through BLLCompressor or directly through
  * SerializationHelper, depending on the method and output type. The two print fillers number lines
- * within each voucher through getSrno, whose counter and last voucher number are static fields
- * shared by every instance. Those fillers reset that state before mapping, and rows must arrive
+ * within each voucher through getSrno, whose counter and last voucher number are thread-static
+ * fields kept per thread. Those fillers reset that state before mapping, and rows must arrive
  * grouped by voucher number for serials to run 1, 2, 3 within each voucher.
  */
 using System;
@@ -172,14 +172,16 @@ namespace BLL.Reports.Main_Reports
         }
 
         /// <summary>
-        /// Last voucher number passed to getSrno; being static, it is shared by all instances and
-        /// keeps its value between calls until a filler resets it.
+        /// Last voucher number passed to getSrno; being thread-static, it is kept per thread and
+        /// keeps its value between calls on that thread until a filler resets it.
         /// </summary>
+        [ThreadStatic]
         private static string OldVouchernumber = string.Empty;
         /// <summary>
         /// Serial of the current line within the current voucher; it is 0 before the first row of a
         /// fill.
         /// </summary>
+        [ThreadStatic]
         private static int SrNo = 0;
 
         #region ----new SrNo-----
