@@ -123,14 +123,14 @@ namespace BLL.Reports.Main_Reports.Master
         /// Joins the non-blank parts in the fixed order: address 1, address 2, address 3,
         /// city-pincode, state-country. IsNullOrWhiteSpace drops null, empty and all-space parts,
         /// so with only city-pincode "X" and state-country "Y" the result is "X" + NewLine + "Y".
-        /// Address 2, address 3 and city-pincode are each followed by Environment.NewLine, while
+        /// Address 1, address 2, address 3 and city-pincode are each followed by Environment.NewLine, while
         /// state-country ends the text without one. When all five are blank the result is an empty
         /// string, never null.
         /// </summary>
         public string FormatAddress(string vAddress1, string vAddress2, string vAddress3, string vCityPincode, string vStateCountry)
         {
             string lString = string.Empty;
-            if (!string.IsNullOrWhiteSpace(vAddress1)) lString = vAddress1;
+            if (!string.IsNullOrWhiteSpace(vAddress1)) lString = vAddress1 + System.Environment.NewLine;
             if (!string.IsNullOrWhiteSpace(vAddress2)) lString = lString + vAddress2 + System.Environment.NewLine;
             if (!string.IsNullOrWhiteSpace(vAddress3)) lString = lString + vAddress3 + System.Environment.NewLine;
             if (!string.IsNullOrWhiteSpace(vCityPincode)) lString = lString + vCityPincode + System.Environment.NewLine;
