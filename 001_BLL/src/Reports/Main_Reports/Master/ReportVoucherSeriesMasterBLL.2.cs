@@ -82,9 +82,8 @@ namespace BLL.Reports.Main_Reports.Master
 
         #region  ReportFillSC
         /// <summary>
-        /// Any exception while mapping is swallowed. The caller then gets whatever list was
-        /// assigned before the failure, which is the empty list from the start because ToList
-        /// assigns only on success. A missing or badly typed column therefore looks like "no rows".
+        /// Any exception while mapping is passed on to the caller, so a missing or badly typed
+        /// column is not mistaken for "no rows".
         /// </summary>
         public static List<COLT.ReportVoucherSeriesSC> FillReportVoucherSeriesSC(DataTable vDataTable)
         {
@@ -111,6 +110,7 @@ namespace BLL.Reports.Main_Reports.Master
             }
             catch (Exception)
             {
+                throw;
             }
 
             return mReportVoucherSerieslist;
