@@ -107,7 +107,7 @@ namespace BLL.Reports.Main_Reports.Master
             }
             catch (Exception)
             {
-
+                throw;
             }
             return objReportVoucherSeriesSC;
         }
