@@ -128,10 +128,14 @@ namespace BLL.Reports.Main_Reports
             // rows.
             vOption = vFormOption == "POA-MARKET" ? 23 : 0;
 
-            // On the market path, an empty table makes FillReportPOANormalInstData return null. A
-            // null list is then added to the container and no message is sent.
+            // On the market path, an empty table makes FillReportPOANormalInstData return null, and
+            // the no-data message is then sent, as on the other path.
             if (vOption == 23)
+            {
                 mRPOANormalInstListSC = FillReportPOANormalInstData(mDataTable, vRPOANormalInstListSC.NFILETYPE, vOption);
+                if (mRPOANormalInstListSC == null)
+                    DAL.DALException.SendMessage("No Data found for this criteria.");
+            }
             else
             {
                 mRPOANormalInstListSC = new List<BelmeRa.Model.Reports.Main_Reports.ReportPOANormalInstListSC>();
