@@ -201,7 +201,7 @@ namespace BLL.Reports.Main_Reports
             dataTable = POAIssueDAL.GetDataForAutobatchReport(vReportAutoBatchSC, lnFirmNumber);
             mReportAutoBatchSC = fillAutoBatch(dataTable);
             resultList.Add(mReportAutoBatchSC);
-            if (mReportAutoBatchSC == null)
+            if (mReportAutoBatchSC == null || mReportAutoBatchSC.Count == 0)
             {
                 DALException.SendMessage("No Data found for this criteria.");
                 return null;
