@@ -103,7 +103,7 @@ namespace BLL.Reports.Main_Reports
             {
                 // dt is assigned only by the summary branch. The summary report therefore raises
                 // the message when its table is empty, before compression.
-                if (dt == null || dt.Rows.Count == 0)
+                if (vStatusofTransactionsParam.CHKREPORTSTATUS != 1 && (dt == null || dt.Rows.Count == 0))
                     DALException.SendMessage("No Data found for this criteria.");
 
                 // On-screen output is compressed. The container is passed by ref to
@@ -169,9 +169,10 @@ namespace BLL.Reports.Main_Reports
             }
             else
             {
-                if (ds.Tables["TblOnMrk"] == null || (ds.Tables["TblOnMrk"].Rows.Count == 0 && ds.Tables["TblOffMrk"] == null) ||
-                    (ds.Tables["TblOffMrk"].Rows.Count == 0 && ds.Tables["TblInterdepo"] == null) ||
-                    (ds.Tables["TblInterdepo"].Rows.Count == 0 && ds.Tables["TblEarlyPay"] == null) || ds.Tables["TblEarlyPay"].Rows.Count == 0)
+                if ((ds.Tables["TblOnMrk"] == null || ds.Tables["TblOnMrk"].Rows.Count == 0) &&
+                    (ds.Tables["TblOffMrk"] == null || ds.Tables["TblOffMrk"].Rows.Count == 0) &&
+                    (ds.Tables["TblInterdepo"] == null || ds.Tables["TblInterdepo"].Rows.Count == 0) &&
+                    (ds.Tables["TblEarlyPay"] == null || ds.Tables["TblEarlyPay"].Rows.Count == 0))
                     DALException.SendMessage("No Data found for this criteria.");
             }
 
@@ -332,7 +333,7 @@ namespace BLL.Reports.Main_Reports
 
                                  CSEQUENCENO = Convert.ToString(BLLConverter.GetInt32(dr, "NTRANSACTION")) + "/" + Convert.ToString(BLLConverter.GetInt32(dr, "NSUBTRANSACTION")),
                                  CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"),
-                                 BLLConverter.GetInt32(dr, "NQUANTITY"), BLLConverter.GetInt32(dr, "NQUANTITYPASSED")),
+                                 BLLConverter.GetNullableDouble(dr, "NQUANTITY"), BLLConverter.GetNullableDouble(dr, "NQUANTITYPASSED")),
                                  CENTRYMETHOD = GetEntryMethod(BLLConverter.GetInt32(dr, "NENTRYMETHOD")),
                                  CRECOSLIPSTATUS = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CRECOSERIALNO")) ? "N" : "Y"
                              }).ToList();
@@ -457,7 +458,7 @@ namespace BLL.Reports.Main_Reports
                                  CSTATUSFLAG = BLLConverter.GetString(dr, "CSTATUSFLAG"),
                                  CRECOSERIALNO = BLLConverter.GetString(dr, "CRECOSERIALNO"),
                                  CSEQUENCENO = Convert.ToString(BLLConverter.GetInt32(dr, "NTRANSACTION")) + "/" + Convert.ToString(BLLConverter.GetInt32(dr, "NSUBTRANSACTION")),
-                                 CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"), BLLConverter.GetInt32(dr, "NQUANTITY"), BLLConverter.GetInt32(dr, "NQUANTITYPASSED")),
+                                 CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"), BLLConverter.GetNullableDouble(dr, "NQUANTITY"), BLLConverter.GetNullableDouble(dr, "NQUANTITYPASSED")),
                                  CENTRYMETHOD = GetEntryMethod(BLLConverter.GetInt32(dr, "NENTRYMETHOD")),
                                  CRECOSLIPSTATUS = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CRECOSERIALNO")) ? "N" : "Y",
                                  CERRORDESC = GetErrorDesc(BLLConverter.GetInt32(dr, "NFILETYPE"), BLLConverter.GetString(dr, "CSTATUSSUCESS")) + BLLConverter.GetString(dr, "CERRORDESC1") + BLLConverter.GetString(dr, "CERRORDESC2") + BLLConverter.GetString(dr, "CERRORDESC3") + BLLConverter.GetString(dr, "CERRORDESC4")
