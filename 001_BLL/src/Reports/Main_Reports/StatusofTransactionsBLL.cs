@@ -313,7 +313,7 @@ namespace BLL.Reports.Main_Reports
                                    NFILETYPE = BLLConverter.GetInt32(dr, "NFILETYPE"),
                                    CRECOSERIALNO = BLLConverter.GetString(dr, "CRECOSERIALNO"),
                                    CSEQUENCENO = Convert.ToString(BLLConverter.GetInt32(dr, "NTRANSACTION") + "/" + Convert.ToString(BLLConverter.GetInt32(dr, "NSUBTRANSACTION"))),
-                                   CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"), BLLConverter.GetInt32(dr, "NQUANTITY"), BLLConverter.GetInt32(dr,"NQUANTITYPASSED")),
+                                   CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"), BLLConverter.GetNullableDouble(dr, "NQUANTITY"), BLLConverter.GetNullableDouble(dr,"NQUANTITYPASSED")),
                                    CENTRYMETHOD = GetEntryMethod(BLLConverter.GetInt32(dr, "NENTRYMETHOD")),
                                    CRECOSLIPSTATUS = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CRECOSERIALNO")) ? "N" : "Y"
                                }).ToList();
@@ -420,7 +420,7 @@ namespace BLL.Reports.Main_Reports
                                    CSTATUSFLAG = BLLConverter.GetString(dr, "CSTATUSFLAG"),
                                    CRECOSERIALNO = BLLConverter.GetString(dr, "CRECOSERIALNO"),
                                    CSEQUENCENO = Convert.ToString(BLLConverter.GetInt32(dr, "NTRANSACTION")) + "/" + Convert.ToString(BLLConverter.GetInt32(dr, "NSUBTRANSACTION")),
-                                   CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"), BLLConverter.GetInt32(dr, "NQUANTITY"), BLLConverter.GetInt32(dr, "NQUANTITYPASSED")),
+                                   CTYPESF = GetType(BLLConverter.GetString(dr, "CINSTRUCTIONREFERENCENO"), BLLConverter.GetNullableDouble(dr, "NQUANTITY"), BLLConverter.GetNullableDouble(dr, "NQUANTITYPASSED")),
                                    CENTRYMETHOD = GetEntryMethod(BLLConverter.GetInt32(dr, "NENTRYMETHOD")),
                                    CRECOSLIPSTATUS = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CRECOSERIALNO")) ? "N" : "Y",
                                    CERRORDESC = GetErrorDesc(BLLConverter.GetInt32(dr, "NFILETYPE"),BLLConverter.GetString(dr, "CSTATUSSUCESS")) + BLLConverter.GetString(dr, "CERRORDESC1") + BLLConverter.GetString(dr, "CERRORDESC2") + BLLConverter.GetString(dr, "CERRORDESC3") + BLLConverter.GetString(dr, "CERRORDESC4")
