@@ -26,8 +26,8 @@ namespace BLL.Reports.Main_Reports
 
         /// <summary>
         /// These fields are static, so the running balance and the last key are shared by every
-        /// instance and every call of this class, and they keep their values from one report to the
-        /// next.
+        /// instance and every call of this class; the running balance and the last key are reset
+        /// at the start of each report.
         /// </summary>
         private static double result = 0;
         private static double resultclientisin = 0;
@@ -101,6 +101,8 @@ namespace BLL.Reports.Main_Reports
             List<TransIPOISINStatementReportSC> mTransIPOISINStatementReportSClist = null;
 
             if (mDataTable.Rows.Count == 0) return null;
+            result = 0;
+            OldName = string.Empty;
             // The rows are projected in table order, and getNetBalance is called once per row as
             // the list is built, so the order from the data layer decides the running balances.
             mTransIPOISINStatementReportSClist = (from dr in mDataTable.Rows.Cast<DataRow>()
