@@ -4,7 +4,7 @@
  * GetDataForIsinTransaction fetches rows from TransIPOISINStatementReportDAL,
  * FillTransIPOISINStatementReport maps them into TransIPOISINStatementReportSC objects, and the
  * list is stored under the name TransactionList before compression. The running balance lives in
- * static fields shared by every instance: FillTransIPOISINStatementReport resets them, then calls
+ * thread-static fields shared by every instance on one thread: FillTransIPOISINStatementReport resets them, then calls
  * getNetBalance once per row in table order, so each group's rows must arrive together.
  */
 using System;
@@ -25,12 +25,14 @@ namespace BLL.Reports.Main_Reports
         /// <summary>
         /// Running balance of the current group, carried from one getNetBalance call to the next.
         /// </summary>
+        [ThreadStatic]
         private static double result=0;
         private static double resultclientisin = 0;
         private static double resultcount = 0;
         /// <summary>
         /// Group key of the previous row; a different key resets result to zero.
         /// </summary>
+        [ThreadStatic]
         private static string OldName = string.Empty;   
         #region private variables
         private Model.Authentication.UserSC CurrUserObj;
