@@ -23,11 +23,17 @@ namespace BLL.Reports.Main_Reports
         {
             CurrUserObj = vCurrUserObj;
         }
+        [ThreadStatic]
         private static double result = 0;
+        [ThreadStatic]
         private static double resultclientisin = 0;
+        [ThreadStatic]
         private static double resultcount = 0;
+        [ThreadStatic]
         private static string OldName = string.Empty;
+        [ThreadStatic]
         private static string Oldclientisincode = string.Empty;
+        [ThreadStatic]
         private static string Oldtrantype = string.Empty;
         /// <summary>
         /// This keeps a running quantity balance in static fields, so it carries over from one call
@@ -94,7 +100,7 @@ namespace BLL.Reports.Main_Reports
             if (resultclientisin != 0)
             {
                 if (resultcount > 1)
-                    return vshortname.PadRight(50).Substring(0, 50) + " Balance    " + string.Format("{0:0.000}", Math.Round(result, 3));
+                    return vshortname.PadRight(50).Substring(0, 50) + " Balance    " + string.Format("{0:0.000}", Math.Round(resultclientisin, 3));
                 else
                     return string.Empty;
             }
