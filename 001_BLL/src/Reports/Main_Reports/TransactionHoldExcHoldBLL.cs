@@ -35,36 +35,41 @@ namespace BLL.Reports.Main_Reports
 
         /// <summary>
         /// Running quantity that getNetBalance builds for its current key; getscriptgrbal also
-        /// prints this value. Being static, it is shared by every instance and every call in the
-        /// process, not kept per report.
+        /// prints this value. Being thread-static, it is shared by every instance and every call on
+        /// the same thread, not kept per report.
         /// </summary>
+        [ThreadStatic]
         private static double result = 0;
         /// <summary>
         /// Running quantity per client-plus-ISIN key kept by getscriptgrbal; it decides whether a
         /// balance caption is produced, but it is not the figure printed in that caption.
         /// </summary>
+        [ThreadStatic]
         private static double resultclientisin = 0;
         /// <summary>
         /// Counts the rows, for the current client-plus-ISIN key, whose transaction type differs
         /// from the type recorded for that key's first row; getscriptgrbal returns text only once
         /// this passes 1.
         /// </summary>
+        [ThreadStatic]
         private static double resultcount = 0;
         /// <summary>
         /// Key last seen by getNetBalance. The per-client fill methods set it to empty, so the
         /// first row of a client always starts a fresh balance.
         /// </summary>
+        [ThreadStatic]
         private static string OldName = string.Empty;
         /// <summary>
-        /// Client-plus-ISIN key last seen by getscriptgrbal. The fill methods do not clear it, but
-        /// the key begins with the BO id, so the first row of a new client still differs and resets
-        /// the totals.
+        /// Client-plus-ISIN key last seen by getscriptgrbal. FillTranSC clears it before each
+        /// client, so the first row of a client always resets the totals.
         /// </summary>
+        [ThreadStatic]
         private static string Oldclientisincode = string.Empty;
         /// <summary>
         /// Transaction type of the first row of the current getscriptgrbal key; it is set only when
         /// the key changes, not on every row.
         /// </summary>
+        [ThreadStatic]
         private static string Oldtrantype = string.Empty;
 
         #endregion
@@ -576,6 +581,7 @@ namespace BLL.Reports.Main_Reports
             // so getNetBalance starts this client at zero instead of continuing the previous
             // client's total.
             OldName = String.Empty;
+            Oldclientisincode = String.Empty;
             // create Instance of List of TranSC
 
             List<TranSC> lItemList = null;
@@ -693,7 +699,7 @@ namespace BLL.Reports.Main_Reports
                             CDIVIDENDBANKACNO = BLLConverter.GetString(dr, "CDIVIDENDBANKACNO"),
                             CDIVIDENDBANKCODE = BLLConverter.GetString(dr, "CDIVIDENDBANKCODE"),
                             CDPBANKADDRESS1and2 = (BLLConverter.GetString(dr, "CDPBANKADDRESS1").Trim() + BLLConverter.GetString(dr, "CDPBANKADDRESS2")).Trim(),
-                            CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + ' ' + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? " " : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP")).Trim(),
+                            CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + ' ' + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? "" : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP").Trim()),
                             CDPBANKADDRESSSTATECOUNTY = (BLLConverter.GetString(dr, "CDPBANKSTATE").Trim() + ' ' + BLLConverter.GetString(dr, "CDPBANKCOUNTRY").Trim()).Trim(),
                             CDPBANKNAME = BLLConverter.GetString(dr, "CDPBANKNAME"),
                             cAlleasifacility = ((BLLConverter.GetString(dr, "ceasiestfacility") == "Y") || (BLLConverter.GetString(dr, "ceasifacility") == "Y") ? "Yes"  : "No"),
