@@ -203,7 +203,7 @@ namespace BLL.Reports
 
             // The sign decides the text. Zero prints Nil, a positive sum prints with two decimals
             // and Dr (42.5 gives 42.50 Dr), and a negative sum prints its absolute value with Cr.
-            if (mBalance == 0)
+            if (Math.Round(mBalance, 2, MidpointRounding.AwayFromZero) == 0)
                 mReturn = "Nil";
             else
                 mReturn = mBalance > 0 ? string.Format("{0:0.00}",mBalance) + " Dr" : string.Format("{0:0.00}", (mBalance) * -1) + " Cr";
