@@ -41,6 +41,10 @@ namespace BLL.Reports
         /// before a fill so the first group starts from nothing.
         /// </summary>
         private static long lnBookbalance = 0;
+        /// <summary>
+        /// Guards the shared counters and grouping keys above for the length of one fill.
+        /// </summary>
+        private static readonly object mBalanceSync = new object();
         private UserSC CurrUserObject { get; set; }
 
         #region Constructor
@@ -177,7 +181,11 @@ namespace BLL.Reports
             }
             // Rows are mapped in table order, and NTotbk depends on that order. getBalance numbers
             // consecutive rows per CClientBOID, so the table must come grouped by client. For
-            // clients P, P, Q, NTotbk is 1, 2, 1.
+            // clients P, P, Q, NTotbk is 1, 2, 1. The count starts afresh for each fill.
+            lock (mBalanceSync)
+            {
+            result = 0;
+            OldName = string.Empty;
             mList = (from DataRow dr in vDataTable.Rows
                      select new ReportCheqbookIssueInfoSC()
                      {
@@ -218,6 +226,7 @@ namespace BLL.Reports
                          NTRANSACTIONID = BLLConverter.GetInt64(dr, "NTRANSACTIONID")
 
                      }).ToList();
+            }
             return mList;
         }
 
@@ -358,7 +367,10 @@ namespace BLL.Reports
                     DALException.SendMessage("No Data found for this criteria.");
                 // Resets the shared accumulator before filling. Both fill methods reset it again
                 // themselves.
-                lnBookbalance = 0;
+                lock (mBalanceSync)
+                {
+                    lnBookbalance = 0;
+                }
                 List<ReportDISInventoryMaintenanceSC> mDISInventoryMaintenanceSC = new List<ReportDISInventoryMaintenanceSC>();
                 // Only the exact string "Y" includes destroyed slips in the running balance. Any
                 // other value, null included, uses the variant that leaves them out.
@@ -598,6 +610,8 @@ namespace BLL.Reports
             // total runs over consecutive rows with the same NSLIPBOOK, so rows must arrive
             // grouped by slip book. For book 7: inward 100, outward 30, destroyed 5 gives 65, and
             // a next row with 10 outward gives 55.
+            lock (mBalanceSync)
+            {
             lnBookbalance = 0;
             mResult = (from DataRow dr in vDataTable.Rows
                        select new ReportDISInventoryMaintenanceSC()
@@ -614,6 +628,7 @@ namespace BLL.Reports
                            NTOTOUTWARDPOA = BLLConverter.GetNullableInt64(dr, "NTOTOUTWARDPOA"),
                            NSLIPBOOK = Convert.ToInt64(BLLConverter.TryGetInt32(dr, "NSLIPBOOK"))
                        }).ToList();
+            }
             return mResult;
         }
 
@@ -631,6 +646,8 @@ namespace BLL.Reports
             // Same running balance as the full variant, but destroyed slips are not subtracted.
             // NTOTDISTROY is still filled for display. For book 7: inward 100, outward 30,
             // destroyed 5 gives 70.
+            lock (mBalanceSync)
+            {
             lnBookbalance = 0;
             mResult = (from DataRow dr in vDataTable.Rows
                        select new ReportDISInventoryMaintenanceSC()
@@ -645,6 +662,7 @@ namespace BLL.Reports
                            NTOTOUTWARDPOA = BLLConverter.GetNullableInt64(dr, "NTOTOUTWARDPOA"),
                            NSLIPBOOK = Convert.ToInt64(BLLConverter.TryGetInt32(dr, "NSLIPBOOK"))
                        }).ToList();
+            }
             return mResult;
         }
 
