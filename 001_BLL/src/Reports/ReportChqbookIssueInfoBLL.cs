@@ -6,7 +6,7 @@
  * usually wrapped in a ListContainer and compressed through BLLCompressor. Running figures, namely
  * the book count per client and the balance per slip book, come from static counters that the Fill
  * methods update row by row. They therefore depend on rows arriving grouped by key, and every
- * instance of the class shares them.
+ * instance on the same thread shares them.
  */
 namespace BLL.Reports
 {
@@ -47,7 +47,7 @@ namespace BLL.Reports
         /// Numbers consecutive calls that pass the same name: the counter restarts at zero whenever
         /// the name differs from the previous call and is then incremented, so the names "A", "A",
         /// "B", "A" yield 1, 2, 1, 1. A name counts as a group only while its calls are adjacent.
-        /// OldName and result are static and are not reset between reports.
+        /// OldName and result are per-thread statics that FillReportCheqbookIssueInfoSC resets per report.
         /// </summary>
         public static long getBalance(string NewName)
         {
@@ -361,6 +361,8 @@ namespace BLL.Reports
         public static List<ReportCheqbookIssueInfoSC> FillReportCheqbookIssueInfoSC(System.Data.DataTable vDataTable)
         {
             List<ReportCheqbookIssueInfoSC> list = new List<ReportCheqbookIssueInfoSC>();
+            result = 0L;
+            OldName = string.Empty;
             if (vDataTable.Rows.Count == 0)
             {
                 return null;
@@ -611,24 +613,28 @@ namespace BLL.Reports
         }
 
         /// <summary>
-        /// Static book counter for getBalance; it lives for the whole process and is shared by
-        /// every instance and caller.
+        /// Static book counter for getBalance; it is kept per thread, so concurrent callers do not
+        /// share it.
         /// </summary>
+        [ThreadStatic]
         private static long result = 0L;
         /// <summary>
         /// Previous client key shared by getBalance and GetBookBalance, so a call to one changes
         /// when the other resets.
         /// </summary>
+        [ThreadStatic]
         private static string OldName = string.Empty;
         /// <summary>
         /// Previous slip book key for GetLotBookBalance, kept apart from OldName so the inventory
         /// balances do not disturb the client book count.
         /// </summary>
+        [ThreadStatic]
         private static string OldLotName = string.Empty;
         /// <summary>
         /// Running balance shared by GetBookBalance and GetLotBookBalance; the inventory paths zero
         /// it before mapping, and the figures depend on that reset.
         /// </summary>
+        [ThreadStatic]
         private static long lnBookbalance = 0L;
 
         
