@@ -385,9 +385,9 @@ namespace BLL.Reports
         /// </summary>
         private List<ReportCombBillMainXTRAClientSC> FillReportCombBillMainXTRAClientSC(DataSet vDataSet, string vFinancialyear,string vUsername)
         {
-            // PLINQ does not keep the source order unless AsOrdered is used, so the client order
-            // in the result may differ from the order in TblClient.
-            List<ReportCombBillMainXTRAClientSC> lFillSC = (from dr in vDataSet.Tables["TblClient"].Rows.Cast<DataRow>().AsParallel()
+            // PLINQ does not keep the source order unless AsOrdered is used, so AsOrdered keeps
+            // the client order in the result the same as in TblClient.
+            List<ReportCombBillMainXTRAClientSC> lFillSC = (from dr in vDataSet.Tables["TblClient"].Rows.Cast<DataRow>().AsParallel().AsOrdered()
                                                             select new ReportCombBillMainXTRAClientSC
                                                             {
                                                                 INDEX = BLLHelper.ApplyIndex(BLLConverter.GetString(dr, "CCLIENTBOID")),
@@ -461,7 +461,7 @@ namespace BLL.Reports
                         // Grand total = opening + charges + (debits − credits). For example, an
                         // opening of -100 with charges of 250 and a ledger credit of 50 gives 100,
                         // shown as "100 Dr". A total of exactly 0 gives null.
-                        p.CGRTOTAMT = xOPAMT < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(xOPAMT))) + " Cr" : Math.Abs(xOPAMT) == 0 ? null : string.Format("{0:0.00}", Convert.ToString(Math.Abs(xOPAMT))) + " Dr";
+                        p.CGRTOTAMT = xOPAMT < 0 ? string.Format("{0:0.00}", Math.Abs(xOPAMT)) + " Cr" : Math.Abs(xOPAMT) == 0 ? null : string.Format("{0:0.00}", Math.Abs(xOPAMT)) + " Dr";
 
 
                    }
@@ -505,7 +505,7 @@ namespace BLL.Reports
             if (((from p in vDataTable.AsEnumerable().ToList() where p.Field<string>("CCLIENTBOID") == vCCLIENTBOID select p).ToList().Count() == 0)) return null;
             // The filtered rows are copied into a new table, so the mapping below sees only this
             // client's rows.
-            DataTable dt = (from x in vDataTable.AsEnumerable().ToList().AsParallel() where x.Field<string>("CCLIENTBOID") == vCCLIENTBOID select x).ToList().CopyToDataTable();
+            DataTable dt = (from x in vDataTable.AsEnumerable().ToList().AsParallel().AsOrdered() where x.Field<string>("CCLIENTBOID") == vCCLIENTBOID select x).ToList().CopyToDataTable();
             OldName = string.Empty;
             List<ReportCombBillFirstSC> lCombBillFirstSC = null;
             // This checks the full table, which the early return has already shown to be
@@ -537,7 +537,7 @@ namespace BLL.Reports
             // Ledger rows belong to a client when CACCOUNTCODE equals the BO ID. The early null
             // return avoids CopyToDataTable throwing on no matches.
             if (((from p in vDataTable.AsEnumerable().ToList() where p.Field<string>("CACCOUNTCODE") == vCCLIENTBOID select p).ToList().Count() == 0)) return null;
-            DataTable dt = (from x in vDataTable.AsEnumerable().ToList().AsParallel() where x.Field<string>("CACCOUNTCODE") == vCCLIENTBOID select x).ToList().CopyToDataTable();
+            DataTable dt = (from x in vDataTable.AsEnumerable().ToList().AsParallel().AsOrdered() where x.Field<string>("CACCOUNTCODE") == vCCLIENTBOID select x).ToList().CopyToDataTable();
             OldName = string.Empty;
             List<ReportCombBillLedgerSC> lCombBillFirstSC = null;
             if (vDataTable.Rows.Count == 0) return null;
@@ -562,7 +562,7 @@ namespace BLL.Reports
         public static List<ReportCombBillHoldTranSC> FillReportCombBillHoldTranSC(DataTable vDataTable, string vCCLIENTBOID)
         {
             if (((from p in vDataTable.AsEnumerable().ToList() where p.Field<string>("CCLIENTBOID") == vCCLIENTBOID select p).ToList().Count() == 0)) return null;
-            DataTable dt = (from x in vDataTable.AsEnumerable().ToList().AsParallel() where x.Field<string>("CCLIENTBOID") == vCCLIENTBOID select x).ToList().CopyToDataTable();
+            DataTable dt = (from x in vDataTable.AsEnumerable().ToList().AsParallel().AsOrdered() where x.Field<string>("CCLIENTBOID") == vCCLIENTBOID select x).ToList().CopyToDataTable();
 
             OldName = string.Empty;
             List<ReportCombBillHoldTranSC> lCombBillFirstSC = null;
