@@ -252,7 +252,7 @@ namespace BLL.Reports
                     CEMAILADDRESSBCC = BLLConverter.GetString(dr, "CEMAILADDRESSBCC"),
                     CEMAILADDRESSCC = BLLConverter.GetString(dr, "CEMAILADDRESSCC"),
                     NOPENING = BLLConverter.GetDouble(dr, "NOPENING"),
-                    COPAMT = BLLConverter.GetDouble(dr, "NOPENING") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")) == 0 ? "--" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")))) + " Dr",
+                    COPAMT = BLLConverter.GetDouble(dr, "NOPENING") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dr, "NOPENING"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")) == 0 ? "--" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dr, "NOPENING"))) + " Dr",
                     CFINANCIALYEAR = vFinancialyear
                 }).ToList();
                 return ObjReportCombBillMainClientSC;
@@ -377,12 +377,12 @@ namespace BLL.Reports
         private List<ReportCombBillMainXTRAClientSC> FillReportCombBillMainXTRAClientSC(DataSet vDataSet, string vFinancialyear, string vUsername)
         {
 
-            // The PLINQ query is not marked AsOrdered, so the client order in the result is not
-            // guaranteed to match TblClient. The raw PAN and email are kept in the ...ORIGINAL
+            // The PLINQ query is marked AsOrdered, so the client order in the result matches
+            // TblClient. The raw PAN and email are kept in the ...ORIGINAL
             // fields next to the values passed through ReportHoldingBLL. A zero opening balance
             // leaves COPAMT null rather than "--". Each client's child lists are filtered from the
             // full tables by that row's CCLIENTBOID and may be null.
-            List<ReportCombBillMainXTRAClientSC> ObjReportCombBillMainXTRAClientSC = vDataSet.Tables["TblClient"].Rows.AsParallel().Cast<DataRow>().Select(dr => new ReportCombBillMainXTRAClientSC()
+            List<ReportCombBillMainXTRAClientSC> ObjReportCombBillMainXTRAClientSC = vDataSet.Tables["TblClient"].Rows.AsParallel().AsOrdered().Cast<DataRow>().Select(dr => new ReportCombBillMainXTRAClientSC()
             {
                 INDEX = BLLHelper.ApplyIndex(BLLConverter.GetString(dr, "CCLIENTBOID")),
                 CBRANCHNAME = BLLConverter.GetString(dr, "CBRANCHNAME"),
@@ -409,7 +409,7 @@ namespace BLL.Reports
                 CEMAILADDRESSCC = BLLConverter.GetString(dr, "CEMAILADDRESSCC"),
                 CFINANCIALYEAR = vFinancialyear,
                 NOPENING = BLLConverter.GetDouble(dr, "NOPENING"),
-                COPAMT = BLLConverter.GetDouble(dr, "NOPENING") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")) == 0 ? null : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")))) + " Dr",
+                COPAMT = BLLConverter.GetDouble(dr, "NOPENING") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dr, "NOPENING"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dr, "NOPENING")) == 0 ? null : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dr, "NOPENING"))) + " Dr",
                 CEMAILADDRESS = ReportHoldingBLL.getemail(BLLConverter.GetString(dr, "CEMAILADDRESS"), vUsername),
                 CEMAILADDRESSORIGINAL = BLLConverter.GetString(dr, "CEMAILADDRESS"),
                 ReportCombBillFirstSC = OrderBillFirst(FillReportCombBillFirstSC(vDataSet.Tables["TblBillFirst"], BLLConverter.GetString(dr, "CCLIENTBOID"))),
@@ -442,7 +442,7 @@ namespace BLL.Reports
                 // The grand total is opening plus bill total plus net ledger. For example, opening
                 // 100, fees 40 and a ledger credit of 30 give 170, shown as "170 Dr"; a result of
                 // -20 shows "20 Cr", and exactly 0 leaves CGRTOTAMT null.
-                p.CGRTOTAMT = OpeningBalance < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(OpeningBalance))) + " Cr" :Math.Abs(OpeningBalance) == 0 ? null : string.Format("{0:0.00}", Convert.ToString(Math.Abs(OpeningBalance))) + " Dr";
+                p.CGRTOTAMT = OpeningBalance < 0 ? string.Format("{0:0.00}", Math.Abs(OpeningBalance)) + " Cr" :Math.Abs(OpeningBalance) == 0 ? null : string.Format("{0:0.00}", Math.Abs(OpeningBalance)) + " Dr";
             });
             return ObjReportCombBillMainXTRAClientSC;
         }
@@ -537,7 +537,7 @@ namespace BLL.Reports
             {
                 // The Any check above ensures at least one row matches, so CopyToDataTable has
                 // rows to copy. Ledger lines are not sorted afterwards.
-                ObjReportCombBillLedgerSC = vDataTable.AsEnumerable().ToList().AsParallel().Where(x => x.Field<string>("CACCOUNTCODE") == vCCLIENTBOID).CopyToDataTable().Rows.Cast<DataRow>().Select(dr => new ReportCombBillLedgerSC()
+                ObjReportCombBillLedgerSC = vDataTable.AsEnumerable().ToList().AsParallel().AsOrdered().Where(x => x.Field<string>("CACCOUNTCODE") == vCCLIENTBOID).CopyToDataTable().Rows.Cast<DataRow>().Select(dr => new ReportCombBillLedgerSC()
                 {
                     CACCOUNTCODE = BLLConverter.GetString(dr, "cAccountcode"),
                     CLEDGERDEBITCREDIT = BLLConverter.GetString(dr, "CLEDGERDEBITCREDIT"),
