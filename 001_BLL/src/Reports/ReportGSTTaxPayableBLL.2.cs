@@ -172,6 +172,8 @@ namespace BLL.Reports
             if (vGSTTaxPayableParamSC.NDPID == 33300)
             {
                 lmGSTUDYOGJM = FillmGSTUDYOGJMSC(dsGSTTaxPayable.Tables["TblEINVGST"]);
+                if (lmGSTUDYOGJM != null)
+                {
                 //Copying Same Data to FOR ALLCLIENT STARTS
                 List<GSTUDYOGJMSC> lmGSTUDYOGJMx = lmGSTUDYOGJM.Where(m => m.NONTAXABLEVALUE > 0).Select(m => new GSTUDYOGJMSC
                 {
@@ -284,6 +286,7 @@ namespace BLL.Reports
                 // non-taxable copy. Both entries for a client then sit next to each other in the
                 // upload.
                 lmGSTUDYOGJM = lmGSTUDYOGJM.OrderBy(x => x.CLIENTID).ToList();
+                }
                 //Copying Same Data to FOR ALLCLIENT ENDS
             }
             l.Add(lmGSTUDYOGJM);
