@@ -57,16 +57,18 @@ namespace BLL
             ServiceResponse mResponse = null;
             if (System.IO.File.Exists(mZipFile))
             {
-                FileStream mStream = new FileStream(mZipFile, FileMode.Open, FileAccess.Read);
-                BinaryReader mReader = new BinaryReader(mStream);
-                var mData = mReader.ReadBytes(Convert.ToInt32(mStream.Length));
-
-                mResponse = new ServiceResponse()
+                using (FileStream mStream = new FileStream(mZipFile, FileMode.Open, FileAccess.Read))
+                using (BinaryReader mReader = new BinaryReader(mStream))
                 {
-                    FileName = mFileName + ".txt",
-                    DataStream = mData,
-                    IsCompressed = true
-                };
+                    var mData = mReader.ReadBytes(Convert.ToInt32(mStream.Length));
+
+                    mResponse = new ServiceResponse()
+                    {
+                        FileName = mFileName + ".txt",
+                        DataStream = mData,
+                        IsCompressed = true
+                    };
+                }
             }
             return mResponse;
         }
@@ -224,10 +226,9 @@ namespace BLL
             ServiceResponse mResponse = null;
             var mChunk = Chunk(ref vTarget, 100000);
             Dictionary<int, byte[]> mDictionary = new Dictionary<int, byte[]>();
-            byte[] mArray = null;
+            byte[] mArray = SerializationHelper.Serialize(vTarget);
             for (int mIndex = 0; mIndex < mChunk.Count(); mIndex++)
             {
-                mArray = SerializationHelper.Serialize(vTarget);
                 mDictionary.Add(mIndex, mArray);
             }
             mResponse = ZipResult(mArray);

@@ -938,7 +938,7 @@ namespace BLL
         /// <returns>Byte array generatexd from the input file path</returns>
         private static byte[] ConvertFileToByteArr(string path)
         {
-            Stream streamSource = new FileStream(path, FileMode.Open);
+            Stream streamSource = new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read);
             // The buffer is sized to the file length, so one Read usually fills it. The loop still
             // copies chunk by chunk because Read may return fewer bytes than asked.
             byte[] bytes = new byte[streamSource.Length];
