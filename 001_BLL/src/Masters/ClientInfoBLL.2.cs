@@ -455,14 +455,14 @@ namespace BLL.Masters
 
             };
             // Masking is on unless the user's flag is exactly "Y"; null, empty, "N" or lowercase
-            // "y" all leave it on. Each field is masked only when it is longer than 4 characters,
-            // so shorter values go out as stored. Masking changes the returned object itself, so
+            // "y" all leave it on. Each field is masked only when it is longer than 4 characters (a
+            // PAN longer than 5), so shorter values go out as stored. Masking changes the returned object itself, so
             // anything read from it after this block sees the masked values.
             if (ISDISABLEMASK != "Y")
             {
                 
                     strPAN = mClientInformationSC.CITPANNUMBER;
-                    if (strPAN.Length > 4)
+                    if (strPAN.Length > 5)
                     {
                         // Keeps the first 2 and last 4 characters and stars the rest. For example,
                         // a 10-character value becomes 2 kept characters, then 4 stars (10 - 6),
@@ -509,7 +509,7 @@ namespace BLL.Masters
                    // Nominee 1 PAN uses the same rule as the holder PAN: the first 2 and last 4
                    // characters stay, and everything between them is starred.
                    strPAN = mClientInformationSC.CNOMINEE1PAN;
-                    if (strPAN.Length > 4)
+                    if (strPAN.Length > 5)
                     {
                         strPAN = strPAN.Substring(0, 2) + "".PadLeft(strPAN.Count() - 6, '*') + strPAN.Substring(strPAN.Length - 4);
                         mClientInformationSC.CNOMINEE1PAN = strPAN;
@@ -549,7 +549,7 @@ namespace BLL.Masters
                     // Nominees 2 and 3 repeat the nominee 1 masking. Second and third holder
                     // contact fields, UIDs and KYC numbers are not touched by this block.
                     strPAN = mClientInformationSC.CNOMINEE2PAN;
-                    if (strPAN.Length > 4)
+                    if (strPAN.Length > 5)
                     {
                         strPAN = strPAN.Substring(0, 2) + "".PadLeft(strPAN.Count() - 6, '*') + strPAN.Substring(strPAN.Length - 4);
                         mClientInformationSC.CNOMINEE2PAN = strPAN;
@@ -584,7 +584,7 @@ namespace BLL.Masters
                    
                    
                     strPAN = mClientInformationSC.CNOMINEE3PAN;
-                    if (strPAN.Length > 4)
+                    if (strPAN.Length > 5)
                     {
                         strPAN = strPAN.Substring(0, 2) + "".PadLeft(strPAN.Count() - 6, '*') + strPAN.Substring(strPAN.Length - 4);
                         mClientInformationSC.CNOMINEE3PAN = strPAN;

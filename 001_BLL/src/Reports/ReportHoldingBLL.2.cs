@@ -173,7 +173,7 @@ namespace BLL.Reports
             else
             {
                 string mclientpan = string.Empty;
-                if (!string.IsNullOrWhiteSpace(clientpan) && clientpan.Length > 4)
+                if (!string.IsNullOrWhiteSpace(clientpan) && clientpan.Length > 5)
                 {
                     // Worked example: "ABCDE1234F" (10 characters) becomes "AB" + 4 stars + "234F"
                     // = "AB****234F".
