@@ -512,7 +512,7 @@ namespace BLL.Masters
                     }
                     else if (KRAEMail.Length <= 2)
                     {
-                        var Left = "*".PadRight(KRAEMail.Length);
+                        var Left = "".PadRight(KRAEMail.Length, '*');
                         MKRAEMail = Left;
                     }
                     else

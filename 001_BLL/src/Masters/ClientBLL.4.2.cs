@@ -196,7 +196,7 @@ namespace BLL.Masters
                         if (S_CNOMINEEEMAIL.Length > 2)
                             strEmail = S_CNOMINEEEMAIL.Substring(0, 2) + "".PadRight(S_CNOMINEEEMAIL.Length - 2, '*');
                         else
-                            strEmail = "*".PadRight(S_CNOMINEEEMAIL.Length);
+                            strEmail = "".PadRight(S_CNOMINEEEMAIL.Length, '*');
 
 
                     }
@@ -281,7 +281,7 @@ namespace BLL.Masters
                         if (S_CNMGUARDIANEMAIL.Length > 2)
                             strEmail2 = S_CNMGUARDIANEMAIL.Substring(0, 2) + "".PadRight(S_CNMGUARDIANEMAIL.Length - 2, '*');
                         else
-                            strEmail2 = "*".PadRight(S_CNMGUARDIANEMAIL.Length);
+                            strEmail2 = "".PadRight(S_CNMGUARDIANEMAIL.Length, '*');
 
 
                     }
@@ -448,7 +448,7 @@ namespace BLL.Masters
                         if (S_CNOMINEEEMAIL.Length > 2)
                             strEmail = S_CNOMINEEEMAIL.Substring(0, 2) + "".PadRight(S_CNOMINEEEMAIL.Length - 2, '*');
                         else
-                            strEmail = "*".PadRight(S_CNOMINEEEMAIL.Length);
+                            strEmail = "".PadRight(S_CNOMINEEEMAIL.Length, '*');
 
 
                     }
@@ -530,7 +530,7 @@ namespace BLL.Masters
                         if (S_CNMGUARDIANEMAIL.Length > 2)
                             strEmail2 = S_CNMGUARDIANEMAIL.Substring(0, 2) + "".PadRight(S_CNMGUARDIANEMAIL.Length - 2, '*');
                         else
-                            strEmail2 = "*".PadRight(S_CNMGUARDIANEMAIL.Length);
+                            strEmail2 = "".PadRight(S_CNMGUARDIANEMAIL.Length, '*');
 
 
                     }

@@ -162,18 +162,17 @@ namespace BLL.Masters
                     }
                     else
                     {
-                        // Without an '@', the first 2 characters are kept. "*".PadRight(n) gives
-                        // one star followed by spaces up to length n, so "abcdef" becomes "ab"
-                        // plus "*" plus three spaces. The length is preserved.
+                        // Without an '@', the first 2 characters are kept and the rest starred, so
+                        // "abcdef" becomes "ab****". The length is preserved.
                         if (cNominieEmail.Length > 2)
                         {
                             string firstPart = cNominieEmail.Substring(0, 2);
-                            string secondPart = "*".PadRight(cNominieEmail.Length - 2);
+                            string secondPart = "".PadRight(cNominieEmail.Length - 2, '*');
                             cnomineeEmail = firstPart + secondPart;
                         }
                         else
                         {
-                            string firstPart = "*".PadRight(cNominieEmail.Length);
+                            string firstPart = "".PadRight(cNominieEmail.Length, '*');
                             cnomineeEmail = firstPart;
                         }
                     }
@@ -250,12 +249,12 @@ namespace BLL.Masters
                         if (cNmGuardianEmail.Length > 2)
                         {
                             string firstPart = cNmGuardianEmail.Substring(0, 2);
-                            string secondPart = "*".PadRight(cNmGuardianEmail.Length - 2);
+                            string secondPart = "".PadRight(cNmGuardianEmail.Length - 2, '*');
                             cnmGuardianEmail = firstPart + secondPart;
                         }
                         else
                         {
-                            string firstPart = "*".PadRight(cNmGuardianEmail.Length);
+                            string firstPart = "".PadRight(cNmGuardianEmail.Length, '*');
                             cnmGuardianEmail = firstPart;
                         }
                     }
@@ -371,12 +370,12 @@ namespace BLL.Masters
                         if (guardianEmail.Length > 2)
                         {
                             string firstPart = guardianEmail.Substring(0, 2);
-                            string secondPart = "*".PadRight(guardianEmail.Length - 2);
+                            string secondPart = "".PadRight(guardianEmail.Length - 2, '*');
                             cnomineeEmail = firstPart + secondPart;
                         }
                         else
                         {
-                            string firstPart = "*".PadRight(guardianEmail.Length);
+                            string firstPart = "".PadRight(guardianEmail.Length, '*');
                             cnomineeEmail = firstPart;
                         }
                     }

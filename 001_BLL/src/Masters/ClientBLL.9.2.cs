@@ -85,7 +85,7 @@ namespace BLL.Masters
                     }
                     else
                     {
-                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "*".PadRight(Email.Length - 2) : "*".PadRight(Email.Length);
+                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "".PadRight(Email.Length - 2, '*') : "".PadRight(Email.Length, '*');
                     }
 
                     details.CSECONDHOLDEREMAIL = strEmail;
@@ -162,7 +162,7 @@ namespace BLL.Masters
                     }
                     else
                     {
-                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "*".PadRight(Email.Length - 2) : "*".PadRight(Email.Length);
+                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "".PadRight(Email.Length - 2, '*') : "".PadRight(Email.Length, '*');
                     }
 
                     details.CTHIRDHOLDEREMAIL = strEmail;
@@ -399,7 +399,7 @@ namespace BLL.Masters
                     }
                     else
                     {
-                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "*".PadRight(Email.Length - 2) : "*".PadRight(Email.Length);
+                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "".PadRight(Email.Length - 2, '*') : "".PadRight(Email.Length, '*');
                     }
 
                     details.CNOMINEEEMAIL = strEmail;
@@ -494,7 +494,7 @@ namespace BLL.Masters
                     }
                     else
                     {
-                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "*".PadRight(Email.Length - 2) : "*".PadRight(Email.Length);
+                        strEmail = Email.Length > 2 ? Email.Substring(0, 2) + "".PadRight(Email.Length - 2, '*') : "".PadRight(Email.Length, '*');
                     }
 
                     details.CNMGUARDIANEMAIL = strEmail;

@@ -491,9 +491,8 @@ namespace BLL.Masters
                             {
                                 // Used when there is no '@'. This branch only runs for strings
                                 // longer than 4 characters, so the Length > 2 test is always true
-                                // here. "*".PadRight(n) gives one star followed by spaces up to
-                                // width n.
-                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "*".PadRight(strEmail.Length - 2) : "*".PadRight(strEmail.Length);
+                                // here. The rest is starred to the original length.
+                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "".PadRight(strEmail.Length - 2, '*') : "".PadRight(strEmail.Length, '*');
                             }
                             mClientInformationSC.CEMAILADDRESS = strEmail;
                         }
@@ -532,7 +531,7 @@ namespace BLL.Masters
                             }
                             else
                             {
-                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "*".PadRight(strEmail.Length - 2) : "*".PadRight(strEmail.Length);
+                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "".PadRight(strEmail.Length - 2, '*') : "".PadRight(strEmail.Length, '*');
                             }
                             mClientInformationSC.CNOMINEE1EMAILID = strEmail;
                         }
@@ -571,7 +570,7 @@ namespace BLL.Masters
                             }
                             else
                             {
-                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "*".PadRight(strEmail.Length - 2) : "*".PadRight(strEmail.Length);
+                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "".PadRight(strEmail.Length - 2, '*') : "".PadRight(strEmail.Length, '*');
                             }
                             mClientInformationSC.CNOMINEE2EMAILID = strEmail;
                         }
@@ -606,7 +605,7 @@ namespace BLL.Masters
                             }
                             else
                             {
-                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "*".PadRight(strEmail.Length - 2) : "*".PadRight(strEmail.Length);
+                                strEmail = strEmail.Length > 2 ? strEmail.Substring(0, 2) + "".PadRight(strEmail.Length - 2, '*') : "".PadRight(strEmail.Length, '*');
                             }
                             mClientInformationSC.CNOMINEE3EMAILID = strEmail;
                         }

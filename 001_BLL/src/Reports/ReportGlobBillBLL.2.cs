@@ -1281,10 +1281,9 @@ namespace BLL.Reports
                     }
                     else
                     {
-                        // Without '@', the first two characters are kept, followed by one '*' and
-                        // space padding to the original length. For example, "abcdef" becomes
-                        // "ab*" plus three spaces.
-                        mcEmail = mEmail.Length > 2 ? mEmail.Substring(0, 2) + "*".PadRight(mEmail.Length - 2) : "*".PadRight(mEmail.Length);
+                        // Without '@', the first two characters are kept, followed by stars to the
+                        // original length. For example, "abcdef" becomes "ab****".
+                        mcEmail = mEmail.Length > 2 ? mEmail.Substring(0, 2) + "".PadRight(mEmail.Length - 2, '*') : "".PadRight(mEmail.Length, '*');
                     }
                 }
                 catch (Exception)

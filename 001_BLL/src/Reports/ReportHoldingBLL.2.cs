@@ -214,10 +214,9 @@ namespace BLL.Reports
                     }
                     else
                     {
-                        // With no '@', the first two characters are kept and followed by a single
-                        // '*' padded with spaces to the original length. "abcdef" becomes "ab*
-                        // ".
-                        email = clientemail.Length > 2 ? clientemail.Substring(0, 2) + "*".PadRight(clientemail.Length - 2) : "*".PadRight(clientemail.Length);
+                        // With no '@', the first two characters are kept and followed by stars to
+                        // the original length. "abcdef" becomes "ab****".
+                        email = clientemail.Length > 2 ? clientemail.Substring(0, 2) + "".PadRight(clientemail.Length - 2, '*') : "".PadRight(clientemail.Length, '*');
                     }
                 }
                 else
