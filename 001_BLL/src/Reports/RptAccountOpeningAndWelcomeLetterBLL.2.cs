@@ -66,7 +66,7 @@ namespace BLL.Reports
                 var _ReportDayToDayDAL = new RptWelcomeLetterDAL(CurrUserObj);
                 vDataSet = _ReportDayToDayDAL.GetReportDataForWelcomeLetter(vRptAccountOpeningAndWelComeLetterParamSC);
                 _DataTableMain = vDataSet.Tables["TblMain"];
-                if ( vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if ( vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthoriseSignNameSC = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
                 if (_DataTableMain == null || _DataTableMain.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -83,7 +83,7 @@ namespace BLL.Reports
                 var _ReportDayToDayDAL = new RptAccountOpeningLetterDAL(CurrUserObj);
                 vDataSet = _ReportDayToDayDAL.GetReportDataForAccountOpeningLetter(vRptAccountOpeningAndWelComeLetterParamSC);
                 _DataTableMain = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TBLCDSLCOMPANYAuthSign"] != null || vDataSet.Tables["TBLCDSLCOMPANYAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TBLCDSLCOMPANYAuthSign"] != null && vDataSet.Tables["TBLCDSLCOMPANYAuthSign"].Rows.Count != 0)
                     mPrintAuthoriseSignNameSC = FillPrintAuthorisedData(vDataSet.Tables["TBLCDSLCOMPANYAuthSign"]);
                 if (_DataTableMain == null || _DataTableMain.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
