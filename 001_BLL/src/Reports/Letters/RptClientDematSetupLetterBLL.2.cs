@@ -113,7 +113,7 @@ namespace BLL.Reports.Letters
                             CCLIENTADDRESS3 = BLLConverter.GetString(dr, "CCLIENTADDRESS3"),
                             CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                             CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                            CCLIENTTELEPHONENO = ((BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                            CCLIENTTELEPHONENO = ((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                               (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")),
 
                             CCLIENTCITY = ((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTCITY")) ? "" : BLLConverter.GetString(dr, "CCLIENTCITY").Trim() + ", ") +

@@ -346,7 +346,7 @@ namespace BLL.Reports.Letters
                       CCLIENTCITY = BLLConverter.GetString(dr, "CCLIENTCITYPIN") + ", " + BLLConverter.GetString(dr, "CCLIENTSTATE") + ", " + BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                       CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                       CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                      CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                      CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                           (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                       CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                       CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
@@ -400,7 +400,7 @@ namespace BLL.Reports.Letters
                       CCLIENTCITY = BLLConverter.GetString(dr, "CCLIENTCITYPIN") + ", " + BLLConverter.GetString(dr, "CCLIENTSTATE") + ", " + BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                       CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                       CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                      CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                      CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                                                                         (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                       CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                       CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
@@ -449,7 +449,7 @@ namespace BLL.Reports.Letters
                       CCLIENTCITY = BLLConverter.GetString(dr, "CCLIENTCITYPIN") + ", " + BLLConverter.GetString(dr, "CCLIENTSTATE") + ", " + BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                       CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                       CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                      CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                      CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                           (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                       CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                       CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),

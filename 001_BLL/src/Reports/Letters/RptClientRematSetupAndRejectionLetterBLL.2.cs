@@ -276,7 +276,7 @@ namespace BLL.Reports.Letters
 
                                                        CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                                                        CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                                                       CCLIENTTELEPHONENO = BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim(),
+                                                       CCLIENTTELEPHONENO = string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim(),
                                                        CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
 
                                                        CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
@@ -336,7 +336,7 @@ namespace BLL.Reports.Letters
                                                      CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                                                      CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
 
-                                                     CCLIENTTELEPHONENO = (string.Concat(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")),
+                                                     CCLIENTTELEPHONENO = (string.Concat(string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")),
                                                      CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
 
                                                      CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),

@@ -306,7 +306,7 @@ namespace BLL.Reports.Letters
                 CCLIENTCITYPIN = string.Join(", ", new string[] { BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
                                                                   BLLConverter.GetString(dr, "CCLIENTSTATE"),
                                                                   BLLConverter.GetString(dr, "CCLIENTCOUNTRY") }),
-                CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                       (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                 CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                 CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
@@ -360,7 +360,7 @@ namespace BLL.Reports.Letters
                 CCLIENTCITYPIN = string.Join(", ", new string[] { BLLConverter.GetString(dr, "CCLIENTCITYPIN"), 
                                                                   BLLConverter.GetString(dr, "CCLIENTSTATE"), 
                                                                   BLLConverter.GetString(dr, "CCLIENTCOUNTRY") }),
-                CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                       (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                 CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                 CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),

@@ -508,11 +508,10 @@ namespace BLL.Reports.Main_Reports
                 sh.CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN");
                 sh.CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME");
                 // The masked copy is built from the same text as the ORIGNAL field below, with
-                // getmobile applying the viewing user's masking. A value of exactly one space
-                // counts as empty here, while an empty string does not, so "Tel No. : " would
-                // still be printed.
-                sh.CCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " "),vUsername);
-                sh.CCLIENTTELEPHONENOORIGNAL = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " ");
+                // getmobile applying the viewing user's masking. A blank telephone number is
+                // left out.
+                sh.CCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " "),vUsername);
+                sh.CCLIENTTELEPHONENOORIGNAL = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " ");
                 sh.CCUSTOMERCATEGORY = BLLConverter.GetString(dr, "CCUSTOMERCATEGORY");
                 sh.CCUSTOMERSTATUS = BLLConverter.GetString(dr, "CCUSTOMERSTATUS");
                 sh.CDIVIDENDBANKACNO = BLLConverter.GetString(dr, "CDIVIDENDBANKACNO");
@@ -551,7 +550,7 @@ namespace BLL.Reports.Main_Reports
                 (BLLConverter.GetString(dr, "CPclientpincode") == " " ? "" : " Pin : " + BLLConverter.GetString(dr, "CPclientpincode").Trim() + " ") +
                 (BLLConverter.GetString(dr, "CPclientstate") == " " ? "" : BLLConverter.GetString(dr, "CPclientstate").Trim() + " ") +
                 (BLLConverter.GetString(dr, "CPclientcountry") == " " ? "" : BLLConverter.GetString(dr, "CPclientcountry").Trim() + " ");
-                sh.CPCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO") == " " ? "" : "Tel No : " + BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO").Trim()+ " ") + (BLLConverter.GetString(dr, "CPCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CPCLIENTFAXNO").Trim() + " "),vUsername);
+                sh.CPCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO")) ? "" : "Tel No : " + BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO").Trim()+ " ") + (BLLConverter.GetString(dr, "CPCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CPCLIENTFAXNO").Trim() + " "),vUsername);
                 sh.CPEMAILADDRESS = ReportHoldingBLL.getemail(BLLConverter.GetString(dr, "CPEMAILADDRESS"),vUsername);
                 sh.CPOAID = BLLConverter.GetString(dr, "CPOAID");
                 sh.CPTELINDICATOR = BLLConverter.GetString(dr, "CPTELINDICATOR");

@@ -106,7 +106,7 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
 
             RptClientRestatLettersSC vLetter = Assert.Single((List<RptClientRestatLettersSC>)vReply[1]);
             Assert.Equal("Pune 411001, Maharashtra, India", vLetter.CCLIENTCITYPIN);
-            Assert.Equal("Tel No. :  Fax : 020-5550199 ", vLetter.CCLIENTTELEPHONENO);
+            Assert.Equal("Fax : 020-5550199 ", vLetter.CCLIENTTELEPHONENO);
             Assert.Equal("12010900", vLetter.CCLIENTDPID);
             Assert.Equal("R. IYER", ((PrintAuthoriseSignNameSC)vReply[0]).CAUTHORISEDSIGNATORY);
             Assert.Contains("TBLCDSLRESTAT.NRRNNUMBER   >= 600", Sent("TBLCDSLRESTAT.dentrydate >=to_date").CommandText);
