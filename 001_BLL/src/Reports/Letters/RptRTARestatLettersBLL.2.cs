@@ -289,7 +289,7 @@ namespace BLL.Reports.Letters
 
         /// <summary>
         /// An instance method because it advances the shared serial counter. NDRNNUMBER is read as
-        /// a 32-bit value here, while the setup letter reads it as 64-bit.
+        /// a 64-bit value, as in the setup letter.
         /// </summary>
         private List<RptRTARestatLettersSC> FillRTARestatRejectionLetterData(DataTable vDataTable, RptRTARestatLettersParamSC vRptRTARestatLettersParamSC)
         {
@@ -320,7 +320,7 @@ namespace BLL.Reports.Letters
                                                   CCLIENTBOID = BLLConverter.GetString(dr, "CCLIENTBOID"),
                                                   CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
                                                   NRTAID = BLLConverter.GetInt32(dr, "NRTAID"),
-                                                  NDRNNUMBER = BLLConverter.GetInt32(dr, "NDRNNUMBER"),
+                                                  NDRNNUMBER = BLLConverter.GetInt64(dr, "NDRNNUMBER"),
                                                   CRTAADDRESS1 = BLLConverter.GetString(dr, "CRTAADDRESS1"),
                                                   CRTAADDRESS2 = BLLConverter.GetString(dr, "CRTAADDRESS2"),
                                                   CRTAADDRESS3 = BLLConverter.GetString(dr, "CRTAADDRESS3"),
