@@ -119,8 +119,8 @@ namespace BLL.Masters
                 mBookTypeList = BLLHelper.FillComboBoxSource(vReader, "CCATDESC", "CCATCODE", false);
             });
 
-            // This runs before the null check on the master list but dereferences the instructions
-            // list, so it relies on the instructions result set having rows.
+            // This runs before the null check on the master list; an instructions result set with
+            // no rows leaves only the "Select" placeholder.
             UpdateInstructions(ref mInstructionsSC);
 
             // Only the first master row drives the detail and issue lookups that preload the
@@ -184,7 +184,7 @@ namespace BLL.Masters
         {
             // Descriptions are replaced by codes in place, so the code column read from the
             // database is overwritten for every row.
-            vInstructionsSC = vInstructionsSC.Select(x =>
+            vInstructionsSC = (vInstructionsSC ?? new List<GeneralCategorySC>()).Select(x =>
             {
                 x.CCATCODE = GetInstCode(x.CCATDESC);
                 return x;
