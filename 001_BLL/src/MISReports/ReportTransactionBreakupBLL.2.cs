@@ -24,9 +24,8 @@ namespace BLL.MISReports
         /// </summary>
         UserSC CurrUserObj { get; set; }
         /// <summary>
-        /// Running serial number for the rows built by fillList. It is an instance field, not a
-        /// local, so it is never reset between calls. If the same instance builds a list of 3 rows
-        /// and then another, the first list gets SRNO 1, 2, 3 and the second starts at 4.
+        /// Running serial number for the rows built by fillList, which sets it back to 0 before
+        /// mapping, so every list built by the same instance numbers its rows from 1.
         /// </summary>
         int srno = 0;
 
@@ -173,6 +172,7 @@ namespace BLL.MISReports
                 return null;
             // ToList forces the query to run at once, in row order. Because of that, ++srno runs
             // exactly once per row, and SRNO follows the table's row order.
+            srno = 0;
             _vTempList = (from DataRow dr in mDataTable.Rows
                           select new ReportTransactionBreakupSC()
                           {
