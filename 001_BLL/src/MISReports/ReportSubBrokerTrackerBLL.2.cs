@@ -67,14 +67,15 @@ namespace BLL.MISReports
             DAL.MISReport.ReportSubbrokertrackerDAL ReportSubbrokertrackerDALobj = new DAL.MISReport.ReportSubbrokertrackerDAL(CurrUserObj);
             mDatatble = ReportSubbrokertrackerDALobj.GetDataForSubbrokertrackerZoom(vReportSubbrokertrackerParam);
 
-            // The DAL data set must contain "DebitTable" and "CreditTable". A missing table gives
-            // null here, and the fill call then fails on Rows.
+            // The DAL data set must contain "DebitTable" and "CreditTable"; without them the no-data
+            // message is sent before anything is mapped.
+            if (mDatatble == null || mDatatble.Tables.Count == 0 || !mDatatble.Tables.Contains("DebitTable") || !mDatatble.Tables.Contains("CreditTable"))
+                DAL.DALException.SendMessage("No Data found for this criteria.");
             List<ReportSubbrokertrackerZoomSC> lstReportSubbrokertrackerZoomDR = fillListForReportSubBrokerTrackerZoom(mDatatble.Tables["DebitTable"]);
             List<ReportSubbrokertrackerZoomSC> lstReportSubbrokertrackerZoomCR= fillListForReportSubBrokerTrackerZoom(mDatatble.Tables["CreditTable"]);
             // The debit list is added before the credit list, so readers of the container depend
             // on that order. Either list may be null when its table has no rows.
             lstContainer.AddCollection(lstReportSubbrokertrackerZoomDR, lstReportSubbrokertrackerZoomCR);
-            if (mDatatble == null || mDatatble.Tables.Count == 0) DAL.DALException.SendMessage("No Data found for this criteria."); 
 
             objServiceResponse = BLLCompressor.Serialize(ref lstContainer);
             return objServiceResponse;
