@@ -48,7 +48,7 @@ namespace BLL
             {
                 mRecoTranHoldingDP57 = FillRecoTranHoldingDP57SC(vReader);
                 vReader.NextResult();
-                mRecoTranHoldingStatistics = FillRecordStatistics(vReader, mRecoTranHoldingDP57);
+                mRecoTranHoldingStatistics = FillRecordStatistics(vReader, mRecoTranHoldingDP57 ?? new List<RecoTranHoldingDP57SC>());
             });
             mListContainer.AddCollection(mRecoTranHoldingDP57, mRecoTranHoldingStatistics);
 
