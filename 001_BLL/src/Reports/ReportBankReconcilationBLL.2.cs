@@ -156,9 +156,9 @@ namespace BLL.Reports
             if (nclbal != null)
                 lbalance = lbalance + nclbal.Value;
 
-            // This is an exact comparison, so a tiny rounding remainder such as 1e-12 prints "0.00
-            // Dr" rather than "Nil".
-            if (lbalance == 0)
+            // The sum is compared after rounding to two places, so a tiny rounding remainder such
+            // as 1e-12 prints "Nil".
+            if (System.Math.Round(lbalance, 2, System.MidpointRounding.AwayFromZero) == 0)
                 lstrAmt = "Nil";
             else
                 lstrAmt = lbalance > 0 ? string.Format("{0:0.00}", lbalance) + " Dr" : string.Format("{0:0.00}", lbalance * -1) + " Cr";
