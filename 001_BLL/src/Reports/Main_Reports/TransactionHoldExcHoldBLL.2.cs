@@ -434,8 +434,10 @@ namespace BLL.Reports.Main_Reports
             // throw on an empty sequence.
             if (!mDataTable.AsEnumerable().ToList().Any(p => p.Field<string>("CCLIENTBOID") == vCCLIENTBOID)) return null;
             // This reset has to happen before the Select below, because that Select calls
-            // getNetBalance row by row. ToList makes it run at once, in row order.
+            // getNetBalance row by row. ToList makes it run at once, in row order. The client+ISIN
+            // key of getscriptgrbal is cleared too, so a client's first row starts a new run.
             OldName = string.Empty;
+            Oldclientisincode = string.Empty;
             List<TranSC> mTranMain = null;
 
             if (mDataTable.Rows.Count == 0) return null;
@@ -517,9 +519,8 @@ namespace BLL.Reports.Main_Reports
                 sh.CDIVIDENDBANKACNO = BLLConverter.GetString(dr, "CDIVIDENDBANKACNO");
                 sh.CDIVIDENDBANKCODE = BLLConverter.GetString(dr, "CDIVIDENDBANKCODE");
                 sh.CDPBANKADDRESS1and2 = (BLLConverter.GetString(dr, "CDPBANKADDRESS1").Trim() + BLLConverter.GetString(dr, "CDPBANKADDRESS2")).Trim();
-                // Here Trim applies only to the pin part. An empty zip adds " ", which Trim then
-                // removes.
-                sh.CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? " " : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP")).Trim();
+                // An empty zip adds nothing; otherwise " Pin " and the trimmed zip follow the city.
+                sh.CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? "" : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP").Trim());
                 sh.CDPBANKADDRESSSTATECOUNTY = (BLLConverter.GetString(dr, "CDPBANKSTATE").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCOUNTRY").Trim()).Trim();
                 sh.CDPBANKNAME = BLLConverter.GetString(dr, "CDPBANKNAME");
                 sh.cAlleasifacility = BLLConverter.GetString(dr, "ceasiestfacility") == "Y" || BLLConverter.GetString(dr, "ceasifacility") == "Y" ? "Yes" : "No";
