@@ -446,7 +446,7 @@ namespace BLL.Reports
                            // becomes CTOTAMT.
                            outsiAMt = p.ReportCombBillFirstSC.Sum(x => x.NBILLAMT);
                             xOPAMT = xOPAMT + outsiAMt;
-                           p.CTOTAMT = outsiAMt < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(outsiAMt))) + " Cr" : Math.Abs(outsiAMt) == 0 ? null : string.Format("{0:0.00}", Convert.ToString(Math.Abs(outsiAMt))) + " Dr";
+                           p.CTOTAMT = outsiAMt < 0 ? string.Format("{0:0.00}", Math.Abs(outsiAMt)) + " Cr" : Math.Abs(outsiAMt) == 0 ? null : string.Format("{0:0.00}", Math.Abs(outsiAMt)) + " Dr";
 
                        }
                            
@@ -460,7 +460,7 @@ namespace BLL.Reports
 
                         // Grand total = opening + charges + (debits − credits). For example, an
                         // opening of -100 with charges of 250 and a ledger credit of 50 gives 100,
-                        // shown as "100 Dr". A total of exactly 0 gives null.
+                        // shown as "100.00 Dr". A total of exactly 0 gives null.
                         p.CGRTOTAMT = xOPAMT < 0 ? string.Format("{0:0.00}", Math.Abs(xOPAMT)) + " Cr" : Math.Abs(xOPAMT) == 0 ? null : string.Format("{0:0.00}", Math.Abs(xOPAMT)) + " Dr";
 
 

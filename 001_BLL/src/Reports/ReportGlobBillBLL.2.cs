@@ -294,19 +294,19 @@ namespace BLL.Reports
 
                                     CDPSTATUSDESCRIPTION = BLLConverter.GetString(b, "CDPSTATUSDESCRIPTION"),
 
-                                    CPREVBAL = (BLLConverter.GetDouble(b, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL")))) + " Cr" : (Math.Abs((BLLConverter.GetDouble(b, "NPREVBAL"))) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL")))) + " Dr")),
+                                    CPREVBAL = (BLLConverter.GetDouble(b, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL"))) + " Cr" : (Math.Abs((BLLConverter.GetDouble(b, "NPREVBAL"))) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL"))) + " Dr")),
 
                                     NPREVBAL = BLLConverter.GetDouble(b, "NPREVBAL"),
 
-                                    CPAYBAL = (BLLConverter.GetDouble(b, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")))) + " Dr")),
+                                    CPAYBAL = (BLLConverter.GetDouble(b, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL"))) + " Dr")),
 
                                     NPAYBAL = BLLConverter.GetDouble(b, "NPAYBAL"),
 
-                                    COTHERBAL = (BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Dr")),
+                                    COTHERBAL = (BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Dr")),
 
                                     NOTHERBAL = BLLConverter.GetDouble(b, "NOTHERBAL"),
 
-                                    CBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Dr"),
+                                    CBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Dr"),
 
                                     NBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT"),
 
@@ -950,19 +950,19 @@ namespace BLL.Reports
                                     CFAMILYNAME = BLLConverter.GetString(b, "CFAMILYNAME"),
                                     CDPSTATUSDESCRIPTION = BLLConverter.GetString(b, "CDPSTATUSDESCRIPTION"),
 
-                                    CPREVBAL = (BLLConverter.GetDouble(b, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL")))) + " Cr" : (Math.Abs((BLLConverter.GetDouble(b, "NPREVBAL"))) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL")))) + " Dr")),
+                                    CPREVBAL = (BLLConverter.GetDouble(b, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL"))) + " Cr" : (Math.Abs((BLLConverter.GetDouble(b, "NPREVBAL"))) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPREVBAL"))) + " Dr")),
                                     
                                     NPREVBAL = BLLConverter.GetDouble(b, "NPREVBAL"),
 
-                                    CPAYBAL = (BLLConverter.GetDouble(b, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")))) + " Dr")),
+                                    CPAYBAL = (BLLConverter.GetDouble(b, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NPAYBAL"))) + " Dr")),
                                    
                                     NPAYBAL = BLLConverter.GetDouble(b, "NPAYBAL"),
 
-                                    COTHERBAL = (BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Dr")),
+                                    COTHERBAL = (BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Dr")),
 
                                     NOTHERBAL = BLLConverter.GetDouble(b, "NOTHERBAL"),
 
-                                    CBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")))) + " Dr"),
+                                    CBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Dr"),
                                     NBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT"),
                                     CTOTAL = string.Format("{0:0.00}", GetTotal(BLLConverter.GetDouble(b, "NPREVBAL"), BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"), BLLConverter.GetDouble(b, "NBILLTOTAMT"), BLLConverter.GetDouble(b, "NPAYBAL"))),
                                     TOTAL = BLLConverter.GetDouble(b, "NPREVBAL") + BLLConverter.GetDouble(b, "NOTHERBAL") + BLLConverter.GetDouble(b, "NBILLTOTAMT") - BLLConverter.GetDouble(b, "NPAYBAL"),
@@ -1057,13 +1057,13 @@ namespace BLL.Reports
 
                 NTOTAL = vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL,
 
-                CPREVBAL = (vNPREVBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL))) + " Cr" : (Math.Abs(vNPREVBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL))) + " Dr")),
+                CPREVBAL = (vNPREVBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNPREVBAL)) + " Cr" : (Math.Abs(vNPREVBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNPREVBAL)) + " Dr")),
 
-                CPAYBAL = (vNPAYBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPAYBAL))) + " Cr" : (Math.Abs(vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPAYBAL))) + " Dr")),
+                CPAYBAL = (vNPAYBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNPAYBAL)) + " Cr" : (Math.Abs(vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNPAYBAL)) + " Dr")),
 
-                COTHERBAL = vNOTHERBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNOTHERBAL))) + " Cr" : (Math.Abs(vNOTHERBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNOTHERBAL))) + " Dr"),
+                COTHERBAL = vNOTHERBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNOTHERBAL)) + " Cr" : (Math.Abs(vNOTHERBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNOTHERBAL)) + " Dr"),
 
-                CTOTALBAL = (vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL))) + " Cr" : (Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL))) + " Dr")),
+                CTOTALBAL = (vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL)) + " Cr" : (Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL)) + " Dr")),
             });
 
             return mReportGlobalAccountingInfo;
