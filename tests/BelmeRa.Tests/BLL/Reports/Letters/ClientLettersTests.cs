@@ -14,6 +14,8 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
     /// <summary>The letters a client gets when a demat, destat, remat or restat request is set up.</summary>
     public class ClientLettersTests
     {
+        private const string RestatColumns = "CCLIENTBOID,NFIRMNUMBER,NRTAID,CCLIENTNAME,CDRFNUMBER,NDRNNUMBER,NQUANTITY,CFOLIONUMBER,NTRANSACTION,NSUBTRANSACTION,DLOCKINEXPIRYDATE,CISINCODE,DENTRYDATE,NNOOFCERTIFICATES,CISINSHORTNAME,CRTAFIRSTNAME,CLOCKINSTATUS,CSECURITYDESCRIPTION,CCLIENTADDRESS1,CCLIENTADDRESS2,CCLIENTADDRESS3,CCLIENTCITY,CCLIENTSTATE,CCLIENTCITYPIN,CCLIENTCOUNTRY,CCLIENTTELEPHONENO,CCLIENTFAXNO,CEMAILADDRESS,CCLIENTSHNAME,CCLIENTTHNAME,CBRANCHCODE,CBRANCHNAME";
+
         private static readonly DateTime From = new DateTime(2026, 5, 1), To = new DateTime(2026, 5, 31);
 
         [Fact]
@@ -97,8 +99,7 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
         public void GetRestatSetupAndRejectionLetterDataJoinsTheClientsCityStateAndCountry()
         {
             OracleStandIn.Reset();
-            const string vColumns = "CCLIENTBOID,NFIRMNUMBER,NRTAID,CCLIENTNAME,CDRFNUMBER,NDRNNUMBER,NQUANTITY,CFOLIONUMBER,NTRANSACTION,NSUBTRANSACTION,DLOCKINEXPIRYDATE,CISINCODE,DENTRYDATE,NNOOFCERTIFICATES,CISINSHORTNAME,CRTAFIRSTNAME,CLOCKINSTATUS,CSECURITYDESCRIPTION,CCLIENTADDRESS1,CCLIENTADDRESS2,CCLIENTADDRESS3,CCLIENTCITY,CCLIENTSTATE,CCLIENTCITYPIN,CCLIENTCOUNTRY,CCLIENTTELEPHONENO,CCLIENTFAXNO,CEMAILADDRESS,CCLIENTSHNAME,CCLIENTTHNAME,CBRANCHCODE,CBRANCHNAME";
-            AnswerLetter("TBLCDSLRESTAT.dentrydate >=to_date", Rows(vColumns,
+            AnswerLetter("TBLCDSLRESTAT.dentrydate >=to_date", Rows(RestatColumns,
                 new { CCLIENTBOID = Client, CCLIENTNAME = "ASHA RAO", NDRNNUMBER = 610, NQUANTITY = 12.0, CCLIENTCITYPIN = "Pune 411001", CCLIENTSTATE = "Maharashtra", CCLIENTCOUNTRY = "India", CCLIENTFAXNO = "020-5550199" }));
 
             ListContainer vReply = Unpack<ListContainer>(new RptClientRestatLettersBLL(User()).GetRestatSetupAndRejectionLetterData(
@@ -110,6 +111,19 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
             Assert.Equal("12010900", vLetter.CCLIENTDPID);
             Assert.Equal("R. IYER", ((PrintAuthoriseSignNameSC)vReply[0]).CAUTHORISEDSIGNATORY);
             Assert.Contains("TBLCDSLRESTAT.NRRNNUMBER   >= 600", Sent("TBLCDSLRESTAT.dentrydate >=to_date").CommandText);
+        }
+
+        [Fact]
+        public void GetRestatSetupAndRejectionLetterDataKeepsAnEmptySignatoryWhenNoneIsSet()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("TBLCDSLRESTAT.dentrydate >=to_date", Rows(RestatColumns, new { CCLIENTBOID = Client, CCLIENTNAME = "ASHA RAO", NDRNNUMBER = 610, NQUANTITY = 12.0 }));
+            OracleStandIn.Answer(SignatoryQuery, Table("NFIRMNUMBER,CPRINTSIGNATURE,CAUTHORISEDSIGNATORY"));
+
+            ListContainer vReply = Unpack<ListContainer>(new RptClientRestatLettersBLL(User()).GetRestatSetupAndRejectionLetterData(
+                new RptClientRestatLettersParamSC { NFIRMNUMBER = 1, DFROMDATE = From, DTODATE = To }, "ClientRestatSetupLetter"));
+
+            Assert.Null(Assert.IsType<PrintAuthoriseSignNameSC>(vReply[0]).CAUTHORISEDSIGNATORY);
         }
     }
 }
