@@ -24,9 +24,8 @@ namespace BLL.MISReports
         /// </summary>
         UserSC CurrUserObj { get; set; }
         /// <summary>
-        /// Running serial number for the rows built by fillList. It is an instance field, not a
-        /// local, so it is never reset between calls. If the same instance builds a list of 3 rows
-        /// and then another, the first list gets SRNO 1, 2, 3 and the second starts at 4.
+        /// Running serial number for the rows built by fillList, which sets it back to 0 before
+        /// mapping, so every list built by the same instance numbers its rows from 1.
         /// </summary>
         int srno = 0;
 
@@ -71,7 +70,7 @@ namespace BLL.MISReports
             if (vReportTransactionBreakupParamSC.ISGST)
                 vReportTransactionBreakupDetSC = fillTransactionBreakupDet(dataset.Tables["TblServiceAllTax"], vReportTransactionBreakupParamSC.ISGST);
             // The ledger posting rows are built only on the GST path.
-            // fillTransactionBreakupDetJondre gives null for a table with fewer than two rows, so
+            // fillTransactionBreakupDetJondre gives null for a table with no rows, so
             // a GST response can carry null in its third slot.
             if (vReportTransactionBreakupParamSC.ISGST)
                 vReportTransactionBreakupDetJoindreSC = fillTransactionBreakupDetJondre(dataset.Tables["TblServiceAllTaxJoindre"], vReportTransactionBreakupParamSC.ISGST);
@@ -173,6 +172,7 @@ namespace BLL.MISReports
                 return null;
             // ToList forces the query to run at once, in row order. Because of that, ++srno runs
             // exactly once per row, and SRNO follows the table's row order.
+            srno = 0;
             _vTempList = (from DataRow dr in mDataTable.Rows
                           select new ReportTransactionBreakupSC()
                           {
@@ -357,9 +357,9 @@ namespace BLL.MISReports
         private List<ReportTransactionBreakupDetJoindreSC> fillTransactionBreakupDetJondre(DataTable mDataTable, bool vISGST)
         {
             List<ReportTransactionBreakupDetJoindreSC> _vTempList = null;
-            // This mapping needs at least two rows. With zero or one row it returns null. The
+            // This mapping needs at least one row. With zero rows it returns null. The
             // vISGST flag is accepted but not used in this mapping.
-            if (mDataTable.Rows.Count < 2)
+            if (mDataTable.Rows.Count == 0)
                 return null;
             _vTempList = (from DataRow dr in mDataTable.Rows
                           select new ReportTransactionBreakupDetJoindreSC()

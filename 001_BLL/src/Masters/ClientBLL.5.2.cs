@@ -121,7 +121,7 @@ namespace BLL.Masters
             string nomineePan = nomineeSC3.CNOMINEEPAN;
             if ((ISDISABLEMASK != "Y") && !String.IsNullOrWhiteSpace(nomineePan))
             {
-                if (nomineePan.Length > 4)
+                if (nomineePan.Length > 5)
                 {
                     string firstPart = nomineePan.Substring(0, 2);
                     // The star count is the full length minus the 2 kept at the front and the 4
@@ -162,18 +162,17 @@ namespace BLL.Masters
                     }
                     else
                     {
-                        // Without an '@', the first 2 characters are kept. "*".PadRight(n) gives
-                        // one star followed by spaces up to length n, so "abcdef" becomes "ab"
-                        // plus "*" plus three spaces. The length is preserved.
+                        // Without an '@', the first 2 characters are kept and the rest starred, so
+                        // "abcdef" becomes "ab****". The length is preserved.
                         if (cNominieEmail.Length > 2)
                         {
                             string firstPart = cNominieEmail.Substring(0, 2);
-                            string secondPart = "*".PadRight(cNominieEmail.Length - 2);
+                            string secondPart = "".PadRight(cNominieEmail.Length - 2, '*');
                             cnomineeEmail = firstPart + secondPart;
                         }
                         else
                         {
-                            string firstPart = "*".PadRight(cNominieEmail.Length);
+                            string firstPart = "".PadRight(cNominieEmail.Length, '*');
                             cnomineeEmail = firstPart;
                         }
                     }
@@ -208,7 +207,7 @@ namespace BLL.Masters
             string cnmguardianPan = nomineeSC3.CNMGUARDIANPAN;
             if ((ISDISABLEMASK != "Y") && !String.IsNullOrWhiteSpace(cnmguardianPan))
             {
-                if (cnmguardianPan.Length > 4)
+                if (cnmguardianPan.Length > 5)
                 {
                     string firstPart = cnmguardianPan.Substring(0, 2);
                     string secondPart = "".PadLeft(cnmguardianPan.Count() - 6, '*');
@@ -250,12 +249,12 @@ namespace BLL.Masters
                         if (cNmGuardianEmail.Length > 2)
                         {
                             string firstPart = cNmGuardianEmail.Substring(0, 2);
-                            string secondPart = "*".PadRight(cNmGuardianEmail.Length - 2);
+                            string secondPart = "".PadRight(cNmGuardianEmail.Length - 2, '*');
                             cnmGuardianEmail = firstPart + secondPart;
                         }
                         else
                         {
-                            string firstPart = "*".PadRight(cNmGuardianEmail.Length);
+                            string firstPart = "".PadRight(cNmGuardianEmail.Length, '*');
                             cnmGuardianEmail = firstPart;
                         }
                     }
@@ -329,7 +328,7 @@ namespace BLL.Masters
             string cminorPan = minorSC.CMINORPAN;
             if ((ISDISABLEMASK != "Y") && !String.IsNullOrWhiteSpace(cminorPan))
             {
-                if (cminorPan.Length > 4)
+                if (cminorPan.Length > 5)
                 {
                     string firstPart = cminorPan.Substring(0, 2);
                     string secondPart = "".PadLeft(cminorPan.Count() - 6, '*');
@@ -371,12 +370,12 @@ namespace BLL.Masters
                         if (guardianEmail.Length > 2)
                         {
                             string firstPart = guardianEmail.Substring(0, 2);
-                            string secondPart = "*".PadRight(guardianEmail.Length - 2);
+                            string secondPart = "".PadRight(guardianEmail.Length - 2, '*');
                             cnomineeEmail = firstPart + secondPart;
                         }
                         else
                         {
-                            string firstPart = "*".PadRight(guardianEmail.Length);
+                            string firstPart = "".PadRight(guardianEmail.Length, '*');
                             cnomineeEmail = firstPart;
                         }
                     }

@@ -66,7 +66,7 @@ namespace BLL.Reports
                 var _ReportDayToDayDAL = new RptWelcomeLetterDAL(CurrUserObj);
                 vDataSet = _ReportDayToDayDAL.GetReportDataForWelcomeLetter(vRptAccountOpeningAndWelComeLetterParamSC);
                 _DataTableMain = vDataSet.Tables["TblMain"];
-                if ( vDataSet.Tables["TblAuthSign"] != null || vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                if ( vDataSet.Tables["TblAuthSign"] != null && vDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                     mPrintAuthoriseSignNameSC = FillPrintAuthorisedData(vDataSet.Tables["TblAuthSign"]);
                 if (_DataTableMain == null || _DataTableMain.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -83,7 +83,7 @@ namespace BLL.Reports
                 var _ReportDayToDayDAL = new RptAccountOpeningLetterDAL(CurrUserObj);
                 vDataSet = _ReportDayToDayDAL.GetReportDataForAccountOpeningLetter(vRptAccountOpeningAndWelComeLetterParamSC);
                 _DataTableMain = vDataSet.Tables["TblMain"];
-                if (vDataSet.Tables["TBLCDSLCOMPANYAuthSign"] != null || vDataSet.Tables["TBLCDSLCOMPANYAuthSign"].Rows.Count != 0)
+                if (vDataSet.Tables["TBLCDSLCOMPANYAuthSign"] != null && vDataSet.Tables["TBLCDSLCOMPANYAuthSign"].Rows.Count != 0)
                     mPrintAuthoriseSignNameSC = FillPrintAuthorisedData(vDataSet.Tables["TBLCDSLCOMPANYAuthSign"]);
                 if (_DataTableMain == null || _DataTableMain.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -135,7 +135,7 @@ namespace BLL.Reports
                              CCLIENTSTATE = BLLConverter.GetString(dr, "CCLIENTSTATE"),
                              CCLIENTCOUNTRY = BLLConverter.GetString(dr, "CCLIENTCOUNTRY"),
                              CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
-                             CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
+                             CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + (String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                              CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                              CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
                              CBRANCHCODE = BLLConverter.GetString(dr, "CBRANCHCODE"),
@@ -178,15 +178,15 @@ namespace BLL.Reports
 
                                  CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
                                  CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
-                                 CCLIENTTELEPHONENO = BLLConverter.GetString(dr, "CCLIENTBOID").Substring(3, 5) == "33500" ? ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")), vUsername).Replace("Tel No.", "") : ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")), vUsername),
-                                 CCLIENTTELEPHONENOORIGNAL = BLLConverter.GetString(dr, "CCLIENTBOID").Substring(3, 5) == "33500" ? (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")).Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + (BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()) + " ")) : (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + (BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()) + " ")),
+                                 CCLIENTTELEPHONENO = BLLConverter.GetString(dr, "CCLIENTBOID").Substring(3, 5) == "33500" ? ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")), vUsername).Replace("Tel No.", "") : ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " ")), vUsername),
+                                 CCLIENTTELEPHONENOORIGNAL = BLLConverter.GetString(dr, "CCLIENTBOID").Substring(3, 5) == "33500" ? (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")).Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + (BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()) + " ")) : (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") + ((BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " || BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() == "") ? "" : ("Fax : " + (BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()) + " ")),
 
                                  CCUSTOMERCATEGORY = BLLConverter.GetString(dr, "CCUSTOMERCATEGORY"),
                                  CCUSTOMERSTATUS = BLLConverter.GetString(dr, "CCUSTOMERSTATUS"),
                                  CDIVIDENDBANKACNO = BLLConverter.GetString(dr, "CDIVIDENDBANKACNO"),
                                  CDIVIDENDBANKCODE = BLLConverter.GetString(dr, "CDIVIDENDBANKCODE"),
                                  CDPBANKADDRESS1and2 = (BLLConverter.GetString(dr, "CDPBANKADDRESS1").Trim() + BLLConverter.GetString(dr, "CDPBANKADDRESS2")).Trim(),
-                                 CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? " " : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP")).Trim(),
+                                 CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? "" : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP").Trim()),
                                  CDPBANKADDRESSSTATECOUNTY = (BLLConverter.GetString(dr, "CDPBANKSTATE").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCOUNTRY").Trim()).Trim(),
                                  CDPBANKNAME = BLLConverter.GetString(dr, "CDPBANKNAME"),
                                  cAlleasifacility = (BLLConverter.GetString(dr, "ceasiestfacility") == "Y" || BLLConverter.GetString(dr, "ceasifacility") == "Y") ? "Yes" : "No",
@@ -217,7 +217,7 @@ namespace BLL.Reports
                                  (BLLConverter.GetString(dr, "CPclientstate") == " " ? "" : BLLConverter.GetString(dr, "CPclientstate").Trim() + " ") +
                                  (BLLConverter.GetString(dr, "CPclientcountry") == " " ? "" : BLLConverter.GetString(dr, "CPclientcountry").Trim() + " "),
 
-                                 CPCLIENTTELEPHONENO = (String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPEMAILADDRESS")) ? " " : ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO") == " " ? "" : "Tel No : " + BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO").Trim() + " ") + (BLLConverter.GetString(dr, "CPCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CPCLIENTFAXNO").Trim() + " "), vUsername)),
+                                 CPCLIENTTELEPHONENO = (String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPEMAILADDRESS")) ? " " : ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO")) ? "" : "Tel No : " + BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO").Trim() + " ") + (BLLConverter.GetString(dr, "CPCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CPCLIENTFAXNO").Trim() + " "), vUsername)),
                                  CPEMAILADDRESS = String.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPEMAILADDRESS")) ? " " : ReportHoldingBLL.getemail(BLLConverter.GetString(dr, "CPEMAILADDRESS"), vUsername),
                                  CPOAID = BLLConverter.GetString(dr, "CPOAID"),
                                  CPTELINDICATOR = BLLConverter.GetString(dr, "CPTELINDICATOR"),

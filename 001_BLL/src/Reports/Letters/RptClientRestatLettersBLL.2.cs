@@ -156,10 +156,9 @@ namespace BLL.Reports.Letters
 
                     OPDataTable = OPDataSet.Tables["TblMain"];
 
-                    // The || means a null TblAuthSign table is not skipped: the second test then
-                    // reads Rows on null. When the table is there but empty,
-                    // FillPrintAuthorisedData returns null and replaces the empty default object.
-                    if (OPDataSet.Tables["TblAuthSign"] != null || OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    // A missing or empty TblAuthSign table is skipped, so the empty default object
+                    // is kept.
+                    if (OPDataSet.Tables["TblAuthSign"] != null && OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         OPPrintAuthoriseSignNameSC = FillPrintAuthorisedData(OPDataSet.Tables["TblAuthSign"]);
 
                     // When there are no rows, the message is sent first. If SendMessage returns
@@ -182,7 +181,7 @@ namespace BLL.Reports.Letters
 
                     OPDataTable = OPDataSet.Tables["TblMain"];
 
-                    if (OPDataSet.Tables["TblAuthSign"] != null || OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
+                    if (OPDataSet.Tables["TblAuthSign"] != null && OPDataSet.Tables["TblAuthSign"].Rows.Count != 0)
                         OPPrintAuthoriseSignNameSC = FillPrintAuthorisedData(OPDataSet.Tables["TblAuthSign"]);
 
                     if (OPDataTable == null || OPDataTable.Rows.Count == 0) DALException.SendMessage("No Data found for this criteria.");
@@ -307,7 +306,7 @@ namespace BLL.Reports.Letters
                 CCLIENTCITYPIN = string.Join(", ", new string[] { BLLConverter.GetString(dr, "CCLIENTCITYPIN"),
                                                                   BLLConverter.GetString(dr, "CCLIENTSTATE"),
                                                                   BLLConverter.GetString(dr, "CCLIENTCOUNTRY") }),
-                CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                       (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                 CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                 CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),
@@ -361,7 +360,7 @@ namespace BLL.Reports.Letters
                 CCLIENTCITYPIN = string.Join(", ", new string[] { BLLConverter.GetString(dr, "CCLIENTCITYPIN"), 
                                                                   BLLConverter.GetString(dr, "CCLIENTSTATE"), 
                                                                   BLLConverter.GetString(dr, "CCLIENTCOUNTRY") }),
-                CCLIENTTELEPHONENO = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
+                CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() + " ") +
                                       (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTFAXNO")) ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim() + " "),
                 CCLIENTFAXNO = BLLConverter.GetString(dr, "CCLIENTFAXNO"),
                 CEMAILADDRESS = BLLConverter.GetString(dr, "CEMAILADDRESS"),

@@ -23,11 +23,17 @@ namespace BLL.Reports.Main_Reports
         {
             CurrUserObj = vCurrUserObj;
         }
+        [ThreadStatic]
         private static double result = 0;
+        [ThreadStatic]
         private static double resultclientisin = 0;
+        [ThreadStatic]
         private static double resultcount = 0;
+        [ThreadStatic]
         private static string OldName = string.Empty;
+        [ThreadStatic]
         private static string Oldclientisincode = string.Empty;
+        [ThreadStatic]
         private static string Oldtrantype = string.Empty;
         /// <summary>
         /// This keeps a running quantity balance in static fields, so it carries over from one call
@@ -94,7 +100,7 @@ namespace BLL.Reports.Main_Reports
             if (resultclientisin != 0)
             {
                 if (resultcount > 1)
-                    return vshortname.PadRight(50).Substring(0, 50) + " Balance    " + string.Format("{0:0.000}", Math.Round(result, 3));
+                    return vshortname.PadRight(50).Substring(0, 50) + " Balance    " + string.Format("{0:0.000}", Math.Round(resultclientisin, 3));
                 else
                     return string.Empty;
             }
@@ -428,8 +434,10 @@ namespace BLL.Reports.Main_Reports
             // throw on an empty sequence.
             if (!mDataTable.AsEnumerable().ToList().Any(p => p.Field<string>("CCLIENTBOID") == vCCLIENTBOID)) return null;
             // This reset has to happen before the Select below, because that Select calls
-            // getNetBalance row by row. ToList makes it run at once, in row order.
+            // getNetBalance row by row. ToList makes it run at once, in row order. The client+ISIN
+            // key of getscriptgrbal is cleared too, so a client's first row starts a new run.
             OldName = string.Empty;
+            Oldclientisincode = string.Empty;
             List<TranSC> mTranMain = null;
 
             if (mDataTable.Rows.Count == 0) return null;
@@ -502,19 +510,17 @@ namespace BLL.Reports.Main_Reports
                 sh.CCLIENTCITYPIN = BLLConverter.GetString(dr, "CCLIENTCITYPIN");
                 sh.CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME");
                 // The masked copy is built from the same text as the ORIGNAL field below, with
-                // getmobile applying the viewing user's masking. A value of exactly one space
-                // counts as empty here, while an empty string does not, so "Tel No. : " would
-                // still be printed.
-                sh.CCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " "),vUsername);
-                sh.CCLIENTTELEPHONENOORIGNAL = (BLLConverter.GetString(dr, "CCLIENTTELEPHONENO") == " " ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " ");
+                // getmobile applying the viewing user's masking. A blank telephone number is
+                // left out.
+                sh.CCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " "),vUsername);
+                sh.CCLIENTTELEPHONENOORIGNAL = (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + BLLConverter.GetString(dr, "CCLIENTTELEPHONENO").Trim() +" ") + (BLLConverter.GetString(dr, "CCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CCLIENTFAXNO").Trim()+ " ");
                 sh.CCUSTOMERCATEGORY = BLLConverter.GetString(dr, "CCUSTOMERCATEGORY");
                 sh.CCUSTOMERSTATUS = BLLConverter.GetString(dr, "CCUSTOMERSTATUS");
                 sh.CDIVIDENDBANKACNO = BLLConverter.GetString(dr, "CDIVIDENDBANKACNO");
                 sh.CDIVIDENDBANKCODE = BLLConverter.GetString(dr, "CDIVIDENDBANKCODE");
                 sh.CDPBANKADDRESS1and2 = (BLLConverter.GetString(dr, "CDPBANKADDRESS1").Trim() + BLLConverter.GetString(dr, "CDPBANKADDRESS2")).Trim();
-                // Here Trim applies only to the pin part. An empty zip adds " ", which Trim then
-                // removes.
-                sh.CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? " " : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP")).Trim();
+                // An empty zip adds nothing; otherwise " Pin " and the trimmed zip follow the city.
+                sh.CDPBANKADDRESS3citypin = BLLConverter.GetString(dr, "CDPBANKADDRESS3").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCITY").Trim() + (string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CDPBANKZIP")) ? "" : " Pin " + BLLConverter.GetString(dr, "CDPBANKZIP").Trim());
                 sh.CDPBANKADDRESSSTATECOUNTY = (BLLConverter.GetString(dr, "CDPBANKSTATE").Trim() + " " + BLLConverter.GetString(dr, "CDPBANKCOUNTRY").Trim()).Trim();
                 sh.CDPBANKNAME = BLLConverter.GetString(dr, "CDPBANKNAME");
                 sh.cAlleasifacility = BLLConverter.GetString(dr, "ceasiestfacility") == "Y" || BLLConverter.GetString(dr, "ceasifacility") == "Y" ? "Yes" : "No";
@@ -545,7 +551,7 @@ namespace BLL.Reports.Main_Reports
                 (BLLConverter.GetString(dr, "CPclientpincode") == " " ? "" : " Pin : " + BLLConverter.GetString(dr, "CPclientpincode").Trim() + " ") +
                 (BLLConverter.GetString(dr, "CPclientstate") == " " ? "" : BLLConverter.GetString(dr, "CPclientstate").Trim() + " ") +
                 (BLLConverter.GetString(dr, "CPclientcountry") == " " ? "" : BLLConverter.GetString(dr, "CPclientcountry").Trim() + " ");
-                sh.CPCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO") == " " ? "" : "Tel No : " + BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO").Trim()+ " ") + (BLLConverter.GetString(dr, "CPCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CPCLIENTFAXNO").Trim() + " "),vUsername);
+                sh.CPCLIENTTELEPHONENO = ReportHoldingBLL.getmobile((string.IsNullOrWhiteSpace(BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO")) ? "" : "Tel No : " + BLLConverter.GetString(dr, "CPCLIENTTELEPHONENO").Trim()+ " ") + (BLLConverter.GetString(dr, "CPCLIENTFAXNO") == " " ? "" : "Fax : " + BLLConverter.GetString(dr, "CPCLIENTFAXNO").Trim() + " "),vUsername);
                 sh.CPEMAILADDRESS = ReportHoldingBLL.getemail(BLLConverter.GetString(dr, "CPEMAILADDRESS"),vUsername);
                 sh.CPOAID = BLLConverter.GetString(dr, "CPOAID");
                 sh.CPTELINDICATOR = BLLConverter.GetString(dr, "CPTELINDICATOR");
