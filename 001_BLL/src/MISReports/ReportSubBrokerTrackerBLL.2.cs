@@ -69,7 +69,7 @@ namespace BLL.MISReports
 
             // The DAL data set must contain "DebitTable" and "CreditTable"; without them the no-data
             // message is sent before anything is mapped.
-            if (mDatatble == null || mDatatble.Tables.Count == 0 || !mDatatble.Tables.Contains("DebitTable") || !mDatatble.Tables.Contains("CreditTable"))
+            if (mDatatble == null || !mDatatble.Tables.Contains("DebitTable") || !mDatatble.Tables.Contains("CreditTable"))
                 DAL.DALException.SendMessage("No Data found for this criteria.");
             List<ReportSubbrokertrackerZoomSC> lstReportSubbrokertrackerZoomDR = fillListForReportSubBrokerTrackerZoom(mDatatble.Tables["DebitTable"]);
             List<ReportSubbrokertrackerZoomSC> lstReportSubbrokertrackerZoomCR= fillListForReportSubBrokerTrackerZoom(mDatatble.Tables["CreditTable"]);

@@ -367,10 +367,7 @@ namespace BLL.Reports
                     DALException.SendMessage("No Data found for this criteria.");
                 // Resets the shared accumulator before filling. Both fill methods reset it again
                 // themselves.
-                lock (mBalanceSync)
-                {
-                    lnBookbalance = 0;
-                }
+                lnBookbalance = 0;
                 List<ReportDISInventoryMaintenanceSC> mDISInventoryMaintenanceSC = new List<ReportDISInventoryMaintenanceSC>();
                 // Only the exact string "Y" includes destroyed slips in the running balance. Any
                 // other value, null included, uses the variant that leaves them out.
