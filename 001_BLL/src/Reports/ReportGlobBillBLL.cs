@@ -231,13 +231,13 @@ namespace BLL.Reports
                      COMITBILL = BLLConverter.GetString(dbquery, "COMITBILL"),
                      CFAMILYNAME = BLLConverter.GetString(dbquery, "CFAMILYNAME"),
                      CDPSTATUSDESCRIPTION = BLLConverter.GetString(dbquery, "CDPSTATUSDESCRIPTION"),
-                     CPREVBAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")))) + " Dr",
+                     CPREVBAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL"))) + " Dr",
                      NPREVBAL = BLLConverter.GetDouble(dbquery, "NPREVBAL"),
-                     CPAYBAL = BLLConverter.GetDouble(dbquery, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")))) + " Dr",
+                     CPAYBAL = BLLConverter.GetDouble(dbquery, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL"))) + " Dr",
                      NPAYBAL = BLLConverter.GetDouble(dbquery, "NPAYBAL"),
-                     COTHERBAL = BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Dr",
+                     COTHERBAL = BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Dr",
                      NOTHERBAL = BLLConverter.GetDouble(dbquery, "NOTHERBAL"),
-                     CBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Dr",
+                     CBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Dr",
                      NBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"),
                      CTOTAL = GetTotal(BLLConverter.GetDouble(dbquery, "NPREVBAL"), BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NPAYBAL")),
                      TOTAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") + BLLConverter.GetDouble(dbquery, "NOTHERBAL") + BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") - BLLConverter.GetDouble(dbquery, "NPAYBAL"),
@@ -289,6 +289,8 @@ namespace BLL.Reports
                 return null;
 
             List<ReportALLTranscationSC> x = null;
+            OldName = string.Empty;
+            result = 0;
             x = (from DataRow dr in vDataTable.Rows
                  select new ReportALLTranscationSC()
                  {
@@ -629,13 +631,13 @@ namespace BLL.Reports
                           COMITBILL = BLLConverter.GetString(dbquery, "COMITBILL"),
                           CFAMILYNAME = BLLConverter.GetString(dbquery, "CFAMILYNAME"),
                           CDPSTATUSDESCRIPTION = BLLConverter.GetString(dbquery, "CDPSTATUSDESCRIPTION"),
-                          CPREVBAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")))) + " Dr",
+                          CPREVBAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPREVBAL"))) + " Dr",
                           NPREVBAL = BLLConverter.GetDouble(dbquery, "NPREVBAL"),
-                          CPAYBAL = BLLConverter.GetDouble(dbquery, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")))) + " Dr",
+                          CPAYBAL = BLLConverter.GetDouble(dbquery, "NPAYBAL") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NPAYBAL"))) + " Dr",
                           NPAYBAL = BLLConverter.GetDouble(dbquery, "NPAYBAL"),
-                          COTHERBAL = BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Dr",
+                          COTHERBAL = BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Dr",
                           NOTHERBAL = BLLConverter.GetDouble(dbquery, "NOTHERBAL"),
-                          CBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")))) + " Dr",
+                          CBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Dr",
                           NBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"),
                           CTOTAL = string.Format("{0:0.00}", GetTotal(BLLConverter.GetDouble(dbquery, "NPREVBAL"), BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NPAYBAL"))),
                           TOTAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") + BLLConverter.GetDouble(dbquery, "NOTHERBAL") + BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") - BLLConverter.GetDouble(dbquery, "NPAYBAL"),
@@ -707,10 +709,10 @@ namespace BLL.Reports
                                 NPAYBAL = vNPAYBAL,
                                 NPREVBAL = vNPREVBAL,
                                 NTOTAL = vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL,
-                                CPREVBAL = vNPREVBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL))) + " Cr" : Math.Abs(vNPREVBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL))) + " Dr",
-                                CPAYBAL = vNPAYBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPAYBAL))) + " Cr" : Math.Abs(vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPAYBAL))) + " Dr",
-                                COTHERBAL = vNOTHERBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNOTHERBAL))) + " Cr" : Math.Abs(vNOTHERBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNOTHERBAL))) + " Dr",
-                                CTOTALBAL = vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL < 0 ? string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL))) + " Cr" : Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Convert.ToString(Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL))) + " Dr" 
+                                CPREVBAL = vNPREVBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNPREVBAL)) + " Cr" : Math.Abs(vNPREVBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNPREVBAL)) + " Dr",
+                                CPAYBAL = vNPAYBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNPAYBAL)) + " Cr" : Math.Abs(vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNPAYBAL)) + " Dr",
+                                COTHERBAL = vNOTHERBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNOTHERBAL)) + " Cr" : Math.Abs(vNOTHERBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNOTHERBAL)) + " Dr",
+                                CTOTALBAL = vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL < 0 ? string.Format("{0:0.00}", Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL)) + " Cr" : Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(vNPREVBAL + vNOTHERBAL + vTotalBillAmt - vNPAYBAL)) + " Dr" 
                             }
                         };
         }
@@ -774,9 +776,10 @@ namespace BLL.Reports
         }
 
         /// <summary>
-        /// Running quantity that getNetBalance updates and returns. Being static, it is shared by
-        /// every call and every instance of this class and lasts as long as the application domain.
+        /// Running quantity that getNetBalance updates and returns. Being thread-static, it is shared
+        /// by every call made on the same thread and lasts as long as that thread.
         /// </summary>
+        [ThreadStatic]
         static double result = 0;
 
         static double resultdr = 0;
@@ -812,10 +815,11 @@ namespace BLL.Reports
             return 0;
         }
         /// <summary>
-        /// Key of the group whose total is held in result. It is static like result, so a call that
-        /// starts with the key the previous call ended on continues that total instead of
-        /// restarting at zero.
+        /// Key of the group whose total is held in result. It is thread-static like result, so a
+        /// call on the same thread that starts with the key the previous call ended on continues
+        /// that total instead of restarting at zero.
         /// </summary>
+        [ThreadStatic]
         private static string OldName = string.Empty;
         /// <summary>
         /// Updates the shared running total for the group named by NewName and returns it rounded
@@ -876,7 +880,7 @@ namespace BLL.Reports
             // Every call appends a line to the e-mail bill log through WriteMessageLogEmailBill.
             // This call sits outside the try block, so a failure to open the log file ends the
             // call with that exception.
-            BLL.Reports.ReportGlobBillBLL.WriteMessageLogEmailBill("WPF", "bill", "get email 1 " + cEmails);
+            BLL.Reports.ReportGlobBillBLL.WriteMessageLogEmailBill("WPF", "bill", "get email 1");
 
             // Masking is skipped only for exactly "Y"; any other flag, including null or "y",
             // leads to masking.
