@@ -34,7 +34,7 @@ namespace BLL.Reports
                         // The file name is only recorded when a row exists, so callers can tell
                         // from an empty result that nothing was prepared.
                         vnewFileName.Append(string.Format("logo_{0}.jpg", vFirmNumber));
-                        vBinaryContent = (byte[])myTable.Rows[0]["logo"];
+                        vBinaryContent = myTable.Rows[0]["logo"] as byte[];
 
 
                     }
@@ -144,6 +144,7 @@ namespace BLL.Reports
                                 }
                             }
 
+                            if (vBinaryContent != null)
                             using (FileStream fs = new FileStream(vImageFilePath, FileMode.Create, FileAccess.Write))
                             {
                                 fs.Write(vBinaryContent, 0, (int)vBinaryContent.Length);
@@ -154,6 +155,7 @@ namespace BLL.Reports
 
                   // With FTP upload, the upload helper receives the file name already built,
                   // before any signature name is added.
+                  if (vBinaryContent != null)
                   UploadFileBLL.UploadCompanyLogoNew(vnewFileName.ToString(), _LogoLocation, vBinaryContent, false);
                   if (myTable.Rows[0]["SIGNLOGO"] != DBNull.Value)
                   {
