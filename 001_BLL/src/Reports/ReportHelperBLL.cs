@@ -41,9 +41,8 @@ namespace BLL.Reports
                 // For firm 12 this gives logo_12.jpg in the Logo folder.
                 string vLogopath = string.Format(@"{0}logo_{1}.jpg", vLogoPath, vFirmNumber);
 
-                // The signature file name has no firm number, so every firm's call writes to the
-                // same file.
-                string vLogopathsign = string.Format(@"{0}AuthoriseSign.jpg", vLogoPath);
+                // The signature file name carries the firm number, so each firm writes its own file.
+                string vLogopathsign = string.Format(@"{0}AuthoriseSign_{1}.jpg", vLogoPath, vFirmNumber);
 
                 DAL.Reports.ReportCommonDAL vDAL = new DAL.Reports.ReportCommonDAL(vCurrUserObj);
                 DataTable vData = vDAL.GetLogo(vFirmNumber);
@@ -61,8 +60,8 @@ namespace BLL.Reports
                         {
                             vFileStreamSign.Write(mergedbytesign, 0, mergedbytesign.Length);
                             // Added only when a signature exists, giving for example
-                            // "logo_12.jpg|AuthoriseSign.jpg".
-                            vFileName.Append(@"|AuthoriseSign.jpg");
+                            // "logo_12.jpg|AuthoriseSign_12.jpg".
+                            vFileName.Append(string.Format(@"|AuthoriseSign_{0}.jpg", vFirmNumber));
                         }
                     }
 
