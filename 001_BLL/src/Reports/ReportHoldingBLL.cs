@@ -174,7 +174,7 @@ namespace BLL.Reports
             else
             {
                 string cpa = string.Empty;
-                if (!string.IsNullOrWhiteSpace(cpancode) && cpancode.Length > 4)
+                if (!string.IsNullOrWhiteSpace(cpancode) && cpancode.Length >= 6)
                 {
                     // Count() on a string counts its characters, so it equals Length here.
                     cpa = cpancode.Substring(0, 2) + String.Empty.PadLeft(cpancode.Count() - 6, '*') + cpancode.Substring(cpancode.Length - 4);
@@ -292,7 +292,7 @@ namespace BLL.Reports
             string lcDuringInf = string.Empty;
 
             var vReportHoldingDAL = new ReportHoldingDAL(CurrUserObj);
-                lmDataSet = vReportHoldingDAL.GetISIN(lcDuringInf);
+                lmDataSet = vReportHoldingDAL.GetISIN(vISIN);
             // A result with zero rows gives a null response rather than an empty compressed list.
             if (lmDataSet.Tables[0].Rows.Count == 0)
                 return null;
@@ -718,12 +718,14 @@ namespace BLL.Reports
                 // The DAL's result is turned into a string and split on '~'. It must have at least
                 // three parts, read as the output folder, the list-file name and a file-name list.
                 string[] mgenerateholdingfile = System.Convert.ToString(vBoHoldingDal.SchedulerHoldingpdf(vNFIRMNUMBER, Convert.ToDateTime(VHoldingDate), lcFinancialYear, mReportHoldingSCList, mReportNotes)).Split('~');
-                if (mgenerateholdingfile != null && mgenerateholdingfile.Count() > 0)
+                if (mgenerateholdingfile != null && mgenerateholdingfile.Count() > 2)
                 {
                     mfilelocation = mgenerateholdingfile[0];
                     mfilenm = mgenerateholdingfile[1];
                     mFilenmList = mgenerateholdingfile[2];
                 }
+                else
+                    return "ERROR " + mgenerateholdingfile[0];
                 }
 
                 // ZipFiles reads the list file in that folder and writes the statements, plus the
@@ -834,6 +836,10 @@ namespace BLL.Reports
                 {
                     return "01~" + exMessage.Message;
                 }
+                finally
+                {
+                    sender.Close();
+                }
 
             }
             catch (Exception ex)
@@ -845,7 +851,7 @@ namespace BLL.Reports
         }
         /// <summary>
         /// Reads the '~'-delimited list file, taking field 2 of each non-blank line as the client
-        /// id and field 9 as the file name. It zips one statement path per distinct client plus the
+        /// id and field 9 as the file name. It zips one statement path per file row plus the
         /// list file itself. It returns false when the list file is missing or ReadXml infers no
         /// table, and true after the zip is written. Lines with fewer than ten fields make
         /// fields[9] throw.
@@ -880,8 +886,7 @@ namespace BLL.Reports
                 vDataTable = vDataSet.Tables[0];
 
                 // The array is sized to the row count plus one. That leaves room for one path per
-                // client, since distinct clients never outnumber rows, and for the list file in
-                // the last used slot.
+                // row, and for the list file in the last slot.
                 string[] filearraylist = new string[1];
                 filearraylist[0] = @"";
                 Array.Clear(filearraylist, 0, filearraylist.Length);
@@ -929,9 +934,9 @@ namespace BLL.Reports
                         // folder and the name supply a backslash.
                         Filename = Filename.Replace(@"\\",@"\");
                         filearraylist[filearrayorder] = @Filename;
+                        // The slot index advances once per file row.
+                        filearrayorder = filearrayorder + 1;
                     }
-                    // The slot index advances once per distinct client, not once per file row.
-                    filearrayorder = filearrayorder + 1;
                 }
                 string DatFileNM = (lcFileLocation + lcDatFileName).Replace(@"\\",@"\");
                 // The list file goes after the client files, so the archive carries it too.
