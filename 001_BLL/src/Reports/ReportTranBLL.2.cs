@@ -14,14 +14,20 @@ namespace BLL.Reports
     public sealed class ReportTranBLL
     {
         /// <summary>
-        /// These running totals are static, so they carry over between calls and are shared across
-        /// all users of this class; each report path resets them before filling rows.
+        /// These running totals are static per thread, so they carry over between calls made on
+        /// the same thread; each report path resets them before filling rows.
         /// </summary>
+        [ThreadStatic]
         private static double result = 0;
+        [ThreadStatic]
         private static double resultclientisin = 0;
+        [ThreadStatic]
         private static double resultcount = 0;
+        [ThreadStatic]
         private static string OldName = string.Empty;
+        [ThreadStatic]
         private static string Oldclientisincode = string.Empty;
+        [ThreadStatic]
         private static string Oldtrantype = string.Empty;
         private UserSC CurrUserObj { get; set; }
         public ReportTranBLL(UserSC vCurrUserObj)
@@ -98,7 +104,7 @@ namespace BLL.Reports
         /// </summary>
         public static string getscriptgrbal(double debit, double credit, string vclientisincode, string vtrantype, string vshortname, string vPRINTZERO)
         {
-            // Security-wise state is static and shared by every instance and thread; rows must
+            // Security-wise state is static per thread and shared by every instance on it; rows must
             // arrive grouped by holder and security or the totals mix across groups.
             if (vclientisincode != Oldclientisincode)
             {
@@ -201,6 +207,8 @@ namespace BLL.Reports
             Dictionary<string, object> dataSerialized = new Dictionary<string, object>();
             ReportTranStDAL mReportDAL = new ReportTranStDAL(CurrUserObj);
             DataSet ds = mReportDAL.GetClientTranStReport(vTransactionSC);
+            result = 0;
+            OldName = string.Empty;
             if (ds == null || ds.Tables[1].Rows.Count == 0)
                 DAL.DALException.SendMessage("No Data found for this criteria.");
             var reportTranSC = FillReportTranSC(ds.Tables[1], vTransactionSC.FinancialYear, vTransactionSC.CPRINTZERO, CurrUserObj.CISDISABLEMASK);
@@ -293,7 +301,7 @@ namespace BLL.Reports
             }
             catch (Exception)
             {
-
+                throw;
             }
             finally
             {
