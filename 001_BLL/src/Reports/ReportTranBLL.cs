@@ -63,6 +63,7 @@ namespace BLL.Reports
         private static string OldName = string.Empty;
         private static string Oldclientisincode = string.Empty;
         private static string Oldtrantype = string.Empty;
+        private static readonly object BalanceLock = new object();
 
         /// <summary>
         /// User context taken at construction and handed to every ReportTranStDAL this class
@@ -205,8 +206,11 @@ namespace BLL.Reports
             List<vwRptGlobBillClientListSC> mRptGlobBillClientListSC = new List<vwRptGlobBillClientListSC>();
             // Clearing the shared balance state here keeps totals from an earlier request from
             // carrying into the first rows of this one.
+            lock (BalanceLock)
+            {
             result=0;
              OldName = string.Empty;
+            }
             mReportTranStDAL = new ReportTranStDAL(CurrUserObj);
             mListContainer = new ListContainer();
             if (vTransactionSC.REPORTOUTPUTTYPE == ReportOutputType.PRINT || vTransactionSC.REPORTOUTPUTTYPE == ReportOutputType.PDF)
@@ -276,10 +280,14 @@ namespace BLL.Reports
             List<ReportTranSC> vReportTranList = null;
             try
             { 
+                lock (BalanceLock)
+                {
                 // Clearing the last key makes the first row open a new ISIN group unless its key
                 // is empty. The remaining getscriptgrbal counters reset as part of that key
                 // change.
                 Oldclientisincode=string.Empty;
+                OldName = string.Empty;
+                result = 0;
                 if (vDataTable == null) return null;
                 if (vDataTable.Rows.Count == 0) return null;
                 // Object initializers run in written order, so NBALQTY calls getNetBalance before
@@ -340,6 +348,7 @@ namespace BLL.Reports
                                     CITPANNUMBERORIGINAL = BLLConverter.GetString(dr, "CITPANNUMBER"),
                                     CISINGRBAL = getscriptgrbal(BLLConverter.GetDouble(dr, "NDRQTY"), BLLConverter.GetDouble(dr, "NCRQTY"), BLLConverter.GetString(dr, "cClientBoId") + BLLConverter.GetString(dr, "cIsincode"), BLLConverter.GetString(dr, "cTransactiontype"), BLLConverter.GetString(dr, "CISINSHORTNAME"), vPrintZero).ToString()
                                 }).ToList();
+                }
             }
             catch (Exception)
             {
@@ -422,6 +431,8 @@ namespace BLL.Reports
         public static List<vwRptTranAllSC> FillvwTranAllSC(DataTable vDataTable, List<vwRptTranAllSC> mRptTranAllSC,string vPRINTZERO)
         {
             mRptTranAllSC = new List<vwRptTranAllSC>();
+            lock (BalanceLock)
+            {
             OldName = string.Empty;
             if (vDataTable.Rows.Count == 0) return null;
             // cIsinshortnamecode joins the untrimmed short name and the ISIN with a hyphen.
@@ -453,6 +464,7 @@ namespace BLL.Reports
                             NBAL = BLLConverter.GetDouble(dr, "NBAL"),
                             cfreeorder = BLLConverter.GetString(dr, "cfreeorder")
                         }).ToList();
+            }
             return mRptTranAllSC;            
         }
     }
