@@ -54,7 +54,7 @@ namespace BLL.Reports
                 RptWelcomeLetterDAL objRptWelcomeLetterDAL = new RptWelcomeLetterDAL(CurrUserObj);
                 ds = objRptWelcomeLetterDAL.GetReportDataForWelcomeLetter(vRptAccountOpeningAndWelComeLetterParamSC);
                 dt = ds.Tables["TblMain"];
-                   if (ds.Tables["TblAuthSign"] != null || ds.Tables["TblAuthSign"].Rows.Count != 0)
+                   if (ds.Tables["TblAuthSign"] != null && ds.Tables["TblAuthSign"].Rows.Count != 0)
                     printNames = FillPrintAuthorisedData(ds.Tables["TblAuthSign"]);
                 if (dt == null || dt.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
@@ -67,7 +67,7 @@ namespace BLL.Reports
                 RptAccountOpeningLetterDAL objRptAccountOpeningLetterDAL = new RptAccountOpeningLetterDAL(CurrUserObj);
                 ds = objRptAccountOpeningLetterDAL.GetReportDataForAccountOpeningLetter(vRptAccountOpeningAndWelComeLetterParamSC);
                 dt = ds.Tables["TblMain"];
-                if (ds.Tables["TblCompanyAuthSign"] != null || ds.Tables["TblCompanyAuthSign"].Rows.Count != 0)
+                if (ds.Tables["TblCompanyAuthSign"] != null && ds.Tables["TblCompanyAuthSign"].Rows.Count != 0)
                     printNames = FillPrintAuthorisedData(ds.Tables["TblCompanyAuthSign"]);
                 if (dt == null || dt.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
