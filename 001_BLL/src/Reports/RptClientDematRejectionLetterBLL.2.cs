@@ -153,7 +153,7 @@ namespace BLL.Reports {
                            CCLIENTADDRESS1 = dr.GetString("CCLIENTADDRESS1"),
                            CCLIENTADDRESS2 = dr.GetString("CCLIENTADDRESS2"),
                            CCLIENTADDRESS3 = dr.GetString("CCLIENTADDRESS3"),
-                           CCLIENTTELEPHONENO = (dr.GetString("CCLIENTTELEPHONENO") ==  " " ? "" : "Tel No. : " + dr.GetString("CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(dr.GetString("CCLIENTFAXNO")) ? "" : "Fax : " + dr.GetString("CCLIENTFAXNO").Trim() + " "),
+                           CCLIENTTELEPHONENO = (string.IsNullOrWhiteSpace(dr.GetString("CCLIENTTELEPHONENO")) ? "" : "Tel No. : " + dr.GetString("CCLIENTTELEPHONENO").Trim() + " ") + (string.IsNullOrWhiteSpace(dr.GetString("CCLIENTFAXNO")) ? "" : "Fax : " + dr.GetString("CCLIENTFAXNO").Trim() + " "),
                            CCLIENTCITY = dr.GetString("CCLIENTCITYPIN") + ", " + dr.GetString("CCLIENTSTATE") + ", " + dr.GetString("cclientcountry"),
                            CCLIENTSTATE = dr.GetString("CCLIENTSTATE") + ", " + dr.GetString("cclientcountry"),
                            CCLIENTCITYPIN = dr.GetString("CCLIENTCITYPIN"),
