@@ -98,13 +98,13 @@ namespace BLL.Reports
             DataSet mDataSet = null;
             DataTable mDataTable = null;
             List<RptClientDematLettersSC> mClientDematRejectionLetterLst = null;
-            // Starts as an empty object. It is replaced by the result of FillPrintAuthorisedData,
-            // which is null when TblAuthSign has no rows.
+            // Starts as an empty object. It is replaced by the result of FillPrintAuthorisedData
+            // only when TblAuthSign exists and has rows.
             PrintAuthoriseSignNameSC mPrintAuthorisedData = new PrintAuthoriseSignNameSC();
             DAL.Reports.RptClientDematRejectionLetterDAL mRptClientDematRejectionLetterDAL = new DAL.Reports.RptClientDematRejectionLetterDAL(CurrUserObj);
             mDataSet = mRptClientDematRejectionLetterDAL.GetDematClientRejection(vRRptRTADematRejLetSC);
             mDataTable = mDataSet.Tables["TblMain"];
-            if (mDataSet.Tables["TblAuthSign"] != null || mDataSet.Tables["TblAuthSign"].Rows.Count != 0) mPrintAuthorisedData = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
+            if (mDataSet.Tables["TblAuthSign"] != null && mDataSet.Tables["TblAuthSign"].Rows.Count != 0) mPrintAuthorisedData = FillPrintAuthorisedData(mDataSet.Tables["TblAuthSign"]);
             // A missing or empty main table is reported through DALException.SendMessage with a
             // fixed message.
             if (mDataTable == null || mDataTable.Rows.Count == 0) DAL.DALException.SendMessage("No Data found for this criteria.");
