@@ -15,10 +15,14 @@ namespace BLL.Reports
   public  sealed class RptRTADematSetupAndPendingandRejLetBLL
     {
 
+      [ThreadStatic]
       private static string OldSerialCombination;
+      [ThreadStatic]
       private static int SRNO = 0;
 
+      [ThreadStatic]
       private static String OldCombination;
+      [ThreadStatic]
       private static int SpecialIndex = 0;
 
       UserSC CurrUserObj { get; set; }
@@ -381,6 +385,10 @@ namespace BLL.Reports
       public static List<RptRTADematSetupLetSC> FillReportRTADematSetupSC(DataTable vDataTable, RRptRTADematLetterSC vRRptRTADematLetterSC)
       {
           List<RptRTADematSetupLetSC> vRptRTADematSetupLetSCResLst = new List<RptRTADematSetupLetSC>();
+          OldSerialCombination = null;
+          SRNO = 0;
+          OldCombination = null;
+          SpecialIndex = 0;
           // A null or empty table returns null, discarding the list created above.
           if (vDataTable == null || vDataTable.Rows.Count == 0) return null;
           vRptRTADematSetupLetSCResLst = vDataTable.Rows.Cast<DataRow>().Select(dr =>
@@ -461,7 +469,7 @@ namespace BLL.Reports
 
       /// <summary>
       /// This returns 1 for a key unlike the previous call's and one more than the last value for a
-      /// repeat. The state lives in statics shared by every caller and every instance.
+      /// repeat. The state lives in per-thread statics shared by every caller and instance on that thread.
       /// </summary>
       private static int GetSerialNO(string vNewCombination)
       {
@@ -525,6 +533,8 @@ namespace BLL.Reports
       {
           List<ReportRTAPendingSC> ReportRTAPendingSCResLst = new List<ReportRTAPendingSC>();           
           // A null or empty table returns null.
+          OldCombination = null;
+          SpecialIndex = 0;
           if (vDataTable == null || vDataTable.Rows.Count == 0) return null;
           ReportRTAPendingSCResLst = vDataTable.Rows.Cast<DataRow>().Select(dr => new ReportRTAPendingSC
           {
@@ -614,6 +624,8 @@ namespace BLL.Reports
       public static List<ReportRTAPendingSC> FillDestatPendingSC(DataTable vDataTable, RRptRTADematLetterSC vRRptRTADematLetterSC)
       {
           List<ReportRTAPendingSC> vReportDestatPendingSCResLst = new List<ReportRTAPendingSC>();
+          OldCombination = null;
+          SpecialIndex = 0;
           if (vDataTable == null || vDataTable.Rows.Count == 0) return null;
 
           vReportDestatPendingSCResLst = vDataTable.Rows.Cast<DataRow>().Select(dr => new ReportRTAPendingSC
