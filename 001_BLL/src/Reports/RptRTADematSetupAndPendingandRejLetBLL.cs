@@ -23,8 +23,8 @@ using Model.Reports;
 namespace BLL.Reports
 {
     /// <summary>
-    /// Holds the current user per instance, but its grouping counters are static, so every instance
-    /// and every thread in the process shares them.
+    /// Holds the current user per instance, but its grouping counters are static per thread, so
+    /// every instance on the same thread shares them.
     /// </summary>
     public sealed class RptRTADematSetupAndPendingandRejLetBLL
     {
@@ -36,20 +36,23 @@ namespace BLL.Reports
         /// <summary>
         /// Key of the previous GetSerialNO call; a different key restarts SRNO at 1.
         /// </summary>
+        [ThreadStatic]
         private static string OldSerialCombination = null;
         /// <summary>
         /// Running serial number within the current key group, returned by GetSerialNO.
         /// </summary>
+        [ThreadStatic]
         private static int SRNO = 0;
         /// <summary>
         /// Key of the previous GetSpecialIndex call.
         /// </summary>
+        [ThreadStatic]
         private static string OldCombination = null;
         /// <summary>
         /// Count of key changes so far, which GetSpecialIndex returns as the group number. All four
-        /// statics are reset only at the start of FillReportRTADematRejSC, so the setup and pending
-        /// fills start from whatever the previous fill in the process left.
+        /// statics are reset at the start of each fill method.
         /// </summary>
+        [ThreadStatic]
         private static int SpecialIndex = 0;
 
         /// <summary>
@@ -175,7 +178,7 @@ namespace BLL.Reports
             // Mapping resets the static counters first, so the serial and group numbers of this
             // letter start fresh.
             List<RptRTADematRejLetSC> vRptRTADematRejLetSC = FillReportRTADematRejSC(vDatatable, vRRptRTADematLetterSC);
-            if (vDataset.Tables["TblAuthSign"] != null || vDataset.Tables["TblAuthSign"].Rows.Count != 0)
+            if (vDataset.Tables["TblAuthSign"] != null && vDataset.Tables["TblAuthSign"].Rows.Count != 0)
                 vPrintAuthorisedSignNameSC = FillPrintAuthorisedData(vDataset.Tables["TblAuthSign"]);
             // Rows and signatory travel as one collection, so the report gets both from a single
             // response.
@@ -320,7 +323,7 @@ namespace BLL.Reports
             if (vDatatable.Rows.Count == 0) DALException.SendMessage("No Data found for this criteria.");
             // For an empty table this list is null rather than empty.
             List<RptRTADematSetupLetSC> vRptRTADematSetupLetSC = FillReportRTADematSetupSC(vDatatable, vRRptRTADematLetterSC);
-            if (vDataset.Tables["TblAuthSign"] != null || vDataset.Tables["TblAuthSign"].Rows.Count != 0)
+            if (vDataset.Tables["TblAuthSign"] != null && vDataset.Tables["TblAuthSign"].Rows.Count != 0)
                 vPrintAuthorisedSignNameSC = FillPrintAuthorisedData(vDataset.Tables["TblAuthSign"]);
             ListCon.AddCollection(vRptRTADematSetupLetSC, vPrintAuthorisedSignNameSC);
 
@@ -336,6 +339,10 @@ namespace BLL.Reports
 
         public static List<RptRTADematSetupLetSC> FillReportRTADematSetupSC(DataTable vDataTable, RRptRTADematLetterSC vRRptRTADematLetterSC)
         {
+            OldSerialCombination = null;
+            SRNO = 0;
+            OldCombination = null;
+            SpecialIndex = 0;
             List<RptRTADematSetupLetSC> RptRTADematSetupLetSCLIST = new List<RptRTADematSetupLetSC>();
             // A null or empty table returns null, not the empty list created above.
             if ((vDataTable == null) || vDataTable.Rows.Count == 0) return null;
@@ -462,7 +469,7 @@ namespace BLL.Reports
             if (vDatatable.Rows.Count == 0) DALException.SendMessage("No Data found for this criteria.");
             // Pending rows carry no serial number, only the group index from GetSpecialIndex.
             vReportRTAPendingSCLIST = FillReportRTAPendingSC(vDatatable, vRRptRTADematLetterSC);
-            if (vDataset.Tables["TblAuthSign"] != null || vDataset.Tables["TblAuthSign"].Rows.Count != 0)
+            if (vDataset.Tables["TblAuthSign"] != null && vDataset.Tables["TblAuthSign"].Rows.Count != 0)
                 vPrintAuthorisedSignNameSC = FillPrintAuthorisedData(vDataset.Tables["TblAuthSign"]);
             ListCon.AddCollection(vReportRTAPendingSCLIST, vPrintAuthorisedSignNameSC);
 
@@ -473,6 +480,10 @@ namespace BLL.Reports
 
         public static List<ReportRTAPendingSC> FillReportRTAPendingSC(DataTable vDataTable, RRptRTADematLetterSC vRRptRTADematLetterSC)
         {
+            OldSerialCombination = null;
+            SRNO = 0;
+            OldCombination = null;
+            SpecialIndex = 0;
             List<ReportRTAPendingSC> ReportRTAPendingSCLIST = new List<ReportRTAPendingSC>();
             if ((vDataTable == null) || vDataTable.Rows.Count == 0) return null;
             else
