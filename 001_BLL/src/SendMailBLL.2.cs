@@ -157,20 +157,23 @@ namespace BLL
             catch (System.Net.Mail.SmtpFailedRecipientsException _smtpFailException)
             {
                 // SmtpFailedRecipientsException derives from SmtpException, so its handler has to
-                // come first. All three handlers log the same way under "No User" and let the
-                // method still return true.
+                // come first. All three handlers log the same way under "No User" and make the
+                // method return false.
                 _ErrorWhileSending = true;
                 ErrorBLL.WriteErrorLog(ErrorBLL.ErrorLogPath(), ErrorBLL.FormatError("SendMailError : Message :- " + _smtpFailException.Message, _smtpFailException, "No User"));
+                return false;
             }
             catch (System.Net.Mail.SmtpException _smtpException)
             {
                 _ErrorWhileSending = true;
                 ErrorBLL.WriteErrorLog(ErrorBLL.ErrorLogPath(), ErrorBLL.FormatError("SendMailError : Message :- " + _smtpException.Message, _smtpException, "No User"));
+                return false;
             }
             catch (Exception _exp)
             {
                 _ErrorWhileSending = true;
                 ErrorBLL.WriteErrorLog(ErrorBLL.ErrorLogPath(), ErrorBLL.FormatError("SendMailError : Message :- " + _exp.Message, _exp, "No User"));
+                return false;
             }
             catch
             {

@@ -10,7 +10,7 @@ namespace BelmeRa.Tests.BLL
     public class SendMailBLLTests
     {
         [Fact]
-        public void SendEmailLogsAMailThatCannotBeSentInsteadOfFailing()
+        public void SendEmailLogsAMailThatCannotBeSentAndAnswersFalse()
         {
             SmtpSection vSmtp = new SmtpSection();
             vSmtp.Network.Host = "127.0.0.1";
@@ -19,9 +19,9 @@ namespace BelmeRa.Tests.BLL
             string vLog = ErrorBLL.ErrorLogPath();
             long vLogged = File.Exists(vLog) ? new FileInfo(vLog).Length : 0;
 
-            bool vHandled = new SendMailBLL().SendEmail(new EmailSC { EmailAddressTo = "client@contoso.example", EmailSubject = vSubject, EmailBody = "Your bill" }, vSmtp);
+            bool vSent = new SendMailBLL().SendEmail(new EmailSC { EmailAddressTo = "client@contoso.example", EmailSubject = vSubject, EmailBody = "Your bill" }, vSmtp);
 
-            Assert.True(vHandled);
+            Assert.False(vSent);
             string vNewLog = File.ReadAllText(vLog).Substring((int)vLogged);
             Assert.Contains("SendMailError : Message :- ", vNewLog);
             Assert.Contains("User Id         : No User", vNewLog);
