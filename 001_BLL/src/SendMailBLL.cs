@@ -210,7 +210,7 @@ namespace BLL
 
         /// <summary>
         /// Returns the value of error at the moment SendAsync returns; the completion handler sets
-        /// it to the failure message or "Send" and disposes the client.
+        /// it to the failure message or "Send" and disposes the client and the message.
         /// </summary>
         public string SendEmail(EmailSC vEmailSC, Model.Helpers.SmtpSetting mSmtpSetting, bool vIsthtml = false, bool VAttachement = false)
         {
@@ -257,6 +257,7 @@ namespace BLL
                 finally
                 {
                     (Src as SmtpClient).Dispose();
+                    (obj.UserState as MailMessage).Dispose();
                 }
             });
 
@@ -278,7 +279,10 @@ namespace BLL
             if (vIsthtml)
                 msg.IsBodyHtml = vIsthtml;
 
-            sc.SendAsync(msg, vEmailSC.EmailAddressCC);
+            if (!string.IsNullOrWhiteSpace(vEmailSC.EmailAddressCC))
+                msg.CC.Add(vEmailSC.EmailAddressCC);
+
+            sc.SendAsync(msg, msg);
 
             return error;
 
