@@ -162,9 +162,27 @@ namespace BLL
 
                 Type _serviceType = OperationContext.Current.Host.Description.ServiceType;
 
-                MethodInfo _methodInfo = _serviceType.GetMethod(_operatationName);
+                MethodInfo _methodInfo = null;
+                var _operation = OperationContext.Current.Host.Description.Endpoints
+                    .SelectMany(e => e.Contract.Operations)
+                    .FirstOrDefault(o => o.Messages.Count > 0 && o.Messages[0].Action == _action);
+                if (_operation != null && _operation.SyncMethod != null)
+                {
+                    if (_operation.SyncMethod.DeclaringType.IsInterface && _operation.SyncMethod.DeclaringType.IsAssignableFrom(_serviceType))
+                    {
+                        var _map = _serviceType.GetInterfaceMap(_operation.SyncMethod.DeclaringType);
+                        int _index = Array.IndexOf(_map.InterfaceMethods, _operation.SyncMethod);
+                        if (_index >= 0)
+                            _methodInfo = _map.TargetMethods[_index];
+                    }
+                    else if (_operation.SyncMethod.DeclaringType.IsAssignableFrom(_serviceType))
+                        _methodInfo = _operation.SyncMethod;
+                }
+                if (_methodInfo == null)
+                    _methodInfo = _serviceType.GetMethods().FirstOrDefault(m => m.Name == _operatationName);
 
-                _errorAttribute = (ErrorHelper)_methodInfo.GetCustomAttributes(typeof(ErrorHelper), false).SingleOrDefault();
+                if (_methodInfo != null)
+                    _errorAttribute = (ErrorHelper)_methodInfo.GetCustomAttributes(typeof(ErrorHelper), false).SingleOrDefault();
 
                 // An ErrorHelper with a blank message gives "Error in Function : GetUser", and one
                 // with text gives that text. With no attribute, the result stays an empty string.
