@@ -141,7 +141,7 @@ namespace BLL
                 var vFunctionName = vSoapAction.Substring(vSoapAction.LastIndexOf("/", StringComparison.OrdinalIgnoreCase) + 1);
                 var serviceType = OperationContext.Current.Host.Description.ServiceType;
                 var serviceMethod = serviceType.GetMethod(vFunctionName);
-                _ErrorHelper = (ErrorHelper)serviceMethod.GetCustomAttributes(typeof(ErrorHelper), false).SingleOrDefault();
+                _ErrorHelper = serviceMethod == null ? null : (ErrorHelper)serviceMethod.GetCustomAttributes(typeof(ErrorHelper), false).SingleOrDefault();
 
                 if (_ErrorHelper != null)
                 {
