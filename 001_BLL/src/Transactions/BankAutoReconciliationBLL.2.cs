@@ -80,11 +80,11 @@ namespace BLL.Transactions
             mListContainer = new ListContainer();
             mDataSet = mBankreco.GetDataForAutoBankReco(vBankRecoParamSC);
             // Both mappers return null when the data set is null or has no tables, and then the
-            // Count test below throws.
+            // test below reports that no statement was found.
             lstBanks = FillBankStatement(mDataSet);
             lstCashbank = FillCashBankDetails(mDataSet);
             // Only an empty bank statement stops the call; an empty cash book list is still sent.
-            if (lstBanks.Count == 0)
+            if (lstBanks == null || lstBanks.Count == 0)
                 DALException.SendMessage("Bank Statement Details Not Found");
             // The client reads the bank statement list first and the cash book list second.
             mListContainer.AddCollection(new object[] { lstBanks, lstCashbank });
