@@ -119,9 +119,9 @@ namespace BLL.Transactions
             mCashBankDetailsParamSC = FillCashBankDetails(mDataSet);
 
 
-            // Only an empty bank statement triggers the message; an empty cash-bank list is still
-            // sent on.
-            if (mBankStatementDetailsParamSC.Count == 0)
+            // Only a missing or empty bank statement triggers the message; an empty cash-bank list
+            // is still sent on.
+            if (mBankStatementDetailsParamSC == null || mBankStatementDetailsParamSC.Count == 0)
                 DAL.DALException.SendMessage("Bank Statement Details Not Found");
 
             // Statement rows go in first and book rows second, in one AddCollection call.
