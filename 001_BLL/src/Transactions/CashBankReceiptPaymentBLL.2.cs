@@ -93,7 +93,7 @@ namespace BLL.Transactions
 
         /// <summary>
         /// Loads the header for a new voucher of the given series. Ledger details are fetched only
-        /// when a series row came back with a non-blank CBCODE.
+        /// when a series row came back with a non-blank CBRANCHCODE.
         /// </summary>
         public BelmeRa.Model.Transactions.CashBankReceiptPaymentSC GetCashBankData(BelmeRa.Model.Transactions.CashBankReceiptPaymentSC vCashBankReceiptPaymentSC)
         {
@@ -104,7 +104,7 @@ namespace BLL.Transactions
                 mCashBankReceiptPaymentSC = FillCashBankReceiptPaymentSC(vReader);
             });
 
-            if (mCashBankReceiptPaymentSC != null && string.IsNullOrWhiteSpace(mCashBankReceiptPaymentSC.CBCODE) == false)
+            if (mCashBankReceiptPaymentSC != null && string.IsNullOrWhiteSpace(mCashBankReceiptPaymentSC.CBRANCHCODE) == false)
             {
                 // The ledger lookup is keyed by the branch code read in the first query. It then
                 // overwrites that branch code and the other account fields only when a ledger row
