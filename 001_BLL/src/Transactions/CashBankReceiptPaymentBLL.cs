@@ -227,7 +227,7 @@ namespace BLL.Transactions
             if (!vDbDataReader.HasRows)
                 return null;
 
-            lSeriesSC = (from dr in vDbDataReader.Cast<DbDataRecord>().AsParallel()
+            lSeriesSC = (from dr in vDbDataReader.Cast<DbDataRecord>().AsParallel().AsOrdered()
                          select new SeriesSC
                          {
                              CBCODE = ReaderHelper.GetString(dr, "CBCODE"),
@@ -248,7 +248,7 @@ namespace BLL.Transactions
             if (!vDbDataReader.HasRows)
                 return null;
 
-            lCashBank = (from dr in vDbDataReader.Cast<DbDataRecord>().AsParallel()
+            lCashBank = (from dr in vDbDataReader.Cast<DbDataRecord>().AsParallel().AsOrdered()
                          select new CashBankSC
                          {
                              CBANKCODE = ReaderHelper.GetString(dr, "C1"),
