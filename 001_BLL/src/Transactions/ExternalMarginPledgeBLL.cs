@@ -179,7 +179,7 @@ namespace BLL.Transactions
                 CPLEDGENAME = ReaderHelper.GetString(dr, "CPLEDGEENAME"),
                 CPLACCEPTREJECT = ReaderHelper.GetString(dr, "PLACCEPTREJECT"),
                 CLOCKINID = ReaderHelper.GetString(dr, "CLOCKINID"),
-                DDATEOFRECEIPT = (ReaderHelper.TryGetDateTime(dr, "DDATEOFRECEIPT", columns) == default(DateTime)) ? ReaderHelper.GetDateTime(dr, "DDATEOFPLEDGE") : ReaderHelper.GetDateTime(dr, "DDATEOFRECEIPT"),
+                DDATEOFRECEIPT = (ReaderHelper.TryGetDateTime(dr, "DDATEOFRECEIPT", columns) == default(DateTime)) ? ReaderHelper.GetDateTime(dr, "DPLEDGEEXECDATE") : ReaderHelper.GetDateTime(dr, "DDATEOFRECEIPT"),
                 PRFNO=ReaderHelper.TryGetInt64(dr, "NSERIALNO", columns)
             });
             return mMarginPledgorDetails;
