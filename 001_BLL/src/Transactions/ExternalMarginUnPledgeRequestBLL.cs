@@ -113,11 +113,11 @@ namespace BLL.Transactions
             if (!vDbDataReader.HasRows) { return null; }
             // The reader is enumerated forward-only, so it is consumed by this call; a second pass
             // over the same result set returns nothing.
-            mMargineUnPledgeTypeSC = vDbDataReader.AsParallel().Cast<DbDataRecord>().Select(dr => new MargineUnPledgeTypeSC()
+            mMargineUnPledgeTypeSC = vDbDataReader.AsParallel().AsOrdered().Cast<DbDataRecord>().Select(dr => new MargineUnPledgeTypeSC()
             {
                 CPLEDGETYPE = dr.GetString("CPLEDGETYPE"),
                 CPLEDGECODE = dr.GetString("CPLEDGECODE")
-            }).AsParallel().ToList();
+            }).AsParallel().AsOrdered().ToList();
             return mMargineUnPledgeTypeSC;
         }
 
@@ -125,12 +125,12 @@ namespace BLL.Transactions
         {
             List<MargineUnPledgeSubTypeSC> mMargineUnPledgeSubTypeSC = null;
             if (!vDbDataReader.HasRows) { return null; }
-            mMargineUnPledgeSubTypeSC = vDbDataReader.AsParallel().Cast<DbDataRecord>().Select(dr => new MargineUnPledgeSubTypeSC()
+            mMargineUnPledgeSubTypeSC = vDbDataReader.AsParallel().AsOrdered().Cast<DbDataRecord>().Select(dr => new MargineUnPledgeSubTypeSC()
             {
                 CPLEDGESUBTYPE = dr.GetString("CPLEDGESUBTYPE"),
                 CPLEDGESUBCODE = dr.GetString("CPLEDGESUBCODE"),
                 CPLEDGECODE = dr.GetString("CPLEDGECODE")
-            }).AsParallel().ToList();
+            }).AsParallel().AsOrdered().ToList();
             return mMargineUnPledgeSubTypeSC;
         }
 
