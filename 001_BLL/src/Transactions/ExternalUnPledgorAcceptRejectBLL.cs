@@ -171,12 +171,12 @@ namespace BLL.Transactions
                 output = (from dr in vDbDataReader.Cast<DbDataRecord>()
                           select new ExternalUnPledgorAcceptRejectISINSC
                           {
-                              // NCLOSINGRATE is read with GetInt32 here, while the record mappers
+                              // NCLOSINGRATE is read with GetDouble here, as the record mappers
                               // read the same column with GetDouble.
                               CISINCODE = ReaderHelper.GetString(dr, "CISINCODE"),
                               CISINSHORTNAME = ReaderHelper.GetString(dr, "CISINSHORTNAME"),
                               NQUANTITY = ReaderHelper.GetDouble(dr, "NQUANTITY"),
-                              NCLOSINGRATE = ReaderHelper.GetInt32(dr, "NCLOSINGRATE"),
+                              NCLOSINGRATE = ReaderHelper.GetDouble(dr, "NCLOSINGRATE"),
                               NEXTUNPLVALUE = ReaderHelper.GetDouble(dr, "NEXTUNPLVALUE"),
                               NTRANSACTION = ReaderHelper.GetInt32(dr, "NTRANSACTION"),
                               NSUBTRANSACTION = ReaderHelper.GetInt32(dr, "NSUBTRANSACTION"),
