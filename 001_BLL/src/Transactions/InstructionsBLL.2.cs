@@ -56,21 +56,19 @@ namespace BLL.Transactions
 
             // The cut-off is compared in minutes since midnight. For "15:30" that is 15*60+30 =
             // 930, so a server time of 15:30 or later counts as past the cut-off.
-            if (Convert.ToInt16(mServerDate.TimeOfDay.TotalMinutes) >= (mHours * 60) + mMinutes)
+            if ((int)mServerDate.TimeOfDay.TotalMinutes >= (mHours * 60) + mMinutes)
             {
                 HolidayDate = BussinessLogic.GetHolidayMaster(vUserSC, vFirmNumber, mServerDate);
 
-                // The date moves forward one day for each holiday returned, whether or not that
-                // day is a holiday. The "on <date>" wording replaces "tommarow" only when a
-                // stepped day equals a returned holiday exactly. With an empty holiday list the
-                // date stays the same and the message says "tommarow".
-                foreach (var date in HolidayDate)
+                // The date moves forward to the next day that is not a returned holiday. The
+                // "on <date>" wording replaces "tommarow" only when one or more holidays are
+                // skipped. With an empty holiday list the date is the next day and the message
+                // says "tommarow".
+                mServerDate = mServerDate.AddDays(1);
+                while (HolidayDate.Any(date => date.Date == mServerDate.Date))
                 {
                     mServerDate = mServerDate.AddDays(1);
-                    if (mServerDate == date)
-                    {
-                        mWindowBehaviour = "on " + mServerDate.ToString("dd-MMM-yyyy");
-                    }
+                    mWindowBehaviour = "on " + mServerDate.ToString("dd-MMM-yyyy");
                 }
 
                 // The entry time is shown on a 12-hour clock with no AM/PM and no zero padding.
