@@ -215,9 +215,9 @@ namespace BLL.Transactions
                             // The header row is rebuilt from the database, so the slip number
                             // typed by the user is copied back onto it.
                             output.Item2.NSLIPNO = vInstructionsSC.NSLIPNO; // given by user
-                            // Here NEXCHANGEID is passed whole as the exchange argument.
-                            // GetInstructionDetails passes it through GetExchangeCode first.
-                            output.Item2.CCMIDNAME = CheckCMIDDetails(output.Item2.CCMIDBOID, output.Item2.NEXCHANGEID.ToString());
+                            // NEXCHANGEID is passed through GetExchangeCode first, as in
+                            // GetInstructionDetails.
+                            output.Item2.CCMIDNAME = CheckCMIDDetails(output.Item2.CCMIDBOID, GetExchangeCode(output.Item2.NEXCHANGEID).ToString());
                             mInstructionsSC = output.Item2;
                         }
 
