@@ -21,8 +21,8 @@ namespace BelmeRa.Model.Transactions
         private string _COLDCASHBANKVOUCHER; public string COLDCASHBANKVOUCHER { get { return _COLDCASHBANKVOUCHER; } set { SetValue(ref _COLDCASHBANKVOUCHER, value, nameof(COLDCASHBANKVOUCHER)); } }
         private string _COLDJOURNALVOUCHER; public string COLDJOURNALVOUCHER { get { return _COLDJOURNALVOUCHER; } set { SetValue(ref _COLDJOURNALVOUCHER, value, nameof(COLDJOURNALVOUCHER)); } }
         private string _CRECEIPTCHEQUENO; public string CRECEIPTCHEQUENO { get { return _CRECEIPTCHEQUENO; } set { SetValue(ref _CRECEIPTCHEQUENO, value, nameof(CRECEIPTCHEQUENO)); } }
-        private int _NCREDITAMOUNT; public int NCREDITAMOUNT { get { return _NCREDITAMOUNT; } set { SetValue(ref _NCREDITAMOUNT, value, nameof(NCREDITAMOUNT)); } }
-        private int _NDEBITAMOUNT; public int NDEBITAMOUNT { get { return _NDEBITAMOUNT; } set { SetValue(ref _NDEBITAMOUNT, value, nameof(NDEBITAMOUNT)); } }
+        private double _NCREDITAMOUNT; public double NCREDITAMOUNT { get { return _NCREDITAMOUNT; } set { SetValue(ref _NCREDITAMOUNT, value, nameof(NCREDITAMOUNT)); } }
+        private double _NDEBITAMOUNT; public double NDEBITAMOUNT { get { return _NDEBITAMOUNT; } set { SetValue(ref _NDEBITAMOUNT, value, nameof(NDEBITAMOUNT)); } }
         private int _NFEESCODE; public int NFEESCODE { get { return _NFEESCODE; } set { SetValue(ref _NFEESCODE, value, nameof(NFEESCODE)); } }
         private double _NOPAMT; public double NOPAMT { get { return _NOPAMT; } set { SetValue(ref _NOPAMT, value, nameof(NOPAMT)); } }
         private double _NSERVICETAXI; public double NSERVICETAXI { get { return _NSERVICETAXI; } set { SetValue(ref _NSERVICETAXI, value, nameof(NSERVICETAXI)); } }
