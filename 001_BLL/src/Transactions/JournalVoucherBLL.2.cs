@@ -161,15 +161,15 @@ namespace BLL.Transactions
         #region Private Method
 
         /// <summary>
-        /// AsParallel does not keep the reader's row order in this pipeline, so the series list can
-        /// come back in any order.
+        /// AsOrdered keeps the reader's row order in this parallel pipeline, so the series list
+        /// comes back in the database's order.
         /// </summary>
         private static List<SeriesSC> FillSeriesSC(DbDataReader vDbDataReader)
         {
             List<SeriesSC> mSeriesSC = null;
             if (!vDbDataReader.HasRows)
                 return null;
-            mSeriesSC = vDbDataReader.Cast<DbDataRecord>().AsParallel()
+            mSeriesSC = vDbDataReader.Cast<DbDataRecord>().AsParallel().AsOrdered()
                                                     .Select(dr => new SeriesSC
                                                     {
                                                         CBCODE = ReaderHelper.GetString(dr, "CBCODE"),
