@@ -96,9 +96,9 @@ namespace BLL.Transactions
                 mBlockDateSC = FillBlockDateSC(vReader);
             });
 
-            // The series list goes into the container before the narration list, and either may be
-            // null when its result set had no rows.
-            JournalVoucherDetails.AddCollection(mSeriesSC, mNarrationMasterSC);
+            // The series list goes into the container before the narration list, then the block-date
+            // list, and any of them may be null when its result set had no rows.
+            JournalVoucherDetails.AddCollection(mSeriesSC, mNarrationMasterSC, mBlockDateSC);
             // The container is passed by reference to the serializer, and the resulting
             // ServiceResponse is what the caller receives.
             response = BLLCompressor.Serialize(ref JournalVoucherDetails);
