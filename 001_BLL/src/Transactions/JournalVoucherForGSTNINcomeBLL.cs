@@ -223,7 +223,7 @@ namespace BLL.Transactions
 
             mSeriesSC =
             (
-                from dr in vDbDataReader.Cast<DbDataRecord>().AsParallel()
+                from dr in vDbDataReader.Cast<DbDataRecord>().AsParallel().AsOrdered()
 
                 select new SeriesSC
                 {
