@@ -131,13 +131,13 @@ namespace BLL.Transactions
             // HasRows was checked first, so an empty set gives null, not an empty list. The query
             // enumerates the forward-only reader; each record must be read into the new object
             // before the reader advances.
-            mMarginInvocationReqTypeSC = (from dr in vDbDataReader.AsParallel().Cast<DbDataRecord>()
+            mMarginInvocationReqTypeSC = (from dr in vDbDataReader.AsParallel().AsOrdered().Cast<DbDataRecord>()
                                           select new MarginInvocationReqTypeSC
                                           {
                                               CPLEDGETYPE = ReaderHelper.GetString(dr, "CPLEDGETYPE"),
                                               CPLEDGECODE = ReaderHelper.GetString(dr, "CPLEDGECODE")
 
-                                          }).AsParallel().ToList();
+                                          }).AsParallel().AsOrdered().ToList();
             return mMarginInvocationReqTypeSC;
         }
 
@@ -151,7 +151,7 @@ namespace BLL.Transactions
 
             if (vDbDataReader.HasRows == false) return null; //no data reader recieved
 
-            mMarginInvocationReqSubTypeSC = (from dr in vDbDataReader.AsParallel().Cast<DbDataRecord>()
+            mMarginInvocationReqSubTypeSC = (from dr in vDbDataReader.AsParallel().AsOrdered().Cast<DbDataRecord>()
                                              select new MarginInvocationReqSubTypeSC
                                           {
                                               CPLEDGESUBTYPE = ReaderHelper.GetString(dr, "CPLEDGESUBTYPE"),
@@ -159,7 +159,7 @@ namespace BLL.Transactions
                                               CPLEDGECODE = ReaderHelper.GetString(dr, "CPLEDGECODE")
 
 
-                                          }).AsParallel().ToList();
+                                          }).AsParallel().AsOrdered().ToList();
             return mMarginInvocationReqSubTypeSC;
         }       
 
