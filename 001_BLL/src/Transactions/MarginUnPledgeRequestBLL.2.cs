@@ -137,10 +137,10 @@ namespace BLL.Transactions
             // The rows are streamed from a forward-only reader, so every column must be read while
             // the query runs over the current row; the parallel operators do not change which
             // result set is read.
-            mMargineUnPledgeTypeSC = (from dr in vDbDataReader.AsParallel().Cast<DbDataRecord>().AsParallel() select new MargineUnPledgeTypeSC() {
+            mMargineUnPledgeTypeSC = (from dr in vDbDataReader.AsParallel().AsOrdered().Cast<DbDataRecord>().AsParallel().AsOrdered() select new MargineUnPledgeTypeSC() {
                 CPLEDGETYPE = ReaderHelper.GetString(dr, "CPLEDGETYPE"),
                 CPLEDGECODE = ReaderHelper.GetString(dr, "CPLEDGECODE")
-            }).AsParallel().ToList();
+            }).AsParallel().AsOrdered().ToList();
             return mMargineUnPledgeTypeSC;
         }
 
@@ -148,12 +148,12 @@ namespace BLL.Transactions
         {
             List<MargineUnPledgeSubTypeSC> mMargineUnPledgeSubTypeSC = null;
             if (!vDbDataReader.HasRows) return null;
-            mMargineUnPledgeSubTypeSC = (from dr in vDbDataReader.AsParallel().Cast<DbDataRecord>().AsParallel() select new MargineUnPledgeSubTypeSC()
+            mMargineUnPledgeSubTypeSC = (from dr in vDbDataReader.AsParallel().AsOrdered().Cast<DbDataRecord>().AsParallel().AsOrdered() select new MargineUnPledgeSubTypeSC()
             {
                 CPLEDGESUBTYPE = ReaderHelper.GetString(dr, "CPLEDGESUBTYPE"),
                 CPLEDGESUBCODE = ReaderHelper.GetString(dr, "CPLEDGESUBCODE"),
                 CPLEDGECODE = ReaderHelper.GetString(dr, "CPLEDGECODE")
-            }).AsParallel().ToList();
+            }).AsParallel().AsOrdered().ToList();
             return mMargineUnPledgeSubTypeSC;
         }
 
