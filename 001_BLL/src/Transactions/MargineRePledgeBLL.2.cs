@@ -169,7 +169,7 @@ namespace BLL.Transactions
                     NOLDQUANTITY = ReaderHelper.GetDouble(dr, "NUNPLEDGEQUANTITY"),
                     NUNPLEDGEVALUE = ReaderHelper.GetDouble(dr, "NUNPLEDGEVALUE"),
                     NPLEDGEQTY = ReaderHelper.GetDouble(dr, "NPLEDGEQTY"),
-                    NPLEDGEVALUE = ReaderHelper.GetDouble(dr, "NUNPLEDGEVALUE"),
+                    NPLEDGEVALUE = ReaderHelper.GetDouble(dr, "NPLEDGEVALUE"),
                     DUnPledgeDate = ReaderHelper.GetDateTime(dr, "DTRANSACTIONDATE") == DateTime.MinValue ? DefaultValue.Date : ReaderHelper.GetDateTime(dr, "DTRANSACTIONDATE"),
                     CPLEDGORBOID = ReaderHelper.GetString(dr, "CPLEDGORBOID"),
                     CCLIENTNAME = ReaderHelper.GetString(dr, "CPLEDGORBOIDNAME"),
