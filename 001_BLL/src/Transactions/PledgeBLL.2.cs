@@ -159,7 +159,7 @@ namespace BLL.Transactions
                          CINTERNALSLIPNO = dr.TryGetString("CINTERNALSLIPNO", mColumns),
                          DDATEOFPLEDGE = dr.TryGetNullableDateTime("DDATEOFPLEDGE", mColumns),
                          NSUBTRAN = dr.TryGetInt32("NSUBTRAN", mColumns)
-                     }).AsParallel().ToList();
+                     }).AsParallel().AsOrdered().ToList();
             return mList;
         }
 
