@@ -152,7 +152,7 @@ namespace BLL.Transactions
                     NTOTCONFISCATEQUANTITY = ReaderHelper.GetDouble(dr, "NTOTCONFISCATEQUANTITY"),
                     NUNPLEDGEQUANTITY = ReaderHelper.GetDouble(dr, "NUNPLEDGEQUANTITY"),
                     NUNPLEDGEVALUE = ReaderHelper.GetDouble(dr, "NUNPLEDGEVALUE"),
-                    NUNPLEDGERATE = ReaderHelper.GetDouble(dr, "NUNPLEDGEVALUE"),
+                    NUNPLEDGERATE = ReaderHelper.GetDouble(dr, "NUNPLEDGERATE"),
                     CMAKER = ReaderHelper.GetString(dr, "CMAKER"),
                     CFEESCODE = ReaderHelper.GetString(dr, "CFEESCODE"),
                 }).ToList();
