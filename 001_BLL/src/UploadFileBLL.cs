@@ -39,6 +39,9 @@ public sealed class UploadFileBLL
         [DllImport("advapi32.dll", SetLastError = true)]
         public static extern bool LogonUser(String lpszUsername, String lpszDomain,String lpszPassword, int dwLogonType, int dwLogonProvider, ref IntPtr phToken);
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
+
         /// <summary>
         /// Returns FTP Web Request
         /// </summary>
@@ -94,7 +97,10 @@ public sealed class UploadFileBLL
                 IntPtr tokenHandle = IntPtr.Zero;
                 GetAuthenticationToken(out UserName, out Password, out Domain);
                 bool returnValue = LogonUser(UserName, (string.IsNullOrWhiteSpace(Domain)) ? vPath : Domain, Password, 9, 0, ref tokenHandle);
+                if (!returnValue)
+                    return false;
                 WindowsImpersonationContext vcontext = System.Security.Principal.WindowsIdentity.Impersonate(tokenHandle);
+                CloseHandle(tokenHandle);
             }
             return true;
 
@@ -284,6 +290,7 @@ public sealed class UploadFileBLL
 
         public static byte[] DownloadChunkforCommonFileUpload(string DocUrl, long Offset, int BufferSize, string vUploadPath, out long vFileSize)
         {
+            byte[] rawBuffer = null;
             string uploadPath = vUploadPath;
             vFileSize = 0;
             string filename = string.Format("{0}{1}", uploadPath, DocUrl);
@@ -305,12 +312,13 @@ public sealed class UploadFileBLL
                 buffer = new byte[BufferSize];
                 read = fileStream.Read(buffer, 0, BufferSize);
 
+                rawBuffer = buffer;
                 // Convert byte[] to string
-                string temp = System.Text.Encoding.ASCII.GetString(buffer);
+                string temp = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(buffer);
                 // Replace "\r\n" to "\n" by Regex
                 temp = Regex.Replace(temp, "\r\n", "\n");
                 // Convert string to byte[]
-                buffer = System.Text.Encoding.ASCII.GetBytes(temp);
+                buffer = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(temp);
                 
 
             }
@@ -319,13 +327,13 @@ public sealed class UploadFileBLL
             if (read != BufferSize)
             {
                 var smallerBuffer = new byte[read];
-                Array.Copy(buffer, smallerBuffer, read);
+                Array.Copy(rawBuffer, smallerBuffer, read);
                 // Convert byte[] to string
-                string temp = System.Text.Encoding.ASCII.GetString(smallerBuffer);
+                string temp = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(smallerBuffer);
                 // Replace "\r\n" to "\n" by Regex
                 temp = Regex.Replace(temp, "\r\n", "\n");
                 // Convert string to byte[]
-                smallerBuffer = System.Text.Encoding.ASCII.GetBytes(temp);
+                smallerBuffer = System.Text.Encoding.GetEncoding("ISO-8859-1").GetBytes(temp);
                 return smallerBuffer;
                 
                
@@ -387,7 +395,7 @@ public sealed class UploadFileBLL
 
             }
 
-            filecontents = System.Text.Encoding.ASCII.GetBytes(filecontent);
+            filecontents = System.Text.Encoding.UTF8.GetBytes(filecontent);
             UploadFileInFTP(filecontents, string.Format(@"{0}\{1}", BLLPathHelper.DBUploadLocation +FolderName, File), WebRequestMethods.Ftp.AppendFile);
             return File;
    
@@ -455,9 +463,17 @@ public sealed class UploadFileBLL
                     int bytesRead;
                     Stream ftpStream = null;
                     ftpRequest.ContentLength = fileContent.Length;
+                    try
+                    {
                     ftpStream = ftpRequest.GetRequestStream();                    
                     while ((bytesRead = binaryReader.Read(fileContent, 0, fileContent.Length)) != 0)
                         ftpStream.Write(fileContent, 0, bytesRead);
+                    }
+                    finally
+                    {
+                        if (ftpStream != null)
+                            ftpStream.Close();
+                    }
                     ftpStream.Close();                   
                     FtpWebResponse uploadResponse = (FtpWebResponse)ftpRequest.GetResponse();
                   
@@ -511,7 +527,10 @@ public sealed class UploadFileBLL
                
                 LogonUser(username, domain, password, 9, 0, ref tokenHandle);
                 WindowsIdentity tempWindowsIdentity = new WindowsIdentity(tokenHandle);
+                CloseHandle(tokenHandle);
                 WindowsImpersonationContext impersonatedUser = tempWindowsIdentity.Impersonate();  
+                try
+                {
                 string serverFolder = domain + _FileName;
                 if (!IsWithinFolder(domain, serverFolder))
                     throw new ArgumentException("Invalid file name.", "_FileName");
@@ -529,6 +548,12 @@ public sealed class UploadFileBLL
                     
                     while ((bytesRead = binaryReader.Read(bytes, 0, bytes.Length)) != 0)
                         binaryWriter.Write(bytes, 0, bytesRead);
+                }
+                }
+                finally
+                {
+                    impersonatedUser.Undo();
+                    tempWindowsIdentity.Dispose();
                 }
             }
             
