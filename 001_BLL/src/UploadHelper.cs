@@ -26,6 +26,8 @@ namespace BLL
 
             GetAuthenticationToken(out UserName, out Password, out Domain);
             bool returnValue = LogonUser(UserName, string.IsNullOrWhiteSpace(Domain) ? vPath : Domain, Password, 9, 0, ref pExistingTokenHandle);
+            if (!returnValue)
+                return false;
 
             System.Security.Principal.WindowsImpersonationContext impersonatedUser = System.Security.Principal.WindowsIdentity.Impersonate(pExistingTokenHandle);
 
