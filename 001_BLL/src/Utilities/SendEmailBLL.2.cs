@@ -205,7 +205,7 @@ namespace BLL.Utilities
                     String source_file = string.Empty;
                     string lcFullname = AppDomain.CurrentDomain.BaseDirectory;
                     string lclocation = lcFullname.Substring(lcFullname.Length - 1, 1) == "\\" ? "temp\\" : "\\temp\\";
-                    source_file = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + lclocation + filename);
+                    source_file = System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + lclocation + filename) ? System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + lclocation + filename) : string.Empty;
                     filename = UploadFileBLL.GenerateCSVFile(source_file, filename);
                 }
                 // The status file name is appended to the name returned by the DAL, so the caller
@@ -274,7 +274,7 @@ namespace BLL.Utilities
                     String source_file = string.Empty;
                     string lcFullname = AppDomain.CurrentDomain.BaseDirectory;
                     string lclocation = lcFullname.Substring(lcFullname.Length - 1, 1) == "\\" ? "temp\\" : "\\temp\\";
-                    source_file = System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + lclocation + filename);
+                    source_file = System.IO.File.Exists(AppDomain.CurrentDomain.BaseDirectory + lclocation + filename) ? System.IO.File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + lclocation + filename) : string.Empty;
                     filename = UploadFileBLL.GenerateCSVFile(source_file, filename);
                 }
                 string xfilename = sendmail.SentEmailFile(vSendEmailData.NFIRMNUMBER, filename);
@@ -332,10 +332,8 @@ namespace BLL.Utilities
                 dtgrdData = ds.Tables[0];
 
                 DateTime dt1 = System.DateTime.Now;
-                // This slicing assumes the short date pattern is dd/MM/yyyy, which yields eight
-                // digits: day, month, year. Under a culture with a different pattern, the folder
-                // name changes or Substring throws.
-                string ddmmyyyy = dt1.ToShortDateString().Substring(0, 2) + dt1.ToShortDateString().Substring(3, 2) + dt1.ToShortDateString().Substring(6, 4);
+                // The folder name is the eight-digit day, month and year: ddMMyyyy.
+                string ddmmyyyy = dt1.ToString("ddMMyyyy");
 
 
                 string[] filePaths = { "" };
@@ -461,7 +459,7 @@ namespace BLL.Utilities
                     }
                     else
                     {
-                        filePaths[a] = logpath + FilteredRows[a].Field<string>("FileName");
+                        filePaths[a] = Path.Combine(logpath, FilteredRows[a].Field<string>("FileName"));
                     }
 
                 }
@@ -503,7 +501,7 @@ namespace BLL.Utilities
                     // Asks the server to return a delivery notice only when delivery fails.
                     vMessage.DeliveryNotificationOptions = DeliveryNotificationOptions.OnFailure;
                     vSmtpClient.Send(vMessage);
-                    WriteEmailMailLog(mcclientboid, mcoption, vToEmailAddress, vAttachment, vSmtpClient.ToString());
+                    WriteEmailMailLog(mcclientboid, mcoption, vToEmailAddress, vAttachment, "Send");
                 }
                 catch (Exception ex)
                 {
