@@ -507,11 +507,9 @@ namespace BLL.Utilities
                     // line was blank.
                     if (ds.Tables.Count == 0)
                         return false;
-                    // Builds the folder name from the short date string by taking characters 0-1,
-                    // 3-4 and 6-9. This assumes a two-digit day, two-digit month and four-digit
-                    // year at those positions, and gives eight digits in the same order as the
-                    // format.
-                    var date3 = DateTime.Now.ToShortDateString().Substring(0, 2) + DateTime.Now.ToShortDateString().Substring(3, 2) + DateTime.Now.ToShortDateString().Substring(6, 4);
+                    // Builds the folder name as eight digits: a two-digit day, two-digit month and
+                    // four-digit year, whatever the server's short date format.
+                    var date3 = DateTime.Now.ToString("ddMMyyyy");
                         dataTable = ds.Tables[0];
                         string[] strArray = { "" };
 
@@ -606,7 +604,7 @@ namespace BLL.Utilities
             
                     dataTable = ds.Tables[0];
 
-                    var date3 = DateTime.Now.ToShortDateString().Substring(0, 2) + DateTime.Now.ToShortDateString().Substring(3, 2) + DateTime.Now.ToShortDateString().Substring(6, 4);
+                    var date3 = DateTime.Now.ToString("ddMMyyyy");
                     string[] strArray = { "" };
 
                     // Distinct client codes, so each client gets exactly one zip that holds all of
@@ -733,11 +731,11 @@ namespace BLL.Utilities
                     WriteMessageLog("WPF", "Sendmail", "br add zip file 1name " + vFilePath);
                     WriteMessageLog("WPF", "Sendmail", "br add zip file 2name " + vZipPath);
                 
-                    zip.AddFiles(vFilePath, string.Empty);
-
-                    // The compression level is set before Save, which is when the archive is
-                    // actually written.
+                    // The compression level is set before the files are added, because it applies
+                    // only to entries added after it is set.
                     zip.CompressionLevel = Ionic.Zlib.CompressionLevel.BestSpeed;
+
+                    zip.AddFiles(vFilePath, string.Empty);
 
                     zip.Save(vZipPath);
 
