@@ -32,10 +32,9 @@ namespace BelmeRa.AddOnUtility
             {
                 cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryaddonutils.sp_getinstdelete");
                 currentDatabase.AddInParameter(cmd, "infirmnumber", DbType.Int32, vImportedfromJallaLorDetailSC.NFIRMNUMBER);
-                // Unlike the delete call below, the lookup sends the date with a month
-                // abbreviation, for example 05-Jan-2024, so the two calls use different text
-                // layouts for the same date.
-                currentDatabase.AddInParameter(cmd, "icinstdate", DbType.String, vImportedfromJallaLorDetailSC.DDATE.ToString("dd-MMM-yyyy"));
+                // Like the delete call below, the lookup sends the date in day/month/year form,
+                // for example 05/01/2024, so the two calls use the same text layout for the same date.
+                currentDatabase.AddInParameter(cmd, "icinstdate", DbType.String, vImportedfromJallaLorDetailSC.DDATE.ToString("dd/MM/yyyy"));
                 currentDatabase.AddInParameter(cmd, "infiletype", DbType.Int32, vImportedfromJallaLorDetailSC.FILETYPE);
                 currentDatabase.AddInParameter(cmd, "inbatchno", DbType.Int32, vImportedfromJallaLorDetailSC.NBATCHNO);
                 DALDatabase.AddCursor(currentDatabase, cmd, "cur_out_instbatch");
@@ -71,7 +70,7 @@ namespace BelmeRa.AddOnUtility
                 currentDatabase.AddInParameter(dbCmd, "icuact", DbType.String, vCUact);
                 currentDatabase.AddInParameter(dbCmd, "infiletype", DbType.Int32, vImportedfromJallaLorDetailSC.FILETYPE);
                 currentDatabase.AddInParameter(dbCmd, "inbatchno", DbType.Int32, vImportedfromJallaLorDetailSC.NBATCHNO);
-                // Sent in day/month/year form, e.g. 05/01/2024, which differs from the layout used
+                // Sent in day/month/year form, e.g. 05/01/2024, which matches the layout used
                 // by the lookup above.
                 currentDatabase.AddInParameter(dbCmd, "icdateofissue", DbType.String, vImportedfromJallaLorDetailSC.DDATE.ToString("dd/MM/yyyy"));
                 currentDatabase.AddInParameter(dbCmd, "icfilename", DbType.String, vImportedfromJallaLorDetailSC.CFILENAME);

@@ -48,7 +48,7 @@ namespace BelmeRa.Tests.BLL.AddOnUtility
 
             Assert.Equal("MTF", Assert.Single((ComboBoxSource)vReply[0]).COtherDetails);
             Assert.Null(vReply[1]);
-            Assert.Equal("30-Apr-2026", Sent("sp_getinstdelete")["icinstdate"]);
+            Assert.Equal("30/04/2026", Sent("sp_getinstdelete")["icinstdate"]);
         }
 
         [Fact]
