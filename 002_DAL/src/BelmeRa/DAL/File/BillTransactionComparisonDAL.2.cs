@@ -5,6 +5,7 @@ using DAL;
 using BelmeRa.Model.Import;
 using BelmeRa.Model.Authentication;
 using System.Data.Common;
+using System.Globalization;
 
 namespace BelmeRa.DAL.File
 {
@@ -144,10 +145,10 @@ namespace BelmeRa.DAL.File
 
                     //Input Parameters
                     currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vCompareBillParamSC.NFIRMNUMBER);
-                    // The dates are sent as dd/MM/yyyy strings with the current culture's date
-                    // separator. Under a culture that uses "." or "-", "/" becomes that character.
-                    currentDatabase.AddInParameter(dbCommand, "icfromdate", DbType.String, vCompareBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                    currentDatabase.AddInParameter(dbCommand, "ictodate", DbType.String, vCompareBillParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    // The dates are sent as dd/MM/yyyy strings with "/" as the separator,
+                    // whatever the current culture.
+                    currentDatabase.AddInParameter(dbCommand, "icfromdate", DbType.String, vCompareBillParamSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                    currentDatabase.AddInParameter(dbCommand, "ictodate", DbType.String, vCompareBillParamSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     currentDatabase.AddInParameter(dbCommand, "ictrancode", DbType.String, vCompareBillParamSC.CTRANSCODE);
                     currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, vCompareBillParamSC.CFILECODE);
 
@@ -168,8 +169,8 @@ namespace BelmeRa.DAL.File
                     dbCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_billtransl.sp_trnbillcompsl");
                     //Input Parameters
                     currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vCompareBillParamSC.NFIRMNUMBER);
-                    currentDatabase.AddInParameter(dbCommand, "icfromdate", DbType.String, vCompareBillParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                    currentDatabase.AddInParameter(dbCommand, "ictodate", DbType.String, vCompareBillParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    currentDatabase.AddInParameter(dbCommand, "icfromdate", DbType.String, vCompareBillParamSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                    currentDatabase.AddInParameter(dbCommand, "ictodate", DbType.String, vCompareBillParamSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     currentDatabase.AddInParameter(dbCommand, "ictrancode", DbType.String, vCompareBillParamSC.CTRANSCODE);
                     currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, lcFileCode);
 
@@ -182,13 +183,18 @@ namespace BelmeRa.DAL.File
                 }
 
 
-                // This command is never disposed, unlike in the other methods.
+                // This command is disposed in the finally block, as in the other methods.
                 DALDatabase.ExecuteReader(currentDatabase, dbCommand, vBorrowReader);
 
             }
             catch (Exception ex)
             {
                 DALException.SendException(ex);
+            }
+            finally
+            {
+                if (dbCommand != null)
+                    dbCommand.Dispose();
             }
         }
 
