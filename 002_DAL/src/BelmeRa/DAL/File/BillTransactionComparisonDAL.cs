@@ -156,6 +156,11 @@ namespace BelmeRa.DAL.File
             {
                 DALException.SendException(ex);
             }
+            finally
+            {
+                if (DBCommand != null)
+                    DBCommand.Dispose();
+            }
         }
 
 
