@@ -100,8 +100,9 @@ namespace BelmeRa.DAL.Helpers
                     // in as a bind variable.
                     sbSelect.Append(String.Format("select * from tblcdsltempLATERPTSETTINGS t where t.nfirmnumber={0} and  t.nisselected='1' and  t.cuserid = :cuserid ",
                                                          vFirmNumber));
-                    // This replaces the first command without disposing it, so only the second one
-                    // reaches the finally block.
+                    // The first command is disposed here before it is replaced; the second one
+                    // is released in the finally block.
+                    dbCommand.Dispose();
                     dbCommand = currentDatabase.GetSqlStringCommand(sbSelect.ToString());
                     currentDatabase.AddInParameter(dbCommand, "cuserid", DbType.String, CurrUserObj.LoginName);
                     dt = DALDatabase.ExecuteDataTable(currentDatabase, dbCommand, "RPTSETTING");
