@@ -75,6 +75,7 @@ namespace BelmeRa.DAL.Helpers
                 {
                     StringBuilder bselectquery = new StringBuilder();
                     bselectquery.Append("select * from TBLTEMPLATERPTSETTINGS t where t.nfirmnumber = :1 and  t.nisselected='1' and  t.cuserid = :2 ");
+                    dbCmd.Dispose();
                     dbCmd = currentDatabase.GetSqlStringCommand(bselectquery.ToString());
                     currentDatabase.AddInParameter(dbCmd, ":1", DbType.Int32, vFirmNumber);
                     currentDatabase.AddInParameter(dbCmd, ":2", DbType.String, CurrUserObj.LoginName);
