@@ -81,11 +81,11 @@ namespace BelmeRa.DAL.Masters
                 DALDatabase.SetResult(currentDatabase, vDbCommand);
 
                 currentDatabase.AddInParameter(vDbCommand, "infirmnumber", DbType.Int32, vAutoDISBookIssueParam.NFIRMNUMBER);
-                // Unlike the fetch method, these dates are formatted without an explicit culture,
-                // so the current thread culture applies to the format.
-                currentDatabase.AddInParameter(vDbCommand, "idissuedate", DbType.String, vAutoDISBookIssueParam.DDATEOFISSUE.ToString("dd/MM/yyyy"));
+                // As in the fetch method, these dates are formatted with the invariant culture,
+                // so the current thread culture does not affect the format.
+                currentDatabase.AddInParameter(vDbCommand, "idissuedate", DbType.String, vAutoDISBookIssueParam.DDATEOFISSUE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(vDbCommand, "icwithoutinwardbook", DbType.String, vAutoDISBookIssueParam.CWITHOUTINWARDBOOK);
-                currentDatabase.AddInParameter(vDbCommand, "iddispatchdate", DbType.String, vAutoDISBookIssueParam.DDATEOFDISPATCH.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(vDbCommand, "iddispatchdate", DbType.String, vAutoDISBookIssueParam.DDATEOFDISPATCH.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(vDbCommand, "indispatccode", DbType.Int32, vAutoDISBookIssueParam.NDISPATCHCODE);
                 currentDatabase.AddInParameter(vDbCommand, "infiletype", DbType.Int32, vAutoDISBookIssueParam.NINSTRUCTIONTYPE);
                 currentDatabase.AddInParameter(vDbCommand, "inlot", DbType.Int32, vAutoDISBookIssueParam.NLOTNO);
