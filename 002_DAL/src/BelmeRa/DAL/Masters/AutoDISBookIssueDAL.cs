@@ -101,16 +101,16 @@ namespace BelmeRa.DAL.Masters
                 DALDatabase.SetResult(currentDatabase, dbCommand);
                 currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vAutoDISBookIssueParam.NFIRMNUMBER);
                 // The issue, dispatch and receipt dates are all sent as dd/MM/yyyy text.
-                currentDatabase.AddInParameter(dbCommand, "idissuedate", DbType.String, vAutoDISBookIssueParam.DDATEOFISSUE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "idissuedate", DbType.String, vAutoDISBookIssueParam.DDATEOFISSUE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCommand, "icclientpoa", DbType.String, vAutoDISBookIssueParam.CACCOUNTTYPE);
-                currentDatabase.AddInParameter(dbCommand, "iddispatchdate", DbType.String, vAutoDISBookIssueParam.DDATEOFDISPATCH.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "iddispatchdate", DbType.String, vAutoDISBookIssueParam.DDATEOFDISPATCH.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCommand, "indispatccode", DbType.Int32, vAutoDISBookIssueParam.NDISPATCHCODE);
                 currentDatabase.AddInParameter(dbCommand, "infiletype", DbType.Int32, vAutoDISBookIssueParam.NINSTRUCTIONTYPE);
                 currentDatabase.AddInParameter(dbCommand, "inlot", DbType.Int32, vAutoDISBookIssueParam.NLOTNO);
                 // The book number is bound as Int32, while the starting number is read back as
                 // Int64 in GetAutoDISClientDetails.
                 currentDatabase.AddInParameter(dbCommand, "inbooknumber", DbType.Int32, vAutoDISBookIssueParam.NBOOKNO);
-                currentDatabase.AddInParameter(dbCommand, "idreceiptdate", DbType.String, vAutoDISBookIssueParam.DDATEOFRECEIPT.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "idreceiptdate", DbType.String, vAutoDISBookIssueParam.DDATEOFRECEIPT.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCommand, "icfilename", DbType.String, vAutoDISBookIssueParam.CFILENAME);
                 // The cursor rows go to the reader before the result slot is read.
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "cur_out_autodis");
