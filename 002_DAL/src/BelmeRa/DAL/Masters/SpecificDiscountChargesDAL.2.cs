@@ -42,7 +42,7 @@ namespace BelmeRa.DAL.Masters
                                 where not exists (select 'x' from TBLCDSLCMID where trim(TBLCDSLNSDLDP.cdpid) = trim(TBLCDSLCMID.ccmid)))
  
                                 select decode(trim(TBLCDSLSPACFEES.caccountcode),'OTHERS','OTHERS','CMID') as coption, TBLCDSLSPACFEES.caccountcode as cboid,
-                                TBLCDSLCOMPANY.ccompanyname as cboname,  
+                                decode(trim(TBLCDSLSPACFEES.caccountcode),'OTHERS',TBLCDSLCOMPANY.ccompanyname,tblcmname.ccmname) as cboname,  
                                 TBLCDSLSPACFEES.nfeesamount as nfixed, TBLCDSLSPACFEES.nminimum, 
                                 TBLCDSLSPACFEES.nmaximum, TBLCDSLSPACFEES.npercentage as npercent, TBLCDSLSPACFEES.dfromdate, TBLCDSLSPACFEES.dtodate,
                                 TBLCDSLSPACFEES.nfirmnumber, TBLCDSLSPACFEES.nfeescode, TBLCDSLSPACFEES.cfeesmaincode        
@@ -107,14 +107,14 @@ namespace BelmeRa.DAL.Masters
                 {
 
                     // This branch filters and sorts by columns the query references, and its where
-                    // clause compares two columns of one table.
-                    sqlQuery = "select ' ' as cOption , distinct  TBLCDSLEXCH.CEXCHSHORTCODE as cexchid, to_char(TBLCDSLEXCH.cexchangeid) as cboname" +
+                    // clause joins the exchange charges to the exchange table.
+                    sqlQuery = "select distinct ' ' as cOption , TBLCDSLEXCH.CEXCHSHORTCODE as cexchid, to_char(TBLCDSLEXCH.cexchangeid) as cboname" +
                                ",  TBLCDSLSPACFEESexch.nfixedamount as nFixed, TBLCDSLSPACFEESexch.NMINIMUM, TBLCDSLSPACFEESexch.NMAXIMUM, TBLCDSLSPACFEESexch.NPERCENTAGE as nPercent, TBLCDSLSPACFEESexch.DFROMDATE, TBLCDSLSPACFEESexch.DTODATE," +
                                " TBLCDSLSPACFEESexch.nfirmnumber, TBLCDSLSPACFEESexch.nfeescode, TBLCDSLSPACFEESexch.cfeesmaincode " +
                                " from TBLCDSLSPACFEESexch, TBLCDSLEXCH" +
-                               " where TBLCDSLSPACFEESexch.nexchangecode = TBLCDSLSPACFEESexch.cexchangeid " +
-                               "  and TBLCDSLSPACFEES.nfeescode = " + lnFeesCode.ToString() + " and TBLCDSLSPACFEES.CFEESMAINCODE = :cfeesmaincode1 " +
-                               " and TBLCDSLSPACFEES.nfirmnumber =" + vFirmNumber.ToString() + " order by  TBLCDSLEXCH.CEXCHSHORTCODE "; 
+                               " where TBLCDSLSPACFEESexch.nexchangecode = TBLCDSLEXCH.cexchangeid " +
+                               "  and TBLCDSLSPACFEESexch.nfeescode = " + lnFeesCode.ToString() + " and TBLCDSLSPACFEESexch.CFEESMAINCODE = :cfeesmaincode1 " +
+                               " and TBLCDSLSPACFEESexch.nfirmnumber =" + vFirmNumber.ToString() + " order by  TBLCDSLEXCH.CEXCHSHORTCODE "; 
 
                 }
 
