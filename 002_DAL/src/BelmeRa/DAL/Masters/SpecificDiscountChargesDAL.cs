@@ -22,7 +22,7 @@ namespace BelmeRa.DAL.Masters
                 }
                 else if (lcOption == "EXCH")
                 {
-                    strSql = "select ' ' as cOption , distinct  tblexch.CEXCHSHORTCODE as cexchid, to_char(tblexch.nexchangeid) as cboname,  tblspacfeesexch.nfixedamount as nFixed, tblspacfeesexch.NMINIMUM, tblspacfeesexch.NMAXIMUM, tblspacfeesexch.NPERCENTAGE as nPercent, tblspacfeesexch.DFROMDATE, tblspacfeesexch.DTODATE, tblspacfeesexch.nfirmnumber, tblspacfeesexch.nfeescode, tblspacfeesexch.cfeesmaincode from tblspacfeesexch, tblexch where tblspacfeesexch.nexchangecode = tblspacfeesexch.nexchangeid  and tblspacfees.nfeescode = " + lnFeesCode + " and tblspacfees.CFEESMAINCODE = '" + lcFeesMainCode + "'  and tblspacfees.nfirmnumber =" + vFirmNumber + " order by  tblexch.CEXCHSHORTCODE ";
+                    strSql = "select distinct ' ' as cOption , tblexch.CEXCHSHORTCODE as cexchid, to_char(tblexch.nexchangeid) as cboname,  tblspacfeesexch.nfixedamount as nFixed, tblspacfeesexch.NMINIMUM, tblspacfeesexch.NMAXIMUM, tblspacfeesexch.NPERCENTAGE as nPercent, tblspacfeesexch.DFROMDATE, tblspacfeesexch.DTODATE, tblspacfeesexch.nfirmnumber, tblspacfeesexch.nfeescode, tblspacfeesexch.cfeesmaincode from tblspacfeesexch, tblexch where tblspacfeesexch.nexchangecode = tblexch.nexchangeid  and tblspacfeesexch.nfeescode = " + lnFeesCode + " and tblspacfeesexch.CFEESMAINCODE = '" + lcFeesMainCode + "'  and tblspacfeesexch.nfirmnumber =" + vFirmNumber + " order by  tblexch.CEXCHSHORTCODE ";
                 }
                 oCmd = currentDatabase.GetSqlStringCommand(strSql);
                 DALDatabase.ExecuteReader(currentDatabase, oCmd, vBorrowReader, true);
