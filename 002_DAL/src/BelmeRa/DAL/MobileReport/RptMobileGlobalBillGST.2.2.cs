@@ -377,9 +377,8 @@ namespace BelmeRa.DAL.MobileReport
                 double dTotatltax = _CurrentClient.ReportGlobalBillFirstPageSC.Where(x => x.NFEESCODE == 900 || x.NFEESCODE == 901 || x.NFEESCODE == 902 || x.NFEESCODE == 903 || x.NFEESCODE == 904 || x.NFEESCODE == 998)
                     .Sum(x => x.NBILLVALUE);
                 // The 0.00 format has no zero section, so a zero grand total prints 0.00, not
-                // blank. ReportTranscationOnlySC is summed without a null check, so it must exist
-                // whenever the first-page list does.
-                xrTranOnlyServicetaxGrqty1.Text = string.Format("{0:0.00}", dTotatltax+ _CurrentClient.ReportTranscationOnlySC.Sum(x => x.NCharge));
+                // blank. A null ReportTranscationOnlySC adds nothing to the total.
+                xrTranOnlyServicetaxGrqty1.Text = string.Format("{0:0.00}", dTotatltax + (_CurrentClient.ReportTranscationOnlySC == null ? 0 : _CurrentClient.ReportTranscationOnlySC.Sum(x => x.NCharge)));
             }
         }
 
@@ -482,7 +481,7 @@ namespace BelmeRa.DAL.MobileReport
                
                 // A client without a bill BOID shows the ledger only if at least one of NPREVBAL,
                 // NPAYBAL and NOTHERBAL is non-zero.
-                if (_CurrentClient.CBILLCLBOID.Trim().Length == 0)
+                if (string.IsNullOrWhiteSpace(_CurrentClient.CBILLCLBOID))
                 {
                     if ((_CurrentClient.NPREVBAL == 0 & _CurrentClient.NPAYBAL == 0 & _CurrentClient.NOTHERBAL == 0))
                         LedgerDetail.Visible = false;
@@ -492,8 +491,7 @@ namespace BelmeRa.DAL.MobileReport
                 else
                 {
                     
-                    // With p_bPrintAllAC off, no branch assigns, so the band keeps the visibility
-                    // CreateDocument or the previous row left.
+                    // With p_bPrintAllAC off, the ledger is hidden for this client.
                     if (Convert.ToBoolean(p_bPrintAllAC.Value))
                     {
                         if (Convert.ToBoolean(p_bFinancialSt.Value))
@@ -536,6 +534,8 @@ namespace BelmeRa.DAL.MobileReport
 
                         }
                     }
+                    else
+                        LedgerDetail.Visible = false;
                 }
             }
         }
