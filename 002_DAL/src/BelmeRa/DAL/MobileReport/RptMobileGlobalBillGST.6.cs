@@ -300,7 +300,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrFirstBillLedOpBal1
             // 
             this.xrFirstBillLedOpBal1.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
-            new DevExpress.XtraReports.UI.XRBinding("Text", null, "CPREVBAL")});
+            new DevExpress.XtraReports.UI.XRBinding("Text", null, "CPREVBAL", "{0:0.00;-0.00; }")});
             this.xrFirstBillLedOpBal1.Name = "xrFirstBillLedOpBal1";
             this.xrFirstBillLedOpBal1.StylePriority.UseTextAlignment = false;
             this.xrFirstBillLedOpBal1.Text = "xrFirstBillLedOpBal1";
