@@ -178,7 +178,7 @@ namespace BelmeRa.DAL.Reports
                     vQuery.AppendLine(string.Format(" and tblboholdingnew.dholdingdate = to_date('{0}','dd/mm/yyyy') ",
                         vHoldingTypeWiseReportSC.DFROMDATE.ToString("dd/MM/yyyy")));
                     // Each optional filter is added only when its criterion is not blank. The ISIN
-                    // filter and the group code filter exist only in this half.
+                    // filter exists only in this half.
                     if (!string.IsNullOrWhiteSpace(vHoldingTypeWiseReportSC.CFROMCODE))
                         vQuery.AppendLine(string.Format(" and tblboholdingnew.cisincode = '{0}' ",
                             EscapeSqlValue(vHoldingTypeWiseReportSC.CFROMCODE)));
@@ -262,7 +262,10 @@ namespace BelmeRa.DAL.Reports
                         string.Format(
                             " and not exists (select 'x' from tblboholdingnew  where tblclmast.nfirmnumber=tblboholdingnew.nfirmnumber and  tblclmast.cclientboid=tblboholdingnew.cclientboid and tblboholdingnew.dholdingdate = to_date('{0}','dd/mm/yyyy') ) ",
                             vHoldingTypeWiseReportSC.DFROMDATE.ToString("dd/MM/yyyy")));
-                    // Only the client, branch, family and branch-login filters apply to this half.
+                    // Only the client, branch, family, group code and branch-login filters apply to this half.
+                    if (!string.IsNullOrWhiteSpace(vHoldingTypeWiseReportSC.CGROUPCODE))
+                        vQuery.AppendLine(string.Format(" and tblclmast.cgroupcode = '{0}' ",
+                            EscapeSqlValue(vHoldingTypeWiseReportSC.CGROUPCODE)));
                     if (!string.IsNullOrWhiteSpace(vHoldingTypeWiseReportSC.CCLIENTBOID))
                         vQuery.AppendLine(string.Format(" and tblclmast.cclientboid = '{0}' ",
                             EscapeSqlValue(vHoldingTypeWiseReportSC.CCLIENTBOID)));
