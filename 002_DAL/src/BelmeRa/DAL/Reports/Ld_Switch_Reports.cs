@@ -113,6 +113,7 @@ namespace BelmeRa.DAL.Reports
             catch (Exception vExcep)
             {
                 DALException.SendException(vExcep);
+                return null;
             }
             finally
             {
