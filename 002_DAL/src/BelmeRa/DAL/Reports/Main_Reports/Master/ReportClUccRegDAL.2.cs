@@ -16,8 +16,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
         }
 
         /// <summary>
-        /// After a caught exception this returns the empty table created before the call, not null,
-        /// so callers cannot tell a failure from an empty result.
+        /// After a caught exception this returns null, as it does for a non-"OK" status.
         /// </summary>
         public DataTable GetBoSingle(long vFirmnumber, DateTime vFromDate, DateTime vToDate, string vCode)
         {
@@ -43,6 +42,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
             catch (Exception vEx)
             {
                 DALException.SendException(vEx);
+                vDataTable = null;
             }
             finally
             {
