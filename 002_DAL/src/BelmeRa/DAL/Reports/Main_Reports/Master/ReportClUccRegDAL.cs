@@ -68,6 +68,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
             catch (Exception ex)
             {
                 DALException.SendException(ex);
+                throw;
             }
             finally
             {
@@ -210,6 +211,7 @@ namespace BelmeRa.DAL.Reports.Main_Reports.Master
             catch (Exception ex)
             {
                 DALException.SendException(ex);
+                throw;
             }
             finally
             {
