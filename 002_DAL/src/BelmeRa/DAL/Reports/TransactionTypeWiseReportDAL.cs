@@ -12,6 +12,7 @@ using DAL;
 using System.Data;
 using System.Text;
 using System.Data.Common;
+using System.Globalization;
 using Model;
 using MODEL_REPORTS = Model.Reports.Main_Reports;
 namespace BelmeRa.DAL.Reports
@@ -49,7 +50,7 @@ namespace BelmeRa.DAL.Reports
                     lDbCommand.Dispose();
             }
 
-            return lDataSet.Tables[0];
+            return lDataSet == null ? null : lDataSet.Tables[0];
         }
 
         /// <summary>
@@ -67,7 +68,7 @@ namespace BelmeRa.DAL.Reports
             string lStrArray=vTransactionTypewiseReportSC.CTRANSACTIONTYPE;
 
             // A list containing "10" adds the status-code range 1000 to 1099. If other codes are
-            // present, "10" and the character before it are cut from the working list, so "2,10,5"
+            // present, "10" and the comma beside it are cut from the working list, so "2,10,5"
             // becomes "2,5" and the range is OR-ed onto the type filter. If "10" is alone, the
             // range becomes the whole type filter, joined with and.
             if (vTransactionTypewiseReportSC.CTRANSACTIONTYPE.Contains("10"))
@@ -80,7 +81,7 @@ namespace BelmeRa.DAL.Reports
                         vTransactionTypewiseReportSC.CTRANSACTIONTYPE.Length == 2)
                     lString = " and  (tbltrnhistorynew.NTRANSACTIONSTATUSCODE >=1000 AND tbltrnhistorynew.NTRANSACTIONSTATUSCODE<1100 ) ";
                 else
-                    lStrArray = lStrArray.Substring(0, lStrArray.IndexOf("10")-1) + lStrArray.Substring(lStrArray.IndexOf("10") + 2);
+                    lStrArray = lStrArray.IndexOf("10") == 0 ? lStrArray.Substring(2).TrimStart(',') : lStrArray.Substring(0, lStrArray.IndexOf("10")-1) + lStrArray.Substring(lStrArray.IndexOf("10") + 2);
             }
             else
                 lString = " ) ";
@@ -138,10 +139,10 @@ namespace BelmeRa.DAL.Reports
                 if (vTransactionTypewiseReportSC.CDRCR != "A")
                     lStrbldr.AppendLine(string.Format(" and tbltrnhistorynew.cdrcr = {0} ", AddParameterValue(lParamValues, vTransactionTypewiseReportSC.CDRCR)));
                 // Both date bounds are inclusive. They are written as quoted text in day,
-                // abbreviated month name and four-digit year form, using the current culture, and
-                // the database converts them for the comparison.
-                lStrbldr.AppendLine(string.Format(" and tbltrnhistorynew.dtransactiondate >= '{0}' ", string.Format("{0:ddMMMyyyy}", vTransactionTypewiseReportSC.DFROMDATE)));
-                lStrbldr.AppendLine(string.Format(" and tbltrnhistorynew.dtransactiondate <= '{0}' ", string.Format("{0:ddMMMyyyy}", vTransactionTypewiseReportSC.DTODATE)));
+                // abbreviated month name and four-digit year form, using the invariant culture, and
+                // the database converts them with an explicit English-language format.
+                lStrbldr.AppendLine(string.Format(" and tbltrnhistorynew.dtransactiondate >= to_date('{0}', 'DDMONYYYY', 'NLS_DATE_LANGUAGE=AMERICAN') ", string.Format(CultureInfo.InvariantCulture, "{0:ddMMMyyyy}", vTransactionTypewiseReportSC.DFROMDATE)));
+                lStrbldr.AppendLine(string.Format(" and tbltrnhistorynew.dtransactiondate <= to_date('{0}', 'DDMONYYYY', 'NLS_DATE_LANGUAGE=AMERICAN') ", string.Format(CultureInfo.InvariantCulture, "{0:ddMMMyyyy}", vTransactionTypewiseReportSC.DTODATE)));
 
                 if (!string.IsNullOrWhiteSpace(vTransactionTypewiseReportSC.CFROMCODE))
                     lStrbldr.AppendLine(string.Format(" and tbltrnhistorynew.cisincode = {0} ", AddParameterValue(lParamValues, vTransactionTypewiseReportSC.CFROMCODE)));
