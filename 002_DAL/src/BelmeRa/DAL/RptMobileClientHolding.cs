@@ -55,10 +55,11 @@ namespace BelmeRa.DAL
                         string drFileName = string.Empty;
                         drFileName = string.Format("{0}", mfilepath);
                         // Builds "<folder>\<BOID>H.pdf". The Replace that follows collapses
-                        // doubled backslashes, so a folder "C:\Out\" and BOID "123" give
+                        // doubled backslashes after the first two characters, so a leading "\\"
+                        // of a network share is kept, and a folder "C:\Out\" and BOID "123" give
                         // "C:\Out\123H.pdf" rather than "C:\Out\\123H.pdf".
                         string SrcFileName = string.Format("{0}\\{1}H.{2}", mfilepath, item.CCLIENTBOID, "PDF".ToLowerInvariant());
-                        SrcFileName = SrcFileName.Replace(@"\\", @"\");
+                        SrcFileName = SrcFileName.Substring(0, 2) + SrcFileName.Substring(2).Replace(@"\\", @"\");
                         mFilelist.Add(string.Format("{0}H.{1}", item.CCLIENTBOID, "PDF".ToLowerInvariant()));
                         drFileName = string.Format("{0}\\{1}H.{2}", drFileName, item.CCLIENTBOID, "PDF".ToLowerInvariant());
 
@@ -78,9 +79,11 @@ namespace BelmeRa.DAL
                             else if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
                                 mPassword = item.CITPANNUMBERORIGINAL;
 
-                            // Only a non-empty password is applied. Mode 2 never reaches the
-                            // assignment with null options, because its password stays empty.
-                            if (!string.IsNullOrEmpty(mPassword))
+                            // Only a non-empty password is applied, except in mode 3, where a
+                            // blank PAN clears the password left by the previous client. Mode 2
+                            // never reaches the assignment with null options, because its
+                            // password stays empty.
+                            if (!string.IsNullOrEmpty(mPassword) || Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
                                 mPdfExportOptions.PasswordSecurityOptions.OpenPassword = mPassword;
                         }
 
@@ -101,7 +104,8 @@ namespace BelmeRa.DAL
                         content = string.Format("{0}\"{1}\"~\"{2}\"~1~\"{3}\"~\"{4}\"", content, item.CEMAILADDRESSBCC.Trim(), item.CEMAILADDRESSORIGINAL.Trim(), item.CITPANNUMBERORIGINAL, item.CBRANCHCODE);
                         // Appends the line to the same index file on every pass, giving one line
                         // per exported client.
-                        WriteFileForDigital(content, filename, mfilepath + "\\");
+                        if (!WriteFileForDigital(content, filename, mfilepath + "\\"))
+                            throw new IOException("The index file could not be written.");
                     }
                 }
             }
@@ -150,10 +154,12 @@ namespace BelmeRa.DAL
             try
             {
                 dirctoryPath = getLogFileName(FilePath, filename);
-                var sw = new StreamWriter(dirctoryPath, true);
-                sw.WriteLine(content);
-                sw.Flush();
-                sw.Close();
+                using (var sw = new StreamWriter(dirctoryPath, true))
+                {
+                    sw.WriteLine(content);
+                    sw.Flush();
+                    sw.Close();
+                }
                 flag = true;
             }
             catch (Exception)
