@@ -111,7 +111,10 @@ namespace DevExpress.XtraReports.UI
         }
     }
 
-    public class XRBindingCollection : RangeCollection<XRBinding> { }
+    public class XRBindingCollection : RangeCollection<XRBinding>
+    {
+        public XRBinding this[string propertyName] => this.FirstOrDefault(b => b.PropertyName == propertyName);
+    }
     public class GroupFieldCollection : RangeCollection<GroupField> { }
 
     public class XRControlStyleSheet : RangeCollection<XRControlStyle>

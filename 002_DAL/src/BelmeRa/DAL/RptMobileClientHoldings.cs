@@ -259,7 +259,9 @@ namespace BelmeRa.DAL
                 lblnLogo.Image = Image.FromStream(mLogo);
                 // Routes the BOID cell's BeforePrint and PrintOnPage events to this class's
                 // handlers.
+                xrBOIDCell.BeforePrint -= new BeforePrintEventHandler(xrBOIDCell_BeforePrint);
                 xrBOIDCell.BeforePrint += new BeforePrintEventHandler(xrBOIDCell_BeforePrint);
+                xrBOIDCell.PrintOnPage -= new PrintOnPageEventHandler(xrBOIDCell_PrintOnPage);
                 xrBOIDCell.PrintOnPage += new PrintOnPageEventHandler(xrBOIDCell_PrintOnPage);
                 // Only the exact value "N" means plain paper with the logo; any other value,
                 // including null (Convert.ToString gives an empty string), takes the preprinted
@@ -287,6 +289,7 @@ namespace BelmeRa.DAL
                     // Hides the rule drawn under the printed company header.
                     xrLine2.Visible = false;
                     lblnLogo.ImageUrl = null;
+                    lblnLogo.Image = null;
                     // pnPreprintedLine sets the top margin height to leave room for the printed
                     // letterhead; for example 150 makes the margin 150 report units high, while 0,
                     // a negative value or null (Convert.ToInt32 gives 0) keeps the designed
@@ -309,7 +312,7 @@ namespace BelmeRa.DAL
                 // With the format "{0:#.00}", a balance of 1234.5 prints as "1234.50" and 0.5
                 // prints as ".50", because # drops a leading zero; any value other than 1 leaves
                 // the cell unbound.
-                if (Convert.ToInt32(Parameters["pnLedgerAmt"].Value) == 1)
+                if (Convert.ToInt32(Parameters["pnLedgerAmt"].Value) == 1 && xrLedgerBal.DataBindings["Text"] == null)
                     xrLedgerBal.DataBindings.AddRange(new XRBinding[] { new XRBinding("Text", null, "nBal", "{0:#.00}") });
 
                 // The "N" check calls ToString on the value, so this parameter must not be null.
@@ -366,8 +369,7 @@ namespace BelmeRa.DAL
                             if (lstClientResult != null && lstClientResult.Count > 0)
                             {
                                 // Swapping DataSource makes the next export build only this
-                                // client's pages; after the loop it still holds the last client's
-                                // rows.
+                                // client's pages; after the loop the full list is put back.
                                 DataSource = lstClientResult;
                                 // For example BOID 1201 in folder "C:\Out" gives
                                 // "C:\Out\1201H.pdf".
@@ -381,6 +383,7 @@ namespace BelmeRa.DAL
                                 Pages.Clear();
                             }
                         }
+                        DataSource = _HoldingList;
                     }
                     #endregion
                 }
