@@ -12,6 +12,7 @@ using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace BelmeRa.DAL.Transactions
 {
@@ -29,11 +30,10 @@ namespace BelmeRa.DAL.Transactions
             {
                 oCmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_cashbankjournal.sp_getinvoice");
                 currentDatabase.AddInParameter(oCmd, "infirmnumber", DbType.Int64, vJVInvoiceNoCreationSC.NFIRMNUMBER);
-                // As in the daily-hits query, the "/" in the format is the current culture's date
-                // separator. So 1 April 2023 becomes "01/04/2023" only where that separator is
-                // "/".
-                currentDatabase.AddInParameter(oCmd, "idfromdate", DbType.String, vJVInvoiceNoCreationSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(oCmd, "idtodate", DbType.String, vJVInvoiceNoCreationSC.DTODATE.ToString("dd/MM/yyyy"));
+                // The dates are formatted with the invariant culture, so 1 April 2023 always
+                // becomes "01/04/2023" whatever the current culture's date separator is.
+                currentDatabase.AddInParameter(oCmd, "idfromdate", DbType.String, vJVInvoiceNoCreationSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(oCmd, "idtodate", DbType.String, vJVInvoiceNoCreationSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(oCmd, "icstat", DbType.String, vJVInvoiceNoCreationSC.STATE);
                 currentDatabase.AddInParameter(oCmd, "icfinancialyear", DbType.String, vJVInvoiceNoCreationSC.CFINANCIALYEAR);                
                 // The single cursor is registered after all the inputs and read with the trailing
@@ -88,8 +88,8 @@ namespace BelmeRa.DAL.Transactions
                 currentDatabase.AddInParameter(oCmd, "infirmnumber", DbType.Int64, vJVInvoiceNoCreationSC.NFIRMNUMBER);
                 // The dates are formatted exactly as in GetJVInvoiceCreationDetails, so the same
                 // selection gives the same strings in both calls.
-                currentDatabase.AddInParameter(oCmd, "idfromdate", DbType.String, vJVInvoiceNoCreationSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(oCmd, "idtodate", DbType.String, vJVInvoiceNoCreationSC.DTODATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(oCmd, "idfromdate", DbType.String, vJVInvoiceNoCreationSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(oCmd, "idtodate", DbType.String, vJVInvoiceNoCreationSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(oCmd, "icstat", DbType.String, vJVInvoiceNoCreationSC.STATE);
                 currentDatabase.AddInParameter(oCmd, "icfinancialyear", DbType.String, vJVInvoiceNoCreationSC.CFINANCIALYEAR);
                 currentDatabase.ExecuteNonQuery(oCmd);
