@@ -7,6 +7,7 @@ namespace BelmeRa.DAL.Transactions
     using System;
     using System.Data;
     using System.Data.Common;
+    using System.Globalization;
 
 
     /// <summary>
@@ -41,7 +42,7 @@ namespace BelmeRa.DAL.Transactions
                 currentDatabase.AddInParameter(cmd, "Icoption,", DbType.String, vMarginePledgeVerifyUnVerifyParam.WindowType);
                 // The date goes as text in dd/MM/yyyy form, so the procedure parses it; 5 March
                 // 2024 is sent as "05/03/2024".
-                currentDatabase.AddInParameter(cmd, "Icdtransactiondate,", DbType.String, vMarginePledgeVerifyUnVerifyParam.TransactionDate.ToString ("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(cmd, "Icdtransactiondate,", DbType.String, vMarginePledgeVerifyUnVerifyParam.TransactionDate.ToString ("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 // A single space, not an empty string, is passed for the verify flag.
                 currentDatabase.AddInParameter(cmd, "icplarverify", DbType.String, " ");
                 // The cursor name must match the procedure's output cursor parameter.
