@@ -64,7 +64,7 @@ namespace BelmeRa.Report.Helper
                 // Only a name with exactly one dot and an extension starting with "LD" in any case
                 // keeps its own name: "x.ld1" stays "x.ld1", while "x" becomes "x.txt" and
                 // "a.b.ld" becomes "a.b.ld.txt".
-                if (vfilename.Length==2 && vfilename[1].Substring(0,2).ToUpper()=="LD")
+                if (vfilename.Length==2 && vfilename[1].Length>=2 && vfilename[1].Substring(0,2).ToUpper()=="LD")
                     fullName = string.Format("{0}{1}", DirectoryPath, filename);
                 else
                     fullName = string.Format("{0}{1}.txt", DirectoryPath, filename);
