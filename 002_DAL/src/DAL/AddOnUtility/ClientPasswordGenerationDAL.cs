@@ -78,23 +78,23 @@ namespace DAL.AddOnUtility
 
             if (!string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CBRANCHCODE))
             {
-                vQuery += string.Format(" and tblclmast.cbranchcode in ( '{0}' )", vClientPasswordGenerationSC.CBRANCHCODE);
+                vQuery += string.Format(" and tblclmast.cbranchcode in ( '{0}' )", vClientPasswordGenerationSC.CBRANCHCODE.Replace("'", "''"));
             }
 
             if (!string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CFROMFAMILYCODE) && !string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CTOFAMILYCODE))
             {
-                    vQuery += string.Format(" and (tblclmast.cfamilycode >=  '{0}'  and tblclmast.cfamilycode <=  '{1}' )", vClientPasswordGenerationSC.CFROMFAMILYCODE, vClientPasswordGenerationSC.CTOFAMILYCODE);
+                    vQuery += string.Format(" and (tblclmast.cfamilycode >=  '{0}'  and tblclmast.cfamilycode <=  '{1}' )", vClientPasswordGenerationSC.CFROMFAMILYCODE.Replace("'", "''"), vClientPasswordGenerationSC.CTOFAMILYCODE.Replace("'", "''"));
             }
 
             if (!string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CFROMCLIENTNAME) & !string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CTOCLIENTNAME) && vClientPasswordGenerationSC.ALPHA)
             {
-                vQuery += string.Format(" And (trim(Tblclmast.cClientname) >= '{0}' ", vClientPasswordGenerationSC.CFROMCLIENTNAME);
-                vQuery += string.Format(" And trim(Tblclmast.cClientname) <= '{0}' )", vClientPasswordGenerationSC.CTOCLIENTNAME);
+                vQuery += string.Format(" And (trim(Tblclmast.cClientname) >= '{0}' ", vClientPasswordGenerationSC.CFROMCLIENTNAME.Replace("'", "''"));
+                vQuery += string.Format(" And trim(Tblclmast.cClientname) <= '{0}' )", vClientPasswordGenerationSC.CTOCLIENTNAME.Replace("'", "''"));
             }
             if (!string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CFROMCLIENTID) & !string.IsNullOrWhiteSpace(vClientPasswordGenerationSC.CTOCLIENTID) && vClientPasswordGenerationSC.CODE)
             {
-                vQuery += string.Format(" And (Tblclmast.Cclientboid >= '{0}' ", vClientPasswordGenerationSC.CFROMCLIENTID);
-                vQuery += string.Format(" And Tblclmast.Cclientboid <= '{0}' )", vClientPasswordGenerationSC.CTOCLIENTID);
+                vQuery += string.Format(" And (Tblclmast.Cclientboid >= '{0}' ", vClientPasswordGenerationSC.CFROMCLIENTID.Replace("'", "''"));
+                vQuery += string.Format(" And Tblclmast.Cclientboid <= '{0}' )", vClientPasswordGenerationSC.CTOCLIENTID.Replace("'", "''"));
             }
             vSql.AppendLine(vQuery);
             try
