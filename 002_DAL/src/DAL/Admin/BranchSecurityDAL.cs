@@ -220,7 +220,6 @@ namespace DAL.Admin
                 dbCommand = currentDatabase.GetSqlStringCommand
                     ("select username from all_users where username=:username");
                 currentDatabase.AddInParameter(dbCommand, "username", DbType.String, operatorname);
-                DALDatabase.AddCursor(currentDatabase, dbCommand, "chelplist");
                
                 // ExecuteScalar gives null when no row matches, which leaves rtrnValue false.
                 result = currentDatabase.ExecuteScalar(dbCommand);
