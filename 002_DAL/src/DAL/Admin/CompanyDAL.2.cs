@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Data.Common;
 using System.Data;
 using System.Windows;
@@ -86,12 +87,12 @@ namespace DAL.Admin
                 currentDatabase.AddInParameter(vDbCommand, "icfinancialyear", DbType.String, vCompanyInfo.CFINANCIALYEAR);
                 // Financial-year dates are sent as dd/MM/yyyy text, not as date values; for
                 // example, 1 April 2023 goes as "01/04/2023".
-                currentDatabase.AddInParameter(vDbCommand, "idstartdate", DbType.String, vFinancialYear.DSTARTDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(vDbCommand, "idenddate", DbType.String, vFinancialYear.DENDDATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(vDbCommand, "idstartdate", DbType.String, vFinancialYear.DSTARTDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(vDbCommand, "idenddate", DbType.String, vFinancialYear.DENDDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(vDbCommand, "icitpannumber", DbType.String, vCompanyInfo.CITPANNUMBER);
                 currentDatabase.AddInParameter(vDbCommand, "icstregnumber", DbType.String, vCompanyInfo.CSTREGNUMBER);
                 // A missing registration date is sent as null instead of a formatted string.
-                currentDatabase.AddInParameter(vDbCommand, "idstregddate", DbType.String, (vCompanyInfo.DSTREGDDATE.HasValue) ? vCompanyInfo.DSTREGDDATE.Value.ToString("dd/MM/yyyy") : null);
+                currentDatabase.AddInParameter(vDbCommand, "idstregddate", DbType.String, (vCompanyInfo.DSTREGDDATE.HasValue) ? vCompanyInfo.DSTREGDDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : null);
                 currentDatabase.AddInParameter(vDbCommand, "icwebsite", DbType.String, vCompanyInfo.CWEBSITE);
                 currentDatabase.AddInParameter(vDbCommand, "icdptype", DbType.String, vCompanyInfo.CDPTYPE);
                 currentDatabase.AddInParameter(vDbCommand, "iccin", DbType.String, vCompanyInfo.CCIN);
