@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using BelmeRa.Model.Admin;
 using BelmeRa.Model.Authentication;
 
@@ -57,8 +58,8 @@ namespace DAL.Admin
                     currentDatabase.AddInParameter(dbCommand, "icfinancialyear", DbType.String, vCompFinYear.CFINANCIALYEAR);
                     // Dates are sent as text in day/month/year order, so 1 April 2024 goes as
                     // "01/04/2024". The procedure has to parse them with the same pattern.
-                    currentDatabase.AddInParameter(dbCommand, "idstartdate", DbType.String, vCompFinYear.DSTARTDATE.ToString("dd/MM/yyyy"));
-                    currentDatabase.AddInParameter(dbCommand, "idenddate", DbType.String, vCompFinYear.DENDDATE.ToString("dd/MM/yyyy"));
+                    currentDatabase.AddInParameter(dbCommand, "idstartdate", DbType.String, vCompFinYear.DSTARTDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                    currentDatabase.AddInParameter(dbCommand, "idenddate", DbType.String, vCompFinYear.DENDDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     currentDatabase.ExecuteNonQuery(dbCommand);
 
                     vResult = DALDatabase.GetResult(currentDatabase, dbCommand);
