@@ -9,6 +9,7 @@ using Model.Admin;
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace DAL.Admin
 {
@@ -58,8 +59,8 @@ namespace DAL.Admin
                 // Both dates go to the procedure as text in day/month/four-digit-year form rather
                 // than as date parameters, so any change to this format string changes the text
                 // the procedure receives.
-                currentDatabase.AddInParameter(lDbCommand, "idstartdate", DbType.String, vCompFinYear.DSTARTDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(lDbCommand, "idenddate", DbType.String, vCompFinYear.DENDDATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(lDbCommand, "idstartdate", DbType.String, vCompFinYear.DSTARTDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(lDbCommand, "idenddate", DbType.String, vCompFinYear.DENDDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
 
                 currentDatabase.ExecuteNonQuery(lDbCommand);
                 lOutResult = DALDatabase.GetResult(currentDatabase, lDbCommand);
