@@ -411,6 +411,7 @@ namespace DAL
                 // return them again.
                 if (dtbl != null && dtbl.Rows.Count > 0)
                 {
+                    cmd.Dispose();
                     userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
                     cmd = (DbCommand)userDatabase.GetSqlStringCommand(@"update 
