@@ -194,9 +194,11 @@ namespace DAL
 
                 // Checked before "error" so ORA- messages surface as unhandled Oracle exceptions
                 // and the transaction is left uncommitted.
-                if (result.ToLower().Contains("ora"))
+                if (result.ToLower().Contains("ora-"))
                 {
                     result = DALException.FormatError(result);
+                    DbCommand.Transaction.Rollback();
+                    DbCommand.Connection.Close();
                     throw new CustomException("UnHandled OracleException", result, ExceptionType.Default);
                 }
                 if (result.ToLower().Contains("error"))
@@ -214,7 +216,11 @@ namespace DAL
                     DbCommand.Connection.Close();
                 }
                 else
+                {
+                    DbCommand.Transaction.Rollback();
+                    DbCommand.Connection.Close();
                     return DALException.FormatError(result);
+                }
 
                 return DALException.FormatError(result);
             }
@@ -328,14 +334,23 @@ namespace DAL
         /// </summary>
         internal static void ExecuteReaderToRollBack(this EntDatabase currentDatabase, DbCommand DbCommand, DALBase.BorrowReader vBorrowReader)
         {
-            // A new connection and transaction are opened here and left open; GetResultToRollBack
-            // must be called afterwards to commit or roll back and close.
+            // A new connection and transaction are opened here and left open on success;
+            // GetResultToRollBack must be called afterwards to commit or roll back and close.
             DbCommand.Connection = currentDatabase.CreateConnection();
             DbCommand.Connection.Open();
             DbCommand.Transaction = DbCommand.Connection.BeginTransaction();
-            using (DbDataReader dr = currentDatabase.ExecuteReader(DbCommand, DbCommand.Transaction) as DbDataReader)
+            try
             {
-                vBorrowReader(dr);
+                using (DbDataReader dr = currentDatabase.ExecuteReader(DbCommand, DbCommand.Transaction) as DbDataReader)
+                {
+                    vBorrowReader(dr);
+                }
+            }
+            catch
+            {
+                DbCommand.Transaction.Rollback();
+                DbCommand.Connection.Close();
+                throw;
             }
         }
         /// <summary>
@@ -479,7 +494,7 @@ namespace DAL
             // Round-trips through the current culture's text, so null gives an empty string.
             if (DateTime.TryParse(Convert.ToString(vSource), out tmpDT))
             {
-                objDate = tmpDT.ToString("dd/MM/yyyy");
+                objDate = tmpDT.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
             }
             else objDate = "";
             return objDate;
