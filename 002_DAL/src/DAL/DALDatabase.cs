@@ -209,6 +209,8 @@ namespace DAL
                 if (vResultString.ToLower().Contains("ora")) //for UnhandledOracle errors
                 {
                     vResultString = DALException.FormatError(vResultString);
+                    DbCommand.Transaction.Rollback();
+                    DbCommand.Connection.Close();
                     throw new CustomException("UnHandled OracleException", vResultString, ExceptionType.UnHandledError);
                 }
                 else if (vResultString.ToLower().Contains("error"))
@@ -251,7 +253,7 @@ namespace DAL
             // With a single argument this binds to the library's own Database.ExecuteDataSet,
             // since an instance method wins over the extension below.
             DataSet vDataSet = currentDatabase.ExecuteDataSet(DbCommand);
-            DataTable vDataTable = null;
+            DataTable vDataTable = new DataTable();
             if (vDataSet.Tables.Count > 0)
             {
                 vDataTable = vDataSet.Tables[0];
@@ -335,9 +337,18 @@ namespace DAL
             DbCommand.Connection.Open();
             DbCommand.Transaction = DbCommand.Connection.BeginTransaction();
 
-            using (DbDataReader vReader = currentDatabase.ExecuteReader(DbCommand, DbCommand.Transaction) as DbDataReader)
+            try
             {
-                vBorrowReader(vReader);
+                using (DbDataReader vReader = currentDatabase.ExecuteReader(DbCommand, DbCommand.Transaction) as DbDataReader)
+                {
+                    vBorrowReader(vReader);
+                }
+            }
+            catch
+            {
+                DbCommand.Transaction.Rollback();
+                DbCommand.Connection.Close();
+                throw;
             }
         }
 
