@@ -133,6 +133,7 @@ namespace DAL
                 // false.
                 OleDbConnection vCon = new OleDbConnection(ConfigurationManager.ConnectionStrings["ErrorLog"].ConnectionString);
                 ConnOpen(ref vCon);
+                vCon.Dispose();
 
                 return true;
             }
