@@ -74,9 +74,9 @@ namespace DAL
                 currentDatabase.AddInParameter(vCommand, "@ErrID", DbType.String, vErrorSC.ErrID);
                 // The user column is filled from the signed-in user, not from vErrorSC.
                 currentDatabase.AddInParameter(vCommand, "@UserID", DbType.String, CurrUserObj.LoginName);
-                // The stamp is written as day/month/year text and parsed back with the current
-                // culture, which drops the time of day before binding.
-                currentDatabase.AddInParameter(vCommand, "@ErrDateTime", DbType.String, Convert.ToDateTime(vErrorSC.DTStamp.ToString("dd/MM/yyyy")));
+                // Only the date part of the stamp is taken, which drops the time of day before
+                // binding.
+                currentDatabase.AddInParameter(vCommand, "@ErrDateTime", DbType.String, vErrorSC.DTStamp.Date);
                 // A missing stage defaults to "Database", and a missing remark defaults to "N/A".
                 currentDatabase.AddInParameter(vCommand, "@ErrorStage", DbType.String, vErrorSC.ErrorStage ?? "Database");
                 currentDatabase.AddInParameter(vCommand, "@FunctionName", DbType.String, vErrorSC.ErrFunction);
@@ -178,6 +178,7 @@ namespace DAL
                 OleDbConnection ErrorLogConn = new OleDbConnection(ConfigurationManager.ConnectionStrings["ErrorLog"].ConnectionString);
 
                 ConnOpen(ref ErrorLogConn);
+                ErrorLogConn.Dispose();
 
                 return true;
             }
