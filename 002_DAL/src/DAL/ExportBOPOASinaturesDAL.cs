@@ -35,8 +35,8 @@ namespace DAL
                 currentDatabase.AddInParameter(dbCommand, "Infirmnumber", DbType.Int64, vTempBOPOAParamSC.NFIRMNUMBER);
                 // Dates are sent as text with a two-digit day, a two-digit month and a four-digit
                 // year, separated by slashes.
-                currentDatabase.AddInParameter(dbCommand, "Icfromdate", DbType.String, vTempBOPOAParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(dbCommand, "Ictodate", DbType.String, vTempBOPOAParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "Icfromdate", DbType.String, vTempBOPOAParamSC.DFROMDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(dbCommand, "Ictodate", DbType.String, vTempBOPOAParamSC.DTODATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
 
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "cur_out_Export_Records");
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "cur_out_impexp_table");
