@@ -776,8 +776,8 @@ order by TBLCDSLSUBFAMILY.nfirmnumber,TBLCDSLSUBFAMILY.csubfamilyname";
         }
 
         /// <summary>
-        /// Streams one row per joined client record into vBorrowReader. The SQL text does not
-        /// reference vFirmNumber.
+        /// Streams one row per joined client record into vBorrowReader, for one firm, or for all
+        /// firms when vFirmNumber is 0.
         /// </summary>
         public void MastersClient(int vFirmNumber, BorrowReader vBorrowReader)
         {
@@ -800,7 +800,8 @@ TBLCDSLCUSTSTHOLDER.cshuid  as 'Nation Description'
                        TBLCDSLKRACOMPANYTYPE, TBLCDSLKRARESDSTATUS, TBLCDSLKRANRIPROOF, TBLCDSLKRAADDRESSPROOF, TBLCDSLKRAANNUALINCOME,
                        TBLCDSLKRAPEPSTATUS, TBLCDSLKRADOCSUBMISSION, TBLCDSLKRAMARITALSTATUS, TBLCDSLKRAREJECTREASON, TBLCDSLKRAOCCUPATION,
                        TBLCDSLKRASTATES corraddstate, TBLCDSLKRASTATES pfraddstate, TBLCDSLCLFLAGDETAILS, TBLCDSLARTYPE, vwkracldetails
-                 where TBLCDSLCLMAST.nfirmnumber = TBLCDSLBRMAST.nfirmnumber
+                 where TBLCDSLCLMAST.nfirmnumber = TBLCDSLCOMPANY.nfirmnumber
+                   and TBLCDSLCLMAST.nfirmnumber = TBLCDSLBRMAST.nfirmnumber
                    and TBLCDSLCLMAST.cbranchcode = TBLCDSLBRMAST.cbranchcode
                    and TBLCDSLCLMAST.cfamilycode = TBLCDSLFAMILY.cfamilycode
                    and TBLCDSLCLMAST.nfirmnumber = TBLCDSLFAMILY.nfirmnumber
@@ -920,8 +921,12 @@ TBLCDSLCUSTSTHOLDER.cshuid  as 'Nation Description'
                    and TBLCDSLCLMAST.cclientboid = vwkracldetails.cclientboid(+)";
                 // Refine turns the $ $ literals into ' ' for rpad and the quoted alias into an
                 // identifier; the query cannot run without it.
+                if (vFirmNumber != 0)
+                    mQuery += " and TBLCDSLCLMAST.nfirmnumber = :nfirmnumber";
                 mQuery = Refine(mQuery); ;
                 cmd = currentDatabase.GetSqlStringCommand(mQuery);
+                if (vFirmNumber != 0)
+                    currentDatabase.AddInParameter(cmd, "nfirmnumber", DbType.Int32, vFirmNumber);
                 DALDatabase.ExecuteReader(currentDatabase, cmd, vBorrowReader);
             }
             catch (Exception ex)
