@@ -1088,13 +1088,21 @@ tblcuststholder.cshuid  as 'Nation Description'
                    and vwkracldetails.cpfrstatecode3 = pfraddstate.cstatecode(+)
                    and vwkracldetails.cpfrcountrycode3 = pfraddcountry.ccountrycode(+)
                    and tblclmast.nfirmnumber = vwkracldetails.nfirmnumber(+)
-                   and tblclmast.cclientboid = vwkracldetails.cclientboid(+)";
+                   and tblclmast.cclientboid = vwkracldetails.cclientboid(+)
+                   and tblclmast.nfirmnumber = tblcompany.nfirmnumber(+)";
+                // A firm number of zero keeps every firm, as in the sub-family export.
+                if (vFirmNumber != 0)
+                {
+                    mQuery += " and tblclmast.nfirmnumber = :nfirmnumber";
+                }
                 // Turns $ $ into ' ' so rpad pads nationality codes with spaces to three
                 // characters, making 'AB' and 'AB ' compare equal. It also turns 'Nation
                 // Description' into a quoted alias; without this step the statement would not
                 // parse.
                 mQuery = Refine(mQuery);
                 cmdToExecute = currentDatabase.GetSqlStringCommand(mQuery);
+                if (vFirmNumber != 0)
+                    currentDatabase.AddInParameter(cmdToExecute, "nfirmnumber", DbType.Int32, vFirmNumber);
                 // Streams rows into the caller's BorrowReader, like the sub-family export. The
                 // reader receives only the single selected column, however many tables are joined.
                 DALDatabase.ExecuteReader(currentDatabase, cmdToExecute, vBorrowReader);
