@@ -32,6 +32,7 @@ namespace DAL.File
                 vDbCommand = currentDatabase.GetSqlStringCommand(vmySqlqry.ToString());
 
                 vStatus = DALDatabase.ExecuteScalarString(currentDatabase, vDbCommand);
+                vDbCommand.Dispose();
 
                 DataTable dt = new DataTable();
                 string strqryYes = string.Format("select * from tblautobatch where nfirmnumber = {0} and nbatchno = :nbatchno", vNFirmNumber);
@@ -89,9 +90,9 @@ namespace DAL.File
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_onexchetails");
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_onsettdetails");
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_oncmiddetails");
-                DALDatabase.AddCursor(currentDatabase, vDbCommand, " cur_out_epexchetails");
+                DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_epexchetails");
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_epsettdetails");
-                DALDatabase.AddCursor(currentDatabase, vDbCommand, " cur_out_epcmiddetails");
+                DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_epcmiddetails");
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cmsettlementpocket");
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_pending_records");
 
@@ -218,7 +219,7 @@ namespace DAL.File
                 currentDatabase.AddInParameter(vDbCommand, "inmarginConfiscate", DbType.Int64, vCommonFileUploadSC.nmarginConfiscate);
 
                 currentDatabase.AddInParameter(vDbCommand, "iceasiexport", DbType.String, vCommonFileUploadSC.CEASYEXPORT);
-                currentDatabase.AddInParameter(vDbCommand, " icexpfilename", DbType.String, vCommonFileUploadSC.CEASYEXPORT == "N" ? " " : vCommonFileUploadSC.CCLIENTBOID);
+                currentDatabase.AddInParameter(vDbCommand, "icexpfilename", DbType.String, vCommonFileUploadSC.CEASYEXPORT == "N" ? " " : vCommonFileUploadSC.CCLIENTBOID);
 
                 DALDatabase.AddCursor(currentDatabase, vDbCommand, "cur_out_impexpdetails");
 
