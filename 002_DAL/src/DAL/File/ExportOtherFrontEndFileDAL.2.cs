@@ -108,10 +108,15 @@ namespace DAL.File
             DbCommand cmd = null;
             try
             {
-                // The DION path has no role check. Only the non-DION path checks the
-                // "CDSLEXPODINFENEW" role.
+                // Both the DION and the non-DION paths check the "CDSLEXPODINFENEW" role.
                 if (vTempExportOtherFrontEndFileParam.COPTION == "DION")
                 {
+                    TelraVio.ValidateConnection dionvalidateconn = new TelraVio.ValidateConnection();
+                    dionvalidateconn.OraConnection = currentDatabase;
+                    string dionroleresult = dionvalidateconn.checkRoles("CDSLEXPODINFENEW", CurrUserObj.LoginName, 0);
+                    if(dionroleresult!="OK")
+                     DALException.SendMessage(dionroleresult);
+
                     cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_expoholding.sp_expholdingdion");
 
                     DALDatabase.SetResult(currentDatabase, cmd);

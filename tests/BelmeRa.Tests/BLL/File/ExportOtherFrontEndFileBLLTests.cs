@@ -63,6 +63,7 @@ namespace BelmeRa.Tests.BLL.Files
         [Fact]
         public void TheDIONExportReturnsItsFileAsItIs()
         {
+            GrantDba();
             OracleStandIn.Answer("dpcdsl.pk_expoholding.sp_expholdingdion").Out("ocresult", "OK").Out("ocexportfile", "DION0331.TXT");
             var vParam = new TempExportOtherFrontEndFileParam { COPTION = "DION", NFIRMNUMBER = 1, DHOLDINGDATE = new DateTime(2024, 3, 31) };
 
