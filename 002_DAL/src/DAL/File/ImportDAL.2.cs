@@ -345,7 +345,7 @@ namespace DAL.File
               {
                 // When the account-opening import reports ERROR, the method returns early so that
                 // the CCM client-master update never runs on a failed load. dbCommand2 is still
-                // not disposed by the finally block.
+                // disposed by the finally block.
                 if (vOutparamValues[0].Contains("ERROR")) {
                   return vOutparamValues; }
                  // The CCM update runs only when icusingCCM is exactly "Y".
@@ -625,9 +625,10 @@ namespace DAL.File
       }
       finally
       {
-        // Only dbCommand is disposed here. dbCommand2, which the CD03 and CCM steps can create, is
-        // not disposed.
+        // Both commands are disposed here. dbCommand2 is the one the CD03 and CCM steps can
+        // create.
         if (dbCommand != null) dbCommand.Dispose();
+        if (dbCommand2 != null) dbCommand2.Dispose();
       }
       return vOutparamValues;
     }
@@ -1061,9 +1062,8 @@ namespace DAL.File
         this.currentDatabase.AddCursor(dbCommand, "cur_out_impexpdetails");
         Analyser.AnalyseParameter(dbCommand, false);
         DALDatabase.ExecuteReader(this.currentDatabase, dbCommand, vBorrowReader);
-        // The success count is read as a short and then widened to long, so it must fit in Int16,
-        // with a maximum of 32767.
-        vImportStats.NSUCESSFULNOOFLINES = (long)DALDatabase.GetValue<short>(this.currentDatabase, dbCommand, "onsuccessrecs");
+        // The success count is read as a long, matching the Int64 output parameter.
+        vImportStats.NSUCESSFULNOOFLINES = (long)DALDatabase.GetValue<long>(this.currentDatabase, dbCommand, "onsuccessrecs");
         vImportStats.CRESULT = DALDatabase.GetResult(this.currentDatabase, dbCommand);
         vOutparamValues.Add(DALDatabase.GetResult(this.currentDatabase, dbCommand));
       }
@@ -1399,8 +1399,7 @@ namespace DAL.File
         else
           dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importldinstructions.sp_importldinstructions");
         DALDatabase.SetResult(this.currentDatabase, dbCommand);
-        // The success count is read below as a short, so values above 32767 are not representable
-        // there.
+        // The success count is read below as an int, matching this Int32 output parameter.
         this.currentDatabase.AddOutParameter(dbCommand, "onsuccessrecs", DbType.Int32, int.MaxValue);
         this.currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vParamSC.infirmnumber);
         this.currentDatabase.AddInParameter(dbCommand, "icmainoption", DbType.String, vParamSC.icmainoption);
@@ -1428,7 +1427,7 @@ namespace DAL.File
         this.currentDatabase.AddCursor(dbCommand, "cur_out_recorddetails");
         this.currentDatabase.AddCursor(dbCommand, "cur_out_impexpdetails");
         DALDatabase.ExecuteReader(this.currentDatabase, dbCommand, vBorrowReader);
-        vImportStats.NSUCESSFULNOOFLINES = (long)DALDatabase.GetValue<short>(this.currentDatabase, dbCommand, "onsuccessrecs");
+        vImportStats.NSUCESSFULNOOFLINES = (long)DALDatabase.GetValue<int>(this.currentDatabase, dbCommand, "onsuccessrecs");
         vImportStats.CRESULT = DALDatabase.GetResult(this.currentDatabase, dbCommand);
       }
       catch (Exception ex)
