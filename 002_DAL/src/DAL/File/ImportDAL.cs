@@ -485,6 +485,8 @@ namespace DAL.File
                 // dispose covers the main command.
                 if (VoImportStored != null)
                     VoImportStored.Dispose();
+                if (VoImportWithISIN != null)
+                    VoImportWithISIN.Dispose();
             }
             return result;
         }
@@ -595,6 +597,8 @@ namespace DAL.File
                 // parameter step fails.
                 if (VoImportAll != null)
                     VoImportAll.Dispose();
+                if (VoImportWithISIN != null)
+                    VoImportWithISIN.Dispose();
             }
             return result;
         }
@@ -653,7 +657,7 @@ namespace DAL.File
                 // The file date sent is always today's date; the date the procedure takes from the
                 // file comes back through ofiledate.
                 currentDatabase.AddInParameter((VoImportStored), "icfiledate", System.Data.DbType.String, System.DateTime.Now.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter((VoImportStored), "icfiletime", System.Data.DbType.String, vImportSC.icfiledirectory);
+                currentDatabase.AddInParameter((VoImportStored), "icfiletime", System.Data.DbType.String, System.DateTime.Now.ToString("hh:mm"));
                 currentDatabase.AddInParameter((VoImportStored), "iccalledfrom", System.Data.DbType.String, ".NET");
                 DALDatabase.AddCursor(currentDatabase, VoImportStored, "cur_out_resultdetails");
                 DALDatabase.AddCursor(currentDatabase, VoImportStored, "cur_out_recorddetails");
