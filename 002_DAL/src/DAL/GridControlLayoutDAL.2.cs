@@ -34,6 +34,7 @@ namespace DAL
 				// the insert, so two concurrent adds can compute the same id. On an empty table
 				// NVL yields 0, so the first id is 1.
 				vGridControlLayout.NLAYOUTID = int.Parse(this.currentDatabase.ExecuteScalar(command).ToString())+1;
+				command.Dispose();
 
 				lStrSQL = "Insert into TBLCDSLUSERLAYOUT(CUSER,NLAYOUTID,CKEY,CLAYOUTNAME,CLAYOUTDESCRIPTION,CVALUE,CDEFAULT) values(:1, :2, :3, :4, :5, :6,:7)";
 				command = this.currentDatabase.GetSqlStringCommand(lStrSQL);
