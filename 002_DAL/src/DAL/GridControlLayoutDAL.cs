@@ -1,8 +1,7 @@
 /*
  * Manages per-user saved grid layouts. Each row in one layout table holds a grid key, a layout id,
- * a name, a description, binary layout bytes and a Y/N default flag. Every query limits rows to
- * the logged-in user's login name from the base class, except the statement that sets the default
- * flag, which relies on layout ids being unique across the whole table. A layout is inserted as
+ * a name, a description, binary layout bytes and a Y/N default flag. Every query except the id
+ * allocation limits rows to the logged-in user's login name from the base class. A layout is inserted as
  * non-default, and UpdateDefaultLayoutConfig clears the user's defaults for a key before flagging
  * one, so LoadDefaultLayout finds at most one match. Errors go to DALException.SendException, and
  * each command is disposed in a finally block.
@@ -42,6 +41,8 @@ namespace DAL
                 // The new id is written back into vGridControlLayout, so the caller holds the id
                 // that was stored.
                 vGridControlLayout.NLAYOUTID = int.Parse(currentDatabase.ExecuteScalar(dbCmd).ToString()) + 1;
+                dbCmd.Dispose();
+                dbCmd = null;
 
                 // These are positional Oracle placeholders, so the parameters below must be added
                 // in the same order as :1 to :7.
@@ -246,14 +247,15 @@ namespace DAL
                 // key, choosing 9 leaves 4 = N and 9 = Y.
                 ClearAllDefaultLayoutConfig(vGridControlLayout.CKEY);
                 
-                // Rows are matched by key and layout id only. AddUserLayoutConfig hands out ids
-                // table-wide, so this pair identifies a single row.
-                SqlState = "update TblUserLayout t set t.CDEFAULT='Y' where t.CKEY = :1 and t.NLAYOUTID = :2";
+                // Rows are matched by key, layout id and the current user, so only the user's own
+                // layout is flagged.
+                SqlState = "update TblUserLayout t set t.CDEFAULT='Y' where t.CKEY = :1 and t.NLAYOUTID = :2 and t.CUSER = :3";
 
                 dbCmd = currentDatabase.GetSqlStringCommand(SqlState);
 
                 currentDatabase.AddInParameter(dbCmd, ":1", DbType.String, vGridControlLayout.CKEY);
                 currentDatabase.AddInParameter(dbCmd, ":2", DbType.Int32, vGridControlLayout.NLAYOUTID);
+                currentDatabase.AddInParameter(dbCmd, ":3", DbType.String, CurrUserObj.LoginName);
 
                 currentDatabase.ExecuteNonQuery(dbCmd);
                 
