@@ -101,16 +101,15 @@ namespace DAL.MISReport
             }
             catch (Exception ex)
             {
-                // The exception is logged and not rethrown, so execution falls through to the
-                // return below.
+                // The exception is logged and not rethrown; null is returned to the caller.
                 DALException.SendException(ex);
+                return null;
             }
             finally
             {
                 if (cmdSelect != null) cmdSelect.Dispose();
             }
-            // After a failed query vDataSetTemp is null, so this line throws a
-            // NullReferenceException outside the try.
+            // Only reached after a successful query.
             return vDataSetTemp.Tables[0];
         }
 
