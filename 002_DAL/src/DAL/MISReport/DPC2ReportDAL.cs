@@ -90,6 +90,7 @@ namespace DAL.MISReport
             catch (Exception ex)
             {
                 DALException.SendException(ex);
+                return null;
             }
             finally
             {
