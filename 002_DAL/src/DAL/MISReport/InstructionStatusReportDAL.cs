@@ -36,8 +36,8 @@ namespace DAL.MISReport
                 currentDatabase.AddInParameter(currentDataCommand, "infirmnumber", DbType.Int32, vInstructionStatusReportSC.NFIRMNUMBER);
                 // The date is sent as text in day/month/year order with a two-digit day and month
                 // and a four-digit year. In a .NET custom format the / is replaced by the current
-                // culture's date separator.
-                currentDatabase.AddInParameter(currentDataCommand, "icdateofissue", DbType.String, vInstructionStatusReportSC.DFROMDATE.ToString("dd/MM/yyyy"));
+                // culture's date separator, so the invariant culture is used to keep it a slash.
+                currentDatabase.AddInParameter(currentDataCommand, "icdateofissue", DbType.String, vInstructionStatusReportSC.DFROMDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 // The cursor is added after the inputs and before ExecuteReader runs the command.
                 DALDatabase.AddCursor(currentDatabase, currentDataCommand, "cur_out_instsummary");
                 DALDatabase.ExecuteReader(currentDatabase, currentDataCommand, vBorrowReader, true);
