@@ -26,8 +26,7 @@ namespace DAL.MISReport
         #region PublicMethods
 
         /// <summary>
-        /// The result is null on a non-OK status. After an exception it is whatever dt held when
-        /// the error occurred, which may be a table that was already fetched.
+        /// The result is null on a non-OK status, and also null after an exception.
         /// </summary>
         public DataTable GetDataForClientHoldingPatternReport(ReportHoldingPatternParamSC vReportHoldingPatternParamSC)
         {
@@ -68,6 +67,7 @@ namespace DAL.MISReport
                 // Nothing is returned here; execution continues past the finally block to the
                 // return of dt below.
                 DALException.SendException(ex);
+                dt = null;
 
             }
             finally
