@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using TelraVio;
 using BelmeRa.Model;
 using BelmeRa.Model.MISReports;
@@ -39,47 +40,47 @@ namespace DAL.MISReport
                     // Dates go to the library as "dd/MM/yyyy" strings, not DateTime values.
                     // ToString without a culture uses the current culture's date separator in
                     // place of "/".
-                    DtblBalancePositions = MISReport.getPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 2)
                 {
-                    DtblBalancePositions = MISReport.getUnPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getUnPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 3)
                 {
-                    DtblBalancePositions = MISReport.getConfiscateDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getConfiscateDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 4)
                 {
-                    DtblBalancePositions = MISReport.getMarginPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getMarginPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 5)
                 {
-                    DtblBalancePositions = MISReport.getMarginRePledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getMarginRePledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 6)
                 {
-                    DtblBalancePositions = MISReport.getMarginUnPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getMarginUnPledgeDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 7)
                 {
-                    DtblBalancePositions = MISReport.getMarginConfiscateDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getMarginConfiscateDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 8)
                 {
-                    DtblBalancePositions = MISReport.getDematDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getDematDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 9)
                 {
-                    DtblBalancePositions = MISReport.getRematDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getRematDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else if (vMakerCheckerOtherThanInstSC.NTRANSTYPE == 10)
                 {
-                    DtblBalancePositions = MISReport.getDestatDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getDestatDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 else
                 {
-                    DtblBalancePositions = MISReport.getRestatDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy"), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy"), ref CErrMsg, true);
+                    DtblBalancePositions = MISReport.getRestatDetails(vMakerCheckerOtherThanInstSC.NFIRMNUMBER, vMakerCheckerOtherThanInstSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), vMakerCheckerOtherThanInstSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), ref CErrMsg, true);
                 }
                 // Here success means an empty status after trimming, not "OK" as in the other
                 // report classes. Any text in the status, "OK" included, makes the method return
