@@ -58,10 +58,10 @@ namespace DAL.MISReport
                 //Build Sql For Fetch All Parameters
                 currentDatabase.AddInParameter(loCmd, "infirmnumber", DbType.Int64, vReportTransactionBreakupParamSC.NFIRMNUMBER);
                 // Dates are sent as "dd/MM/yyyy" strings, so the procedure relies on that format.
-                // For example, 5 March 2024 becomes "05/03/2024". The format string has no culture
-                // given, so the date separator follows the current culture.
-                currentDatabase.AddInParameter(loCmd, "icFromdate", DbType.String, vReportTransactionBreakupParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(loCmd, "icTodate", DbType.String, vReportTransactionBreakupParamSC.DTODATE.ToString("dd/MM/yyyy")); 
+                // For example, 5 March 2024 becomes "05/03/2024". The format string has its culture
+                // given as invariant, so the date separator is always a slash.
+                currentDatabase.AddInParameter(loCmd, "icFromdate", DbType.String, vReportTransactionBreakupParamSC.DFROMDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(loCmd, "icTodate", DbType.String, vReportTransactionBreakupParamSC.DTODATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture)); 
                 // A blank branch is sent as ten spaces, not null, so the procedure gets a
                 // fixed-width "all branches" value.
                 currentDatabase.AddInParameter(loCmd, "icBranchcode", DbType.String, string.IsNullOrWhiteSpace(vReportTransactionBreakupParamSC.CBRANCHCODE) ? "          " : vReportTransactionBreakupParamSC.CBRANCHCODE);
