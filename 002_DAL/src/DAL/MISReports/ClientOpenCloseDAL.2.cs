@@ -178,18 +178,18 @@ namespace DAL.MISReports
 
                 }
 
-                // A branch row needs matching rows in all three count CTEs to appear.
-                strSQLCommand.AppendFormat(" select TBLCDSLBRMAST.cbranchcode, TBLCDSLBRMAST.cbranchname, clexistingaccounts.nexistingaccounts as nBeginning,     ");
-                strSQLCommand.AppendFormat("        clnewaccounts.nnewaccounts as nOpened, clclosedaccounts.nclosedaccounts as nClosed,                           ");
-                strSQLCommand.AppendFormat("        (clexistingaccounts.nexistingaccounts + clnewaccounts.nnewaccounts -                    ");
-                strSQLCommand.AppendFormat("         clclosedaccounts.nclosedaccounts) as ntotal, branchvalue.nholdingvalue                 ");
+                // Every branch of the firm appears, and a count CTE with no row for it gives 0.
+                strSQLCommand.AppendFormat(" select TBLCDSLBRMAST.cbranchcode, TBLCDSLBRMAST.cbranchname, nvl(clexistingaccounts.nexistingaccounts,0) as nBeginning,     ");
+                strSQLCommand.AppendFormat("        nvl(clnewaccounts.nnewaccounts,0) as nOpened, nvl(clclosedaccounts.nclosedaccounts,0) as nClosed,                           ");
+                strSQLCommand.AppendFormat("        (nvl(clexistingaccounts.nexistingaccounts,0) + nvl(clnewaccounts.nnewaccounts,0) -                    ");
+                strSQLCommand.AppendFormat("         nvl(clclosedaccounts.nclosedaccounts,0)) as ntotal, branchvalue.nholdingvalue                 ");
                 strSQLCommand.AppendFormat("   from TBLCDSLBRMAST, clexistingaccounts, clnewaccounts, clclosedaccounts, branchvalue             ");
-                strSQLCommand.AppendFormat("  where TBLCDSLBRMAST.nfirmnumber = clexistingaccounts.nfirmnumber                                  ");
-                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.cbranchcode = clexistingaccounts.cbranchcode                                  ");
-                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.nfirmnumber = clnewaccounts.nfirmnumber                                       ");
-                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.cbranchcode = clnewaccounts.cbranchcode                                       ");
-                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.nfirmnumber = clclosedaccounts.nfirmnumber                                    ");
-                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.cbranchcode = clclosedaccounts.cbranchcode                                    ");
+                strSQLCommand.AppendFormat("  where TBLCDSLBRMAST.nfirmnumber = :infirmnumber and TBLCDSLBRMAST.nfirmnumber = clexistingaccounts.nfirmnumber(+)                                  ");
+                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.cbranchcode = clexistingaccounts.cbranchcode(+)                                  ");
+                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.nfirmnumber = clnewaccounts.nfirmnumber(+)                                       ");
+                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.cbranchcode = clnewaccounts.cbranchcode(+)                                       ");
+                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.nfirmnumber = clclosedaccounts.nfirmnumber(+)                                    ");
+                strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.cbranchcode = clclosedaccounts.cbranchcode(+)                                    ");
                 // Outer join, so a branch with no valued holdings still appears, with a null
                 // nholdingvalue.
                 strSQLCommand.AppendFormat("    and TBLCDSLBRMAST.nfirmnumber = branchvalue.nfirmnumber(+)                                      ");
@@ -207,9 +207,10 @@ namespace DAL.MISReports
                     strSQLCommand.AppendFormat(" union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber={0}  and TBLCDSLIESUBBRANCH.cOperator='{1}'  and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ", vFirmnumber, EscapeSqlLiteral(CurrUserObj.LoginName));
                 }
 
-                // The SQL is passed as literal text with no parameters, so every embedded string
-                // value goes through EscapeSqlLiteral.
+                // The SQL is passed as literal text with one parameter, the branch master's firm,
+                // so every embedded string value goes through EscapeSqlLiteral.
                 cmd = currentDatabase.GetSqlStringCommand(strSQLCommand.ToString());
+                currentDatabase.AddInParameter(cmd, "infirmnumber", DbType.Int64, vFirmnumber);
                 ds = currentDatabase.ExecuteDataSet(cmd);
             }
             catch (Exception Ex)
