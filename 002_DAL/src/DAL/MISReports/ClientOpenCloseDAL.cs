@@ -214,20 +214,19 @@ namespace DAL.MISReports
                 // ntotal is computed from the three counts in SQL, for example 120 existing plus
                 // 15 opened minus 5 closed gives 130 remaining.
                 sbQuery.AppendFormat(" select tblbrmast.cbranchcode, tblbrmast.cbranchname, clexistingaccounts.nexistingaccounts as nBeginning,     ");
-                sbQuery.AppendFormat("        clnewaccounts.nnewaccounts as nOpened, clclosedaccounts.nclosedaccounts as nClosed,                           ");
-                sbQuery.AppendFormat("        (clexistingaccounts.nexistingaccounts + clnewaccounts.nnewaccounts -                    ");
-                sbQuery.AppendFormat("         clclosedaccounts.nclosedaccounts) as ntotal, branchvalue.nholdingvalue                 ");
-                // The branch master is inner-joined to all three count subqueries, so a branch
-                // appears only if it has at least one existing, one opened and one closed account
-                // in the period. A branch missing from any of the three is absent from the result
-                // rather than shown with zero.
+                sbQuery.AppendFormat("        nvl(clnewaccounts.nnewaccounts,0) as nOpened, nvl(clclosedaccounts.nclosedaccounts,0) as nClosed,                           ");
+                sbQuery.AppendFormat("        (clexistingaccounts.nexistingaccounts + nvl(clnewaccounts.nnewaccounts,0) -                    ");
+                sbQuery.AppendFormat("         nvl(clclosedaccounts.nclosedaccounts,0)) as ntotal, branchvalue.nholdingvalue                 ");
+                // The branch master is inner-joined to the existing-account counts and outer-joined
+                // to the opened and closed counts, so a branch with existing accounts appears
+                // with zero when it has no account opened or closed in the period.
                 sbQuery.AppendFormat("   from tblbrmast, clexistingaccounts, clnewaccounts, clclosedaccounts, branchvalue             ");
                 sbQuery.AppendFormat("  where tblbrmast.nfirmnumber = clexistingaccounts.nfirmnumber                                  ");
                 sbQuery.AppendFormat("    and tblbrmast.cbranchcode = clexistingaccounts.cbranchcode                                  ");
-                sbQuery.AppendFormat("    and tblbrmast.nfirmnumber = clnewaccounts.nfirmnumber                                       ");
-                sbQuery.AppendFormat("    and tblbrmast.cbranchcode = clnewaccounts.cbranchcode                                       ");
-                sbQuery.AppendFormat("    and tblbrmast.nfirmnumber = clclosedaccounts.nfirmnumber                                    ");
-                sbQuery.AppendFormat("    and tblbrmast.cbranchcode = clclosedaccounts.cbranchcode                                    ");
+                sbQuery.AppendFormat("    and tblbrmast.nfirmnumber = clnewaccounts.nfirmnumber(+)                                    ");
+                sbQuery.AppendFormat("    and tblbrmast.cbranchcode = clnewaccounts.cbranchcode(+)                                    ");
+                sbQuery.AppendFormat("    and tblbrmast.nfirmnumber = clclosedaccounts.nfirmnumber(+)                                 ");
+                sbQuery.AppendFormat("    and tblbrmast.cbranchcode = clclosedaccounts.cbranchcode(+)                                 ");
                 // The (+) marks make branchvalue an Oracle outer join, so branches with no valued
                 // holdings still appear, with a null value.
                 sbQuery.AppendFormat("    and tblbrmast.nfirmnumber = branchvalue.nfirmnumber(+)                                      ");
