@@ -205,8 +205,10 @@ namespace DAL.Masters
 
                 DALDatabase.ExecuteReader(currentDatabase, dbCmd, vBorrowReader, true);
 
+                dbCmd.Dispose();
+
                 // dbCmd is replaced here, so only this second command reaches the finally block.
-                // The procedure command is never disposed.
+                // The procedure command is disposed just above.
                 dbCmd = currentDatabase.GetSqlStringCommand("select CSHOWLDLEDGERBALANCE from TBLCDSLPARAMETER");
 
                 // Expects one value from the parameter table. An empty table gives whatever
