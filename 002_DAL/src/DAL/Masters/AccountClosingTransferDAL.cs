@@ -182,6 +182,7 @@ namespace DAL.Masters
                 // The procedure's rows are fully handed to the reader before the command variable
                 // is replaced by the parameter query.
                 DALDatabase.ExecuteReader(currentDatabase, dbCommand, vBorrowReader, true);
+                dbCommand.Dispose();
                 // This is a plain query with no filter, so the value comes from whatever row
                 // tblparameter holds. It reaches the caller through showledgerbalance, and stays
                 // empty if anything above failed.
