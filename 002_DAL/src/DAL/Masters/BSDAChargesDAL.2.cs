@@ -44,7 +44,7 @@ namespace DAL.Masters
                 // For action "I" the cursor is executed but not handed to vBorrowReader, so the
                 // caller gets only the out values.
                 if (vIUACT.Equals("I"))
-                    currentDatabase.ExecuteReader(currentCommand);
+                    using (currentDatabase.ExecuteReader(currentCommand)) { }
                 else
                     currentDatabase.ExecuteReader(currentCommand, vBorrowReader, true);
 
