@@ -55,7 +55,7 @@ namespace DAL.Masters
 
                 if (vIUACT.Equals("I"))
                 {
-                    currentDatabase.ExecuteReader(cmd);
+                    currentDatabase.ExecuteReader(cmd).Close();
                 }
                 else
                 {
