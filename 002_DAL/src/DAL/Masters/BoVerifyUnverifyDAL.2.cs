@@ -145,7 +145,12 @@ namespace DAL.Masters
             {
                 DALException.SendException(vException);
             }
-            // There is no finally block here, so the command is not disposed by this method.
+            finally
+            {
+                if (currentCommand != null)
+                    currentCommand.Dispose();
+            }
+            // The finally block above disposes the command before this method returns.
             return lresult;
         }
     }
