@@ -191,6 +191,13 @@ namespace DAL.Masters
             {
                 DALException.SendException(ex);
             }
+            finally
+            {
+                if (cmd != null)
+                {
+                    cmd.Dispose();
+                }
+            }
             return vResult;
         }
     }
