@@ -9,6 +9,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Data;
 using System.Data.Common;
 using Model;
@@ -108,11 +109,10 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(cmd, "icrocode", DbType.AnsiString, mBranchMasterSC.CREGIONCODE);
 
                 // A missing date is sent as null, and a present one as text with a two-digit day,
-                // a two-digit month and a four-digit year. In a .NET custom format the slash
-                // stands for the current culture's date separator, so under a culture whose
-                // separator is a dot the three parts are joined by dots.
-                currentDatabase.AddInParameter(cmd, "icactivatedate", DbType.AnsiString, mBranchMasterSC.DACTIVATEDATE == null ? null : mBranchMasterSC.DACTIVATEDATE.Value.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(cmd, "icdeactivatedate", DbType.AnsiString, mBranchMasterSC.DDEACTIVATEDATE == null ? null : mBranchMasterSC.DDEACTIVATEDATE.Value.ToString("dd/MM/yyyy"));
+                // a two-digit month and a four-digit year. The invariant culture is used, so the
+                // three parts are always joined by slashes whatever the current culture is.
+                currentDatabase.AddInParameter(cmd, "icactivatedate", DbType.AnsiString, mBranchMasterSC.DACTIVATEDATE == null ? null : mBranchMasterSC.DACTIVATEDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(cmd, "icdeactivatedate", DbType.AnsiString, mBranchMasterSC.DDEACTIVATEDATE == null ? null : mBranchMasterSC.DDEACTIVATEDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
 
                 currentDatabase.AddInParameter(cmd, "icremarks", DbType.AnsiString, mBranchMasterSC.CREMARKS);
                 currentDatabase.AddInParameter(cmd, "icbranchstatus", DbType.AnsiString, mBranchMasterSC.CBRSTATUS);
