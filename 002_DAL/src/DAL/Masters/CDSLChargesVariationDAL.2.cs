@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using BelmeRa.Model.Authentication;
 using TelraVio;
 using BelmeRa.Model.Masters.Client;
@@ -62,7 +63,7 @@ namespace DAL.Masters
                 // The start date is formatted with the fixed pattern dd/MM/yyyy, so for example 5
                 // March 2024 is sent as "05/03/2024".
                 currentDatabase.AddInParameter(dbCmd, "icstartdate", DbType.String,
-                                               vCDSLChargesVariationSC.OLDEXPDATE.ToString("dd/MM/yyyy"));
+                                               vCDSLChargesVariationSC.OLDEXPDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCmd, "icoldchragecode", DbType.String,
                                                vCDSLChargesVariationSC.OldCDSLCHRGCODE);
                 currentDatabase.AddInParameter(dbCmd, "icnewchragecode", DbType.String,
