@@ -831,7 +831,7 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(vCommand, "instdnumber3", DbType.Double, vParam.KRADetailsSC.NCORSTDNUMBER3);
                 currentDatabase.AddInParameter(vCommand, "inofftelnumber3", DbType.Double, vParam.KRADetailsSC.NCOROFFTELNUMBER3);
                 currentDatabase.AddInParameter(vCommand, "inrestelnumber3", DbType.Double, vParam.KRADetailsSC.NCORRESTELNUMBER3);
-                currentDatabase.AddInParameter(vCommand, "inmobilenumber3", DbType.Double, vParam.KRADetailsSC.NCOROFFTELNUMBER3);
+                currentDatabase.AddInParameter(vCommand, "inmobilenumber3", DbType.Double, vParam.KRADetailsSC.NCORMOBILENUMBER3);
                 currentDatabase.AddInParameter(vCommand, "infaxnumber3", DbType.Double, vParam.KRADetailsSC.NCORFAXNUMBER3);
                 currentDatabase.AddInParameter(vCommand, "icaicode3", DbType.String, vParam.KRADetailsSC.CAICODE3);
                 currentDatabase.AddInParameter(vCommand, "icmaritalstatuscode3", DbType.String, vParam.KRADetailsSC.CMARITALSTATUSCODE3);
@@ -941,7 +941,7 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(vCommand, "icupdatecodenind", DbType.String, vParam.KRADetailsSC.CUPDATECODE1);
 
                 currentDatabase.AddInParameter(vCommand, "icacholdertypeflag1", DbType.String, vParam.CKYCDetailsSC.CHOLDERTYPEFLAGCODECKYC1);
-                currentDatabase.AddInParameter(vCommand, "icacholdertype1", DbType.String, vParam.CKYCDetailsSC.CHOLDERTYPECODECKYC3);
+                currentDatabase.AddInParameter(vCommand, "icacholdertype1", DbType.String, vParam.CKYCDetailsSC.CHOLDERTYPECODECKYC1);
                 currentDatabase.AddInParameter(vCommand, "icaccounttype1", DbType.String, vParam.CKYCDetailsSC.CACTYPECODECKYC1);
                 // Fields the screen does not collect for CKYC holder 1 are sent as a single space,
                 // which is a non-empty value.
@@ -1171,7 +1171,7 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(vCommand, "icpmsfirstname", DbType.String, string.IsNullOrEmpty(vParam.PMSDetailsSC.CPMSFIRSTNAME)?" ": vParam.PMSDetailsSC.CPMSFIRSTNAME);
                 currentDatabase.AddInParameter(vCommand, "icpmsmiddlename", DbType.String, vParam.PMSDetailsSC.CPMSMIDDLENAME);
                 currentDatabase.AddInParameter(vCommand, "icpmslastname", DbType.String, vParam.PMSDetailsSC.CPMSLASTNAME);
-                currentDatabase.AddInParameter(vCommand, "icpmstitle", DbType.String, vParam.PMSDetailsSC.CPMSLASTNAME);
+                currentDatabase.AddInParameter(vCommand, "icpmstitle", DbType.String, vParam.PMSDetailsSC.CPMSTITLE);
                 currentDatabase.AddInParameter(vCommand, "icpmssuffix", DbType.String, vParam.PMSDetailsSC.CPMSSUFFIX);
                 currentDatabase.AddInParameter(vCommand, "icpmsfatherhusbandname", DbType.String, vParam.PMSDetailsSC.CPMSFATHERHUSBANDNAME);
                 currentDatabase.AddInParameter(vCommand, "icpmsaddress1", DbType.String, vParam.PMSDetailsSC.CPMSADDRESS1);
