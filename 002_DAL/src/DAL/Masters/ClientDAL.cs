@@ -470,6 +470,7 @@ using Model.Masters.Client;
                     if (string.IsNullOrWhiteSpace(output))
                     {
                         sqlstr = string.Format("select distinct CFEESMAINCODE from tblclfees where nfirmnumber={0} and CFEESMAINCODE='NIL'", vFirmNumber);
+                        cmd.Dispose();
                         cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                         output = DALDatabase.ExecuteScalarString(currentDatabase, cmd);
 
@@ -478,6 +479,7 @@ using Model.Masters.Client;
                     // This query has no firm condition, so every firm gets the same default state.
                     // string.Format has no placeholders here and returns the text unchanged.
                     sqlstr = string.Format("select CSTATENAME from tblstates where  CDEFAULTSTATE = 'Y'  ");
+                    cmd.Dispose();
                     cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                     _defaultState = DALDatabase.ExecuteScalarString(currentDatabase, cmd);
                     // The tilde separates the two parts. A blank or absent state becomes one
@@ -544,6 +546,7 @@ using Model.Masters.Client;
                     // A new command is created and :prefno is bound again, because a parameter
                     // belongs to the command object it was added to and the first command is not
                     // reused.
+                    cmd.Dispose();
                     cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                     currentDatabase.AddInParameter(cmd, "prefno", DbType.String, vIntRefNo);
                     ExecuteReader(currentDatabase, cmd, vBorrowReader);
@@ -1001,7 +1004,7 @@ using Model.Masters.Client;
                     currentDatabase.AddInParameter(cmd, "instdnumber3", DbType.Double, vParam.KRADetailsSC.NCORSTDNUMBER3);
                     currentDatabase.AddInParameter(cmd, "inofftelnumber3", DbType.Double, vParam.KRADetailsSC.NCOROFFTELNUMBER3);
                     currentDatabase.AddInParameter(cmd, "inrestelnumber3", DbType.Double, vParam.KRADetailsSC.NCORRESTELNUMBER3);
-                    currentDatabase.AddInParameter(cmd, "inmobilenumber3", DbType.Double, vParam.KRADetailsSC.NCOROFFTELNUMBER3);
+                    currentDatabase.AddInParameter(cmd, "inmobilenumber3", DbType.Double, vParam.KRADetailsSC.NCORMOBILENUMBER3);
                     currentDatabase.AddInParameter(cmd, "infaxnumber3", DbType.Double, vParam.KRADetailsSC.NCORFAXNUMBER3);
                     currentDatabase.AddInParameter(cmd, "icaicode3", DbType.String, vParam.KRADetailsSC.CAICODE3);
                     currentDatabase.AddInParameter(cmd, "icmaritalstatuscode3", DbType.String, vParam.KRADetailsSC.CMARITALSTATUSCODE3);
@@ -1114,7 +1117,7 @@ using Model.Masters.Client;
                     currentDatabase.AddInParameter(cmd, "icupdatecodenind", DbType.String, vParam.KRADetailsSC.CUPDATECODE1);
                     //CKYC Holder 1 
                     currentDatabase.AddInParameter(cmd, "icacholdertypeflag1", DbType.String, vParam.CKYCDetailsSC.CHOLDERTYPEFLAGCODECKYC1);
-                    currentDatabase.AddInParameter(cmd, "icacholdertype1", DbType.String, vParam.CKYCDetailsSC.CHOLDERTYPECODECKYC3);
+                    currentDatabase.AddInParameter(cmd, "icacholdertype1", DbType.String, vParam.CKYCDetailsSC.CHOLDERTYPECODECKYC1);
                     currentDatabase.AddInParameter(cmd, "icaccounttype1", DbType.String, vParam.CKYCDetailsSC.CACTYPECODECKYC1);
                     // For individual only
                     currentDatabase.AddInParameter(cmd, "icfatherspouseflag1", DbType.String, " ");
@@ -1671,6 +1674,7 @@ tblbank.cdpbranch, tblbank.ndpbankid  from tblbank where tblbank.cdpbankmicrcode
                             // 'order by 2,4' sorts by the Type literal and then by BO ID. 'Main
                             // EmailID' rows come before 'Modified EmailID' rows because 'a' sorts
                             // before 'o'.
+                            cmd.Dispose();
                             cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                             // pvalue1 and pvalue2 receive the same value but are bound as separate
                             // parameters, one for each union part. The parameters are added in the
@@ -1731,6 +1735,7 @@ tblbank.cdpbranch, tblbank.ndpbankid  from tblbank where tblbank.cdpbankmicrcode
                                                and tblcldetails.cclientboid = tblclmast.cclientboid
                                              order by 2,4", vFirmnumber);
 
+                            cmd.Dispose();
                             cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                             currentDatabase.AddInParameter(cmd, "pvalue1", DbType.String, vEmailOrMoBileNo);
                             currentDatabase.AddInParameter(cmd, "pvalue2", DbType.String, vEmailOrMoBileNo);
@@ -1787,6 +1792,7 @@ tblbank.cdpbranch, tblbank.ndpbankid  from tblbank where tblbank.cdpbankmicrcode
                                                and tblcldetailscdsl.cclientboid = tblclmast.cclientboid
                                              order by 2,4", vFirmnumber);
 
+                            cmd.Dispose();
                             cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                             currentDatabase.AddInParameter(cmd, "pvalue1", DbType.String, vEmailOrMoBileNo);
                             currentDatabase.AddInParameter(cmd, "pvalue2", DbType.String, vEmailOrMoBileNo);
@@ -1842,6 +1848,7 @@ tblbank.cdpbranch, tblbank.ndpbankid  from tblbank where tblbank.cdpbankmicrcode
                                                and tblcldetails.cclientboid = tblclmast.cclientboid
                                              order by 2,4", vFirmnumber);
 
+                            cmd.Dispose();
                             cmd = currentDatabase.GetSqlStringCommand(sqlstr);
                             currentDatabase.AddInParameter(cmd, "pvalue1", DbType.String, vEmailOrMoBileNo);
                             currentDatabase.AddInParameter(cmd, "pvalue2", DbType.String, vEmailOrMoBileNo);
