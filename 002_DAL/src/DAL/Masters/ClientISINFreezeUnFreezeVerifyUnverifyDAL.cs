@@ -103,7 +103,7 @@ namespace DAL.Masters
 
                 // Each of the four window types maps to its own role, so
                 // MastersClientISINUnFreezeVerify, for example, checks VERIFYUFSETUPACISIN. Any
-                // other value skips the role check entirely and goes straight to the procedure.
+                // other value is refused before the procedure is called.
                 if (vClientISINFreezeUnFreezeVerifyUnverifyParam.WindowTypeOption == "MastersClientISINFreezeVerify")
                 {
                     strValidateusr = objValidateConnection.checkRoles("VERIFYFSETUPACISIN", CurrUserObj.LoginName);
@@ -135,6 +135,9 @@ namespace DAL.Masters
                     
                 }
                 
+                if (strValidateusr != "OK")
+                    DALException.SendMessage("User is not authorised for this window.");
+
                 cmd = (DbCommand)currentDatabase.GetStoredProcCommand("dpcdsl.SP_instverify");
                 // Registers the result output before the inputs are added, and GetResult reads it
                 // back after ExecuteNonQuery.
