@@ -91,6 +91,7 @@ namespace DAL.Masters
                 sTableName = new string[] { "TblLdLedgerBal" };
                 if (vShowLdLedgerBal == "Y")
                 {
+                    cmd.Dispose();
                     cmd = currentDatabase.GetStoredProcCommand("dpcdsl.sp_ldledgerbal");
                     DALDatabase.SetResult(currentDatabase, cmd);
 
@@ -149,6 +150,7 @@ namespace DAL.Masters
                         DataTable dTable = new DataTable();
                         cmd = currentDatabase.GetSqlStringCommand(strSqlquery.ToString());
                         dTable = currentDatabase.ExecuteDataSet(cmd).Tables[0];
+                        cmd.Dispose();
                         string cGetLastClRate = dTable.Rows[0]["cgetlastclrate"].ToString();
                         string cGetFaceValue = dTable.Rows[0]["cgetfacevalue"].ToString();
                         bool isShowPledgeeHolding = (dTable.Rows[0]["cshowpledgeeholding"].ToString() == "Y") ? true : false;
