@@ -112,6 +112,7 @@ namespace DAL.Masters
                 vtablenames = new string[] { "TblLdLedgerBal" };
                 if (vShowLdLedgerBal == "Y")
                 {
+                    DbCmd.Dispose();
                     DbCmd = currentDatabase.GetStoredProcCommand("dpcdsl.sp_ldledgerbal");
                     DALDatabase.SetResult(currentDatabase, DbCmd);
 
@@ -463,7 +464,7 @@ namespace DAL.Masters
                         strsqlholddoc.AppendFormat(" case ");
                         strsqlholddoc.AppendFormat("    when tblclfreeze.nfreezeacttype = 1 then ");
                         strsqlholddoc.AppendFormat("     'Current' ");
-                        strsqlholddoc.AppendFormat("    when tblclfreeze.nfreezeacttype = 1 then ");
+                        strsqlholddoc.AppendFormat("    when tblclfreeze.nfreezeacttype = 2 then ");
                         strsqlholddoc.AppendFormat("     'Future' ");
                         strsqlholddoc.AppendFormat(" end as cfreezeacttype, ");
                         strsqlholddoc.AppendFormat(" case ");
