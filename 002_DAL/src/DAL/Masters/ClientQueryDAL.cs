@@ -15,6 +15,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -319,7 +320,7 @@ namespace DAL.Masters
                             // second column from the same table adds only its select-list item and
                             // its criterion.
                             ldecide = CheckTable(lcselectedtables, lcSelecttables);
-                            if (ldecide == false)
+                            if (ldecide == false && lcSelecttables != "")
                             {
                                 // The first table opens the list with " From". The five characters
                                 // CheckTable strips are exactly this prefix, or the "From " prefix
@@ -779,8 +780,8 @@ namespace DAL.Masters
                         lcCondition.AppendFormat(" {0} ", lcWhichTableForKey != "" ? lcWhichTableForKey : "");
                     }
                     // Opening-date range for the no-column path. Both ends are inclusive and
-                    // formatted dd-MMM-yyyy, with the month abbreviation coming from the current
-                    // culture's DateTime formatting.
+                    // passed through to_date in dd/MM/yyyy form, formatted with the invariant
+                    // culture.
                     if (vdteGrpBox == true && vClientQueryColumnsSC.Count == 0)
                     {
                         // In the no-column path TBLCLDETAILS was written in uppercase into FROM,
@@ -794,10 +795,10 @@ namespace DAL.Masters
                         }
                         // Unlike the other predicates, these have no (+), so only clients with a
                         // tblcldetails row in the range remain.
-                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate >=" + lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd-MMM-yyyy") + lcQueryValue;
-                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate <= " + lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd-MMM-yyyy") + lcQueryValue;
-                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate >= {0} ", lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd-MMM-yyyy") + lcQueryValue);
-                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate <= {0} ", lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd-MMM-yyyy") + lcQueryValue);
+                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate >= to_date(" + lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue + ",'dd/MM/yyyy')";
+                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate <= to_date(" + lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue + ",'dd/MM/yyyy')";
+                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate >= to_date({0},'dd/MM/yyyy') ", lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue);
+                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate <= to_date({0},'dd/MM/yyyy') ", lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue);
                     }
                     else if (vdteGrpBox == true && vClientQueryColumnsSC.Count > 0)
                     {
@@ -812,10 +813,10 @@ namespace DAL.Masters
                             lcCondition.AppendFormat(" and tblcldetails.nfirmnumber = tblclmast.nfirmnumber", new object[0]);
                             lcCondition.AppendFormat(" and tblcldetails.cclientboid = tblclmast.cclientboid", new object[0]);
                         }
-                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate >=" + lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd-MMM-yyyy") + lcQueryValue;
-                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate <= " + lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd-MMM-yyyy") + lcQueryValue;
-                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate >= {0} ", lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd-MMM-yyyy") + lcQueryValue);
-                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate <= {0} ", lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd-MMM-yyyy") + lcQueryValue);
+                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate >= to_date(" + lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue + ",'dd/MM/yyyy')";
+                        lcWhichTableColumn = lcWhichTableColumn + " and tblcldetails.daccountopeningdate <= to_date(" + lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue + ",'dd/MM/yyyy')";
+                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate >= to_date({0},'dd/MM/yyyy') ", lcQueryValue + mClientQueryDataSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue);
+                        lcCondition.AppendFormat(" and tblcldetails.daccountopeningdate <= to_date({0},'dd/MM/yyyy') ", lcQueryValue + mClientQueryDataSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + lcQueryValue);
                     }
                     // Optional narrowing filters. Each is added to both texts, so the display
                     // query and the export subquery select the same clients.
@@ -854,10 +855,10 @@ namespace DAL.Masters
                     }
                     // A branch login sees only clients of branches listed for that login in
                     // tblinternetuser for the financial year, or in tbliesubbranch with
-                    // callowdplogin Y. Only the display query gets this restriction; lcCondition
-                    // is left unchanged.
+                    // callowdplogin Y. The same restriction is appended to lcCondition.
                     if (CurrUserObj.IsBranchLogin == "Y")
                     {
+                        int lnBranchStart = lcWhichTableColumn.Length;
                         lcWhichTableColumn = lcWhichTableColumn + " and tblclmast.cbranchcode in ";
                         lcWhichTableColumn = lcWhichTableColumn + "(select tblinternetuser.cbranchcode ";
                         lcWhichTableColumn = lcWhichTableColumn + "from tblinternetuser, tblcompany ";
@@ -870,6 +871,7 @@ namespace DAL.Masters
                         lcWhichTableColumn = lcWhichTableColumn + "where tbliesubbranch.nfirmnumber = tblcompany.nfirmnumber ";
                         lcWhichTableColumn = lcWhichTableColumn + "and tbliesubbranch.coperator = " + lcQueryValue + EscapeQuote(CurrUserObj.LoginName) + lcQueryValue;
                         lcWhichTableColumn = lcWhichTableColumn + "and tbliesubbranch.callowdplogin = 'Y')";
+                        lcCondition.Append(lcWhichTableColumn.Substring(lnBranchStart));
                     }
                     // Ordering is applied only to the display query; the subquery acts purely as a
                     // filter.
@@ -904,7 +906,7 @@ namespace DAL.Masters
                     {
                         // Otherwise the display SQL runs as plain text, and the extra true
                         // argument is passed through to DALDatabase.ExecuteReader.
-                        cmdProc = currentDatabase.GetSqlStringCommand(lcWhichTableColumn.ToString());
+                        command = cmdProc = currentDatabase.GetSqlStringCommand(lcWhichTableColumn.ToString());
                         DALDatabase.ExecuteReader(currentDatabase, cmdProc, vBorrowReader, true);                       
                     }
                 }
