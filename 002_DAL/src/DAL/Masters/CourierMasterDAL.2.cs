@@ -81,8 +81,8 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(cmdGet, "ICCOURIERCOUNTRY", DbType.AnsiString, mCourierMasterSC.CCOURIERCOUNTRY);
                 currentDatabase.AddInParameter(cmdGet, "ICCOURIERZIP", DbType.AnsiString, mCourierMasterSC.CPIN);
                 currentDatabase.AddInParameter(cmdGet, "ICCOURIERPHONE1", DbType.AnsiString, mCourierMasterSC.CPHONE1);
-                // The same parameter name is added twice here.
-                currentDatabase.AddInParameter(cmdGet, "ICCOURIERPHONE1", DbType.AnsiString, mCourierMasterSC.CPHONE1);
+                // The second phone number has its own parameter.
+                currentDatabase.AddInParameter(cmdGet, "ICCOURIERPHONE2", DbType.AnsiString, mCourierMasterSC.CPHONE2);
                 currentDatabase.AddInParameter(cmdGet, "ICCOURIERFAX", DbType.AnsiString, mCourierMasterSC.CFAX);
                 currentDatabase.AddInParameter(cmdGet, "ICCOURIEREMAIL", DbType.AnsiString, mCourierMasterSC.CEMAIL);
                 currentDatabase.AddInParameter(cmdGet, "ICCOURIERCONTACTPERSONNAME", DbType.AnsiString, mCourierMasterSC.CCONTACT);
