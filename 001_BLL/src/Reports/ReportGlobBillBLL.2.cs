@@ -15,9 +15,10 @@ namespace BLL.Reports
     public sealed class ReportGlobBillBLL
     {
         /// <summary>
-        /// These static fields hold state between calls that is shared by every instance: the
-        /// running quantity and the key of the last row seen.
+        /// These static fields hold state between calls: the running quantity and the key of
+        /// the last row seen. The running quantity and the key are kept per thread.
         /// </summary>
+        [ThreadStatic]
         private static double result = 0;
         private static double resultdr = 0;
         private static double resultcr = 0;
@@ -26,6 +27,7 @@ namespace BLL.Reports
         /// This is the key of the row last passed to getNetBalance. A change of key resets result
         /// to zero.
         /// </summary>
+        [ThreadStatic]
         static string OldName = string.Empty;
 
         /// <summary>
@@ -391,6 +393,8 @@ namespace BLL.Reports
                 return null;
 
             List<ReportALLTranscationSC> mreportalltranslist = null;
+            OldName = string.Empty;
+            result = 0;
 
             mreportalltranslist = (from DataRow dr in vDataTable.Rows
                                    select new ReportALLTranscationSC()
@@ -452,7 +456,7 @@ namespace BLL.Reports
 
                                        TOTAL = BLLConverter.GetDouble(dr, "NMANUALRATE") > 0 ? BLLConverter.GetDouble(dr, "NMANUALRATE") : BLLConverter.GetDouble(dr, "NRATEAPPLIED"),
                                        
-                                       TOTALQty = BLLConverter.GetString(dr, "CISINCODE") == "XXXXXXXXXXXX" ? 0 : getNetBalance((BLLConverter.GetString(dr, "CDRCR") == "D") ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")), (BLLConverter.GetString(dr, "CDRCR") == "C") ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")), BLLConverter.GetString(dr, "cClientBoId") + BLLConverter.GetString(dr, "cIsincode") + BLLConverter.GetString(dr, "cTransactiontype")),
+                                       TOTALQty = BLLConverter.GetString(dr, "CISINCODE") == "XXXXXXXXXXXX" ? 0 : getNetBalance((BLLConverter.GetString(dr, "CDRCR") == "C") ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")), (BLLConverter.GetString(dr, "CDRCR") == "D") ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")), BLLConverter.GetString(dr, "cClientBoId") + BLLConverter.GetString(dr, "cIsincode") + BLLConverter.GetString(dr, "cTransactiontype")),
 
                                        cfreeorder = BLLConverter.GetString(dr, "cfreeorder")
 
@@ -1193,7 +1197,7 @@ namespace BLL.Reports
             // Keeps a running quantity in the static fields result and OldName, so the value
             // carries over from one call to the next. Rows must arrive grouped by the key, because
             // the total restarts at zero whenever the key differs from the previous call's key.
-            // The fields are static, so every instance and every caller of this class shares one
+            // The fields are thread-static, so every caller on the same thread shares one
             // running total.
             if (NewName != OldName)
             {
