@@ -328,8 +328,8 @@ namespace BLL.Reports
                      NDRQTY = BLLConverter.GetString(dr, "CDRCR") == "C" ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")),
                      TOTAL = BLLConverter.GetDouble(dr, "NMANUALRATE") > 0 ? BLLConverter.GetDouble(dr, "NMANUALRATE") : BLLConverter.GetDouble(dr, "NRATEAPPLIED"),
 
-                     TOTALQty = BLLConverter.GetString(dr, "CISINCODE") == "XXXXXXXXXXXX" ? 0 : getNetBalance(BLLConverter.GetString(dr, "CDRCR") == "D" ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")),
-                                             BLLConverter.GetString(dr, "CDRCR") == "C" ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY"))
+                     TOTALQty = BLLConverter.GetString(dr, "CISINCODE") == "XXXXXXXXXXXX" ? 0 : getNetBalance(BLLConverter.GetString(dr, "CDRCR") == "C" ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY")),
+                                             BLLConverter.GetString(dr, "CDRCR") == "D" ? 0 : GetQuantity(BLLConverter.GetString(dr, "CDRCR"), BLLConverter.GetString(dr, "CISINCODE"), BLLConverter.GetDouble(dr, "NQUANTITY"))
                                              , BLLConverter.GetString(dr, "cClientBoId") + BLLConverter.GetString(dr, "cIsincode") + BLLConverter.GetString(dr, "cTransactiontype")),
                      cfreeorder = BLLConverter.GetString(dr, "cfreeorder")
                  }).ToList<ReportALLTranscationSC>();
