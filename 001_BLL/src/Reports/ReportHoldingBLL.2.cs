@@ -160,7 +160,7 @@ namespace BLL.Reports
         }
 
         /// <summary>
-        /// Masks a tax ID by keeping the first two and last four characters. Values of four
+        /// Masks a tax ID by keeping the first two and last four characters. Values of six
         /// characters or fewer are returned unchanged.
         /// </summary>
         public static string getpan(string cpan, string ISDISABLEMASK)
@@ -713,6 +713,10 @@ namespace BLL.Reports
                 catch (System.Exception Ex)
                 {
                     return "01~" + Ex.Message;
+                }
+                finally
+                {
+                    sender.Close();
                 }
 
             }
