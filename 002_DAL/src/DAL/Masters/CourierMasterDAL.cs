@@ -79,7 +79,7 @@ namespace DAL.Masters
                 // The model's CPIN value fills the courier zip parameter.
                 currentDatabase.AddInParameter(CourierSaveDbCmd, "ICCOURIERZIP", DbType.AnsiString, mCourierMasterSC.CPIN);
                 currentDatabase.AddInParameter(CourierSaveDbCmd, "ICCOURIERPHONE1", DbType.AnsiString, mCourierMasterSC.CPHONE1);
-                currentDatabase.AddInParameter(CourierSaveDbCmd, "ICCOURIERPHONE1", DbType.AnsiString,mCourierMasterSC.CPHONE1);
+                currentDatabase.AddInParameter(CourierSaveDbCmd, "ICCOURIERPHONE2", DbType.AnsiString,mCourierMasterSC.CPHONE2);
                 currentDatabase.AddInParameter(CourierSaveDbCmd, "ICCOURIERFAX", DbType.AnsiString, mCourierMasterSC.CFAX);
                 currentDatabase.AddInParameter(CourierSaveDbCmd, "ICCOURIEREMAIL", DbType.AnsiString, mCourierMasterSC.CEMAIL);
                 // CCONTACT and CDESIGNATION fill the contact person's name and designation.
