@@ -64,5 +64,30 @@ namespace BelmeRa.Tests.BLL.Masters
             Assert.Equal("1201090000000011", Sent("from tblcdslclupdated")["pclientboid"]);
             Assert.DoesNotContain(OracleStandIn.Log, c => c.CommandText.Contains("sp_getclientrecord"));
         }
+
+        // Saving a client sends each holder's own field: the third holder's mobile, the first
+        // holder's CKYC type and the PMS title, not a neighbouring field's value.
+        [Fact]
+        public void SaveClientDetailsSendsEachHoldersOwnDetails()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("sp_clientbomaster").Out("ocresult", "OK");
+            ClientParamSC vClient = new ClientParamSC();
+            foreach (var vPart in typeof(ClientParamSC).GetProperties().Where(p => p.PropertyType.Name.EndsWith("SC") || p.PropertyType.Name.StartsWith("NomineeSC")))
+                vPart.SetValue(vClient, System.Activator.CreateInstance(vPart.PropertyType));
+            vClient.KRADetailsSC.NCOROFFTELNUMBER3 = 22334455;
+            vClient.KRADetailsSC.NCORMOBILENUMBER3 = 98765432;
+            vClient.CKYCDetailsSC.CHOLDERTYPECODECKYC1 = "01";
+            vClient.CKYCDetailsSC.CHOLDERTYPECODECKYC3 = "03";
+            vClient.PMSDetailsSC.CPMSTITLE = "Mr";
+            vClient.PMSDetailsSC.CPMSLASTNAME = "Rao";
+
+            new ClientBLL(User()).SaveClientDetails(vClient, 1, "A");
+
+            LoggedCommand vSave = Sent("sp_clientbomaster");
+            Assert.Equal(98765432.0, System.Convert.ToDouble(vSave["inmobilenumber3"]));
+            Assert.Equal("01", vSave["icacholdertype1"]);
+            Assert.Equal("Mr", vSave["icpmstitle"]);
+        }
     }
 }
