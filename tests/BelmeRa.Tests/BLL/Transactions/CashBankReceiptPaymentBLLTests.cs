@@ -36,5 +36,23 @@ namespace BelmeRa.Tests.BLL.Transactions
             Assert.Equal("R", vQuery["Cseriestag"]);
             Assert.Equal(TestSupport.Login, vQuery["icloginuser"]);
         }
+
+        // A new voucher's header takes the account name, group and DP account of the ledger that
+        // its series' code points to.
+        [Fact]
+        public void GetCashBankDataFillsTheSeriesLedgerDetails()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("TBLCDSLSERIES.cseriesmonth",
+                Table("cseriesmonth,cseriestype,cbranchcode,cbranchname,cbankcode,caccountname,nlastseriesno,dseriesdate", Row("A", "M", "CASH01", "Head Office", "HDFC01", "HDFC Bank", 41, new DateTime(2026, 4, 1))));
+            OracleStandIn.Answer("TBLCDSLGENERALACCT.cgroupcode",
+                Table("caccountname,cgroupcode,cbranchcode,cdpaccount,cbranchname", Row("Cash in hand", "CASH", "HO", "Y", "Head Office")));
+
+            CashBankReceiptPaymentSC vHeader = new CashBankReceiptPaymentBLL(User()).GetCashBankData(new CashBankReceiptPaymentSC { NFIRMNUMBER = 1, CSERIESTAG = "R", CFINANCIALYEAR = "2026-2027" });
+
+            Assert.Equal("Cash in hand", vHeader.CACCOUNTNAME);
+            Assert.Equal("CASH", vHeader.CGROUPCODE);
+            Assert.Equal("CASH01", Sent("TBLCDSLGENERALACCT.cgroupcode")["caccountcode"]);
+        }
     }
 }
