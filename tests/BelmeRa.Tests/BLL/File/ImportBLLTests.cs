@@ -96,5 +96,19 @@ namespace BelmeRa.Tests.BLL.Files
             Assert.Equal("4501", vRow.CDRFNUMBER);
             Assert.Equal(new DateTime(2026, 11, 3), vRow.DENTRYDATE);
         }
+
+        // An instruction file of more than 32767 lines reports its success count in full.
+        [Fact]
+        public void ImportInstructionsDataCountsALargeFileInFull()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("dpcdsl.pk_importldinstructions.sp_importldinstructions", Table("CCLIENTBOID"), Table("CCLIENTBOID"))
+                .Out("ocresult", "OK").Out("onsuccessrecs", 40000);
+            var vImport = new InstructionsParamSC { ImportType = WindowType.ImportOnMarket, MainWindowType = WindowType.ImportOnMarket, infirmnumber = 1, icoption = "Normal" };
+
+            ListContainer vReply = Unpack<ListContainer>(new ImportBLL(User()).ImportInstructionsData(vImport));
+
+            Assert.Equal(40000, ((ImportStatsSC)vReply[1]).NSUCESSFULNOOFLINES);
+        }
     }
 }
