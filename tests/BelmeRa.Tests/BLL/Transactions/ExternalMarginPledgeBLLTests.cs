@@ -33,5 +33,20 @@ namespace BelmeRa.Tests.BLL.Transactions
             Assert.NotEmpty(vCalls);
             Assert.All(vCalls, c => Assert.Equal("1201234500000001", c["icclientboid"]));
         }
+
+        // A pledge whose details carry no receipt date shows its execution date instead.
+        [Fact]
+        public void GetExternalMarginPledgeDetailsTakesTheExecutionDateWhenNoReceiptDateCameBack()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("sp_getextpledgedata", Table("CPLEDGETYPE"), Table("CPLEDGESUBTYPE"), Table("CCLIENTBOID"),
+                Rows("DPLEDGESETUPDATE,CPLEDGECODE,CPLEDGORBOID,CPLEDGEEBOID,DPLEDGEEXECDATE,DPLEDGEEXPDATE,CAGREEMENTNO,CSECURITYTYPE,CCLIENTNAME,CPLEDGESUBCODE,CPLEDGETYPE,CPLEDGESUBTYPE,CSTATUSFLAG,CMAKER,NPLEDGESEQUENCENO,NFIRMNUMBER,CCHECKER,CPLEDGEENAME,PLACCEPTREJECT,CLOCKINID,NSERIALNO",
+                    new { CPLEDGORBOID = "1201234500000001", DPLEDGEEXECDATE = new System.DateTime(2026, 5, 4), NSERIALNO = 7L }),
+                Table("CISINCODE"), Table("CISINCODE"), Table("CUCC"));
+
+            ListContainer vReply = Unpack<ListContainer>(new ExternalMarginPledgeBLL(User()).GetExternalMarginPledgeDetails(new ExternalMarginPledgeParam { FirmNumber = 1, SerialNo = 7 }));
+
+            Assert.Equal(new System.DateTime(2026, 5, 4), ((ExternalMarginPledgeDetailsSC)vReply[1]).DDATEOFRECEIPT);
+        }
     }
 }
