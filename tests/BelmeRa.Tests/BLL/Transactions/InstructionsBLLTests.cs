@@ -45,5 +45,20 @@ namespace BelmeRa.Tests.BLL.Transactions
             Assert.Equal("AB  ", Sent("sp_getrecs")["icslipno"]);
             Assert.Equal(1234L, Sent("sp_checkinwardentry")["inserialno"]);
         }
+
+        // An instruction entered after the inter-depository cut-off runs on the next working day,
+        // past the holiday that follows.
+        [Fact]
+        public void CheckInstructionEntryDateAfterTheCutOffMovesPastTheHoliday()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("select sysdate", Table("DATE", Row(new System.DateTime(2026, 5, 4, 16, 0, 0))));
+            OracleStandIn.Answer("from TBLCDSLHOLIDAY", Table("DHOLIDAYDATE", Row(new System.DateTime(2026, 5, 5))));
+
+            var vEntry = new InstructionsBLL(User()).CheckInstructionEntryDate(User(), 1, new System.DateTime(2026, 5, 4), "15:30", 4);
+
+            Assert.Equal(new System.DateTime(2026, 5, 6), vEntry.Item2.Date);
+            Assert.EndsWith("executed on 06-May-2026", vEntry.Item1);
+        }
     }
 }
