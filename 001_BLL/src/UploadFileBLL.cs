@@ -461,20 +461,12 @@ public sealed class UploadFileBLL
                 {
                     Byte[] fileContent = new Byte[4096];
                     int bytesRead;
-                    Stream ftpStream = null;
                     ftpRequest.ContentLength = fileContent.Length;
-                    try
+                    using (Stream ftpStream = ftpRequest.GetRequestStream())
                     {
-                    ftpStream = ftpRequest.GetRequestStream();                    
                     while ((bytesRead = binaryReader.Read(fileContent, 0, fileContent.Length)) != 0)
                         ftpStream.Write(fileContent, 0, bytesRead);
                     }
-                    finally
-                    {
-                        if (ftpStream != null)
-                            ftpStream.Close();
-                    }
-                    ftpStream.Close();                   
                     FtpWebResponse uploadResponse = (FtpWebResponse)ftpRequest.GetResponse();
                   
                     uploadResponse.Close();

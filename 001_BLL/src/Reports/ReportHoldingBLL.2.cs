@@ -695,7 +695,6 @@ namespace BLL.Reports
                     lcPBoxData = Encoding.ASCII.GetString(bytes, 0, bytesRec);
                     // Release the socket.  
                     sender.Shutdown(SocketShutdown.Both);
-                    sender.Close();
 
                 }
                 catch (SocketException SocketExcep)

@@ -813,7 +813,6 @@ namespace BLL.Reports
                     lcResponse = System.Text.Encoding.ASCII.GetString(lcBytes, 0, bytesRec);
                     // Release the socket.
                     sender.Shutdown(SocketShutdown.Both);
-                    sender.Close();
 
                 }
                 catch (SocketException socketEx)

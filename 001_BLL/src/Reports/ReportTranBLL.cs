@@ -206,11 +206,8 @@ namespace BLL.Reports
             List<vwRptGlobBillClientListSC> mRptGlobBillClientListSC = new List<vwRptGlobBillClientListSC>();
             // Clearing the shared balance state here keeps totals from an earlier request from
             // carrying into the first rows of this one.
-            lock (BalanceLock)
-            {
             result=0;
              OldName = string.Empty;
-            }
             mReportTranStDAL = new ReportTranStDAL(CurrUserObj);
             mListContainer = new ListContainer();
             if (vTransactionSC.REPORTOUTPUTTYPE == ReportOutputType.PRINT || vTransactionSC.REPORTOUTPUTTYPE == ReportOutputType.PDF)

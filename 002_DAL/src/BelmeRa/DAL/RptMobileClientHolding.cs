@@ -155,11 +155,7 @@ namespace BelmeRa.DAL
             {
                 dirctoryPath = getLogFileName(FilePath, filename);
                 using (var sw = new StreamWriter(dirctoryPath, true))
-                {
                     sw.WriteLine(content);
-                    sw.Flush();
-                    sw.Close();
-                }
                 flag = true;
             }
             catch (Exception)
