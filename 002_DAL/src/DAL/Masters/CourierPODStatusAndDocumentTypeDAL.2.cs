@@ -38,9 +38,11 @@ namespace DAL.Masters
                 // insert can hit a duplicate.
                 string query = "select nvl(max(t.ndocumentcode),0)+1 from tblcdsldocument t where t.ndocumentcode!= 99";
 
-                // The command is not disposed here, unlike in the stored-procedure methods.
-                DbCommand cmd = currentDatabase.GetSqlStringCommand(query);
-                vDocumentCode = DALDatabase.ExecuteScalarInt(currentDatabase, cmd);
+                // The command is disposed once the scalar has been read.
+                using (DbCommand cmd = currentDatabase.GetSqlStringCommand(query))
+                {
+                    vDocumentCode = DALDatabase.ExecuteScalarInt(currentDatabase, cmd);
+                }
 
             }
             catch (Exception exp)
@@ -92,6 +94,11 @@ namespace DAL.Masters
             {
                 DALException.SendException(exp);
             }
+            finally
+            {
+                if (cmdGet != null)
+                    cmdGet.Dispose();
+            }
             return saveUpdateDeleteStatus;
         }
         /// <summary>
@@ -106,8 +113,10 @@ namespace DAL.Masters
             {
                 string query = "select ndocumentcode,cdocumentdesc from tblcdsldocument";
 
-                DbCommand cmd = currentDatabase.GetSqlStringCommand(query);
-                ds = currentDatabase.ExecuteDataSet(cmd);
+                using (DbCommand cmd = currentDatabase.GetSqlStringCommand(query))
+                {
+                    ds = currentDatabase.ExecuteDataSet(cmd);
+                }
 
             }
             catch (Exception exp)
@@ -134,8 +143,10 @@ namespace DAL.Masters
             {
                 string query = "select nvl(max(t.npodstatus),0)+1 from TBLCDSLPODSTATUS t";
 
-                DbCommand cmd = currentDatabase.GetSqlStringCommand(query);
-                vPODStatusID = DALDatabase.ExecuteScalarInt(currentDatabase, cmd);
+                using (DbCommand cmd = currentDatabase.GetSqlStringCommand(query))
+                {
+                    vPODStatusID = DALDatabase.ExecuteScalarInt(currentDatabase, cmd);
+                }
 
             }
             catch (Exception exp)
@@ -184,6 +195,11 @@ namespace DAL.Masters
             {
                 DALException.SendException(exp);
             }
+            finally
+            {
+                if (cmdGet != null)
+                    cmdGet.Dispose();
+            }
             return saveUpdateDeleteStatus;
         }
         /// <summary>
@@ -197,8 +213,10 @@ namespace DAL.Masters
             {
                 string query = "select NPODSTATUS,CPODSTATUSDESC from TBLCDSLPODSTATUS";
 
-                DbCommand cmd = currentDatabase.GetSqlStringCommand(query);
-                ds = currentDatabase.ExecuteDataSet(cmd);
+                using (DbCommand cmd = currentDatabase.GetSqlStringCommand(query))
+                {
+                    ds = currentDatabase.ExecuteDataSet(cmd);
+                }
 
             }
             catch (Exception exp)
