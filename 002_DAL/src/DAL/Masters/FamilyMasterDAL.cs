@@ -8,6 +8,7 @@
  */
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 
 using System.Data.Common;
 using System.Data;
@@ -91,9 +92,9 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(cmd, "icdesignation", DbType.AnsiString, mFamilyMasterSC.CDESIGNATION);
                 // Dates travel as text in day/month/year form: day 5 of month 3 becomes 05/03/
                 // followed by the four-digit year. A missing date is sent as null. The '/' in the
-                // pattern is written as the current culture's date separator.
-                currentDatabase.AddInParameter(cmd, "idactivatedate", DbType.AnsiString, mFamilyMasterSC.DACTIVATEDATE.HasValue ? mFamilyMasterSC.DACTIVATEDATE.Value.ToString("dd/MM/yyyy") : (String)null);
-                currentDatabase.AddInParameter(cmd, "iddactivatedate", DbType.AnsiString, mFamilyMasterSC.DDEACTIVATEDATE.HasValue ? mFamilyMasterSC.DDEACTIVATEDATE.Value.ToString("dd/MM/yyyy") : (String)null);
+                // pattern is written as a literal slash, whatever the current culture.
+                currentDatabase.AddInParameter(cmd, "idactivatedate", DbType.AnsiString, mFamilyMasterSC.DACTIVATEDATE.HasValue ? mFamilyMasterSC.DACTIVATEDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : (String)null);
+                currentDatabase.AddInParameter(cmd, "iddactivatedate", DbType.AnsiString, mFamilyMasterSC.DDEACTIVATEDATE.HasValue ? mFamilyMasterSC.DDEACTIVATEDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) : (String)null);
                 
                 currentDatabase.ExecuteNonQuery(cmd);
                 // The result string is read only after ExecuteNonQuery, since the procedure fills
