@@ -91,9 +91,9 @@ namespace DAL.Masters
 
                 command = currentDatabase.GetStoredProcCommand("dpcdsl.SP_instverify");
                 DALDatabase.SetResult(currentDatabase, command);
-                currentDatabase.AddInParameter(command, "infirmnumber,", DbType.Int32, vFreezeUnFreezeVerifyUnverifyParam.NFIRMNUMBER);
-                currentDatabase.AddInParameter(command, "Icuact,", DbType.String, vIUACT);
-                currentDatabase.AddInParameter(command, "Infiletype,", DbType.Int32, vFreezeUnFreezeVerifyUnverifyParam.FileType);
+                currentDatabase.AddInParameter(command, "infirmnumber", DbType.Int32, vFreezeUnFreezeVerifyUnverifyParam.NFIRMNUMBER);
+                currentDatabase.AddInParameter(command, "Icuact", DbType.String, vIUACT);
+                currentDatabase.AddInParameter(command, "Infiletype", DbType.Int32, vFreezeUnFreezeVerifyUnverifyParam.FileType);
                 currentDatabase.AddInParameter(command, "Icoption", DbType.String, vFreezeUnFreezeVerifyUnverifyParam.WindowType);
                 currentDatabase.AddInParameter(command, "Icchecker", DbType.String, vFreezeUnFreezeVerifyUnverifyParam.Checker);
                 currentDatabase.AddInParameter(command, "Icrechecker", DbType.String, " ");
