@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Data;
+using System.Globalization;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
@@ -89,12 +90,12 @@ namespace DAL.Masters
 
                 // DHOLIDAYDATE is nullable and .Value throws when it has no value, so a holiday
                 // date is required. 5 March 2024 is sent as "05/03/2024".
-                currentDatabase.AddInParameter(dbCommand, "Idholidaydate", DbType.String, vHolidayMasterSC.DHOLIDAYDATE.Value.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "Idholidaydate", DbType.String, vHolidayMasterSC.DHOLIDAYDATE.Value.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
 
                 currentDatabase.AddInParameter(dbCommand, "icHolidayDescription", DbType.String, vHolidayMasterSC.CHOLIDAYDESCRIPTION);
 
                 // The modified date is sent in the same dd/MM/yyyy text form as the holiday date.
-                currentDatabase.AddInParameter(dbCommand, "Idlastmodifieddate", DbType.String, vHolidayMasterSC.DLASTMODIFIEDDATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "Idlastmodifieddate", DbType.String, vHolidayMasterSC.DLASTMODIFIEDDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
 
                 currentDatabase.AddInParameter(dbCommand, "Inapplytoall", DbType.Int16, vHolidayMasterSC.INAPPLTTOALL);
 
