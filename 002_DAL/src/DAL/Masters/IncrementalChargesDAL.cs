@@ -8,6 +8,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 namespace DAL.Masters
 {
     public sealed class IncrementalChargesDAL : DALBase
@@ -88,11 +89,11 @@ namespace DAL.Masters
 
             try
             {
-                // Both dates are written as quoted dd-MMM-yyyy text and compared by equality, so
-                // only slabs whose stored range matches both ends exactly come back. The month
-                // abbreviation comes from the current culture. Callers read the columns under the
-                // aliases FromBillAmt, ToBillAmt and RateDebitTrans.
-                spName = "select tblcdslfees.nfromamount as FromBillAmt, tblcdslfees.ntoamount as ToBillAmt, tblcdslfees.ncdslrate as RateDebitTrans, TBLCDSLFEES.ncdslfeescode as nFeesCode, TBLCDSLFEES.ntransactionno as nTransactionNo from tblcdslfees where nfirmnumber = " + vFirmNumber + " and dfromdate = '" + vDateFrom.ToString("dd-MMM-yyyy") + "' and dtodate = '" + vDateTo.ToString("dd-MMM-yyyy") + "' and ncdslfeescode = " + vFeesCode;
+                // Both dates are written as dd-MM-yyyy text converted with an explicit format and
+                // compared by equality, so only slabs whose stored range matches both ends exactly
+                // come back. The text is formatted with the invariant culture. Callers read the
+                // columns under the aliases FromBillAmt, ToBillAmt and RateDebitTrans.
+                spName = "select tblcdslfees.nfromamount as FromBillAmt, tblcdslfees.ntoamount as ToBillAmt, tblcdslfees.ncdslrate as RateDebitTrans, TBLCDSLFEES.ncdslfeescode as nFeesCode, TBLCDSLFEES.ntransactionno as nTransactionNo from tblcdslfees where nfirmnumber = " + vFirmNumber + " and dfromdate = to_date('" + vDateFrom.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture) + "', 'DD-MM-YYYY') and dtodate = to_date('" + vDateTo.ToString("dd-MM-yyyy", CultureInfo.InvariantCulture) + "', 'DD-MM-YYYY') and ncdslfeescode = " + vFeesCode;
                 dbCommand = currentDatabase.GetSqlStringCommand(spName);
                 
 
