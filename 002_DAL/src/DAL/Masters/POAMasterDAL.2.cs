@@ -176,11 +176,16 @@ namespace DAL.Masters
                 // passed as given.
                 Analyser.AnalyseParameter(dbCommand, false);
                 currentDatabase.ExecuteNonQuery(dbCommand);
-                // This method has no finally block, so the command is not disposed here as it is
-                // in the other methods.
+                // The result is read here, before the command is disposed in the finally block,
+                // as in the other methods.
                 vResult = DALDatabase.GetResult(currentDatabase, dbCommand);
             }
             catch (Exception exp) { DALException.SendException(exp); }
+            finally
+            {
+                if (dbCommand != null)
+                    dbCommand.Dispose();
+            }
 
             // An empty string means the save threw and was passed to DALException.
             return vResult;
