@@ -260,6 +260,12 @@ namespace DAL.Masters
                 //Send Exception
                 DALException.SendException(ex);
             }
+            finally
+            {
+                //Dispose current connection / it should know which one to close
+                if (currentDbCommand != null)
+                    currentDbCommand.Dispose();
+            }
             // This holds the procedure's result text, or the empty string it started with when the
             // call never reached GetResult.
             return strResult;
