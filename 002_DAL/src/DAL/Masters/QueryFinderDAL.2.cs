@@ -28,8 +28,8 @@ namespace DAL.Masters
                 currentDatabase.AddInParameter(DALCommand, "ICOPTION", System.Data.DbType.String, vQueryFinderSC.ICOPTION);
                 // Dates are sent as dd/MM/yyyy text, not as DbType.Date, so the procedure must
                 // parse this exact pattern. For example, 5 March 2024 is sent as "05/03/2024".
-                currentDatabase.AddInParameter(DALCommand, "ICFROMDATE", System.Data.DbType.String, vQueryFinderSC.ICFROMDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(DALCommand, "ICTODATE", System.Data.DbType.String, vQueryFinderSC.ICTODATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(DALCommand, "ICFROMDATE", System.Data.DbType.String, vQueryFinderSC.ICFROMDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(DALCommand, "ICTODATE", System.Data.DbType.String, vQueryFinderSC.ICTODATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(DALCommand, "ICNEGATION", System.Data.DbType.String, vQueryFinderSC.ICNEGATION);
                 currentDatabase.AddInParameter(DALCommand, "icfinancialyear", System.Data.DbType.String, vQueryFinderSC.CFINANCIALYEAR);
                 currentDatabase.AddInParameter(DALCommand, "iccalledfrombranch", System.Data.DbType.String, vQueryFinderSC.CALLEDFROMBRANCH);
