@@ -81,7 +81,7 @@ namespace DAL.Masters
                              "                where trim(TBLCDSLSPACFEES.caccountcode) = TBLCDSLPOAASSIGNMENT.cmasterpoaid(+) " +
                              "    and TBLCDSLSPACFEES.nfirmnumber = TBLCDSLPOAASSIGNMENT.nfirmnumber(+) " +
                              "    and length(trim(TBLCDSLSPACFEES.caccountcode))=16 and substr(TBLCDSLSPACFEES.caccountcode,1,1)='2' " +
-                             "    and TBLCDSLSPACFEES.nfirmnumber = " + vFirmNumber + " and TBLCDSLSPACFEES.nfeescode in (7, 8, 9, 10, 11, 12, 13, 16, 17, 23, 40) " +
+                             "    and TBLCDSLSPACFEES.nfirmnumber = " + vFirmNumber + " and TBLCDSLSPACFEES.nfeescode in (7, 8, 9, 10, 11, 12, 13, 16, 17, 18, 19, 23, 40) " +
                              "    and TBLCDSLSPACFEES.nfeescode = " + lnFeesCode + " and TBLCDSLSPACFEES.CFEESMAINCODE = :cfeesmaincode5 " +
                              " union all " +
                              //  BOID
@@ -114,10 +114,10 @@ namespace DAL.Masters
                 }
                 else if (lcOption == "EXCH")
                 {
-                    cQuery = "select ' ' as cOption , " +
-                    " distinct  TBLCDSLEXCH.CEXCHSHORTCODE as cexchid, to_char(TBLCDSLEXCH.cexchangeid) as cboname,  TBLCDSLSPACFEESexch.nfixedamount as nFixed, TBLCDSLSPACFEESexch.NMINIMUM, TBLCDSLSPACFEESexch.NMAXIMUM, TBLCDSLSPACFEESexch.NPERCENTAGE as nPercent, TBLCDSLSPACFEESexch.DFROMDATE, TBLCDSLSPACFEESexch.DTODATE, TBLCDSLSPACFEESexch.nfirmnumber, TBLCDSLSPACFEESexch.nfeescode, TBLCDSLSPACFEESexch.cfeesmaincode " +
+                    cQuery = "select distinct ' ' as cOption , " +
+                    " TBLCDSLEXCH.CEXCHSHORTCODE as cexchid, to_char(TBLCDSLEXCH.cexchangeid) as cboname,  TBLCDSLSPACFEESexch.nfixedamount as nFixed, TBLCDSLSPACFEESexch.NMINIMUM, TBLCDSLSPACFEESexch.NMAXIMUM, TBLCDSLSPACFEESexch.NPERCENTAGE as nPercent, TBLCDSLSPACFEESexch.DFROMDATE, TBLCDSLSPACFEESexch.DTODATE, TBLCDSLSPACFEESexch.nfirmnumber, TBLCDSLSPACFEESexch.nfeescode, TBLCDSLSPACFEESexch.cfeesmaincode " +
                     " from TBLCDSLSPACFEESexch, TBLCDSLEXCH " +
-                    " where TBLCDSLSPACFEESexch.nexchangecode = TBLCDSLSPACFEESexch.cexchangeid  and TBLCDSLSPACFEES.nfeescode = " + lnFeesCode + " and TBLCDSLSPACFEES.CFEESMAINCODE = :cfeesmaincode1  and TBLCDSLSPACFEES.nfirmnumber =" + vFirmNumber + " order by  TBLCDSLEXCH.CEXCHSHORTCODE ";
+                    " where TBLCDSLSPACFEESexch.nexchangecode = TBLCDSLEXCH.cexchangeid  and TBLCDSLSPACFEESexch.nfeescode = " + lnFeesCode + " and TBLCDSLSPACFEESexch.CFEESMAINCODE = :cfeesmaincode1  and TBLCDSLSPACFEESexch.nfirmnumber =" + vFirmNumber + " order by  TBLCDSLEXCH.CEXCHSHORTCODE ";
                     // One placeholder in this query.
                     nFeesMainCodeCount = 1;
                 }
