@@ -142,7 +142,7 @@ namespace DAL.Masters
                                 "and tblspacfees.nfirmnumber = tblpoaassignment.nfirmnumber(+)    " +
                                 "and length(trim(tblspacfees.caccountcode))=16 and substr(tblspacfees.caccountcode,1,1)='2'    " +
                                 "and tblspacfees.nfirmnumber = " + vFirmNumber +
-                                " and tblspacfees.nfeescode in (7, 8, 9, 10, 11, 12, 13, 16, 17, 23, 40) " +
+                                " and tblspacfees.nfeescode in (7, 8, 9, 10, 11, 12, 13, 16, 17, 18, 19, 23, 40) " +
                                 "    and tblspacfees.nfeescode = " + lnFeesCode +
                                 " and tblspacfees.CFEESMAINCODE = '" + lcFeesMainCode + "' " +
                                 "union all " +
@@ -175,13 +175,13 @@ namespace DAL.Masters
                 }
 
                 else if (lcOption == "EXCH")
-                    lcSelect = " select ' ' as cOption , distinct  tblexch.CEXCHSHORTCODE as cexchid, to_char(tblexch.nexchangeid) as cboname, " +
+                    lcSelect = " select distinct ' ' as cOption , tblexch.CEXCHSHORTCODE as cexchid, to_char(tblexch.nexchangeid) as cboname, " +
                                 " tblspacfeesexch.nfixedamount as nFixed, tblspacfeesexch.NMINIMUM, tblspacfeesexch.NMAXIMUM, tblspacfeesexch.NPERCENTAGE as nPercent, " +
                                 " tblspacfeesexch.DFROMDATE, tblspacfeesexch.DTODATE, tblspacfeesexch.nfirmnumber, tblspacfeesexch.nfeescode, tblspacfeesexch.cfeesmaincode from " +
-                                " tblspacfeesexch, tblexch  where tblspacfeesexch.nexchangecode = tblspacfeesexch.nexchangeid " +
-                                " and tblspacfees.nfeescode = " + lnFeesCode +
-                                " and tblspacfees.CFEESMAINCODE = '" + lcFeesMainCode + "' " +
-                                " and tblspacfees.nfirmnumber =" + vFirmNumber + " order by  tblexch.CEXCHSHORTCODE ";
+                                " tblspacfeesexch, tblexch  where tblspacfeesexch.nexchangecode = tblexch.nexchangeid " +
+                                " and tblspacfeesexch.nfeescode = " + lnFeesCode +
+                                " and tblspacfeesexch.CFEESMAINCODE = '" + lcFeesMainCode + "' " +
+                                " and tblspacfeesexch.nfirmnumber =" + vFirmNumber + " order by  tblexch.CEXCHSHORTCODE ";
 
 
                 // The command is built from the finished text alone; no parameters are bound, so
@@ -361,7 +361,7 @@ namespace DAL.Masters
                 if (vFirmNumber > 0)
                     lcSql = lcSql + "  and tblspacfees.nfirmnumber = " + vFirmNumber;
                 // DPID branch for '120' plus tbldpmast.ndpid. Here the cdptype '2' test is applied
-                // to tblcompany, the firm's own row.
+                // to tbldpmast, the DP master row.
                 lcSql = lcSql +
                     "  union all " +
                     "select tblcompany.ndpid, " +
@@ -377,7 +377,7 @@ namespace DAL.Masters
                     "         and tblspacfees.cfeesmaincode = clfees.cfeesmaincode " +
                     "         and tblspacfees.nfirmnumber = clfees.nfirmnumber " +
                     "         and tblspacfees.nfeescode = clfees.nfeescode " +
-                    "         and tblcompany.cdptype='2' ";
+                    "         and tbldpmast.cdptype='2' ";
                 if (vFirmNumber > 0)
                     lcSql = lcSql + "  and tblspacfees.nfirmnumber = " + vFirmNumber;
                 // NSDL DPID branch. It takes a code equal to tblnsdldp.cdpid of at most 8
