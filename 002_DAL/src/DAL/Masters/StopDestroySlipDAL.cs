@@ -170,7 +170,7 @@ namespace DAL.Masters
         /// and which inputs are sent. Client checks DISBOOKSTOPOTHERS, calls sp_clientchequestop
         /// and sends icclientboid, icdisbooktype and indateofreceipt. POA checks DISPOASTOPOTHERS,
         /// calls sp_poachequestop and sends icpoaid, but neither icdisbooktype nor indateofreceipt.
-        /// Any other value skips the role check and calls the client procedure without
+        /// Any other value checks DISBOOKSTOPOTHERS and calls the client procedure without
         /// indateofreceipt.
         /// </summary>
         public string StopCheck(StopSlipParamSC vStopSlip, string vUact, int vSlipNo, string vOperator)
@@ -186,7 +186,7 @@ namespace DAL.Masters
                 validateConnection.OraConnection = currentDatabase;
                 string vCheckStr;
 
-                if (vStopSlip.COPTION == "Client")
+                if (vStopSlip.COPTION != "POA")
                 {
 
                     vCheckStr = validateConnection.checkRoles("DISBOOKSTOPOTHERS", CurrUserObj.LoginName);
