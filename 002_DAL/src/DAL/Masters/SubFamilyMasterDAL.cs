@@ -39,6 +39,7 @@ namespace DAL.Masters
             }
             finally
             {
+                if (vDbCmd != null) vDbCmd.Dispose();
             }
         }
 
