@@ -68,7 +68,7 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                     vAdditionalQry += string.Format(" and mainloop.nfiletype = {0} ", nInstoption);
                 //Is Pending Quantity
                 if (vIsPendingQty)
-                    vAdditionalQry += string.Format(" and  (mainloop.maincont - recoloop.subcont) >0  ");
+                    vAdditionalQry += string.Format(" and  (mainloop.maincont - nvl(recoloop.subcont,0)) >0  ");
 
                 // mainloop gathers issued slips in four parts: tblonmarket with file type 3,
                 // tbloffmarket with 5, tblinterdepository with 4 and tblonmarket again with 10.
@@ -139,14 +139,14 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                 // recoloop counts reconciled slips by joining tblslipreco to each slip table on
                 // serial number and firm, within the same issue-date window. Each part emits its
                 // file type as a literal so the outer join can match it to mainloop on nfiletype.
-                // It has no entry method and is not limited to one firm.
+                // It carries the entry method of each slip and is not limited to one firm.
                 vQry += string.Format(" recoloop as ");
                 vQry += string.Format(" ( select tblcompany.ndpid, count(distinct tblonmarket.nserialno) as subcont, cbranchcode, ddateofissue, ");
                 // Grouping also on creconciledby and dreconciledon means that slips of one
                 // mainloop group reconciled by different users or on different days form separate
                 // recoloop rows, and each of them joins to that group as its own output row with
                 // its own partial count.
-                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,3 as nfiletype ");
+                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,3 as nfiletype, tblonmarket.nentrymethod ");
                 vQry += string.Format(" from tblslipreco, tblonmarket, tblcompany ");
                 vQry += string.Format(" where tblslipreco.nfirmnumber = tblcompany.nfirmnumber ");
                 vQry += string.Format(" and tblslipreco.nserialno = tblonmarket.nserialno ");
@@ -154,12 +154,12 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                 vQry += string.Format(" and tblonmarket.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblonmarket.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblslipreco.nfiletype = 3 ");
-                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid, tblonmarket.nentrymethod ");
                 // UNION removes duplicate rows, but rows from different parts differ in their
                 // literal nfiletype, and within a part GROUP BY already yields distinct rows.
                 vQry += string.Format(" union ");
                 vQry += string.Format(" select tblcompany.ndpid, count(distinct tbloffmarket.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,5 as nfiletype ");
+                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,5 as nfiletype, tbloffmarket.nentrymethod ");
                 vQry += string.Format(" from tblslipreco, tbloffmarket, tblcompany ");
                 vQry += string.Format(" where tblslipreco.nfirmnumber = tblcompany.nfirmnumber ");
                 vQry += string.Format(" and tblslipreco.nserialno = tbloffmarket.nserialno ");
@@ -167,10 +167,10 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                 vQry += string.Format(" and tbloffmarket.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tbloffmarket.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblslipreco.nfiletype = 5 ");
-                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid, tbloffmarket.nentrymethod ");
                 vQry += string.Format(" union  ");
                 vQry += string.Format(" select tblcompany.ndpid, count(distinct tblinterdepository.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,4 as nfiletype ");
+                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,4 as nfiletype, tblinterdepository.nentrymethod ");
                 vQry += string.Format(" from tblslipreco, tblinterdepository, tblcompany ");
                 vQry += string.Format(" where tblslipreco.nfirmnumber = tblcompany.nfirmnumber ");
                 vQry += string.Format(" and tblslipreco.nserialno = tblinterdepository.nserialno ");
@@ -178,10 +178,10 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                 vQry += string.Format(" and tblinterdepository.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblinterdepository.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblslipreco.nfiletype = 4 ");
-                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid, tblinterdepository.nentrymethod ");
                 vQry += string.Format(" union  ");
                 vQry += string.Format(" select tblcompany.ndpid, count(distinct tblonmarket.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,10 as nfiletype ");
+                vQry += string.Format(" dexecutiondate, creconciledby, dreconciledon,10 as nfiletype, tblonmarket.nentrymethod ");
                 vQry += string.Format(" from tblslipreco, tblonmarket, tblcompany ");
                 vQry += string.Format(" where tblslipreco.nfirmnumber = tblcompany.nfirmnumber ");
                 vQry += string.Format(" and tblslipreco.nserialno = tblonmarket.nserialno ");
@@ -189,7 +189,7 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                 vQry += string.Format(" and tblonmarket.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblonmarket.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 vQry += string.Format(" and tblslipreco.nfiletype = 10 ");
-                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                vQry += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid, tblonmarket.nentrymethod ");
                 vQry += string.Format(" ) ");
 
                 // decode turns codes into labels: file types 3, 4, 5 and 10 become On Market,
@@ -209,14 +209,15 @@ namespace DAL.Reports.Main_Reports.DematSlipReconciliation
                 vQry += string.Format(" mainloop.nfirmnumber={0} ", vFirmnumber);
                 // The Oracle (+) marker on the recoloop side makes these outer-join conditions.
                 // Every mainloop row is kept, and recoloop columns are null where no reconciled
-                // group has the same depository id, issue date, execution date, branch and file
-                // type.
+                // group has the same depository id, issue date, execution date, branch, file
+                // type and entry method.
                 vQry += string.Format(" and mainloop.ndpid=recoloop.ndpid(+) ");
                 vQry += string.Format(" and mainloop.dexecutiondate=recoloop.dexecutiondate(+) ");
                 vQry += string.Format(" and mainloop.ddateofissue=recoloop.ddateofissue(+) ");
                 vQry += string.Format(" and mainloop.dexecutiondate=recoloop.dexecutiondate(+) ");
                 vQry += string.Format(" and mainloop.cbranchcode=recoloop.cbranchcode(+) ");
                 vQry += string.Format(" and mainloop.nfiletype=recoloop.nfiletype(+) ");
+                vQry += string.Format(" and mainloop.nentrymethod=recoloop.nentrymethod(+) ");
                 // The optional filters land after the join conditions and before ORDER BY. Each
                 // starts with and, so the WHERE clause stays valid whether or not any are present.
                 if (!string.IsNullOrWhiteSpace(vAdditionalQry))
