@@ -237,11 +237,11 @@ namespace DAL.Reports.Main_Reports
                 dsAutoBatchDAL = currentDatabase.ExecuteDataSet(dbCmdAutoBatchDAL);
 
             }
-            catch (Exception)
+            catch (Exception exceptionObjAutoBatch)
             {
-                // A failure leaves the DataSet null, and the return statement then throws.
+                // A failure is reported, and DALException passes it on to the caller.
                 dsAutoBatchDAL = null;
-
+                DALException.SendException(exceptionObjAutoBatch);
             }
             return dsAutoBatchDAL.Tables[0];
         }
