@@ -264,6 +264,7 @@ namespace DAL.Reports.Main_Reports
                 DataTable lcclosingratefacevalue = new DataTable();
                 oDbCommand = currentDatabase.GetSqlStringCommand(lcgetclosingrate.ToString());
                 lcclosingratefacevalue = currentDatabase.ExecuteDataSet(oDbCommand).Tables[0];
+                oDbCommand.Dispose();
                 // Rows[0] requires tblparameter to hold a row for the firm. Both flags are later
                 // written as quoted text into the dpcdsl.closingrate call.
                 string lcGetLastClosingRate = lcclosingratefacevalue.Rows[0]["cgetlastclrate"].ToString();
@@ -345,7 +346,7 @@ namespace DAL.Reports.Main_Reports
                         lcPOANormalList.AppendFormat(" From tblonmarket, tblisin, tblclmast, (select min(tblexch.cexchshortcode)  as cexctdesc,tblexch.nexchangeid from tblexch group by tblexch.nexchangeid ) tblexch  ");
                         lcPOANormalList.AppendFormat(" Where tblonmarket.cisincode = tblisin.cisincode ");
                         lcPOANormalList.AppendFormat(" and tblonmarket.nfirmnumber = tblclmast.nfirmnumber and  tblonmarket.cclientboid = tblclmast.cclientboid ");
-                        lcPOANormalList.AppendFormat(" and tblonmarket.nfiletype = 3 ");
+                        lcPOANormalList.AppendFormat(" and tblonmarket.nfiletype = {0} ", vRPOANormalInstListSC.NFILETYPE);
                         lcPOANormalList.AppendFormat(" and tblonmarket.nexchangeid=tblexch.nexchangeid(+) ");
 
                         lcPOANormalList.AppendFormat(" and tblonmarket.nfirmnumber = {0} ", vRPOANormalInstListSC.NFIRMNUMBER);
@@ -578,7 +579,7 @@ namespace DAL.Reports.Main_Reports
                         lcCondition = lcCondition + string.Format(" and tblinterdepository.CINSTRUCTIONREFERENCENO is not null and tblinterdepository.cstatusflag='E'");
                     if (vRPOANormalInstListSC.BWITHOUTINTREF)
                         lcCondition = lcCondition + string.Format(" and tblinterdepository.CINSTRUCTIONREFERENCENO is null and tblinterdepository.cstatusflag='E'");
-                    if (vRPOANormalInstListSC.BCLOSURE)
+                    if (!vRPOANormalInstListSC.BCLOSURE && vFormOption != "POA-MARKET FAIL")
                         lcCondition = lcCondition + string.Format(" and tblinterdepository.nserialno>=0 ");
                     if (vRPOANormalInstListSC.IsBranchLogin)
                     {
@@ -763,9 +764,14 @@ namespace DAL.Reports.Main_Reports
                 loDataset = currentDatabase.ExecuteDataSet(oDbCommand);
 
             }
-            catch (Exception)
+            catch (Exception Ex)
             {
-                loDataset = null;
+                DALException.SendException(Ex);
+            }
+            finally
+            {
+                if (oDbCommand != null)
+                    oDbCommand.Dispose();
             }
             // One row per export batch, taken from the first result table.
             return loDataset.Tables[0];
