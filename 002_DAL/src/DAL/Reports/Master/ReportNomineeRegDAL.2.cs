@@ -194,10 +194,10 @@ namespace DAL.Reports.Master
                                         "        TBLCDSLCUSTNMGUARDIAN.nsharepercent as nnmgrsharepercent,  "+ 
                                         "        TBLCDSLNOMINEERELATION.crelationship as cnmgrrelation  "+ 
                                         "        from TBLCDSLCUSTNMGUARDIAN, TBLCDSLNOMINEERELATION ");
+                sbSQLQuery.AppendFormat("   where TBLCDSLCUSTNMGUARDIAN.nrelationcode  = TBLCDSLNOMINEERELATION.nrelationcode (+) ");
                 if (vPoaAndNomineeRegisterParamSC.NFIRMNUMBER > 0)
                 {
-                    sbSQLQuery.AppendFormat("   where TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
-                    sbSQLQuery.AppendFormat("   and TBLCDSLCUSTNMGUARDIAN.nrelationcode  = TBLCDSLNOMINEERELATION.nrelationcode (+) ");
+                    sbSQLQuery.AppendFormat("   and TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
                 }
                 sbSQLQuery.AppendFormat(" ) ");
                 sbSQLQuery.AppendFormat(" select TBLCDSLCUSTNOMINEE.nfirmnumber as nfirmnumber, TBLCDSLCUSTNOMINEE.cclientboid as cclientboid, ");
@@ -348,10 +348,10 @@ namespace DAL.Reports.Master
                         sbSQLQuery.AppendFormat(" order by cclientboid ");
                         break;
                     case 2:
-                        sbSQLQuery.AppendFormat(" order by to_date(TBLCDSLCUSTNOMINEE.DNOMINEESETUPDATE,'dd/mm/yyyy'),cClientname");
+                        sbSQLQuery.AppendFormat(" order by dnomineesetupdate,cClientname");
                         break;
                     case 3:
-                        sbSQLQuery.AppendFormat(" order by to_date(TBLCDSLCUSTNOMINEE.DNOMINEESETUPDATE,'dd/mm/yyyy'),cclientboid ");
+                        sbSQLQuery.AppendFormat(" order by dnomineesetupdate,cclientboid ");
                         break;
                     case 4:
                         sbSQLQuery.AppendFormat(" order by nRegno");
