@@ -146,10 +146,10 @@ namespace DAL.Reports.Master
                 stringBuilder.AppendFormat("        tblcustnmguardian.nsharepercent as nnmgrsharepercent,                   ");
                 stringBuilder.AppendFormat("        tblnomineerelation.crelationship as cnmgrrelation                   ");
                 stringBuilder.AppendFormat("        from tblcustnmguardian, tblnomineerelation                                       ");
+                stringBuilder.AppendFormat("   where tblcustnmguardian.nrelationcode  = tblnomineerelation.nrelationcode (+) ");
                 if (vPoaAndNomineeRegisterParamSC.NFIRMNUMBER > 0)
                 {
-                    stringBuilder.AppendFormat("   where tblcustnmguardian.nfirmnumber  = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
-                    stringBuilder.AppendFormat("   and tblcustnmguardian.nrelationcode  = tblnomineerelation.nrelationcode (+) ");
+                    stringBuilder.AppendFormat("   and tblcustnmguardian.nfirmnumber  = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
                 }
                 stringBuilder.AppendFormat(" ) ");
 
@@ -312,10 +312,10 @@ namespace DAL.Reports.Master
                         stringBuilder.AppendFormat(" order by cclientboid ");
                         break;
                     case 2:
-                        stringBuilder.AppendFormat(" order by to_date(tblcustnominee.DNOMINEESETUPDATE,'dd/mm/yyyy'),cClientname");
+                        stringBuilder.AppendFormat(" order by dnomineesetupdate,cClientname");
                         break;
                     case 3:
-                        stringBuilder.AppendFormat(" order by to_date(tblcustnominee.DNOMINEESETUPDATE,'dd/mm/yyyy'),cclientboid ");
+                        stringBuilder.AppendFormat(" order by dnomineesetupdate,cclientboid ");
                         break;
                     case 4:
                         stringBuilder.AppendFormat(" order by nRegno");
