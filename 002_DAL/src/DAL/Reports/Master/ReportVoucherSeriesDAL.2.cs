@@ -44,7 +44,7 @@ namespace DAL.Reports.Master
                 String lstrToDesc = "";
                 String[] lstrOthers = null;
                 //CODE
-                if (!string.IsNullOrWhiteSpace(vRVoucherSeriesSC.CFROMDESC) & !string.IsNullOrWhiteSpace(vRVoucherSeriesSC.CTODESC) && vRVoucherSeriesSC.CODE == true)
+                if (!string.IsNullOrWhiteSpace(vRVoucherSeriesSC.CFROMCODE) & !string.IsNullOrWhiteSpace(vRVoucherSeriesSC.CTOCODE) && vRVoucherSeriesSC.CODE == true)
                 {
                     // Single quotes are doubled because the range bounds are written into the SQL
                     // text as literals rather than bound as parameters.
