@@ -244,7 +244,7 @@ namespace DAL.Reports
 
                 _mainqry.AppendLine("  from tblbankstmt ");
                 _mainqry.AppendFormat(" where (nbankreco = 0 and dtrandate <= to_date('{0}', 'dd/mm/yyyy')) ", vDATE);
-                _mainqry.AppendFormat("   and tblbankstmt.CBANKCODE = '{0}') TEMPBANK ", SqlText(vBankReconcilationReportParamSC.CFROMCODE));
+                _mainqry.AppendFormat("   and tblbankstmt.nfirmnumber = {0} and tblbankstmt.CBANKCODE = '{1}') TEMPBANK ", vBankReconcilationReportParamSC.NFIRMNUMBER, SqlText(vBankReconcilationReportParamSC.CFROMCODE));
                 _mainqry.AppendLine(" order by nflag ");
                 cmdsql1 = currentDatabase.GetStoredProcCommand("eltanor.pk_executequeryutils.sp_getclientholdingquery");
 
@@ -287,8 +287,8 @@ namespace DAL.Reports
 
                 currentDatabase.AddInParameter(cmdsql1, "infirmnumber", DbType.Int32, vBankReconcilationReportParamSC.NFIRMNUMBER);
                 currentDatabase.AddInParameter(cmdsql1, "icbankcode", DbType.String, vBankReconcilationReportParamSC.CFROMCODE);
-                currentDatabase.AddInParameter(cmdsql1, " icreconcileason", DbType.String, vBankReconcilationReportParamSC.DRECONCILATIONASON.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(cmdsql1, " icfinyear", DbType.String, CurrUserObj.CFINANCIALYEAR);
+                currentDatabase.AddInParameter(cmdsql1, "icreconcileason", DbType.String, vBankReconcilationReportParamSC.DRECONCILATIONASON.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(cmdsql1, "icfinyear", DbType.String, CurrUserObj.CFINANCIALYEAR);
                 currentDatabase.AddInParameter(cmdsql1, "icexportfilename", DbType.String, vCEXPORTFILENAME);
 
                 currentDatabase.ExecuteNonQuery(cmdsql1);
