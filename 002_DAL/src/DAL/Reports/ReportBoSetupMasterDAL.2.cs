@@ -103,9 +103,9 @@ namespace DAL.Reports
                     CurrUserObj.IsBranchLogin, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref lvRetVal, false);
 
                 // Only the first two characters are checked, so a status such as "OK" followed by
-                // a message still succeeds. A trimmed status shorter than two characters makes
-                // Substring throw, and the catch then reports it.
-                if (lvRetVal.Trim().Substring(0, 2) != "OK")
+                // a message still succeeds. A trimmed status shorter than two characters is
+                // treated as a failure.
+                if (!lvRetVal.Trim().StartsWith("OK", StringComparison.Ordinal))
                 {
                     return null;
                 }
