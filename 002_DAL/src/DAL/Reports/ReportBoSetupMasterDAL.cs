@@ -123,10 +123,10 @@ namespace DAL.Reports
                         strWhere += string.Format(" order by tblclmast.cclientboid ");
                         break;
                     case 2:
-                        strWhere += string.Format(" order by DACCOUNTOPENINGDATE, tblclmast.cclientname,tblclmast.cclientboid ");
+                        strWhere += string.Format(" order by tblcldetails.DACCOUNTOPENINGDATE, tblclmast.cclientname,tblclmast.cclientboid ");
                         break;
                     case 3:
-                        strWhere += string.Format(" order by DACCOUNTOPENINGDATE, tblclmast.cclientboid ");
+                        strWhere += string.Format(" order by tblcldetails.DACCOUNTOPENINGDATE, tblclmast.cclientboid ");
                         break;
 
                 }
