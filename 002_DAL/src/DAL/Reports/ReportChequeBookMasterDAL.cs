@@ -272,6 +272,7 @@ namespace DAL.Reports
                     // book, and that link is what makes the batch's NNOOFSLIPSPERBOOK available to
                     // the lot filter.
                     vQueryString += string.Format(" and tblbranchchq.NSTARTBOOKNO between tblchqbookinward.NSTARTBOOKNO and tblchqbookinward.NENDBOOKNO  ");
+                    vQueryString += string.Format(" and tblbranchchq.nfirmnumber = tblchqbookinward.nfirmnumber ");
                     if (vSlipLot > 0)
                         vQueryString += string.Format(" and tblchqbookinward.NNOOFSLIPSPERBOOK ={0} ", vSlipLot);
                 }
@@ -448,14 +449,15 @@ namespace DAL.Reports
                 vQueryString += string.Format(" AND tblchqbookindet.dpoaoutwarddate >= to_date('{0}', 'dd/mm/yyyy') ", vFromDate.ToString("dd/MM/yyyy"));
                 vQueryString += string.Format(" AND tblchqbookindet.dpoaoutwarddate <=  to_date('{0}', 'dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy"));
                 vQueryString += string.Format(" and tblchqbookindet.nbooknumber between tbltemp.nstartbookno and  tbltemp.nendbookno ");
-                // This NOT EXISTS has no date equality. A POA book is skipped whenever its number
-                // lies in any inward batch received inside the range, whatever its POA outward
+                // A POA book is skipped when an inward batch received on its POA outward date
+                // holds its number, because the inward part already reports code 5 for that
                 // date.
                 vQueryString += string.Format(" and not exists ");
                 vQueryString += string.Format(" (select 'x'  From tblchqbookinward ");
                 vQueryString += string.Format(" Where tblchqbookinward.nfirmnumber =  {0} ", vFirmnumber);
                 vQueryString += string.Format(" and tblchqbookinward.dinwarddate >= to_date('{0}', 'dd/mm/yyyy') ", vFromDate.ToString("dd/MM/yyyy"));
                 vQueryString += string.Format(" AND tblchqbookinward.dinwarddate <= to_date('{0}', 'dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
+                vQueryString += string.Format(" and tblchqbookindet.dpoaoutwarddate = tblchqbookinward.dinwarddate ");
                 vQueryString += string.Format(" and tblchqbookindet.nbooknumber between  tblchqbookinward.nstartbookno and   tblchqbookinward.nendbookno) ");
                 vQueryString += string.Format(" group by tblchqbookindet.dpoaoutwarddate, tbltemp.nslipbook ");
                 vQueryString += string.Format(" order by nslipbook, dinwarddate, nflag ");
