@@ -38,9 +38,9 @@ namespace DAL.Reports
                 selectQuery += string.Format(" and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLMAST.nfirmnumber and TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid  ");
 
                 // Both dates are formatted dd/MM/yyyy to match the Oracle mask, so any time of day
-                // is dropped. to_date then gives midnight, so rows issued later on the To date
-                // fall outside the range.
-                selectQuery += string.Format(" and TBLCDSLCLIENTCHQ.dIssuedon >= to_date('{0}','dd/mm/yyyy') and TBLCDSLCLIENTCHQ.dIssuedon <= to_date('{1}','dd/mm/yyyy') ",  vRCheqbookIssueInfoSC.DFROMDATE.ToString("dd/MM/yyyy"),  vRCheqbookIssueInfoSC.DTODATE.ToString("dd/MM/yyyy"));
+                // is dropped. to_date then gives midnight, so the upper bound is taken as the
+                // start of the day after the To date, exclusive.
+                selectQuery += string.Format(" and TBLCDSLCLIENTCHQ.dIssuedon >= to_date('{0}','dd/mm/yyyy') and TBLCDSLCLIENTCHQ.dIssuedon < to_date('{1}','dd/mm/yyyy') + 1 ",  vRCheqbookIssueInfoSC.DFROMDATE.ToString("dd/MM/yyyy"),  vRCheqbookIssueInfoSC.DTODATE.ToString("dd/MM/yyyy"));
 
                 // The branch filter unions the user's own branches for the current financial year
                 // with the sub-branches where DP login is allowed. A branch user with neither gets
