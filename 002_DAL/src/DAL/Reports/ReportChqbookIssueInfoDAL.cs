@@ -295,6 +295,7 @@ namespace DAL.Reports
                     l_Strsql += string.Format(" From tblOnmarket tblOnmarket ");
                     l_Strsql += string.Format(" Where tblOnmarket.nFirmnumber = {0} ", vFirmnumber);
                     l_Strsql += string.Format(" and tblOnmarket.cclientboid= '{0}' ", l_Clientid);
+                    l_Strsql += string.Format("  And tblOnmarket.nFiletype = 3 ");
                     l_Strsql += string.Format("  And tblOnmarket.nSerialno >= {0} and tblOnmarket.nSerialno <= {1} ", vFromslipno, vToslipno);
                     // Each branch in this group keeps only rows with cPoainstruction = 'N'.
                     l_Strsql += string.Format("  And tblOnmarket.cPoainstruction = 'N' ");
@@ -339,9 +340,8 @@ namespace DAL.Reports
                 //EarlyPayin Instruction
                 if (vOption == "EarlyPayin" || vOption == "All")
                 {
-                    // Early payin rows are tblOnmarket rows with nFiletype 10; under All these
-                    // rows also match the on-market branch, and since the Instructiontype labels
-                    // differ, Union keeps both copies.
+                    // Early payin rows are tblOnmarket rows with nFiletype 10; the on-market
+                    // branch keeps only nFiletype 3, so under All these rows appear once.
                     if (vOption == "All")
                         l_Strsql += string.Format(" Union ");
                     l_Strsql += string.Format("Select tblOnmarket.cslipno,decode(sign(tblonmarket.NSERIALNO),-1,'Closure',to_char(tblonmarket.NSERIALNO)) as nSerialno, ");
