@@ -164,7 +164,7 @@ namespace DAL.Reports
                 ssSQL2 += " from tblcompany,tblparameter where tblcompany.nfirmnumber=tblparameter.nfirmnumber ";
                 // A firm number of zero or less leaves the company query over every firm.
                 if (vFirmNumber > 0)
-                    ssSQL2 += string.Format(" And tblcompany.nfirmnumber = '{0}' )",vFirmNumber);
+                    ssSQL2 += string.Format(" And tblcompany.nfirmnumber = '{0}' ",vFirmNumber);
 
                 // The four bill statement types skip this switch and take their dates and sort
                 // list from the second switch. Every other type fills ssSQL3 and ssSQL4 here.
@@ -287,8 +287,8 @@ namespace DAL.Reports
             try
             {
                 valuestoCm1 += " select ccatdesc as CCATDESC,ccatdesc as CCATCODE from tblgencat where ncatcd= " + vncatcd + "  order by CCATDESC";
-                DbCommand vDbCommand = currentDatabase.GetSqlStringCommand(valuestoCm1.ToString());
-                vDataSet = this.currentDatabase.ExecuteDataSet(vDbCommand);
+                using (DbCommand vDbCommand = currentDatabase.GetSqlStringCommand(valuestoCm1.ToString()))
+                    vDataSet = this.currentDatabase.ExecuteDataSet(vDbCommand);
                 vDataSet.Tables[0].TableName = "TblBoSort";
             }
             catch (Exception ex)
@@ -359,8 +359,8 @@ namespace DAL.Reports
             {
 
                 valuestoCm1 += " select nrtaid  as NRTACODE,CRTAFIRSTNAME as CRTANAME from tblrtamast where nrtaid= " + vRTINo;
-                DbCommand vDbCommand = currentDatabase.GetSqlStringCommand(valuestoCm1.ToString());
-                vDataSet = this.currentDatabase.ExecuteDataSet(vDbCommand);
+                using (DbCommand vDbCommand = currentDatabase.GetSqlStringCommand(valuestoCm1.ToString()))
+                    vDataSet = this.currentDatabase.ExecuteDataSet(vDbCommand);
                 vDataSet.Tables[0].TableName = "TblRTALIST";
             }
             catch (Exception ex)
