@@ -23,6 +23,20 @@ namespace DAL.Reports
             return value == null ? null : value.Replace("'", "''");
         }
 
+        private static string ToSqlInList(string list)
+        {
+            string inner = list.Trim();
+            if (inner.StartsWith("(") && inner.EndsWith(")")) inner = inner.Substring(1, inner.Length - 2);
+            string[] items = inner.Split(',');
+            for (int i = 0; i < items.Length; i++)
+            {
+                string item = items[i].Trim();
+                if (item.Length >= 2 && item.StartsWith("'") && item.EndsWith("'")) item = item.Substring(1, item.Length - 2).Replace("''", "'");
+                items[i] = "'" + EscapeSql(item) + "'";
+            }
+            return "(" + string.Join(",", items) + ")";
+        }
+
         public DataTable GetFamilyData(RFamilyMasterSC vRFamilyMasterSC)
         {
             DataSet ds = null;
@@ -90,7 +104,7 @@ namespace DAL.Reports
                 }
                 if (!string.IsNullOrWhiteSpace(vRFamilyMasterSC.CudsFAMILY) && vRFamilyMasterSC.NONE)
                 {
-                    strsql += string.Format(" And  a.cfamilycode in {0} ", vRFamilyMasterSC.CudsFAMILY);
+                    strsql += string.Format(" And  a.cfamilycode in {0} ", ToSqlInList(vRFamilyMasterSC.CudsFAMILY));
                 }
 
 
