@@ -325,7 +325,7 @@ namespace DAL.Reports {
             DataTable ldataset = new DataTable();
             string lcSql = string.Format("select TBLCDSLCOMPANY.*,TBLCDSLPARAMETER.NReportTop,TBLCDSLPARAMETER.CPrintRunDate,NHTMLPASSWORD,CPrePrinted,CPrintBranchName,CPrintFamilyName from TBLCDSLCOMPANY,TBLCDSLPARAMETER where TBLCDSLCOMPANY.nfirmnumber={0} and TBLCDSLCOMPANY.nfirmnumber=TBLCDSLPARAMETER.nfirmnumber ", vfirmnumber);
             lDbCommand = currentDatabase.GetSqlStringCommand(lcSql.ToString());
-            ldataset = currentDatabase.ExecuteDataSet(lDbCommand).Tables[0];
+            using (lDbCommand) ldataset = currentDatabase.ExecuteDataSet(lDbCommand).Tables[0];
             return ldataset;
 
         }
@@ -334,7 +334,7 @@ namespace DAL.Reports {
             DataSet lDataSet = null;
             lDataSet = new DataSet();
             lDataSet = GetClientFinancialStReport(vFinancialSC);
-            return lDataSet.Tables["TBLCDSLLEDGER"];           
+            return lDataSet == null ? null : lDataSet.Tables["TBLCDSLLEDGER"];           
         }
 
         public string MobileClientFinancialStReport(FinancialSC vFinancialSC, string vOption) {
@@ -400,8 +400,8 @@ namespace DAL.Reports {
             objReport.Parameters["pccompanypan"].Value = lDataTable.Rows[0]["CITPANNUMBER"].ToString();
             objReport.Parameters["pcPreprinted"].Value = string.IsNullOrWhiteSpace(lDataTable.Rows[0]["CPrePrinted"].ToString()) ? "N" : lDataTable.Rows[0]["CPrePrinted"].ToString();
             objReport.Parameters["pnPreprintedLine"].Value = lDataTable.Rows[0]["NReportTop"];
-            objReport.Parameters["PrintBranchName"].Value = lDataTable.Rows[0]["CPrintBranchName"] == null ? "N" : lDataTable.Rows[0]["CPrintBranchName"];
-            objReport.Parameters["PrintFamilyName"].Value = lDataTable.Rows[0]["CPrintFamilyName"] == null ? "N" : lDataTable.Rows[0]["CPrintFamilyName"];
+            objReport.Parameters["PrintBranchName"].Value = lDataTable.Rows[0]["CPrintBranchName"] == DBNull.Value ? "N" : lDataTable.Rows[0]["CPrintBranchName"];
+            objReport.Parameters["PrintFamilyName"].Value = lDataTable.Rows[0]["CPrintFamilyName"] == DBNull.Value ? "N" : lDataTable.Rows[0]["CPrintFamilyName"];
             objReport.Parameters["pnSortorder"].Value = 0;
             objReport.Parameters["pbRundate"].Value = ((lDataTable.Rows[0]["CPrintRunDate"].ToString() == "Y") ? true : false);
             objReport.Parameters["ReportPDFPassword"].Value = lDataTable.Rows[0]["NHTMLPASSWORD"];
@@ -409,7 +409,7 @@ namespace DAL.Reports {
             objReport.Parameters["FilePath"].Value = lcDirectory;
             objReport.Parameters["pReportOutput"].Value = "PDF";
             objReport.Parameters["pISCLIENTWISEPDF"].Value = true;
-            objReport.DataSource = lDataSet.Tables["TBLCDSLLEDGER"];
+            objReport.DataSource = lDataSet == null ? null : lDataSet.Tables["TBLCDSLLEDGER"];
             string lcPDFFile = string.Format("{0}{1}.pdf", lcDirectory, lcFileName);
 
             objReport.CreateDocument();
