@@ -202,7 +202,7 @@ namespace DAL.Reports
         {
             string lcStr, lcPathFileName;
 
-            lcStr = lcExchange + "Date : " + (Convert.ToDateTime(DateTime.Now.Date.ToString())).ToString("dd/MM/yyyy") + " Time : " + (Convert.ToDateTime(System.DateTime.Now.ToString())).ToString("hh:mm:ss") + " Message : " + lcMessage;
+            lcStr = lcExchange + "Date : " + (Convert.ToDateTime(DateTime.Now.Date.ToString())).ToString("dd/MM/yyyy") + " Time : " + (Convert.ToDateTime(System.DateTime.Now.ToString())).ToString("HH:mm:ss") + " Message : " + lcMessage;
 
             lcPathFileName = "c:\\temp\\MobilefinancialMessageLog" + lcFileCode + (Convert.ToDateTime(DateTime.Now.Date.ToString())).ToString("ddMMyyyy") + ".log";
             FileStream objFile;
@@ -248,7 +248,14 @@ namespace DAL.Reports
             DataTable pResult = new DataTable();
             string lcSql = string.Format("select tblcompany.*,tblparameter.NReportTop,tblparameter.CPrintRunDate,NHTMLPASSWORD,CPrePrinted,CPrintBranchName,CPrintFamilyName from tblcompany,tblparameter where tblcompany.nfirmnumber={0} and tblcompany.nfirmnumber=tblparameter.nfirmnumber ", vfirmnumber);
             command = currentDatabase.GetSqlStringCommand(lcSql.ToString());
-            pResult = currentDatabase.ExecuteDataSet(command).Tables[0];
+            try
+            {
+                pResult = currentDatabase.ExecuteDataSet(command).Tables[0];
+            }
+            finally
+            {
+                command.Dispose();
+            }
             return pResult;
         }
 
@@ -257,7 +264,7 @@ namespace DAL.Reports
             DataSet vdsfinstmt = null;
             vdsfinstmt = new DataSet();
             vdsfinstmt = GetClientFinancialStReport(vFinancialSC);
-            return vdsfinstmt.Tables["TblLedger"];
+            return vdsfinstmt == null ? null : vdsfinstmt.Tables["TblLedger"];
         }
         public string MobileClientFinancialStReport(Model.Reports.FinancialSC vFinancialSC, string vOption)
         {
@@ -290,6 +297,7 @@ namespace DAL.Reports
             vFinancialSC.REPORTOUTPUTTYPE = ReportOutputType.Normal;
 
             vdsfinstmt = GetClientFinancialStReport(vFinancialSC);
+            if (vdsfinstmt == null) return null;
 
             string lcPdfFileName = System.DateTime.Now.ToString("yyyyMMddHHmmssffffff");
             string pcPasswordPath = Path.Combine("c:\\temp\\");
@@ -316,8 +324,8 @@ namespace DAL.Reports
             rptMobileClientFinancialSt.Parameters["pccompanypan"].Value = vdtCompanydet.Rows[0]["CITPANNUMBER"].ToString();
             rptMobileClientFinancialSt.Parameters["pcPreprinted"].Value = (string.IsNullOrWhiteSpace(vdtCompanydet.Rows[0]["CPrePrinted"].ToString()) ? "N" : vdtCompanydet.Rows[0]["CPrePrinted"].ToString());
             rptMobileClientFinancialSt.Parameters["pnPreprintedLine"].Value = vdtCompanydet.Rows[0]["NReportTop"];
-            rptMobileClientFinancialSt.Parameters["PrintBranchName"].Value = vdtCompanydet.Rows[0]["CPrintBranchName"] == null ? "N" : vdtCompanydet.Rows[0]["CPrintBranchName"];
-            rptMobileClientFinancialSt.Parameters["PrintFamilyName"].Value = vdtCompanydet.Rows[0]["CPrintFamilyName"] == null ? "N" : vdtCompanydet.Rows[0]["CPrintFamilyName"];
+            rptMobileClientFinancialSt.Parameters["PrintBranchName"].Value = vdtCompanydet.Rows[0]["CPrintBranchName"] == DBNull.Value ? "N" : vdtCompanydet.Rows[0]["CPrintBranchName"];
+            rptMobileClientFinancialSt.Parameters["PrintFamilyName"].Value = vdtCompanydet.Rows[0]["CPrintFamilyName"] == DBNull.Value ? "N" : vdtCompanydet.Rows[0]["CPrintFamilyName"];
             rptMobileClientFinancialSt.Parameters["pnSortorder"].Value = 0;
             rptMobileClientFinancialSt.Parameters["pbRundate"].Value = (vdtCompanydet.Rows[0]["CPrintRunDate"].ToString() == "Y") ? true : false;
             rptMobileClientFinancialSt.Parameters["ReportPDFPassword"].Value = vdtCompanydet.Rows[0]["NHTMLPASSWORD"];
