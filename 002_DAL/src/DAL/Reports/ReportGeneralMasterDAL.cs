@@ -24,6 +24,15 @@ namespace DAL.Reports
             return value == null ? null : value.Replace("'", "''");
         }
 
+        private static string BuildInList(string value)
+        {
+            string inner = value.Trim().TrimStart('(').TrimEnd(')');
+            string[] items = inner.Split(',');
+            for (int i = 0; i < items.Length; i++)
+                items[i] = "'" + EscapeSql(items[i].Trim().Trim('\'')) + "'";
+            return "(" + string.Join(",", items) + ")";
+        }
+
         public DataTable GetGeneralMasterList(string vCode, int vFirmNumber)
         {
             string strSql = string.Empty;
@@ -70,7 +79,7 @@ namespace DAL.Reports
                     strWhereQuery.Append(string.Format(" And tblgeneralacct.CACCOUNTCODE <= '{0}' )", EscapeSql(vToCode)));
                 }
                 if (!string.IsNullOrWhiteSpace(vUDSStr) && vIsNone)
-                    strWhereQuery.Append(string.Format(" And tblgeneralacct.CACCOUNTCODE  in {0} ", vUDSStr));
+                    strWhereQuery.Append(string.Format(" And tblgeneralacct.CACCOUNTCODE  in {0} ", BuildInList(vUDSStr)));
 
                 if (vFirmNumber > 0)
                     strWhereQuery.Append(string.Format(" And tblgeneralacct.nfirmnumber= {0} ", vFirmNumber));
