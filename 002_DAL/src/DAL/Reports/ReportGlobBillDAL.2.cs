@@ -276,7 +276,7 @@ namespace DAL.Reports
                 if (Fillval > 0)
                 {
                     currentDatabase.AddInParameter(vCmd, "icamtfilter", DbType.String, "Y");
-                    currentDatabase.AddInParameter(vCmd, "inamtfilter", DbType.Int16, Fillval);
+                    currentDatabase.AddInParameter(vCmd, "inamtfilter", DbType.Double, Fillval);
                 }
                 else
                 {
@@ -343,6 +343,7 @@ namespace DAL.Reports
                 }
                 currentDatabase.AddInParameter(vCmd, "icDigitalBounceFrom", DbType.String, nnnBinaryValue);
 
+                nnnBinaryValue = " ";
                 if (vGlobalBillSC.IsBounceDigiMail)
                 {
                     if (vGlobalBillSC.dDigitalBounceMailToDate.HasValue)
@@ -453,9 +454,9 @@ namespace DAL.Reports
        
         /// <summary>
         /// Turns the first row of a notes table into one text block. Every column except
-        /// NFIRMNUMBER and NCODE whose value is not blank is written in column order as the value
-        /// followed by ". " on its own line. For example, columns NCODE, NOTE1 "Pay by cheque" and
-        /// NOTE2 "" give "Pay by cheque. " followed by a line break.
+        /// NFIRMNUMBER and NCODE whose value is not blank is written in column order, numbered, on
+        /// its own line. For example, columns NCODE, NOTE1 "Pay by cheque" and NOTE2 "" give
+        /// "1. Pay by cheque" followed by a line break.
         /// </summary>
         public static string GetReportsNotes(DataTable dt, string DueDate = "")
         {
@@ -492,7 +493,7 @@ namespace DAL.Reports
                         }
                         else
                         {
-                            De = string.Format("{0}. ", NoteDe);
+                            De = string.Format("{0}. {1}", inrValue++, NoteDe);
                         }
 
 
