@@ -175,7 +175,7 @@ namespace DAL.Reports
                 string strCompanyCityStatePin = dtblCompany.Rows[0]["CCITY"].ToString().Trim() + ", " + dtblCompany.Rows[0]["CSTATE"].ToString().Trim() + ", Pin : " + dtblCompany.Rows[0]["CPIN"].ToString().Trim();
                 // Telephone, fax, email and web site are each added only when present. Only the
                 // web site part has no trailing comma.
-                string strCompanytelFaxEmail = (dtblCompany.Rows[0]["CTELEPHONE"].ToString() != "" ? "Tel. Phone : " + dtblCompany.Rows[0]["CTELEPHONE"].ToString().Trim() + ",  " : "") + (dtblCompany.Rows[0]["CFAX"].ToString().Trim() != "" ? " Fax : " + dtblCompany.Rows[0]["CFAX"].ToString().Trim() + ",  " : "") + (dtblCompany.Rows[0]["CEMAIL"].ToString().Trim() != "" ? " Email : " + dtblCompany.Rows[0]["CEMAIL"].ToString().Trim() + ",  " : "") + (dtblCompany.Rows[0]["CWEBSITE"].ToString().Trim() != "" ? " Web Site  : " + dtblCompany.Rows[0]["CWEBSITE"].ToString().Trim() : "");
+                string strCompanytelFaxEmail = (dtblCompany.Rows[0]["CTELEPHONE"].ToString().Trim() != "" ? "Tel. Phone : " + dtblCompany.Rows[0]["CTELEPHONE"].ToString().Trim() + ",  " : "") + (dtblCompany.Rows[0]["CFAX"].ToString().Trim() != "" ? " Fax : " + dtblCompany.Rows[0]["CFAX"].ToString().Trim() + ",  " : "") + (dtblCompany.Rows[0]["CEMAIL"].ToString().Trim() != "" ? " Email : " + dtblCompany.Rows[0]["CEMAIL"].ToString().Trim() + ",  " : "") + (dtblCompany.Rows[0]["CWEBSITE"].ToString().Trim() != "" ? " Web Site  : " + dtblCompany.Rows[0]["CWEBSITE"].ToString().Trim() : "");
                 string strITPAN = dtblCompany.Rows[0]["CITPANNUMBER"].ToString().Trim();
 
                 objReportBaseSC.CROUNDOFFBILLAMOUNT = dtblCompany.Rows[0]["CROUNDOFFBILLAMOUNT"].ToString().Trim();
@@ -260,8 +260,8 @@ namespace DAL.Reports
                 rptMobileGlobalBillGST.Parameters["p_cCompanyfax"].Value = dtblCompany.Rows[0]["CFAX"].ToString().Trim();
                 rptMobileGlobalBillGST.Parameters["p_cCompanyfoot"].Value = objReportBaseSC.CCOMPANYNAME;
                 rptMobileGlobalBillGST.Parameters["p_cCompanytelphone"].Value = dtblCompany.Rows[0]["CTELEPHONE"].ToString().Trim();
-                rptMobileGlobalBillGST.Parameters["p_cDispBranchName"].Value = dtblCompany.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim() == null ? "N" : dtblCompany.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim();
-                rptMobileGlobalBillGST.Parameters["p_cDispFamilyName"].Value = dtblCompany.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim() == null ? "N" : dtblCompany.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim();
+                rptMobileGlobalBillGST.Parameters["p_cDispBranchName"].Value = dtblCompany.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim() == "" ? "N" : dtblCompany.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim();
+                rptMobileGlobalBillGST.Parameters["p_cDispFamilyName"].Value = dtblCompany.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim() == "" ? "N" : dtblCompany.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim();
 
                 rptMobileGlobalBillGST.Parameters["p_cEndTransactiondate"].Value = objReportBaseSC.DLDENDDATE.ToString("dd/MM/yyyy");
                 rptMobileGlobalBillGST.Parameters["p_cPrintDueDate"].Value = objReportBaseSC.PaymentDueDate.ToString("dd/MM/yyyy");
