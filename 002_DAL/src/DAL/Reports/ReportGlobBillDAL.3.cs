@@ -300,11 +300,11 @@ namespace DAL.Reports
             exportObj.Parameters["p_cCompanyfax"].Value = dtbilll.Rows[0]["CFAX"].ToString().Trim();
             exportObj.Parameters["p_cCompanyfoot"].Value = objTrans.CCOMPANYNAME;
             exportObj.Parameters["p_cCompanytelphone"].Value = dtbilll.Rows[0]["CTELEPHONE"].ToString().Trim();
-            exportObj.Parameters["p_cDispBranchName"].Value = dtbilll.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim() == null ? "N" : dtbilll.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim();
-            exportObj.Parameters["p_cDispFamilyName"].Value = dtbilll.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim() == null ? "N" : dtbilll.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim();
+            exportObj.Parameters["p_cDispBranchName"].Value = string.IsNullOrEmpty(dtbilll.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim()) ? "N" : dtbilll.Rows[0]["CPRINTBRANCHNAME"].ToString().Trim();
+            exportObj.Parameters["p_cDispFamilyName"].Value = string.IsNullOrEmpty(dtbilll.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim()) ? "N" : dtbilll.Rows[0]["CPRINTFAMILYNAME"].ToString().Trim();
             exportObj.Parameters["p_cEndTransactiondate"].Value = objTrans.DLDENDDATE.ToString("dd/MM/yyyy");
             exportObj.Parameters["p_cPrintDueDate"].Value = objTrans.PaymentDueDate.ToString("dd/MM/yyyy");
-            exportObj.Parameters["p_cRoundoff"].Value = ((CompanySC)objTrans).CROUNDOFFBILLAMOUNT == null ? "N" : ((CompanySC)objTrans).CROUNDOFFBILLAMOUNT;
+            exportObj.Parameters["p_cRoundoff"].Value = string.IsNullOrEmpty(((CompanySC)objTrans).CROUNDOFFBILLAMOUNT) ? "N" : ((CompanySC)objTrans).CROUNDOFFBILLAMOUNT;
             exportObj.Parameters["p_cSortOrder"].Value = "BOID";
             exportObj.Parameters["p_cStartTransactiondate"].Value = objTrans.DLDSTARTDATE.ToString("dd/MM/yyyy");
             // The run-date flag follows the print-branch-name setting and is true only when that
