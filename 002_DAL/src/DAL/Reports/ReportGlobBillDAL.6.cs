@@ -169,6 +169,7 @@ namespace DAL.Reports
         {
             DataSet returnDataset = null;
             string strHeading = string.Empty;
+            DbCommand mCmd = null;
             try
             {
                 if (vFormnm != WindowType.ReportGlobal.ToString())
@@ -193,7 +194,7 @@ namespace DAL.Reports
                     strHeading += string.Format("And TBLCDSLDATESNEW.dholdingdate <= to_date(:vTodate2,'dd/mm/yyyy')) b ");
                 }
 
-                DbCommand mCmd = currentDatabase.GetSqlStringCommand(strHeading.ToString());
+                mCmd = currentDatabase.GetSqlStringCommand(strHeading.ToString());
                 // Only the global report query uses the from-date placeholders, so they are bound
                 // only for that form. Both queries use the to-date placeholders.
                 if (vFormnm == WindowType.ReportGlobal.ToString())
@@ -209,7 +210,7 @@ namespace DAL.Reports
             {
                 DALException.SendException(ex);
             }
-            finally { }
+            finally { if (mCmd != null) mCmd.Dispose(); }
 
             return returnDataset;
         }
@@ -288,6 +289,10 @@ namespace DAL.Reports
             {
                 DALException.SendException(ex);
                 return null;
+            }
+            finally
+            {
+                if (mCmd != null) mCmd.Dispose();
             }
 
         }
