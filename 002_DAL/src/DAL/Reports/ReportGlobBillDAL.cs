@@ -190,6 +190,7 @@ namespace DAL.Reports
         {
             DataSet vdset = null;
             string vQuery = string.Empty;
+            DbCommand vDBCommand = null;
             try
             {
                 if (vFormnm != WindowType.OutstandGlobPrint.ToString())
@@ -212,7 +213,7 @@ namespace DAL.Reports
                     vQuery += string.Format("Where nfirmnumber = {0} ", vFirmnumber);
                     vQuery += "And tbldatesnew.dholdingdate <= to_date(:pToDate2,'dd/mm/yyyy')) b ";
                 }
-                DbCommand vDBCommand = currentDatabase.GetSqlStringCommand(vQuery.ToString());
+                vDBCommand = currentDatabase.GetSqlStringCommand(vQuery.ToString());
                 // From-date parameters exist only in the holding-date query; both queries use
                 // pToDate1 and pToDate2, so those are bound in every case.
                 if (vFormnm == WindowType.OutstandGlobPrint.ToString())
@@ -231,7 +232,8 @@ namespace DAL.Reports
             }
             finally
             {
-
+                if (vDBCommand != null)
+                    vDBCommand.Dispose();
             }
             return vdset;
         }
