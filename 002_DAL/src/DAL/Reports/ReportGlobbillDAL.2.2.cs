@@ -211,7 +211,7 @@ namespace DAL.Reports
                 if (Amtfilter > 0)
                 {
                     currentDatabase.AddInParameter(resultCmd, "icamtfilter", DbType.String, "Y");
-                    currentDatabase.AddInParameter(resultCmd, "inamtfilter", DbType.Int16, Amtfilter);
+                    currentDatabase.AddInParameter(resultCmd, "inamtfilter", DbType.Double, Amtfilter);
                 }
                 else
                 {
@@ -257,6 +257,7 @@ namespace DAL.Reports
                     if (vGlobalBillSC.dDigitalBounceMailFromDate.HasValue)
                         StrEasiEst = string.Format("{0:dd/MM/yyyy}", vGlobalBillSC.dDigitalBounceMailFromDate);
                 currentDatabase.AddInParameter(resultCmd, "icDigitalBounceFrom", DbType.String, StrEasiEst);
+                StrEasiEst = " ";
                 if (vGlobalBillSC.IsBounceDigiMail)
                     if (vGlobalBillSC.dDigitalBounceMailToDate.HasValue)
                         StrEasiEst = string.Format("{0:dd/MM/yyyy}", vGlobalBillSC.dDigitalBounceMailToDate);
@@ -331,7 +332,14 @@ namespace DAL.Reports
             string sbsqlCondition = string.Empty;
             sbsqlCondition = "select * from TBLCDSLLAYOUT where nreportid=" + lnReportCode.ToString();
             resultCmd = currentDatabase.GetSqlStringCommand(sbsqlCondition.ToString());
-            tblResult = DALDatabase.ExecuteDataTable(currentDatabase, resultCmd, "LAYOUTSETTING");
+            try
+            {
+                tblResult = DALDatabase.ExecuteDataTable(currentDatabase, resultCmd, "LAYOUTSETTING");
+            }
+            finally
+            {
+                resultCmd.Dispose();
+            }
             return tblResult;
 
         }
@@ -360,7 +368,7 @@ namespace DAL.Reports
                         }
                         else
                         {
-                            strTemp = string.Format("{0}. ", result);
+                            strTemp = string.Format("{0}. {1}", ncustNotes++, result);
                         }
                         sbNotes.AppendLine(strTemp);
                     }
@@ -381,7 +389,14 @@ namespace DAL.Reports
             string sqlst = string.Format("select TBLCDSLCOMPANY.*,TBLCDSLPARAMETER.NReportTop,TBLCDSLPARAMETER.CPrintRunDate,NHTMLPASSWORD,CPRINTBRANCHNAME,CPRINTFAMILYNAME,CPrintRunDate,CROUNDOFFBILLAMOUNT from TBLCDSLCOMPANY,TBLCDSLPARAMETER where TBLCDSLCOMPANY.nfirmnumber={0} and TBLCDSLCOMPANY.nfirmnumber=TBLCDSLPARAMETER.nfirmnumber ", vfirmnumber);
             getResultCmd = currentDatabase.GetSqlStringCommand(sqlst.ToString());
 
-            tbResult = currentDatabase.ExecuteDataSet(getResultCmd).Tables[0];
+            try
+            {
+                tbResult = currentDatabase.ExecuteDataSet(getResultCmd).Tables[0];
+            }
+            finally
+            {
+                getResultCmd.Dispose();
+            }
             return tbResult;
         }
     }
