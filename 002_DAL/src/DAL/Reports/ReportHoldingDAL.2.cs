@@ -81,6 +81,7 @@ namespace DAL.Reports
 
             dbCommand = currentDatabase.GetSqlStringCommand(vsqlCommandText.ToString());
             mDataTable = DALDatabase.ExecuteDataTable(currentDatabase, dbCommand, "LAYOUTSETTING");
+            dbCommand.Dispose();
 
             return mDataTable;
         }
@@ -352,7 +353,7 @@ namespace DAL.Reports
                 stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientaddress1, '')) AS cclientaddress1, ");
                 stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientaddress2, '')) AS cclientaddress2, ");
                 stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientaddress3, '')) AS cclientaddress3, ");
-                stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientaddress3, '')) AS cclientcity, ");
+                stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientcity, '')) AS cclientcity, ");
                 stringBuilderQuery.AppendLine(" nvl(TBLCDSLCLDETAILS.cclientpincode, ' ') AS cclientpincode, ");
                 stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientstate, ' ')) as cclientstate, ");
                 stringBuilderQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.cclientcountry, ' ')) AS cclientcountry, ");
@@ -1360,7 +1361,7 @@ string vReportDestination, bool vShowPledgeeHolding, bool vNohold, bool vPermAdd
                         }
                         else
                         {
-                            nt = string.Format("{0}. ", val);
+                            nt = string.Format("{0}. {1}", itr++, val);
                         }
                         sb.AppendLine(nt);
                     }
@@ -1614,6 +1615,7 @@ string vReportDestination, bool vShowPledgeeHolding, bool vNohold, bool vPermAdd
             string vCommandText = string.Format("select TBLCDSLLAYOUT.*,tblmrk.dmrkdate from TBLCDSLLAYOUT ,(select nvl(max(TBLCDSLMARKETnew.dlastclrateon),to_date('{0}','dd/mm/yyyy')) as dmrkdate from TBLCDSLMARKETnew where dlastclrateon<= to_date('{1}','dd/mm/yyyy'))  tblmrk where TBLCDSLLAYOUT.nreportid=2 ", mholdingdate, mholdingdate);
             dbCommand = currentDatabase.GetSqlStringCommand(vCommandText.ToString());
             dt = currentDatabase.ExecuteDataSet(dbCommand).Tables[0];
+            dbCommand.Dispose();
 
             return dt;
         }
