@@ -99,7 +99,7 @@ namespace DAL.Reports
             try
             {
                 vHoldingDate = SqlText(vHoldingDate);
-                vBoid = SqlText(vBoid);
+                vBoid = SqlText(vBoid) ?? string.Empty;
                 vUsername = SqlText(vUsername);
                 vFinancialyear = SqlText(vFinancialyear);
                 sb = new StringBuilder();
@@ -326,7 +326,7 @@ namespace DAL.Reports
                 lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientaddress1, '')) AS cclientaddress1, ");
                 lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientaddress2, '')) AS cclientaddress2, ");
                 lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientaddress3, '')) AS cclientaddress3, ");
-                lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientaddress3, '')) AS cclientcity, ");
+                lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientcity, '')) AS cclientcity, ");
                 lcstr1.AppendLine(" nvl(tblcldetails.cclientpincode, ' ') AS cclientpincode, ");
                 lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientstate, ' ')) as cclientstate, ");
                 lcstr1.AppendLine(" initcap(nvl(tblcldetails.cclientcountry, ' ')) AS cclientcountry, ");
@@ -1289,7 +1289,7 @@ namespace DAL.Reports
                         }
                         else
                         {
-                            message = string.Format("{0}. ", val);
+                            message = string.Format("{0}. {1}", j++, val);
                         }
 
                         sb.AppendLine(message);
