@@ -33,7 +33,7 @@ namespace DAL.Reports
             try
             {
                 strqry = "select nfirmnumber,cbranchcode,cbranchname,cbranchaddress1,cbranchaddress2,cbranchaddress3,cbranchcity,"
-                 + "cbranchstate,cbranchcountry,cbranchzip,cbranchphone1,cbranchfax,cbranchemail from TBLCDSLBRMAST where ";
+                 + "cbranchstate,cbranchcountry,cbranchzip,cbranchphone1,cbranchfax,cbranchemail from TBLCDSLBRMAST";
 
                 // The SQL is plain text with no parameters, so nothing from the caller reaches
                 // this query.
