@@ -30,7 +30,7 @@ namespace DAL.Reports
             string lcQry = null;
             try
             {
-                lcQry = "select nfirmnumber,cbranchcode,cbranchname,cbranchaddress1,cbranchaddress2,cbranchaddress3,cbranchcity,cbranchstate,cbranchcountry,cbranchzip,cbranchphone1,cbranchfax,cbranchemail from tblbrmast where ";
+                lcQry = "select nfirmnumber,cbranchcode,cbranchname,cbranchaddress1,cbranchaddress2,cbranchaddress3,cbranchcity,cbranchstate,cbranchcountry,cbranchzip,cbranchphone1,cbranchfax,cbranchemail from tblbrmast";
                 dbCmd = currentDatabase.GetSqlStringCommand(lcQry);
                 ds = currentDatabase.ExecuteDataSet(dbCmd);
             }
