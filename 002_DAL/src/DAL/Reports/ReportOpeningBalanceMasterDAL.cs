@@ -24,6 +24,19 @@ namespace DAL.Reports
             return vValue == null ? null : vValue.Replace("'", "''");
         }
 
+        /// <summary>
+        /// Rebuild a parenthesised list of codes as a list of quoted SQL literals
+        /// </summary>
+        private static string BuildQuotedInList(string vList)
+        {
+            string[] items = vList.Trim().TrimStart('(').TrimEnd(')').Split(',')
+                .Select(s => s.Trim())
+                .Select(s => s.Length >= 2 && s.StartsWith("'") && s.EndsWith("'") ? s.Substring(1, s.Length - 2).Replace("''", "'") : s)
+                .Select(s => "'" + EscapeSqlLiteral(s) + "'")
+                .ToArray();
+            return "(" + string.Join(",", items) + ")";
+        }
+
          public DataTable GetDataForOpeningBalanceMasterReport(long vFirmNumber, bool IsAlpha, string vFromName, string vToName, bool vIsCode, string vFromCode, string vToCode, bool vIsNone, string vUDSStr, string vFinanCialYear, int vSort)
         {
             DataSet dataSet = null;
@@ -56,7 +69,7 @@ namespace DAL.Reports
                 }
                 if (!string.IsNullOrWhiteSpace(vUDSStr) && vIsNone)
                 {
-                    whereCondition += string.Format(" And  Tblbrmast.cbranchcode in {0} ", vUDSStr);
+                    whereCondition += string.Format(" And  Tblbrmast.cbranchcode in {0} ", BuildQuotedInList(vUDSStr));
                 }
                 if (CurrUserObj.IsBranchLogin == "Y")
                 {
