@@ -159,8 +159,8 @@ namespace DAL.Reports
                     sCondition += string.Format(" And tblclmast.cclientboid  in {0} ", SqlInList(vPoaAndNomineeRegisterParamSC.UDSClients));
                 }
                
-                // Zero or less adds nothing here, but the main where clause below always compares
-                // the firm number with the value given.
+                // Zero or less adds nothing here, and the main where clause below compares the
+                // firm number only when it is positive.
                 if (vPoaAndNomineeRegisterParamSC.NFIRMNUMBER > 0)
                 {
                     sCondition += string.Format(" And tblclmast.nfirmnumber  = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
@@ -200,7 +200,7 @@ namespace DAL.Reports
                 // tblfamily and tblbrmast are inner joins. A client drops out when no family row
                 // matches on firm, family and branch, or when no branch row matches.
                 sbSql.AppendFormat("  tblpoaassignment tblpoaassignment, tblcuststholder tblcuststholder, tbldpstatus tbldpstatus,tblfamily,tblbrmast");
-                sbSql.AppendFormat("  where tblclmast.nfirmnumber = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
+                sbSql.AppendFormat("  where ({0} <= 0 or tblclmast.nfirmnumber = {0}) ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
                 sbSql.AppendFormat(" and tblclmast.nfirmnumber = tblcuststholder.nfirmnumber(+) ");
                 sbSql.AppendFormat(" and tblclmast.cclientboid = tblcuststholder.cclientboid(+) ");
                 sbSql.AppendFormat(" and tblclmast.nfirmnumber=tblfamily.nfirmnumber ");
@@ -233,10 +233,10 @@ namespace DAL.Reports
                         sbSql.AppendFormat(" order by cclientboid ");
                         break;
                     case 2:
-                        sbSql.AppendFormat(" order by to_date(tbltemp.dsetupdate,'dd/mm/yyyy'),cClientname ");
+                        sbSql.AppendFormat(" order by tbltemp.dsetupdate,cClientname ");
                         break;
                     case 3:
-                        sbSql.AppendFormat(" order by to_date(tbltemp.dsetupdate,'dd/mm/yyyy'),cclientboid ");
+                        sbSql.AppendFormat(" order by tbltemp.dsetupdate,cclientboid ");
                         break;
                 }
                 cmd = currentDatabase.GetSqlStringCommand(sbSql.ToString());
