@@ -75,12 +75,12 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLDEMATREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLDEMATREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
                     // to_date with this mask yields midnight, so the range runs from 00:00 on
-                    // DFROMDATE to 00:00 on DTODATE inclusive. For example, 01/04/2023 to
-                    // 30/04/2023 compares drejectdate against 2023-04-01 00:00 and 2023-04-30
-                    // 00:00. The text produced by ToString must match the 'dd/mm/yyyy' mask or
-                    // to_date raises an error.
+                    // DFROMDATE up to, but not including, 00:00 on the day after DTODATE. For
+                    // example, 01/04/2023 to 30/04/2023 compares drejectdate against 2023-04-01
+                    // 00:00 and 2023-05-01 00:00. The text produced by ToString must match the
+                    // 'dd/mm/yyyy' mask or to_date raises an error.
                     p_sqlCommand += " and TBLCDSLDEMATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
-                    p_sqlCommand += " and TBLCDSLDEMATREJECT.drejectdate <= to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy')  ";
+                    p_sqlCommand += " and TBLCDSLDEMATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1  ";
                     p_sqlCommand += " and TBLCDSLDEMATREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -109,7 +109,7 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLCLMASTreject.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ";
                     p_sqlCommand += " and TBLCDSLCLMASTreject.nrejectioncode = TBLCDSLREJECTIONMAST.NREJECTIONCODE(+) ";
                     p_sqlCommand += " and TBLCDSLCLMASTreject.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
-                    p_sqlCommand += " and TBLCDSLCLMASTreject.drejectdate <= to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy')  ";
+                    p_sqlCommand += " and TBLCDSLCLMASTreject.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1  ";
                     p_sqlCommand += " and TBLCDSLCLMASTreject.nfirmnumber =  " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -130,9 +130,9 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLDESTATREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ";
                     p_sqlCommand += " and TBLCDSLDESTATREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLDESTATREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
-                    // between is inclusive on both ends, giving the same range as the >= / <= pair
-                    // used in the demat and BO queries.
-                    p_sqlCommand += "  and TBLCDSLDESTATREJECT.drejectdate between to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and  to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
+                    // This gives the same range as the >= / < pair used in the demat and BO
+                    // queries.
+                    p_sqlCommand += "  and TBLCDSLDESTATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLDESTATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
                     p_sqlCommand += "  and TBLCDSLDESTATREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -153,7 +153,7 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLREMATREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ";
                     p_sqlCommand += " and TBLCDSLREMATREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLREMATREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
-                    p_sqlCommand += " and TBLCDSLREMATREJECT.drejectdate between  to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
+                    p_sqlCommand += " and TBLCDSLREMATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLREMATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
                     p_sqlCommand += " and TBLCDSLREMATREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -181,7 +181,7 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ";
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
-                    p_sqlCommand += " and TBLCDSLRESTATREJECT.drejectdate between to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
+                    p_sqlCommand += " and TBLCDSLRESTATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLRESTATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.nfirmnumber =  " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -202,7 +202,7 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ";
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
-                    p_sqlCommand += " and TBLCDSLPLEDGEREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLPLEDGEREJECT.drejectdate <= to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
+                    p_sqlCommand += " and TBLCDSLPLEDGEREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLPLEDGEREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.nfirmnumber =  " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -231,7 +231,7 @@ namespace DAL.Reports
                     p_sqlCommand += string.Format("where TBLCDSLINSTREJECT.cclientboid = TBLCDSLCLMAST.cclientboid ");
                     p_sqlCommand += string.Format(" and TBLCDSLINSTREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                     p_sqlCommand += string.Format(" and TBLCDSLINSTREJECT.cisincode = TBLCDSLISIN.cisincode(+) ");
-                    p_sqlCommand += " and TBLCDSLINSTREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLINSTREJECT.drejectdate <= to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";                  
+                    p_sqlCommand += " and TBLCDSLINSTREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLINSTREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";                  
                     p_sqlCommand += "  and TBLCDSLINSTREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
                     // NINSTYPE selects the instruction file type. Values of zero or below never
                     // reach this block, because the enclosing test requires a value above zero.
