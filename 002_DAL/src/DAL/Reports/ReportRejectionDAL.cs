@@ -96,11 +96,11 @@ namespace DAL.Reports
                     profitmaincnt += " and tbldematreject.nfirmnumber = tblclmast.nfirmnumber ";
                     profitmaincnt += " and tbldematreject.cisincode = tblisin.cisincode(+) ";
                     profitmaincnt += " and tbldematreject.nrejectioncode = tblrejectionmast.nrejectioncode(+) ";
-                    // Both bounds are inclusive dates converted from dd/MM/yyyy text with no time
-                    // part. For example, 01/04/2017 to 30/04/2017 compares drejectdate against
-                    // midnight of each day.
+                    // Both bounds are dates converted from dd/MM/yyyy text with no time part. For
+                    // example, 01/04/2017 to 30/04/2017 takes drejectdate from midnight on the
+                    // first day up to, but not including, midnight on 01/05/2017.
                     profitmaincnt += string.Format(" and tbldematreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                    profitmaincnt += string.Format(" and tbldematreject.drejectdate <= to_date('{0}', 'dd/mm/yyyy')  ", vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format(" and tbldematreject.drejectdate < to_date('{0}', 'dd/mm/yyyy') + 1  ", vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format(" and tbldematreject.nfirmnumber = {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     // For branch users, the client's branch must be in a union of two sets. The
                     // first is the branches listed for this operator in tblInternetUser for the
@@ -131,7 +131,7 @@ namespace DAL.Reports
                     profitmaincnt += " and tblclmastreject.nfirmnumber = tblclmast.nfirmnumber ";
                     profitmaincnt += " and tblclmastreject.nrejectioncode = TBLREJECTIONMAST.NREJECTIONCODE(+) ";
                     profitmaincnt += string.Format(" and tblclmastreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                    profitmaincnt += string.Format(" and tblclmastreject.drejectdate <= to_date('{0}', 'dd/mm/yyyy')  ", vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format(" and tblclmastreject.drejectdate < to_date('{0}', 'dd/mm/yyyy') + 1  ", vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format(" and tblclmastreject.nfirmnumber =  {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -142,8 +142,7 @@ namespace DAL.Reports
                     }
                     profitmaincnt += " order by tblclmastreject.drejectdate, tblclmastreject.CCLIENTBOID ";
                 }
-                // This branch uses BETWEEN for the date range, which is inclusive and so matches
-                // the >= and <= pair used in the demat query.
+                // This branch uses the same >= and < pair for the date range as the demat query.
                 if (vRejectionReportParamSC.CREJECTIONOPTION == "Destat Rejection") 
                 {
                     profitmaincnt = "select tbldestatreject.nfirmnumber,tbldestatreject.drejectdate,tbldestatreject.dentrydate,tbldestatreject.cdrfnumber,tbldestatreject.cclientboid as cclientboid, ";
@@ -154,7 +153,7 @@ namespace DAL.Reports
                     profitmaincnt += " and tbldestatreject.nfirmnumber = tblclmast.nfirmnumber ";
                     profitmaincnt += " and tbldestatreject.cisincode = tblisin.cisincode(+) ";
                     profitmaincnt += " and tbldestatreject.nrejectioncode = tblrejectionmast.nrejectioncode(+) ";
-                    profitmaincnt += string.Format("  and tbldestatreject.drejectdate between to_date('{0}', 'dd/mm/yyyy') and  to_date('{1}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format("  and tbldestatreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tbldestatreject.drejectdate < to_date('{1}', 'dd/mm/yyyy') + 1 ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format("  and tbldestatreject.nfirmnumber = {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -177,7 +176,7 @@ namespace DAL.Reports
                     profitmaincnt += " and tblrematreject.nfirmnumber = tblclmast.nfirmnumber ";
                     profitmaincnt += " and tblrematreject.cisincode = tblisin.cisincode(+) ";
                     profitmaincnt += " and tblrematreject.nrejectioncode = tblrejectionmast.nrejectioncode(+) ";
-                    profitmaincnt += string.Format(" and tblrematreject.drejectdate between  to_date('{0}', 'dd/mm/yyyy') and to_date('{1}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format(" and tblrematreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tblrematreject.drejectdate < to_date('{1}', 'dd/mm/yyyy') + 1 ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format(" and tblrematreject.nfirmnumber = {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -205,7 +204,7 @@ namespace DAL.Reports
                     profitmaincnt += " and tblrestatreject.nfirmnumber = tblclmast.nfirmnumber ";
                     profitmaincnt += " and tblrestatreject.cisincode = tblisin.cisincode(+) ";
                     profitmaincnt += " and tblrestatreject.nrejectioncode = tblrejectionmast.nrejectioncode(+) ";
-                    profitmaincnt += string.Format(" and tblrestatreject.drejectdate between to_date('{0}', 'dd/mm/yyyy') and to_date('{1}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format(" and tblrestatreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tblrestatreject.drejectdate < to_date('{1}', 'dd/mm/yyyy') + 1 ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format(" and tblrestatreject.nfirmnumber =  {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -228,7 +227,7 @@ namespace DAL.Reports
                     profitmaincnt += " and tblpledgereject.nfirmnumber = tblclmast.nfirmnumber ";
                     profitmaincnt += " and tblpledgereject.cisincode = tblisin.cisincode(+) ";
                     profitmaincnt += " and tblpledgereject.nrejectioncode = tblrejectionmast.nrejectioncode(+) ";
-                    profitmaincnt += string.Format(" and tblpledgereject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tblpledgereject.drejectdate <= to_date('{1}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format(" and tblpledgereject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tblpledgereject.drejectdate < to_date('{1}', 'dd/mm/yyyy') + 1 ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format(" and tblpledgereject.nfirmnumber =  {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
@@ -258,7 +257,7 @@ namespace DAL.Reports
                     profitmaincnt += string.Format("where tblinstreject.cclientboid = tblclmast.cclientboid ");
                     profitmaincnt += string.Format(" and tblinstreject.nfirmnumber = tblclmast.nfirmnumber ");
                     profitmaincnt += string.Format(" and tblinstreject.cisincode = tblisin.cisincode(+) ");
-                    profitmaincnt += string.Format(" and tblinstreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tblinstreject.drejectdate <= to_date('{1}', 'dd/mm/yyyy') ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
+                    profitmaincnt += string.Format(" and tblinstreject.drejectdate >= to_date('{0}', 'dd/mm/yyyy') and tblinstreject.drejectdate < to_date('{1}', 'dd/mm/yyyy') + 1 ", vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy"), vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy"));
                     profitmaincnt += string.Format("  and tblinstreject.nfirmnumber = {0} ", vRejectionReportParamSC.NFIRMNUMBER);
                     // NINSTYPE is embedded as a number and compared with nfiletype, so only one
                     // file type is returned per call.
