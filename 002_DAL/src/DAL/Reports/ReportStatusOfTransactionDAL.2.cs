@@ -876,6 +876,9 @@ namespace DAL.Reports
                     if (vStatusofTransactionsParam.NRECOSTATUS == 2)
                         SqlQuery5 += " and nvl(tblslip.mslip, 0) = 0 ";
 
+                    if (!string.IsNullOrWhiteSpace(SqlQuery8))
+                        SqlQuery5 += SqlQuery8;
+
                 }
                 else
                 {
