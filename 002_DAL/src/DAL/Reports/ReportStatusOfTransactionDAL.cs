@@ -1026,6 +1026,8 @@ namespace DAL.Reports
             vSql4 += " and nvl(tblslip.mslip, 0) > 0 ";
         if (vStatusofTransactionsParam.NRECOSTATUS == 2)
             vSql4 += " and nvl(tblslip.mslip, 0) = 0 ";
+        if (!string.IsNullOrWhiteSpace(vSql5))
+            vSql4 += vSql5;
     }
     else
     {
