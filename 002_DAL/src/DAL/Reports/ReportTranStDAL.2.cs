@@ -190,9 +190,8 @@ namespace DAL.Reports
                     if (!string.IsNullOrWhiteSpace(colValue))
                     {
                         string NoteDetails = string.Empty;
-                        // A "*" value expands to fixed wording only when count is 2 or 3, and only
-                        // those branches advance count. Any other non-blank value is written as
-                        // "value. ".
+                        // A "*" value expands to fixed wording only when count is 2 or 3. Any other
+                        // non-blank value is written as "count. value". Every branch advances count.
                         if (colValue.Trim() == "*" && count == 2)
                         {
                             NoteDetails = string.Format("{0}. Write Your Bo Id and Bill No on the reverse side of Cheque/DD/Pay Order ", count++);
@@ -205,7 +204,7 @@ namespace DAL.Reports
                         }
                         else
                         {
-                            NoteDetails = string.Format("{0}. ", colValue);
+                            NoteDetails = string.Format("{0}. {1}", count++, colValue);
                         }
                         stb.AppendLine(NoteDetails);
                     }
@@ -231,8 +230,12 @@ namespace DAL.Reports
             DataTable dtbl = new DataTable();
             string strSQL = string.Format("select TBLCDSLCOMPANY.*,TBLCDSLPARAMETER.NReportTop,TBLCDSLPARAMETER.CPrintRunDate,NHTMLPASSWORD,CPrePrinted,CPrintBranchName,CPrintFamilyName from TBLCDSLCOMPANY,TBLCDSLPARAMETER  where TBLCDSLCOMPANY.nfirmnumber={0} and TBLCDSLCOMPANY.nfirmnumber=TBLCDSLPARAMETER.nfirmnumber ", vfirmnumber);
 
-            cmdselect = currentDatabase.GetSqlStringCommand(strSQL.ToString());
-            dtbl = currentDatabase.ExecuteDataSet(cmdselect).Tables[0];
+            try
+            {
+                cmdselect = currentDatabase.GetSqlStringCommand(strSQL.ToString());
+                dtbl = currentDatabase.ExecuteDataSet(cmdselect).Tables[0];
+            }
+            finally { if (cmdselect != null) { cmdselect.Dispose(); } }
 
             return dtbl;
         }
@@ -282,6 +285,7 @@ namespace DAL.Reports
             vTransactionSC.CFORMNAME = "TranMobile";
             vTransactionSC.REPORTOUTPUTTYPE = ReportOutputType.PDF;
             ds = GetClientTranStReport(vTransactionSC);
+            if (ds == null) return null;
 
             // This is a 20-digit timestamp down to millionths of a second, so two runs in the same
             // instant would share a file name.
@@ -311,8 +315,8 @@ namespace DAL.Reports
             // Convert.ToInt16 throws on DBNull, so NReportTop and NHTMLPASSWORD must be filled for
             // the firm.
             xtraReport.Parameters["pnPreprintedLine"].Value = Convert.ToInt16(Dtcomp.Rows[0]["NReportTop"]);
-            xtraReport.Parameters["PrintBranchName"].Value = Dtcomp.Rows[0]["CPrintBranchName"] == null ? "N" : Dtcomp.Rows[0]["CPrintBranchName"];
-            xtraReport.Parameters["PrintFamilyName"].Value = Dtcomp.Rows[0]["CPrintFamilyName"] == null ? "N" : Dtcomp.Rows[0]["CPrintFamilyName"];
+            xtraReport.Parameters["PrintBranchName"].Value = Dtcomp.Rows[0]["CPrintBranchName"] == DBNull.Value ? "N" : Dtcomp.Rows[0]["CPrintBranchName"];
+            xtraReport.Parameters["PrintFamilyName"].Value = Dtcomp.Rows[0]["CPrintFamilyName"] == DBNull.Value ? "N" : Dtcomp.Rows[0]["CPrintFamilyName"];
             xtraReport.Parameters["ReportPDFPassword"].Value = Convert.ToInt16(Dtcomp.Rows[0]["NHTMLPASSWORD"]);
             // Only the exact value "Y" turns the run date on.
             xtraReport.Parameters["pbRundate"].Value = Dtcomp.Rows[0]["CPrintRunDate"].ToString() == "Y" ? true : false;
