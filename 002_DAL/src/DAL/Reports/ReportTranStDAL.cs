@@ -141,7 +141,7 @@ namespace DAL.Reports
                 // DALException.SendException, and no status is returned.
                 MainReport rpt = new MainReport();
                 rpt.OraConnection = currentDatabase;
-                rpt.ClientTranstquery(vAllTran1, vAllTran2A, vAllTran2B, vAllTran3, vAllTran4, vPermenentaddr, vAllCond, vCondQuery, vDigitalBouncemailFile, vfirmnumber, vEndBillDate, vStartBillDate, vAllHold, vSqlisintrn, vSqlisinbo, vPermenentaddr, vFinancialyear, false, 0, " ", " ", vReportOutput, "TranNew" ,vUsername);
+                rpt.ClientTranstquery(vAllTran1, vAllTran2A, vAllTran2B, vAllTran3, vAllTran4, vPermenentaddr, vAllCond, vCondQuery, vDigitalBouncemailFile, vfirmnumber, vEndBillDate, vStartBillDate, vAllHold, vSqlisintrn, vSqlisinbo, vPermenentaddr, vFinancialyear, vIsFilteramt, nFilteramt, vBillFromDate, vBillToDate, vReportOutput, vFormName == null ? "TranNew" : vFormName, vUsername);
             }
             catch (Exception ex) { DALException.SendException(ex); }
         }
@@ -197,7 +197,7 @@ namespace DAL.Reports
                             string temp = string.Empty;
                             // A cell holding just "*" is replaced by fixed wording when the
                             // counter i equals 2 or 3, and the second wording inserts DueDate. The
-                            // counter advances only in these two branches.
+                            // counter advances once for every note line written.
                             if (result.Trim() == "*" && i == 2)
                             {
                                 temp = string.Format("{0}. Write Your Bo Id and Bill No on the reverse side of Cheque/DD/Pay Order ", i++);
@@ -208,9 +208,9 @@ namespace DAL.Reports
                             }
                             else
                             {
-                                // Any other value is kept as it is, with ". " appended; for
-                                // example "Charges apply" becomes "Charges apply. ".
-                                temp = string.Format("{0}. ", result);
+                                // Any other value is numbered in turn; for example
+                                // "Charges apply" as the first note becomes "1. Charges apply".
+                                temp = string.Format("{0}. {1}", i++, result);
                             }
                             reportsNotesPath.AppendLine(temp);
                         }
@@ -238,8 +238,12 @@ namespace DAL.Reports
             DbCommand dbCmd = null;
             DataTable dt = new DataTable();
             string sql=string.Format("select tblcompany.*,tblparameter.NReportTop,tblparameter.CPrintRunDate,NHTMLPASSWORD,CPrePrinted,CPrintBranchName,CPrintFamilyName from tblcompany,tblparameter  where tblcompany.nfirmnumber={0} and tblcompany.nfirmnumber=tblparameter.nfirmnumber ",vfirmnumber);
-            dbCmd = currentDatabase.GetSqlStringCommand(sql.ToString());
-            dt = currentDatabase.ExecuteDataSet(dbCmd).Tables[0];
+            try
+            {
+                dbCmd = currentDatabase.GetSqlStringCommand(sql.ToString());
+                dt = currentDatabase.ExecuteDataSet(dbCmd).Tables[0];
+            }
+            finally { if (dbCmd != null) dbCmd.Dispose(); }
             return dt;
         }
 
@@ -313,6 +317,8 @@ namespace DAL.Reports
             vTransactionSC.CFORMNAME = "TranMobile";
             vTransactionSC.REPORTOUTPUTTYPE = ReportOutputType.Other;
             dsTranst = GetClientTranStReport(vTransactionSC);
+            if (dsTranst == null)
+                return null;
             // A twenty-digit timestamp, down to millionths of a second, becomes the output file
             // name.
             string lcFileName = DateTime.Now.ToString("yyyyMMddHHmmssffffff");
@@ -356,8 +362,8 @@ namespace DAL.Reports
             // short.
             rptBoAllTran.Parameters["pnPreprintedLine"].Value = Convert.ToInt16(dtcom.Rows[0]["NReportTop"]);
                         
-            rptBoAllTran.Parameters["PrintBranchName"].Value = dtcom.Rows[0]["CPrintBranchName"] == null ? "N" : dtcom.Rows[0]["CPrintBranchName"];
-            rptBoAllTran.Parameters["PrintFamilyName"].Value = dtcom.Rows[0]["CPrintFamilyName"] == null ? "N" : dtcom.Rows[0]["CPrintFamilyName"];
+            rptBoAllTran.Parameters["PrintBranchName"].Value = dtcom.Rows[0]["CPrintBranchName"] == DBNull.Value ? "N" : dtcom.Rows[0]["CPrintBranchName"];
+            rptBoAllTran.Parameters["PrintFamilyName"].Value = dtcom.Rows[0]["CPrintFamilyName"] == DBNull.Value ? "N" : dtcom.Rows[0]["CPrintFamilyName"];
             rptBoAllTran.Parameters["ReportPDFPassword"].Value = Convert.ToInt16(dtcom.Rows[0]["NHTMLPASSWORD"]);
             // Run-date printing is switched on only when CPrintRunDate is exactly "Y".
             rptBoAllTran.Parameters["pbRundate"].Value = dtcom.Rows[0]["CPrintRunDate"].ToString()=="Y"?true:false;
