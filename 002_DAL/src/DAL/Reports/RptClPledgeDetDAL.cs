@@ -419,7 +419,7 @@ namespace DAL.Reports
                         vSqlQuery += "    sum(nvl(tblpledgedtl.nquantity, 0)) -  ";
                         vSqlQuery += "    (sum(nvl(tblpledgedtl.nunpledgequantity, 0)) +  ";
                         vSqlQuery += "     sum(nvl(tblpledgedtl.nconfiscatequantity, 0)))  ";
-                        vSqlQuery += " end * sum(nvl(tblmarkethistory.nclosingrate, 0)) as nbalvalue   ";
+                        vSqlQuery += " end * max(nvl(tblmarkethistory.nclosingrate, 0)) as nbalvalue   ";
                         vSqlQuery += " from tblisin tblisin, tblpledgedtl tblpledgedtl, tblpledgesubtype tblpledgesubtype , tblmarkethistory tblmarkethistory,tblclmast  ";
                         vSqlQuery += " where tblisin.cisincode = tblpledgedtl.cisincode ";
                         vSqlQuery += " and tblClmast.nFirmnumber = tblPledgedtl.nFirmnumber ";
