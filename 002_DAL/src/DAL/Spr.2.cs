@@ -1802,7 +1802,7 @@ namespace DAL
         /// Debarred-entity import through pk_executequerymasters, the package that also serves the
         /// debarred master read.
         /// </summary>
-        public const string ImportDebarredEntityMaster = "pk_executequerymasters.sp_debarredimport";
+        public const string ImportDebarredEntityMaster = "dpcdsl.pk_executequerymasters.sp_debarredimport";
 
         #endregion Ends...
 
