@@ -96,30 +96,40 @@ namespace DAL.Transactions
             string sql = string.Empty;
             int n = 0;
 
-            // This method has no try/finally, so database errors propagate straight to the caller
-            // and the commands are not disposed here.
+            // This method has no catch, so database errors propagate straight to the caller;
+            // the commands are disposed in the finally block.
             sql = @"select count(*) as mRecords from TBLCDSLCLMAST where TBLCDSLCLMAST.cdpinternalreferenceno = :cinternalrefno and TBLCDSLCLMAST.nfirmnumber = :nfirmnumber";
-            dbCommand = currentDatabase.GetSqlStringCommand(sql);
-            currentDatabase.AddInParameter(dbCommand, "cinternalrefno", DbType.StringFixedLength, vInternalRefNo);
-            currentDatabase.AddInParameter(dbCommand, "nfirmnumber", DbType.Int32, vFirmNumber);
-            n = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
-            // An existing master record takes precedence, so the rejection table is queried only
-            // when the first count is 0.
-            if (n > 0)
+            try
             {
-                n = -1;
-                return n;
-            }
+                dbCommand = currentDatabase.GetSqlStringCommand(sql);
+                currentDatabase.AddInParameter(dbCommand, "cinternalrefno", DbType.StringFixedLength, vInternalRefNo);
+                currentDatabase.AddInParameter(dbCommand, "nfirmnumber", DbType.Int32, vFirmNumber);
+                n = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+                // An existing master record takes precedence, so the rejection table is queried only
+                // when the first count is 0.
+                if (n > 0)
+                {
+                    n = -1;
+                    return n;
+                }
 
-            // The same input is matched against cclientboid here, not against the reference-number
-            // column used in the first query.
-            sql = @"Select Count(*) from TBLCDSLCLMASTreject where TBLCDSLCLMASTreject.cclientboid = :cclientboid and TBLCDSLCLMASTreject.nfirmnumber = :nfirmnumber and TBLCDSLCLMASTreject.drevokeddate IS NULL";
-            // dbCommand is reassigned, and the first command object is not disposed in this
-            // method.
-            dbCommand = currentDatabase.GetSqlStringCommand(sql);
-            currentDatabase.AddInParameter(dbCommand, "cclientboid", DbType.StringFixedLength, vInternalRefNo);
-            currentDatabase.AddInParameter(dbCommand, "nfirmnumber", DbType.Int32, vFirmNumber);
-            n = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+                // The same input is matched against cclientboid here, not against the reference-number
+                // column used in the first query.
+                sql = @"Select Count(*) from TBLCDSLCLMASTreject where TBLCDSLCLMASTreject.cclientboid = :cclientboid and TBLCDSLCLMASTreject.nfirmnumber = :nfirmnumber and TBLCDSLCLMASTreject.drevokeddate IS NULL";
+                // dbCommand is reassigned, so the first command object is disposed before that.
+                dbCommand.Dispose();
+                dbCommand = currentDatabase.GetSqlStringCommand(sql);
+                currentDatabase.AddInParameter(dbCommand, "cclientboid", DbType.StringFixedLength, vInternalRefNo);
+                currentDatabase.AddInParameter(dbCommand, "nfirmnumber", DbType.Int32, vFirmNumber);
+                n = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+            }
+            finally
+            {
+                if (dbCommand != null)
+                {
+                    dbCommand.Dispose();
+                }
+            }
 
             return n;
         }
