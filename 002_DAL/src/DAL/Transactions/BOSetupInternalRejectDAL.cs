@@ -105,9 +105,11 @@ namespace DAL.Transactions
             // The firm number is an int formatted into the SQL text, while the reference number is
             // bound as the :vrefno parameter.
             sql = string.Format("select count(*) as mRecords from tblclmast where tblclmast.cdpinternalreferenceno = :vrefno and tblclmast.nfirmnumber = {0}", vFirmNumber);
-            dbCommand = currentDatabase.GetSqlStringCommand(sql);
-            currentDatabase.AddInParameter(dbCommand, "vrefno", DbType.AnsiStringFixedLength, vInternalRefNo);
-            counter = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+            using (dbCommand = currentDatabase.GetSqlStringCommand(sql))
+            {
+                currentDatabase.AddInParameter(dbCommand, "vrefno", DbType.AnsiStringFixedLength, vInternalRefNo);
+                counter = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+            }
             if (counter > 0)
             {
                 // Returning -1 here short-circuits, so the rejection table is never queried once
@@ -120,9 +122,11 @@ namespace DAL.Transactions
                 // Revoked rejections (drevokeddate set) are not counted, so a number whose
                 // rejections have all been revoked yields 0.
                 sql = string.Format("Select Count(*) from tblclmastreject where tblclmastreject.cclientboid = :vrefno and tblclmastreject.nfirmnumber = {0} and tblclmastreject.drevokeddate IS NULL", vFirmNumber);
-                dbCommand = currentDatabase.GetSqlStringCommand(sql);
-                currentDatabase.AddInParameter(dbCommand, "vrefno", DbType.AnsiStringFixedLength, vInternalRefNo);
-                counter = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+                using (dbCommand = currentDatabase.GetSqlStringCommand(sql))
+                {
+                    currentDatabase.AddInParameter(dbCommand, "vrefno", DbType.AnsiStringFixedLength, vInternalRefNo);
+                    counter = DALDatabase.ExecuteScalarInt(currentDatabase, dbCommand);
+                }
                 return counter;    
             }
         }
