@@ -263,7 +263,7 @@ namespace DAL.Transactions
                     DALDatabase.AddCursor(currentDatabase, lcmdmydbcmd, @"cur_out_clmastrevoke");
                     // The reader from this call is not given to a BorrowReader, so the cursor rows
                     // are not read here. Only the result parameter is used.
-                    currentDatabase.ExecuteReader(lcmdmydbcmd);
+                    currentDatabase.ExecuteReader(lcmdmydbcmd).Dispose();
                     lcresult = DALDatabase.GetResult(currentDatabase, lcmdmydbcmd);
                 }
                 else
