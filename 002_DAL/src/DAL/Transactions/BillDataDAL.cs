@@ -250,7 +250,7 @@ namespace DAL.Transactions
           // Only the first two characters of the trimmed status are compared. For example, " OK "
           // and "OK-5 rows" both return the table, while "ERROR" returns null. The catch path also
           // returns null, so callers must treat null as failure.
-          if (vResult.Trim().Substring(0, 2) != "OK")
+          if (!vResult.Trim().StartsWith("OK", StringComparison.Ordinal))
           {
               return null;
           }
@@ -312,7 +312,14 @@ namespace DAL.Transactions
              }
             catch (Exception ex)
             {
-                DALException.SendException(ex, ResultList[0]);
+                if (ResultList.Count > 0)
+                {
+                    DALException.SendException(ex, ResultList[0]);
+                }
+                else
+                {
+                    DALException.SendException(ex);
+                }
             }
             finally
             {
@@ -978,7 +985,9 @@ namespace DAL.Transactions
 
                 // The Database object's own ExecuteReader is called directly, so no caller
                 // callback sees the cursor rows; only the result text is taken afterwards.
-                this.currentDatabase.ExecuteReader(dbCommand);
+                using (this.currentDatabase.ExecuteReader(dbCommand))
+                {
+                }
 
                 result = DALDatabase.GetResult(this.currentDatabase, dbCommand);
                 }
