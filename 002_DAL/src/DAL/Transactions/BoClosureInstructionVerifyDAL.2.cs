@@ -49,7 +49,7 @@ namespace DAL.Transactions
                 // The issue date goes in as a "dd/MM/yyyy" string rather than a date, so the
                 // procedure must parse it with a matching format mask; for example, 5 March 2024
                 // is sent as "05/03/2024".
-                currentDatabase.AddInParameter(dbCommand, "icdateofissue", DbType.String, vBoClosureInstructionVerifySC.DDATEOFISSUE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "icdateofissue", DbType.String, vBoClosureInstructionVerifySC.DDATEOFISSUE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
               
                 
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "Cur_out_inst_verify");
