@@ -46,7 +46,7 @@ namespace DAL.Transactions
 				currentDatabase.AddOutParameter(cmdParam,"oCDIVIDENDBANKACNO",DbType.String,5000);
 				currentDatabase.AddOutParameter(cmdParam,"ochequeno",DbType.String,5000);
 				currentDatabase.AddOutParameter(cmdParam,"ocbacccode",DbType.String,5000);
-				currentDatabase.AddInParameter(cmdParam,"infirmnumber",DbType.Int16,vInwardTransactionProcessingSC.NFIRMNUMBER);
+				currentDatabase.AddInParameter(cmdParam,"infirmnumber",DbType.Int32,vInwardTransactionProcessingSC.NFIRMNUMBER);
 				currentDatabase.AddInParameter(cmdParam,"icdpinternalreferenceno",DbType.String,vInwardTransactionProcessingSC.CDPINTERNALREFERENCENO);
 				currentDatabase.AddInParameter(cmdParam,"icfinancialyear",DbType.String,vInwardTransactionProcessingSC.CFinancialyear);
 				// The five cursors are added in this order after the scalar parameters, and
