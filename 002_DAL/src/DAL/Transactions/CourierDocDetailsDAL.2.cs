@@ -151,6 +151,11 @@ namespace DAL.Transactions
 			
 			// vLotNo is a long, so putting it directly into the query text can only add digits.
 			strQry.AppendFormat("  and TBLCDSLCOURIERDOC.NLOTNO={0}",vLotNo);
+			if(cmdParam!=null)
+			{
+				cmdParam.Dispose();
+				cmdParam=null;
+			}
 			 
 			ds = new DataSet();
 			cmdParam= currentDatabase.GetSqlStringCommand(strQry.ToString());
