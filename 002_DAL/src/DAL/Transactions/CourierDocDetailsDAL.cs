@@ -160,6 +160,7 @@ namespace DAL.Transactions
                 strSql.AppendFormat("  and TBLCourierDOCUMENT.CCOURIERCODE=tblcourier.CCOURIERCODE(+) ");
                 strSql.AppendFormat("  and TBLCourierDOCUMENT.NLOTNO={0}", Vlotno);
 
+                if (VSqlCmd != null) { VSqlCmd.Dispose(); VSqlCmd = null; }
                 vDS = new DataSet();
                 VSqlCmd = currentDatabase.GetSqlStringCommand(strSql.ToString());
                 vDS = currentDatabase.ExecuteDataSet(VSqlCmd);
