@@ -123,9 +123,9 @@ namespace DAL.Transactions
                 cmd = currentDatabase.GetStoredProcCommand(STORED_PROC_NAME);
                 // Each output is given a 5000-character buffer, so longer values from the
                 // procedure cannot be received.
-                currentDatabase.AddOutParameter(cmd, "ocresultoutchar,", DbType.AnsiString, 5000);
-                currentDatabase.AddOutParameter(cmd, "ocledgerbalanceoutchar,", DbType.String, 5000);
-                currentDatabase.AddOutParameter(cmd, "ocldclientcodeoutchar,", DbType.String, 5000);
+                currentDatabase.AddOutParameter(cmd, "ocresultoutchar", DbType.AnsiString, 5000);
+                currentDatabase.AddOutParameter(cmd, "ocledgerbalanceoutchar", DbType.String, 5000);
+                currentDatabase.AddOutParameter(cmd, "ocldclientcodeoutchar", DbType.String, 5000);
                 currentDatabase.AddInParameter(cmd, "infirmnumbernumber,", DbType.Int32, vFIRMNUMBER);
                 currentDatabase.AddInParameter(cmd, "icuactchar,", DbType.String, vIUACT);
                 currentDatabase.AddInParameter(cmd, "icclientboidchar,", DbType.String, vCCLIENTBOID);
@@ -217,6 +217,7 @@ namespace DAL.Transactions
                     lcQuery = "select count(*) from tblphyshare where cdrfnumber = :cdrfnumber and nfirmnumber = :nfirmnumber";
                     // Each query gets a new command with its own parameters, added here in
                     // placeholder order: number first, firm second.
+                    cmd.Dispose();
                     cmd = currentDatabase.GetSqlStringCommand(lcQuery);
                     currentDatabase.AddInParameter(cmd, "cdrfnumber", DbType.String, vDRFNo);
                     currentDatabase.AddInParameter(cmd, "nfirmnumber", DbType.Int32, vFirmNumber);
@@ -229,6 +230,7 @@ namespace DAL.Transactions
                     if (!result)
                     {
                         lcQuery = "select count(*) from tblphysicaltodemat where cdrfnumber = :cdrfnumber and nfirmnumber = :nfirmnumber";
+                        cmd.Dispose();
                         cmd = currentDatabase.GetSqlStringCommand(lcQuery);
                         currentDatabase.AddInParameter(cmd, "cdrfnumber", DbType.String, vDRFNo);
                         currentDatabase.AddInParameter(cmd, "nfirmnumber", DbType.Int32, vFirmNumber);
