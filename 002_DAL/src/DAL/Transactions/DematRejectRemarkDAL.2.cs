@@ -1,6 +1,7 @@
 using System;
 using System.Data.Common;
 using System.Data;
+using System.Globalization;
 
 using BelmeRa.Model;
 using BelmeRa.Model.Transactions;
@@ -50,8 +51,8 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(objCmd, "infirmnumber", DbType.Int32, vFirmnumber);
                 currentDatabase.AddInParameter(objCmd, "icoption", DbType.String, vlcOption);
                 // For example, the fifth of March 2024 is sent as "05/03/2024". Day comes first.
-                currentDatabase.AddInParameter(objCmd, "icfromdate", DbType.String, vDematRejectRemarkSC.DFROMDATE.ToString("dd/MM/yyyy"));
-                currentDatabase.AddInParameter(objCmd, "ictodate", DbType.String, vDematRejectRemarkSC.DTODATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(objCmd, "icfromdate", DbType.String, vDematRejectRemarkSC.DFROMDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
+                currentDatabase.AddInParameter(objCmd, "ictodate", DbType.String, vDematRejectRemarkSC.DTODATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 DALDatabase.AddCursor(currentDatabase, objCmd, "cur_out_dematreject");
                 DALDatabase.ExecuteReader(currentDatabase, objCmd, vBorrowReader);
             }
