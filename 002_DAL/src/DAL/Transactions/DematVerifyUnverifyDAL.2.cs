@@ -149,7 +149,7 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(objCmd, "icdrfno", DbType.String, vDRFNo);
                 // The rejection date uses the same dd/MM/yyyy text format as the other date
                 // parameters.
-                currentDatabase.AddInParameter(objCmd, "icerrordate", DbType.String, vDematVerifyUnverifySC.DREJDATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(objCmd, "icerrordate", DbType.String, vDematVerifyUnverifySC.DREJDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(objCmd, "icerrorcode", DbType.String, vDematVerifyUnverifySC.CREJCODE);
                 currentDatabase.AddInParameter(objCmd, "icerrorremark", DbType.String, vDematVerifyUnverifySC.CREJREMARK);
                 currentDatabase.ExecuteNonQuery(objCmd);
