@@ -112,7 +112,7 @@ namespace DAL.Transactions
                 cmd = currentDatabase.GetStoredProcCommand("DPCDSL.PK_MARGINPLEDGE.sp_getextboname");
 
                 DALDatabase.SetResult(currentDatabase, cmd);
-                currentDatabase.AddInParameter(cmd, "icclientboid,", DbType.String, vClientBoid);
+                currentDatabase.AddInParameter(cmd, "icclientboid", DbType.String, vClientBoid);
 
                 // The reader is filled first and the same command is then executed a second time
                 // to read the output value, so the procedure runs twice per call.
@@ -142,8 +142,8 @@ namespace DAL.Transactions
                 cmd = currentDatabase.GetStoredProcCommand("DPCDSL.PK_MARGINPLEDGE.sp_getpledgeename");
 
                 DALDatabase.SetResult(currentDatabase, cmd);
-                currentDatabase.AddInParameter(cmd, "infirmnumber,", DbType.Int32, vNFirmnumber);
-                currentDatabase.AddInParameter(cmd, "icclientboid,", DbType.String, vClientBoid);               
+                currentDatabase.AddInParameter(cmd, "infirmnumber", DbType.Int32, vNFirmnumber);
+                currentDatabase.AddInParameter(cmd, "icclientboid", DbType.String, vClientBoid);               
             
                 currentDatabase.ExecuteNonQuery(cmd);
                 value = DALDatabase.GetValue(currentDatabase, cmd, "ocresult");
