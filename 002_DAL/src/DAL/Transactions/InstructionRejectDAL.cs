@@ -15,6 +15,7 @@ using Model.Transactions;
 using Model.CRUD;
 using TelraVio;
 using System.Data.Common;
+using System.Globalization;
 
 namespace DAL.Transactions
 {
@@ -117,9 +118,9 @@ namespace DAL.Transactions
                     currentDatabase.AddInParameter(cmd, "icoption", DbType.String, vInstructionRejectSC.COPTION);
                     currentDatabase.AddInParameter(cmd, "infiletype", DbType.Double, vInstructionRejectSC.NFILETYPE);
                     // The execution date travels as text in dd/MM/yyyy form. The slashes are
-                    // replaced by the current culture's date separator, so where that separator is
-                    // a slash, day 5 of month 3 becomes 05/03 followed by the four-digit year.
-                    currentDatabase.AddInParameter(cmd, "idholdingdate", DbType.String, vInstructionRejectSC.DEXECDATE.ToString("dd/MM/yyyy"));
+                    // kept whatever the current culture, so day 5 of month 3 becomes 05/03
+                    // followed by the four-digit year.
+                    currentDatabase.AddInParameter(cmd, "idholdingdate", DbType.String, vInstructionRejectSC.DEXECDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     currentDatabase.AddInParameter(cmd, "icheckinstwise", DbType.String, vInstructionRejectSC.CCHECKINSTWISE);
                     currentDatabase.AddInParameter(cmd, "iconmktepayin", DbType.String, vInstructionRejectSC.CONMKTEPAYIN);
                     currentDatabase.AddInParameter(cmd, "icurrentyear", DbType.String, vInstructionRejectSC.CCURRENTYEAR);
@@ -269,7 +270,7 @@ namespace DAL.Transactions
                     currentDatabase.AddInParameter(cmd, "infirmnumber", DbType.Int32, vInstructionRejectSC.NFIRMNUMBER);
                     currentDatabase.AddInParameter(cmd, "icuact", DbType.String, vICUACT);
                     currentDatabase.AddInParameter(cmd, "inserialno", DbType.Int64,vInstructionRejectSC.NSLIPNO);
-                    currentDatabase.AddInParameter(cmd, "icexecutiondate", DbType.String, vInstructionRejectSC.DEXECDATE.ToString("dd/MM/yyyy"));
+                    currentDatabase.AddInParameter(cmd, "icexecutiondate", DbType.String, vInstructionRejectSC.DEXECDATE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                     // ISIN and quantity are always a single space and zero. Only the slip, reason
                     // code and remarks identify what is rejected.
                     currentDatabase.AddInParameter(cmd, "icisincode", DbType.String, " ");
