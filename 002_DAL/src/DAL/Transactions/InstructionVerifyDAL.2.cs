@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using BelmeRa.Model;
 using BelmeRa.Model.Authentication;
 using BelmeRa.Model.Masters;
@@ -195,7 +196,7 @@ where NEXCHANGEID='{0}' and nfiletype='{1}' and nfirmnumber = '{2}' and CSETTLEM
                 // The issue date goes in as text in the day/month/year pattern, with two-digit day
                 // and month and a four-digit year. The procedure has to read that exact pattern,
                 // because a different order would swap day and month.
-                currentDatabase.AddInParameter(lDBCmd, "Icdateofissue", DbType.String, vInstructionVerifyParam.DDATEOFISSUE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(lDBCmd, "Icdateofissue", DbType.String, vInstructionVerifyParam.DDATEOFISSUE.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 // NSLIPFROM and NSLIPTO bound the slip numbers that the procedure returns.
                 currentDatabase.AddInParameter(lDBCmd, "inslipfrom", DbType.Double, vInstructionVerifyParam.NSLIPFROM);
                 currentDatabase.AddInParameter(lDBCmd, "Inslipto", DbType.Double, vInstructionVerifyParam.NSLIPTO);
