@@ -203,7 +203,7 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(dbCommand, "infiletype", DbType.Double, vInstructionsSC.NFILETYPE);
                 // The holding date is sent as dd/MM/yyyy text, for example 05/03/2024, so the
                 // procedure must parse it with the same format mask.
-                currentDatabase.AddInParameter(dbCommand, "idholdingdate", DbType.String, vInstructionsSC.DHOLDINGDATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "idholdingdate", DbType.String, vInstructionsSC.DHOLDINGDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCommand, "icheckinstwise", DbType.String, vInstructionsSC.CCHECKINSTWISE);
                 currentDatabase.AddInParameter(dbCommand, "iconmktepayin", DbType.String, vInstructionsSC.CONMKTEPAYIN);
                 currentDatabase.AddInParameter(dbCommand, "icurrentyear", DbType.String, vInstructionsSC.CCURRENTYEAR);
@@ -278,7 +278,7 @@ namespace DAL.Transactions
 
                 // The library's ExecuteReader is called directly, and the reader it returns is not
                 // read here.
-                currentDatabase.ExecuteReader(dbCommand);
+                using (IDataReader reader = currentDatabase.ExecuteReader(dbCommand)) { }
 
                 // Reads "ocresult", which is not declared among this command's parameters, so the
                 // value depends on what SetResult adds to the command.
@@ -321,7 +321,7 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(dbCommand, "icinstdate", DbType.DateTime, vInstructionsSC.DDISSUEDON);
 
                 
-                currentDatabase.ExecuteReader(dbCommand);
+                using (IDataReader reader = currentDatabase.ExecuteReader(dbCommand)) { }
 
                 objretoutvalue[0] = DALDatabase.GetValue<Int32>(currentDatabase, dbCommand, "onoofslipes");
                 objretoutvalue[1] = DALDatabase.GetValue<Double>(currentDatabase, dbCommand, "oquantity");
