@@ -158,7 +158,7 @@ namespace DAL.Transactions
                 currentDatabase.AddOutParameter(vCmd, "octrffrompool", DbType.String, 5000);
 
                 currentDatabase.AddInParameter(vCmd, "infirmnumber", DbType.Double, vInstructionsSC.NFIRMNUMBER);
-                currentDatabase.AddInParameter(vCmd, "icclientboid", DbType.Double, vInstructionsSC.CCLIENTBOID);
+                currentDatabase.AddInParameter(vCmd, "icclientboid", DbType.String, vInstructionsSC.CCLIENTBOID);
                 currentDatabase.AddInParameter(vCmd, "icurrentyear", DbType.String, vInstructionsSC.CCURRENTYEAR);
                 DALDatabase.AddCursor(currentDatabase, vCmd, "cholding");
 
@@ -292,12 +292,13 @@ namespace DAL.Transactions
 
                 // The database object's own ExecuteReader is called here instead of the
                 // DALDatabase helper with a BorrowReader.
-                currentDatabase.ExecuteReader(vCmd);
-
-                // The balance is taken from the ocresult output. If the call fails and
-                // SendException returns normally, vLedgerBalance stays 0, so a zero can mean
-                // either a real zero balance or a failed lookup.
-                vLedgerBalance = DALDatabase.GetValue<double>(currentDatabase, vCmd, "ocresult");
+                using (currentDatabase.ExecuteReader(vCmd))
+                {
+                    // The balance is taken from the ocresult output. If the call fails and
+                    // SendException returns normally, vLedgerBalance stays 0, so a zero can mean
+                    // either a real zero balance or a failed lookup.
+                    vLedgerBalance = DALDatabase.GetValue<double>(currentDatabase, vCmd, "ocresult");
+                }
 
             }
             catch (Exception vEx)
@@ -346,12 +347,13 @@ namespace DAL.Transactions
                 // DHOLDINGDATE as formatted text.
                 currentDatabase.AddInParameter(vCmd, "icinstdate", DbType.DateTime, vInstructionsSC.DDISSUEDON);
 
-                currentDatabase.ExecuteReader(vCmd);
-
-                // The slip count is read from the output named onoofslipes, with the spelling the
-                // parameter was added under.
-                vDetails[0] = DALDatabase.GetValue<int>(currentDatabase, vCmd, "onoofslipes");
-                vDetails[1] = DALDatabase.GetValue<double>(currentDatabase, vCmd, "oquantity");
+                using (currentDatabase.ExecuteReader(vCmd))
+                {
+                    // The slip count is read from the output named onoofslipes, with the spelling the
+                    // parameter was added under.
+                    vDetails[0] = DALDatabase.GetValue<int>(currentDatabase, vCmd, "onoofslipes");
+                    vDetails[1] = DALDatabase.GetValue<double>(currentDatabase, vCmd, "oquantity");
+                }
             }
             catch (Exception vEx)
             {
