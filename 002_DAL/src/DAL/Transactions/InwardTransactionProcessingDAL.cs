@@ -68,7 +68,7 @@ namespace DAL.Transactions
                 // The four cursors reach the caller only as rows in vBorrowReader; the scalar
                 // client and bank values come only from the output parameters.
                 DALDatabase.AddCursor(currentDatabase, dbCmd, "cur_out_feesdetails");
-                DALDatabase.AddCursor(currentDatabase, dbCmd, " cur_out_transfermode");
+                DALDatabase.AddCursor(currentDatabase, dbCmd, "cur_out_transfermode");
                 DALDatabase.AddCursor(currentDatabase, dbCmd, "cur_out_detailsdata");
                 DALDatabase.AddCursor(currentDatabase, dbCmd, "cur_out_paymentdata");
 
