@@ -96,7 +96,7 @@ namespace DAL.Transactions
                 // The holding date is sent as dd/MM/yyyy text rather than as a date type. For
                 // example, 5 March becomes "05/03/" followed by the four-digit year. The procedure
                 // has to parse this same pattern.
-                currentDatabase.AddInParameter(dbCommand, "ldholdingdate", DbType.String, vHoldingDate.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "ldholdingdate", DbType.String, vHoldingDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "cur_out_holding");
                 DALDatabase.ExecuteReader(currentDatabase, dbCommand, vBorrowReader, true);
                 sResult = DALDatabase.GetResult(currentDatabase, dbCommand);
@@ -222,8 +222,8 @@ namespace DAL.Transactions
             {
                 dbCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.getboname");
                 DALDatabase.SetResult(currentDatabase, dbCommand);
-                currentDatabase.AddInParameter(dbCommand, "infirmnumber,", DbType.Int32, vNFirmnumber);
-                currentDatabase.AddInParameter(dbCommand, "icclientboid,", DbType.String, vClientBoid);
+                currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vNFirmnumber);
+                currentDatabase.AddInParameter(dbCommand, "icclientboid", DbType.String, vClientBoid);
                 // The literal ".NET" tells the procedure which caller made the request.
                 currentDatabase.AddInParameter(dbCommand, "iccalledfrom", DbType.String, ".NET");
                 currentDatabase.ExecuteNonQuery(dbCommand);
