@@ -202,8 +202,8 @@ namespace DAL.Transactions
             {
                 dbCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_pledge.getboname");
                 DALDatabase.SetResult(currentDatabase, dbCommand);
-                currentDatabase.AddInParameter(dbCommand, "infirmnumber,", DbType.Int32, vNFirmnumber);
-                currentDatabase.AddInParameter(dbCommand, "icclientboid,", DbType.String, vClientBoid);
+                currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vNFirmnumber);
+                currentDatabase.AddInParameter(dbCommand, "icclientboid", DbType.String, vClientBoid);
                 // The caller marker is always the literal .NET.
                 currentDatabase.AddInParameter(dbCommand, "iccalledfrom", DbType.String, ".NET");
 
