@@ -9,6 +9,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Globalization;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
 using TelraVio;
@@ -35,7 +36,7 @@ namespace DAL.Transactions
                 dbCommand = currentDatabase.GetStoredProcCommand("dpcdsl.Pk_Executequeryverify.Sp_getpledgerecords");
                 currentDatabase.AddInParameter(dbCommand, "infirmnumber,", DbType.Int32, vPledgeVerifyUnVerifyParam.FirmNumber);
                 currentDatabase.AddInParameter(dbCommand, "Icoption,", DbType.String, vPledgeVerifyUnVerifyParam.WindowType);
-                currentDatabase.AddInParameter(dbCommand, "Icdtransactiondate,", DbType.String, vPledgeVerifyUnVerifyParam.TransactionDate.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "Icdtransactiondate,", DbType.String, vPledgeVerifyUnVerifyParam.TransactionDate.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCommand, "icplarverify", DbType.String, vPledgeVerifyUnVerifyParam.VerifyOption);
 
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "Cur_out_pledgedetails");
