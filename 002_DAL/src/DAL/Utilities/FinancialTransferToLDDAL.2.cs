@@ -300,15 +300,15 @@ namespace DAL.Utilities
                 currentDatabase.AddInParameter(vCmdObj, "ildnar4", System.Data.DbType.String, vFinancialTransferToLDSC.ILDNAR4 = vFinancialTransferToLDSC.ILDNAR4 == null ? " " : vFinancialTransferToLDSC.ILDNAR4);
                 currentDatabase.AddInParameter(vCmdObj, "icfinyear", System.Data.DbType.String, vFinancialTransferToLDSC.ICFINYEAR);
                 currentDatabase.AddInParameter(vCmdObj, "ildfirmno", System.Data.DbType.String, vFinancialTransferToLDSC.LDFIRMNUMBER);
-                // inmaxamt gets NMINAMT and inminamt gets NMAXAMT. Each amount is formatted to two
+                // inmaxamt gets NMAXAMT and inminamt gets NMINAMT. Each amount is formatted to two
                 // decimals as text and then bound as a Double; for example 1234.5 becomes
                 // "1234.50".
-                currentDatabase.AddInParameter(vCmdObj, "inmaxamt", System.Data.DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMINAMT));
-                currentDatabase.AddInParameter(vCmdObj, "inminamt", System.Data.DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMAXAMT));
+                currentDatabase.AddInParameter(vCmdObj, "inmaxamt", System.Data.DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMAXAMT));
+                currentDatabase.AddInParameter(vCmdObj, "inminamt", System.Data.DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMINAMT));
                 currentDatabase.AddInParameter(vCmdObj, "icchkcredit", System.Data.DbType.String, vFinancialTransferToLDSC.ICCHKCREDIT);
                 currentDatabase.AddInParameter(vCmdObj, "idldbaldate", System.Data.DbType.String, vFinancialTransferToLDSC.IDLDBALDATE.ToString("dd/MM/yyyy"));
                 currentDatabase.AddInParameter(vCmdObj, "icnilldbal", System.Data.DbType.String, vFinancialTransferToLDSC.ICNILLDBAL);
-                // iccheckminmax is sent with the crossed amounts above, so the procedure is given
+                // iccheckminmax is sent with the amounts above, so the procedure is given
                 // both.
                 currentDatabase.AddInParameter(vCmdObj, "iccheckminmax", System.Data.DbType.String, vFinancialTransferToLDSC.CCHECKMINMAX);
                 currentDatabase.AddInParameter(vCmdObj, "iciscdslnarration", System.Data.DbType.String, vFinancialTransferToLDSC.CISCDSLNARRATION);
