@@ -220,11 +220,11 @@ namespace DAL.Utilities
                 WriteMessageLog("WPF", "BillFinance", "ildoffsetac" + vFinancialTransferToLDSC.OWNCODE);
                 vFinancialTransferToLDSC.ILDNAR1 = (vFinancialTransferToLDSC.ILDNAR1) == null ? " " : vFinancialTransferToLDSC.ILDNAR1;//Youcii482
                 WriteMessageLog("WPF", "BillFinance", "ildnar1" + vFinancialTransferToLDSC.ILDNAR1);
-                vFinancialTransferToLDSC.ILDNAR2 = (vFinancialTransferToLDSC.ILDNAR1) == null ? " " : vFinancialTransferToLDSC.ILDNAR2;//Youcii482
+                vFinancialTransferToLDSC.ILDNAR2 = (vFinancialTransferToLDSC.ILDNAR2) == null ? " " : vFinancialTransferToLDSC.ILDNAR2;//Youcii482
                 WriteMessageLog("WPF", "BillFinance", "ildnar2" + vFinancialTransferToLDSC.ILDNAR2);
-                vFinancialTransferToLDSC.ILDNAR3 = (vFinancialTransferToLDSC.ILDNAR1) == null ? " " : vFinancialTransferToLDSC.ILDNAR3;//Youcii482
+                vFinancialTransferToLDSC.ILDNAR3 = (vFinancialTransferToLDSC.ILDNAR3) == null ? " " : vFinancialTransferToLDSC.ILDNAR3;//Youcii482
                 WriteMessageLog("WPF", "BillFinance", "ildnar3" + vFinancialTransferToLDSC.ILDNAR3);
-                vFinancialTransferToLDSC.ILDNAR4 = (vFinancialTransferToLDSC.ILDNAR1) == null ? " " : vFinancialTransferToLDSC.ILDNAR4;//Youcii482
+                vFinancialTransferToLDSC.ILDNAR4 = (vFinancialTransferToLDSC.ILDNAR4) == null ? " " : vFinancialTransferToLDSC.ILDNAR4;//Youcii482
                 WriteMessageLog("WPF", "BillFinance", "ildnar4" + vFinancialTransferToLDSC.ILDNAR4);
                 WriteMessageLog("WPF", "BillFinance", "icfinyear" + vFinancialTransferToLDSC.ICFINYEAR);
                 WriteMessageLog("WPF", "BillFinance", "ildfirmno" + vFinancialTransferToLDSC.LDFIRMNUMBER);
@@ -450,8 +450,8 @@ namespace DAL.Utilities
                 // Amounts are first turned into text with two decimals; for example, 1234.567
                 // becomes "1234.57". The decimal separator follows the current culture before the
                 // provider converts the text back to a Double.
-                currentDatabase.AddInParameter(cmd, "inmaxamt", DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMINAMT));
-                currentDatabase.AddInParameter(cmd, "inminamt", DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMAXAMT));
+                currentDatabase.AddInParameter(cmd, "inmaxamt", DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMAXAMT));
+                currentDatabase.AddInParameter(cmd, "inminamt", DbType.Double, string.Format("{0:0.00}", vFinancialTransferToLDSC.NMINAMT));
                 currentDatabase.AddInParameter(cmd, "icchkcredit", DbType.String, vFinancialTransferToLDSC.ICCHKCREDIT);
                 currentDatabase.AddInParameter(cmd, "idldbaldate", DbType.String, vFinancialTransferToLDSC.IDLDBALDATE.ToString("dd/MM/yyyy"));
                 // The remaining flags are passed through as given, with no null handling, unlike
