@@ -66,7 +66,7 @@ namespace BelmeRa.Model.Admin
         public string cbranchcode
         {
             get { return _CBRANCHCODE; }
-            set { SetValue(ref _CBRANCHCODE, value, "CBRANCHCODE"); }
+            set { SetValue(ref _CBRANCHCODE, value, "cbranchcode"); }
         }
         public string CBRANCHNAME
         {
