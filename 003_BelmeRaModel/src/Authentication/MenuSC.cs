@@ -243,7 +243,7 @@ namespace BelmeRa.Model.Authentication
             set { SetValue(ref _OldPassword, value, "OldPassword"); }
         }
 
-        [Display(Name = "New Password", AutoGenerateField = false)]
+        [Display(Name = "Is Account Locked", AutoGenerateField = false)]
         [SearchGrid(Header = "Is Account Locked")]
         public string Account_Locked
         {
