@@ -114,7 +114,7 @@ namespace BelmeRa.Model.Import
         }
 
         string _CINTERNALSLIPNO;
-        [Display(Name = "PledgeSeq No")]
+        [Display(Name = "InternalSlip No")]
         public string CINTERNALSLIPNO
         {
             get { return _CINTERNALSLIPNO; }
