@@ -27,7 +27,7 @@ namespace BelmeRa.Model.Import
             get { return _DTRANSACTIONDATE; }
             set
             {
-                SetValue(ref _DTRANSACTIONDATE, value, "_DTRANSACTIONDATE");
+                SetValue(ref _DTRANSACTIONDATE, value, "DTRANSACTIONDATE");
             }
         }
 
