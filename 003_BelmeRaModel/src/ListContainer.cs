@@ -25,13 +25,14 @@ namespace BelmeRa.Model
         private void SetKey(string vIdentity)
         {
             Counter = 1;
+            string vBase = vIdentity;
             while (true)
             {
                 //Searches in the hash table for vIdentity
                 if (!Indexer.ContainsKey(vIdentity))
                     break;
                 else
-                    vIdentity = string.Format("{0}_{1}", vIdentity, Counter);
+                    vIdentity = string.Format("{0}_{1}", vBase, Counter);
                 Counter += 1;
             }
 
