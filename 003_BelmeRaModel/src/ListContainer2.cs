@@ -25,6 +25,7 @@ namespace BelmeRa.Model
 
         private void SetKey(string vIdentity)
         {
+            string vBaseIdentity = vIdentity;
             Counter = 1;
             while (true)
             {
@@ -32,7 +33,7 @@ namespace BelmeRa.Model
                 if (!Indexer.ContainsKey(vIdentity))
                     break;
                 else
-                    vIdentity = string.Format("{0}_{1}", vIdentity, Counter);
+                    vIdentity = string.Format("{0}_{1}", vBaseIdentity, Counter);
                 Counter += 1;
             }
             Indexer.Add(vIdentity, ListOfObjects.Count - 1);
