@@ -1,6 +1,6 @@
 /*
  * Holds one account maintenance charge rule as a bindable model whose properties each keep a
- * private field and, except the to-date, write through SetValue with their own name. Amounts are
+ * private field and write through SetValue with their own name. Amounts are
  * nullable doubles, dates are strings, and Display names give each field its label. Only the
  * to-date carries validation rules.
  */
@@ -138,8 +138,7 @@ namespace BelmeRa.Model.Masters
         /// The to-date is the only validated field. Validator runs the static CompareDate method on
         /// ClientFeesValidationModel and a Range check that converts the string to DateTime and
         /// requires it between the two bound strings; a null or empty string passes the Range
-        /// check. Its setter stores the field directly, without the SetValue call the other
-        /// properties use.
+        /// check. Its setter writes through SetValue like the other properties.
         /// </summary>
         string _DTODATE;
         [CustomValidation(typeof(ClientFeesValidationModel),
@@ -147,7 +146,7 @@ namespace BelmeRa.Model.Masters
         [Range(typeof(DateTime), "01/01/2000", "31/12/2999",
         ErrorMessage = "Value for {0} must be between {1} and {2}")]
         [Display(Name = "To Date")]
-        public string DTODATE { get { return _DTODATE; } set { _DTODATE = value; } }
+        public string DTODATE { get { return _DTODATE; } set { SetValue(ref _DTODATE, value, "DTODATE"); } }
 
         string _CFEESMAINCODE;
         [Display(Name = "CFEESMAINCODE")]
