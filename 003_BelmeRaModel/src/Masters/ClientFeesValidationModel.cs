@@ -29,7 +29,7 @@ namespace BelmeRa.Model.Masters
                 {
                     if (TDate < FDate)
                     {
-                        return new ValidationResult("Invalid Date(Value should be greater than 'From Date')", new[] { vDateTo });
+                        return new ValidationResult("Invalid Date(Value should be greater than 'From Date')", new[] { context.MemberName });
                     }
                     else
                     {
