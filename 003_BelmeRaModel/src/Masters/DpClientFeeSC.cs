@@ -20,7 +20,7 @@ namespace BelmeRa.Model.Masters
         public int NFEESCODE
         {
             get { return _NFEESCODE; }
-            set { SetValue(ref _NFEESCODE, value, "_NFEESCODE"); }
+            set { SetValue(ref _NFEESCODE, value, "NFEESCODE"); }
         }
 
         [Display(Name = "Fees Description")]
