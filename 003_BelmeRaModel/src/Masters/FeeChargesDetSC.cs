@@ -130,7 +130,7 @@ namespace BelmeRa.Model.Masters
         public string DTODATE
         {
             get { return _DTODATE; }
-            set { _DTODATE = value; }
+            set { SetValue(ref _DTODATE, value, "DTODATE"); }
         }
         [Display(Name = "CFEESMAINCODE")]
         public string CFEESMAINCODE
