@@ -133,7 +133,7 @@ namespace BelmeRa.Model.Masters
                     if (_CTYPE == "CM")
                     {
                         if (ValidateStringEmpty(CID) == false)
-                            SetErrorInfo(vErrorInfo, "CM ID should not be kept blank", vErrorInfo);
+                            SetErrorInfo(vErrorInfo, "CM ID should not be kept blank");
                         else
                         {
                             vErrorInfo.ErrorText = null; vErrorInfo.ErrorType = ErrorType.None;
