@@ -253,19 +253,20 @@ namespace BelmeRa.Model
         }
 
         /// <summary>
-        /// Trims the value through String, parses it with the current culture, and maps both
+        /// Takes a boxed DateTime as it is; otherwise trims the value through String, parses it
+        /// with the current culture. Maps both
         /// failure and the minimum DateTime to null, so a default(DateTime) comes back as no value.
         /// </summary>
         public static DateTime? NullableDateTime(Object vColumnname)
         {
-            DateTime o;
+            DateTime o = vColumnname is System.DateTime ? (System.DateTime)vColumnname : default(System.DateTime);
             // Inside this class DateTime names the converter method, so the type is written out as
             // System.DateTime.
-            if (System.DateTime.TryParse(String(vColumnname), out o))
+            if (vColumnname is System.DateTime || System.DateTime.TryParse(String(vColumnname), out o))
             {
-                // The literal parses to midnight on the first day of year 1, the same value as
+                // MinValue is midnight on the first day of year 1, the same value as
                 // default(DateTime).
-                if (o == Convert.ToDateTime("01/01/0001 12:00:00 AM"))
+                if (o == System.DateTime.MinValue)
                 {
                     return null;
                 }
@@ -396,10 +397,10 @@ namespace BelmeRa.Model
             /// </summary>
             public static DateTime? DateTime(object vValue)
             {
-                DateTime o;
-                if (System.DateTime.TryParse(ModelConverters.String(vValue), out o))
+                DateTime o = vValue is System.DateTime ? (System.DateTime)vValue : default(System.DateTime);
+                if (vValue is System.DateTime || System.DateTime.TryParse(ModelConverters.String(vValue), out o))
                 {
-                    if (o == Convert.ToDateTime("01/01/0001 12:00:00 AM"))
+                    if (o == System.DateTime.MinValue)
                     {
                         return null;
                     }
