@@ -160,7 +160,7 @@ namespace BelmeRa.Model.Reports
         public bool IsUPC
         {
             get { return _IsUPC; }
-            set { SetValue(ref _IsUPC, value, "IsUCPC"); }
+            set { SetValue(ref _IsUPC, value, "IsUPC"); }
         }
     }
 }
