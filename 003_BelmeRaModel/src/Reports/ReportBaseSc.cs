@@ -135,9 +135,8 @@ namespace BelmeRa.Model.Reports
 		[Serialization.DoNotSerialize] public List<SelectedClientSC> ActualClients { get; set; }
 		[Serialization.DoNotSerialize] public List<SelectedClientSC> FilteredClients { get; set; }
 		/// <summary>
-		/// Hides the inherited NFIRMNUMBER with its own backing field. SetCompany writes the
-		/// inherited member through base, so reading NFIRMNUMBER through a ReportBaseSC reference
-		/// still returns 0, or the last value set here directly.
+		/// Hides the inherited NFIRMNUMBER with its own backing field. SetCompany writes both the
+		/// inherited member, through base, and this one, so either reference reads the same firm.
 		/// </summary>
 		[Display(Name = "Firm Number")] public int NFIRMNUMBER { get { return _NFIRMNUMBER; } set { SetValue(ref _NFIRMNUMBER, value, nameof(NFIRMNUMBER)); } }
 
@@ -194,9 +193,10 @@ namespace BelmeRa.Model.Reports
 		{
 			CFINANCIALYEAR = vCompanySC.CFINANCIALYEAR;
 			NDPID = vCompanySC.NDPID;
-			// The base qualifier sends the value to the inherited NFIRMNUMBER. An unqualified
-			// NFIRMNUMBER here would resolve to the hiding property declared in this class.
+			// The base qualifier sends the value to the inherited NFIRMNUMBER. The unqualified
+			// NFIRMNUMBER after it resolves to the hiding property declared in this class.
 			base.NFIRMNUMBER = vCompanySC.NFIRMNUMBER;
+			NFIRMNUMBER = vCompanySC.NFIRMNUMBER;
 			CCOMPANYNAME = vCompanySC.CCOMPANYNAME;
 			DENDDATE = vCompanySC.DENDDATE;
 			PCOMPANYLOGO = vCompanySC.PCOMPANYLOGO;
