@@ -343,7 +343,7 @@ namespace BelmeRa.Model.Transactions
         /// <summary>
         /// cpledgedesc
         /// </summary>
-        [Display(Name = "Total Unpledge Quantity")]
+        [Display(Name = "cpledgedesc")]
         public string cpledgedesc
         {
             // The only lower-case property name in these models; SetValue receives it in the same
