@@ -289,7 +289,7 @@ namespace BelmeRa.Model.Transactions
             }
             set
             {
-                SetValue(ref _NQUANTITYTOUNPLEDGE, value, "NUNPLEDGEQUANTITY");
+                SetValue(ref _NQUANTITYTOUNPLEDGE, value, "NQUANTITYTOUNPLEDGE");
             }
         }
         /// <summary>
@@ -306,7 +306,7 @@ namespace BelmeRa.Model.Transactions
             }
             set
             {
-                SetValue(ref _NVALUETOUNPLEDGE, value, "NUNPLEDGEVALUE");
+                SetValue(ref _NVALUETOUNPLEDGE, value, "NVALUETOUNPLEDGE");
             }
         }
         /// <summary>
