@@ -56,7 +56,7 @@ namespace TelraVio
                 lccdslapiresurl = lodthdProv.Rows[0]["ccdslapiresurl"].ToString();
                 lccdslapirefurl = lodthdProv.Rows[0]["ccdslapirefurl"].ToString();
                 lcproxyipaddress = lodthdProv.Rows[0]["cproxyipaddress"].ToString();
-                lnproxyport = Convert.ToInt32(lodthdProv.Rows[0]["nproxyport"].ToString());
+                lnproxyport = string.IsNullOrWhiteSpace(lodthdProv.Rows[0]["nproxyport"].ToString()) ? 0 : Convert.ToInt32(lodthdProv.Rows[0]["nproxyport"].ToString());
                 lcproxyuserid = lodthdProv.Rows[0]["cproxyuserid"].ToString();
                 lcproxypassword = EncryptionUtility.Decrypt(lodthdProv.Rows[0]["cproxypassword"].ToString());
                 lcEncryptInstFiles = lodthdProv.Rows[0]["cEncryptInstFiles"].ToString();
@@ -83,6 +83,7 @@ namespace TelraVio
                     if (lcExportUploadFile.StartsWith("ERROR"))
                     {
                         lcRetVal = lcExportUploadFile;
+                        return lcRetVal;
                     }
 
                     WriteMessageLog("File " + lcExportUploadFile + " Created Successfully ....");
@@ -90,6 +91,7 @@ namespace TelraVio
                     if (lcToken.StartsWith("ERROR"))
                     {
                         lcRetVal = lcToken;
+                        return lcRetVal;
                     }
                     WriteMessageLog("Received Token " + lcToken);
                     string lcUploadFileName = lcExportUploadFile.Substring(lcExportUploadFile.LastIndexOf(@"\") + 1);
@@ -211,7 +213,7 @@ namespace TelraVio
                     }
                     else
                     {
-                        lcRetVal = lcExportFile;
+                        lcRetVal = targetPath;
                     }
                 }
                 else if (lcAction == "Upload")
@@ -285,7 +287,11 @@ namespace TelraVio
                 reqstream.Write(buffer, 0, buffer.Length);
                 reqstream.Close();
                 request.KeepAlive = true;
-                string response = new StreamReader(((HttpWebResponse)request.GetResponse()).GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd().ToString();
+                string response;
+                using (HttpWebResponse loResponse = (HttpWebResponse)request.GetResponse())
+                {
+                    response = new StreamReader(loResponse.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd().ToString();
+                }
                 lcRetVal = APIDetails(response);
 
                 if (String.IsNullOrWhiteSpace(lcRetVal))
@@ -383,7 +389,7 @@ namespace TelraVio
 
                         content.Add(new StringContent(lcUploadId), "UploadId");
 
-                        content.Add(new ByteArrayContent(ldbuffer), "File", lcFileName);
+                        content.Add(new ByteArrayContent(ldbuffer), "File", lcUploadFileName);
 
                         content.Add(new StringContent(""), "Signature");
                         //Call CDSL Upload File API
@@ -401,6 +407,7 @@ namespace TelraVio
                         if (lcAcknowledgementId.StartsWith("ERROR"))
                         {
                             lcRetVal = lcAcknowledgementId;
+                            return lcRetVal;
                         }
 
 
@@ -498,7 +505,10 @@ namespace TelraVio
                         request.KeepAlive = true;
                         try
                         {                            
-                            lcUploadFileStatus = new StreamReader(((HttpWebResponse)request.GetResponse()).GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd().ToString();
+                            using (HttpWebResponse loStatusResponse = (HttpWebResponse)request.GetResponse())
+                            {
+                                lcUploadFileStatus = new StreamReader(loStatusResponse.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd().ToString();
+                            }
                             WriteMessageLog("Called Upload Status Response ...." + lcUploadFileStatus);
                             if (lcUploadFileStatus.Contains("Closed"))
                             {
@@ -530,9 +540,11 @@ namespace TelraVio
                     reqstreamDown.Write(lcbuffer, 0, lcbuffer.Length);
                     reqstreamDown.Close();
                     requestDown.KeepAlive = true;
-                    HttpWebResponse responseDown = (HttpWebResponse)requestDown.GetResponse();
-                    WriteMessageLog("Called Upload Request Download Response ....");
-                    lcResponseFile = new StreamReader(responseDown.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd().ToString();
+                    using (HttpWebResponse responseDown = (HttpWebResponse)requestDown.GetResponse())
+                    {
+                        WriteMessageLog("Called Upload Request Download Response ....");
+                        lcResponseFile = new StreamReader(responseDown.GetResponseStream(), System.Text.Encoding.UTF8).ReadToEnd().ToString();
+                    }
                     WriteMessageLog("File Upload Success/Failuer Resonse : " + lcResponseFile);
                     DataTable resultset = JsonStringToDataTable(lcResponseFile);
                     Byte[] bytes = Convert.FromBase64String(resultset.Rows[0]["ResponseFileBuffer"].ToString());
@@ -722,12 +734,14 @@ namespace TelraVio
             string lcRetVal = string.Empty;
             try
             {
-                ZipFile zip = ZipFile.Read(zipFileName);
-                System.IO.Directory.CreateDirectory(outputDirectory);
-                foreach (ZipEntry entry in zip)
+                using (ZipFile zip = ZipFile.Read(zipFileName))
                 {
-                    entry.Extract(outputDirectory, ExtractExistingFileAction.OverwriteSilently);
-                    lcRetVal = entry.FileName;
+                    System.IO.Directory.CreateDirectory(outputDirectory);
+                    foreach (ZipEntry entry in zip)
+                    {
+                        entry.Extract(outputDirectory, ExtractExistingFileAction.OverwriteSilently);
+                        lcRetVal = entry.FileName;
+                    }
                 }
             }
             catch (Exception lo)
