@@ -79,6 +79,8 @@ namespace TelraVio
                     if (lcStatus.StartsWith("ERROR"))
                         {
                             lcMethodStatus = lcStatus;
+                            WriteMessageLog(lcMethodStatus);
+                            return lcMethodStatus;
                             
                         }
                     WriteMessageLog("File " + lcStatus + " Created Successfully ....");
@@ -88,6 +90,7 @@ namespace TelraVio
                     if (lcToken.StartsWith("ERROR"))
                         {
                             lcMethodStatus = lcToken;
+                            return lcMethodStatus;
                         }
                     WriteMessageLog("Received Token " + lcToken);
                     lcUploadStatus = UploadFile(lcStatus, lccdslbmapireqkey, lcToken, lccdslbmapiUploadurl, lccdslbmapiStatusurl, lccdslbmapirefurl, lccdslbmapiresurl, lcproxyipaddress, lnproxyport, lcproxyuserid, lcproxypassword, lcStatus.Substring(lcStatus.LastIndexOf("\\") + 1), lnDpId, lnFirmNumber);
@@ -124,8 +127,8 @@ namespace TelraVio
                 if (!Directory.Exists(lcFolder))
                 {
                     Directory.CreateDirectory(lcFolder);
-                    File.Copy(lcFileName,  lcFolder + "\\" + lcFileName.Substring(lcFileName.IndexOf("11")));
                 }
+                File.Copy(lcFileName,  lcFolder + "\\" + lcFileName.Substring(lcFileName.IndexOf("11")), true);
                 lcZipFileName = lcFolder + ".zip";
                 ZipFile zip = new ZipFile();
                 zip.AddDirectory(lcFolder, "");
@@ -176,7 +179,13 @@ namespace TelraVio
                         {
                             Arguments = lcEncParameters
                         };
-                        System.Diagnostics.Process.Start(procStartInfo);
+                        using (System.Diagnostics.Process loEncProcess = System.Diagnostics.Process.Start(procStartInfo))
+                        {
+                            if (loEncProcess != null)
+                            {
+                                loEncProcess.WaitForExit();
+                            }
+                        }
 
                         WriteMessageLog("App Directory : " + AppDomain.CurrentDomain.BaseDirectory + "," + lcExportFile + "," + AppDomain.CurrentDomain.BaseDirectory + "Upload\\" + lcExportFile + ".enc.*");
 
@@ -194,6 +203,10 @@ namespace TelraVio
                                     lcEncFileToUpload = file_name;
                                     break;
                                 }
+                            }
+                            if (string.IsNullOrWhiteSpace(lcEncFileToUpload))
+                            {
+                                throw new Exception("Encrypted file not found for " + lcExportFile);
                             }
                         }
 
@@ -254,7 +267,7 @@ namespace TelraVio
 
                 lccdslbmapiAuthinput = "{\"DPID\":\"" + lndpIDStr + "\",\"UserID\":\"" + lccdslbmapirequser + "\",\"Password\":\"" + lccdslbmapireqPwd + "\"}";
 
-                WriteMessageLog("Request : " + lccdslbmapiAuthinput);
+                WriteMessageLog("Request : DPID " + lndpIDStr + ", UserID " + lccdslbmapirequser);
                 lcSha256Data = AuthSHA256Encode(lccdslbmapiAuthinput);
                 lcbody = AuthEncryptString(lcSha256Data, lccdslbmapireqkey);
 
@@ -268,10 +281,15 @@ namespace TelraVio
                 myrequestStream.Write(request, 0, request.Length);
                 myrequestStream.Close();
                 myHttpWebRequest.KeepAlive = true;
-                HttpWebResponse response = (HttpWebResponse)myHttpWebRequest.GetResponse();
-                var responseStream = response.GetResponseStream();
-                var reader = new StreamReader(responseStream, Encoding.UTF8);
-                String lcLoginauth = reader.ReadToEnd().ToString();
+                String lcLoginauth;
+                using (HttpWebResponse response = (HttpWebResponse)myHttpWebRequest.GetResponse())
+                {
+                    var responseStream = response.GetResponseStream();
+                    using (var reader = new StreamReader(responseStream, Encoding.UTF8))
+                    {
+                        lcLoginauth = reader.ReadToEnd().ToString();
+                    }
+                }
                 WriteMessageLog("Token Response : " + lcLoginauth);
 
                 lcMethodStatus = APIDetails(lcLoginauth);
@@ -434,7 +452,8 @@ namespace TelraVio
                 OraConnection.ExecuteReader(cmd);
 
                 lcInsertErrMessage = OraConnection.GetParameterValue(cmd, "ocresult");
-                return lcInsertErrMessage;
+                WriteMessageLog("Save Upload Status : " + lcInsertErrMessage);
+                return lcMethodStatus;
             }
             catch (WebException ex)
             {
@@ -452,7 +471,7 @@ namespace TelraVio
 
         public string CheckUploadStatus(string lcFileName, string lccdslbmapireqkey, string lcToken, string lccdslbmapiStatusurl, string lccdslbmapiresurl, string lcUploadFileName, long lnDpId, int lnFirmNumber, string lcAcknowledgementId, string lcUploadDate)
         {
-            WriteMessageLog("Check Upload Status Parmeter : " + Environment.NewLine + lcFileName + "," + lccdslbmapireqkey + "," + lcToken + "," + lccdslbmapiStatusurl + "," + lccdslbmapiresurl + "," + lcUploadFileName + "," + lnDpId.ToString() + "," + lnFirmNumber.ToString() + "," + lcAcknowledgementId);
+            WriteMessageLog("Check Upload Status Parmeter : " + Environment.NewLine + lcFileName + "," + "****" + "," + "****" + "," + lccdslbmapiStatusurl + "," + lccdslbmapiresurl + "," + lcUploadFileName + "," + lnDpId.ToString() + "," + lnFirmNumber.ToString() + "," + lcAcknowledgementId);
 
             string lcMethodStatus = string.Empty;
             string lcErrorMsg = String.Empty;
@@ -516,6 +535,7 @@ namespace TelraVio
                                 WriteMessageLog("Entered Try/Catch Status Response ....");
                                 httpResponseUpload = (HttpWebResponse)myUploadStatusRequest.GetResponse();
                                 lcupStatusResponse = new StreamReader(httpResponseUpload.GetResponseStream(), Encoding.UTF8).ReadToEnd().ToString();
+                                httpResponseUpload.Close();
                             }
                             catch (Exception exUploadStatus)
                             {
@@ -564,6 +584,7 @@ namespace TelraVio
                     #region  Decode Base64 Buffer
 
                     string lcCurResponse = new StreamReader(httpDownloadResponse.GetResponseStream(), Encoding.UTF8).ReadToEnd().ToString();
+                    httpDownloadResponse.Close();
                     WriteMessageLog("File Upload Success/Failuer Resonse : " + lcCurResponse);
                     DataTable curResposeata = JsonStringToDataTable(lcCurResponse);
                     var lcCurResponseData = Convert.FromBase64String(curResposeata.Rows[0]["ResponseFileBuffer"].ToString());
@@ -648,7 +669,7 @@ namespace TelraVio
             List<string> ColumnsName = new List<string>();
             foreach (string jSA in jsonStringArray)
             {
-                string[] jsonStringData = Regex.Split(jSA.Replace("{", "").Replace("}", ""), ",");
+                string[] jsonStringData = Regex.Split(jSA.Replace("{", "").Replace("}", ""), ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                 foreach (string ColumnsNameData in jsonStringData)
                 {
                     try
@@ -673,7 +694,7 @@ namespace TelraVio
             }
             foreach (string jSA in jsonStringArray)
             {
-                string[] RowData = Regex.Split(jSA.Replace("{", "").Replace("}", ""), ",");
+                string[] RowData = Regex.Split(jSA.Replace("{", "").Replace("}", ""), ",(?=(?:[^\"]*\"[^\"]*\")*[^\"]*$)");
                 DataRow nr = dt.NewRow();
                 foreach (string rowData in RowData)
                 {
@@ -775,22 +796,24 @@ namespace TelraVio
             string lcExtractedFilename = "";
             try
             {
-                ZipFile zip = ZipFile.Read(zipFileName);
-                System.IO.Directory.CreateDirectory(outputDirectory);
-                foreach (ZipEntry file in zip)
+                using (ZipFile zip = ZipFile.Read(zipFileName))
                 {
-                    if (!IsWithinFolder(outputDirectory, Path.Combine(outputDirectory, file.FileName)))
+                    System.IO.Directory.CreateDirectory(outputDirectory);
+                    foreach (ZipEntry file in zip)
                     {
-                        throw new Exception("Invalid entry name in response file : " + file.FileName);
-                    }
-                    file.Extract(outputDirectory, ExtractExistingFileAction.OverwriteSilently);
+                        if (!IsWithinFolder(outputDirectory, Path.Combine(outputDirectory, file.FileName)))
+                        {
+                            throw new Exception("Invalid entry name in response file : " + file.FileName);
+                        }
+                        file.Extract(outputDirectory, ExtractExistingFileAction.OverwriteSilently);
 
-                    if (file.FileName.Contains("DPH1"))
-                    {
-                        lcExtractedFilename = file.FileName;
+                        if (file.FileName.Contains("DPH1"))
+                        {
+                            lcExtractedFilename = file.FileName;
 
+                        }
+                        lcMethodStatus = UpdateUploadStatus( lnFirmNumber, lcUploadDate, lnBatchNumber, lcFileName, lcToken, lcAcknowledgementId, lcUpStatusResponse, file.FileName);
                     }
-                    lcMethodStatus = UpdateUploadStatus( lnFirmNumber, lcUploadDate, lnBatchNumber, lcFileName, lcToken, lcAcknowledgementId, lcUpStatusResponse, file.FileName);
                 }
             }
             catch (Exception ex)
