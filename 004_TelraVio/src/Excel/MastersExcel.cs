@@ -503,6 +503,7 @@ namespace TelraVio.Excel
                sbSql.AppendLine("   and TBLCDSLBRANCHCHQ.nfirmnumber = tblcdslbrmast.nfirmnumber  ");
                sbSql.AppendLine("   and TBLCDSLBRANCHCHQ.cbranchcode = tblcdslbrmast.cbranchcode   ");
                sbSql.AppendLine("   and TBLCDSLBRANCHCHQ.ndispatchcode = TBLCDSLDISPATCHMODE.ndispatchcode   ");
+               sbSql.AppendLine("   and TBLCDSLBRANCHCHQ.nfirmnumber = TBLCDSLCOMPANY.nfirmnumber   ");
                if (vFirmNumber > 0)
                {
                    sbSql.AppendFormat(@" and  TBLCDSLBRANCHCHQ.nfirmnumber = {0} ", vFirmNumber);
@@ -973,7 +974,8 @@ namespace TelraVio.Excel
                sbSql.AppendLine(" where TBLCDSLINSTREJECT.crejectstatus = 'A'                                  ");
                sbSql.AppendLine("       and TBLCDSLINSTREJECT.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber               ");
                sbSql.AppendLine("       and TBLCDSLINSTREJECT.cisincode = TBLCDSLISIN.cisincode (+)                ");
-               sbSql.AppendLine("       and TBLCDSLCLMAST.cclientboid in (select TBLCDSLCLIENTCHQ.cclientboid from TBLCDSLCLIENTCHQ where TBLCDSLINSTREJECT.nserialno between TBLCDSLCLIENTCHQ.nstartchequeno and TBLCDSLCLIENTCHQ.nstartchequeno+TBLCDSLCLIENTCHQ.ntotalcheques-1 ) ");
+               sbSql.AppendLine("       and TBLCDSLINSTREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber              ");
+               sbSql.AppendLine("       and TBLCDSLCLMAST.cclientboid in (select TBLCDSLCLIENTCHQ.cclientboid from TBLCDSLCLIENTCHQ where TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLINSTREJECT.nfirmnumber and TBLCDSLINSTREJECT.nserialno between TBLCDSLCLIENTCHQ.nstartchequeno and TBLCDSLCLIENTCHQ.nstartchequeno+TBLCDSLCLIENTCHQ.ntotalcheques-1 ) ");
                sbSql.AppendLine("       and TBLCDSLINSTREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode (+) ");
                if (vFirmNumber > 0)
                {
