@@ -31,11 +31,13 @@ namespace TelraVio
 
             byte[] formData = GetMultipartFormData(postParameters, formDataBoundary);
 
-            var response = PostForm(postUrl, contentType, formData, lcToken, lcUplodAuthSign, lcSha256HashedFileData, lcFileName);
-
-            var str = new StreamReader(response.GetResponseStream()).ReadToEnd();
-            Console.WriteLine(str);
-            return str;
+            using (var response = PostForm(postUrl, contentType, formData, lcToken, lcUplodAuthSign, lcSha256HashedFileData, lcFileName))
+            using (var reader = new StreamReader(response.GetResponseStream()))
+            {
+                var str = reader.ReadToEnd();
+                Console.WriteLine(str);
+                return str;
+            }
         }
 
         private static HttpWebResponse PostForm(string postUrl, string contentType, byte[] formData, string lcToken, string lcUplodAuthSign, string lcSha256HashedFileData, string lcFileName)
