@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Threading;
+using System.Runtime.ExceptionServices;
 using System.Linq;
 using Ionic.Zip;
 using Ionic.Zlib;
@@ -261,6 +262,7 @@ namespace TelraVio
         {
             int lnTotalQuery = lcList.Count;
             loDataSet = new DataSet();
+            loThreadException = null;
             foreach (lcQueryList lcQueryInfo in lcList)
             {
                 string lcNewQuery = lcQueryInfo.lcQuery ;
@@ -272,7 +274,11 @@ namespace TelraVio
             {
 
             }
-            while (loDataSet.Tables.Count != lnTotalQuery);
+            while (loDataSet.Tables.Count != lnTotalQuery && loThreadException == null);
+            if (loThreadException != null)
+            {
+                ExceptionDispatchInfo.Capture(loThreadException).Throw();
+            }
         }
 
         private void ExecuteQuery(string lcQuery, bool lbReturnError, string lcTableName = null)
@@ -295,11 +301,12 @@ namespace TelraVio
                 {
                     lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + lcQuery.ToString();
                 }
-                throw;
+                loThreadException = ex;
             }
         }
 
         private DataSet loDataSet = new DataSet();
+        private volatile Exception loThreadException;
         #endregion
     }
 }
