@@ -118,9 +118,9 @@ namespace TelraVio
                 lcQuery.AppendLine("   and tblcdsltrnhistorynew.ncdsltransactionno = tblcdsltrnhistoryothers.ncdsltransactionno (+)                                    ");
                 lcQuery.AppendLine("   and tblcdsltrnhistorynew.ncdsltradeno = tblcdsltrnhistoryothers.ncdsltradeno (+)                                                ");
                 lcQuery.AppendLine("   and tblcdsltrnhistoryothers.ninstpaymentmode = tblcdslinstpaymentmode.ninstpaymentmode (+)                                      ");
-                lcQuery.AppendLine("   and tblcdsltrnhistorynew.nfirmnumber = clparameter.nfirmnumber                                                                  ");
-                lcQuery.AppendFormat("   and tblcdsltrnhistoryothers.nconsiderationamt * ({0}/100) < tblcdsltrnhistorynew.nquantity * tblclosingrate.nclosingrate ", lnperiod);
-                lcQuery.AppendFormat("   and tblcdsltrnhistoryothers.nconsiderationamt * ({0}/100) > tblcdsltrnhistorynew.nquantity * tblclosingrate.nclosingrate ", lnperiod);
+                lcQuery.AppendLine("   and tblcdsltrnhistorynew.nfirmnumber = clparameter.nfirmnumber (+)                                                              ");
+                lcQuery.AppendFormat("   and (tblcdsltrnhistoryothers.nconsiderationamt * ({0}/100) < tblcdsltrnhistorynew.nquantity * tblclosingrate.nclosingrate ", lnperiod);
+                lcQuery.AppendFormat("   or tblcdsltrnhistorynew.nquantity * tblclosingrate.nclosingrate * ({0}/100) < tblcdsltrnhistoryothers.nconsiderationamt) ", lnperiod);
 
 
             }
@@ -133,7 +133,7 @@ namespace TelraVio
                     lcQuery.AppendLine("          tblcdslclmast.cclientboid,                                                          ");
                     lcQuery.AppendLine("          tblcdslclmast.cclientname                                                           ");
                     lcQuery.AppendLine("     from tblcdslclmast                                                                       ");
-                    lcQuery.AppendLine("    where tblcdslclmast.nfirmnumber = 1),                                                     ");
+                    lcQuery.AppendFormat("    where tblcdslclmast.nfirmnumber = {0}),                                                     ", lnFirmnumber);
                     lcQuery.AppendLine(" cltransactions as                                                                            ");
                     lcQuery.AppendLine("  (select tblcdsltrnhistorynew.nfirmnumber,                                                   ");
                     lcQuery.AppendLine("          tblcdsltrnhistorynew.cclientboid,                                                   ");
@@ -232,7 +232,7 @@ namespace TelraVio
                     lcQuery.AppendLine("                              when 6 then                                                   ");
                     lcQuery.AppendLine("                               500000                                                       ");
                     lcQuery.AppendLine("                              when 7 then                                                   ");
-                    lcQuery.AppendLine("                               100000                                                       ");
+                    lcQuery.AppendLine("                               1000000                                                      ");
                     lcQuery.AppendLine("                              when 8 then                                                   ");
                     lcQuery.AppendLine("                               2500000                                                      ");
                     lcQuery.AppendLine("                              when 9 then                                                   ");
@@ -470,9 +470,9 @@ namespace TelraVio
                     lcQuery.AppendLine("    and ((tblcdsltrnhistorynew.nquantity *                                                                       ");
                     lcQuery.AppendFormat("        (tblclosingrate.nclosingrate * ({0}/ 100)) < ",lnperiod );
                     lcQuery.AppendLine("        tblcdsltrnhistoryothers.nconsiderationamt) or                                                            ");
-                    lcQuery.AppendLine("        tblcdsltrnhistoryothers.nconsiderationamt >                                                              ");
+                    lcQuery.AppendFormat("        tblcdsltrnhistoryothers.nconsiderationamt * ({0} / 100) <                                                ", lnperiod);
                     lcQuery.AppendLine("        (tblcdsltrnhistorynew.nquantity *                                                                        ");
-                    lcQuery.AppendFormat("        (tblclosingrate.nclosingrate * ({0} / 100))))  ", lnperiod);
+                    lcQuery.AppendLine("        tblclosingrate.nclosingrate))  ");
 
                 }
 
@@ -828,6 +828,10 @@ namespace TelraVio
                     lcQuery.AppendFormat("  where x.ntotalvalue > {0} ", vValueGreater);
                     lcQuery.AppendFormat("             and x.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                     lcQuery.AppendFormat("             and x.cclientboid = TBLCDSLCLMAST.cclientboid ");
+                    if (!string.IsNullOrWhiteSpace(lcQryTrnWhere))
+                    {
+                        lcQuery.AppendLine(lcQryTrnWhere);
+                    }
                     #endregion
                 }
                 lcErrorMessage = "OK";
@@ -852,12 +856,13 @@ namespace TelraVio
         #endregion
 
        #region Convert_Query_Into_Thread
-        //runs each query on its own thread and waits until every result table has been added
+        //runs each query on its own thread and waits until every query thread has finished
         private System.Data.DataSet loDataSet = new System.Data.DataSet();
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
            
             int Tablecount = lcList.Count;
+            List<System.Threading.Thread> loThreads = new List<System.Threading.Thread>();
             foreach (lcQueryList item in lcList)
             {
                 string lcNewQuery = item.lcQuery;
@@ -865,11 +870,12 @@ namespace TelraVio
 
                 System.Threading.Thread InsertData = new System.Threading.Thread(() => ExecuteQuery(lcNewQuery,false, TableName));
                 InsertData.Start();
+                loThreads.Add(InsertData);
             }
-            do
+            foreach (System.Threading.Thread loThread in loThreads)
             {
-
-            } while (loDataSet.Tables.Count != Tablecount);
+                loThread.Join();
+            }
         }
         private void ExecuteQuery(string lcQuery, bool lbReturnError, string lcTableName = null)
         {
@@ -878,7 +884,10 @@ namespace TelraVio
             {
                 DataTable loDataTable_Local = ExecuteDataTable(lcQuery.ToString());
                 loDataTable_Local.TableName = lcTableName;
-                loDataSet.Tables.Add(loDataTable_Local);
+                lock (loDataSet)
+                {
+                    loDataSet.Tables.Add(loDataTable_Local);
+                }
             }
             catch (Exception ex)
             {
