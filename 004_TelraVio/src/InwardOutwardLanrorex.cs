@@ -1,6 +1,7 @@
 using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Data;
+using System.Globalization;
 using System.Text;
 
 namespace TelraVio
@@ -18,7 +19,7 @@ namespace TelraVio
                 lcSql.AppendFormat(" Ciowaybillnumber, Diortodate, Ciortoreason, Cioresenddetails, Rowid As Crowid");
                 lcSql.AppendFormat("  From TBLCDSLINWARDINSToutwarddetails");
                 lcSql.AppendFormat(" Where Nfirmnumber ={0} ", vFirmnumber);
-                lcSql.AppendFormat(" And Diodate = '{0:ddMMMyyyy}'", vIODate);
+                lcSql.AppendFormat(CultureInfo.InvariantCulture, " And Diodate = TO_DATE('{0:yyyyMMdd}', 'YYYYMMDD')", vIODate);
                 lcErrorMessage = "OK";
                 return ExecuteDataTable(lcSql.ToString());
             }
