@@ -135,10 +135,10 @@ namespace TelraVio
                         lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientname,TBLCDSLCLMAST.cclientboid ");
                         break;
                     case 2:
-                        lcquery.AppendFormat(" Order By tblcdslbrmast.cbranchname,TBLCDSLCLMAST.cclientboid ");
+                        lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cbranchcode,TBLCDSLCLMAST.cclientboid ");
                         break;
                     case 3:
-                        lcquery.AppendFormat(" Order By tblcdslbrmast.cbranchname,TBLCDSLCLMAST.cclientname,TBLCDSLCLMAST.cclientboid ");
+                        lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cbranchcode,TBLCDSLCLMAST.cclientname,TBLCDSLCLMAST.cclientboid ");
                         break;
                     case 4:
                         lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientpincode,TBLCDSLCLMAST.cclientboid ");
@@ -147,10 +147,10 @@ namespace TelraVio
                         lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientpincode,TBLCDSLCLMAST.cclientname,TBLCDSLCLMAST.cclientboid ");
                         break;
                     case 6:
-                        lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientpincode,tblcdslbrmast.cbranchname,TBLCDSLCLMAST.cclientboid ");
+                        lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientpincode,TBLCDSLCLMAST.cbranchcode,TBLCDSLCLMAST.cclientboid ");
                         break;
                     case 7:
-                        lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientpincode,tblcdslbrmast.cbranchname,TBLCDSLCLMAST.cclientname,TBLCDSLCLMAST.cclientboid ");
+                        lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientpincode,TBLCDSLCLMAST.cbranchcode,TBLCDSLCLMAST.cclientname,TBLCDSLCLMAST.cclientboid ");
                         break;
                     default:
                         lcquery.AppendFormat(" Order By TBLCDSLCLMAST.cclientboid ");
@@ -244,7 +244,7 @@ namespace TelraVio
                 }
                 if (vBranchLogin == "Y")
                 {
-                    if (vBoid.Contains("MOBILE#"))
+                    if (vBoid != null && vBoid.Contains("MOBILE#"))
                     {
                         lcquery.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}'    ", EscapeSqlText(vFinancialyear), vFirmnumber, EscapeSqlText(vLoginName));
                         lcquery.AppendFormat(" union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber={0}  and TBLCDSLIESUBBRANCH.cOperator='{1}'  and TBLCDSLIESUBBRANCH.Callowdplogin='Y'   ", vFirmnumber, EscapeSqlText(vLoginName));
