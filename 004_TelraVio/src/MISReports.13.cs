@@ -584,7 +584,7 @@ namespace TelraVio
                     lcSQLStatement.AppendFormat(" And TBLCDSLCLMAST.nfirmnumber = {0} ",vFirmnumber);
                     lcSQLStatement.AppendFormat(" And TBLCDSLDPSTATUS.cDpstatus = TBLCDSLCLMAST.cClientstatus        ");
                     lcSQLStatement.AppendFormat(" and TBLCDSLBOHOLDINGNEW.nFirmnumber =  {0} ",vFirmnumber);
-                    lcSQLStatement.AppendFormat(" And TBLCDSLBOHOLDINGNEW.dholdingdate = to_date('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy"));
+                    lcSQLStatement.AppendFormat(" And TBLCDSLBOHOLDINGNEW.dholdingdate = to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy"));
                     lcSQLStatement.AppendFormat(" And TBLCDSLBOHOLDINGNEW.cIsincode = TBLCDSLMARKEThistory.cIsincode  ");
                     lcSQLStatement.AppendFormat(" And TBLCDSLMARKEThistory.nExchangeid(+) = 11  ");
                     lcSQLStatement.AppendFormat(" And TBLCDSLMARKEThistory.dMarketrateason = to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy"));
@@ -1224,6 +1224,10 @@ namespace TelraVio
                     lcSQLStatement.AppendFormat("and TBLCDSLCLMAST.cclientstatus = TBLCDSLDPSTATUS.cdpstatus ");
                     lcSQLStatement.AppendFormat("and tbllasttran.nfirmnumber = TBLCDSLCLDETAILS.nfirmnumber ");
                     lcSQLStatement.AppendFormat("and tbllasttran.cclientboid = TBLCDSLCLDETAILS.cclientboid ");
+                    if (strClientWhere != null)
+                    {
+                        lcSQLStatement.AppendFormat(" {0} ", strClientWhere);
+                    }
                     if (vIsactiveclient)
                     {
                         lcSQLStatement.AppendFormat("  and TBLCDSLDPSTATUS.cDpstatus = 'A'  ");
