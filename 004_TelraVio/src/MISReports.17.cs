@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -167,7 +168,7 @@ namespace TelraVio
                         lcQuery.AppendLine(String.Format(" And l.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine("     group by l.nserialno ) a ");
                         lcQuery.AppendLine("   group by a.nserialno ");
-                        lcQuery.AppendLine(String.Format("  having sum(a.t) > {0} ) ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, "  having sum(a.t) > {0} ) ", vHighValue));
                         lcQuery.AppendLine(" Union all ");
                         lcQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno, to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as cSERIALNO, ");
                         lcQuery.AppendLine(" TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname as CCLIENTNAME, ");
@@ -186,7 +187,7 @@ namespace TelraVio
                         lcQuery.AppendLine("    And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine("    and ((TBLCDSLTRNHISTORYNEW.nFeescode = 11 or TBLCDSLTRNHISTORYNEW.nFeescode = 13) or " +
                             " (nfeescode = 0 and ntransactiontype in (17, 18) and cdrcr = 'D' and substr(TBLCDSLTRNHISTORYNEW.ccounterdp,1,2)!='IN')) ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10 ");
@@ -249,7 +250,7 @@ namespace TelraVio
                         lcQuery.AppendLine(String.Format("   And w.dexecutiondate <=TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine("   group by w.nserialno ) a ");
                         lcQuery.AppendLine("   group by a.nserialno ");
-                        lcQuery.AppendLine(String.Format("   having sum(a.t) > {0}) ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, "   having sum(a.t) > {0}) ", vHighValue));
                         lcQuery.AppendLine(" Union all ");
                         lcQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno,to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as CSERIALNO,TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname As CCLIENTNAME, ");
                         lcQuery.AppendLine(" TBLCDSLTRNHISTORYNEW.dtransactiondate as DEXECUTIONDATE,TBLCDSLTRNHISTORYNEW.CISINCODE,TBLCDSLISIN.cisinshortname As CCOMPANYNAME, ");
@@ -267,7 +268,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 9)  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10 ");
                         lcQuery.AppendLine(String.Format(" and TBLCDSLTRNHISTORYNEW.dtransactiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(String.Format(" And TBLCDSLTRNHISTORYNEW.dtransactiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -327,7 +328,7 @@ namespace TelraVio
                         lcQuery.AppendLine(String.Format(" And s.dexecutiondate <=TO_DATE('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(" group by s.nserialno) a ");
                         lcQuery.AppendLine(" group by a.nserialno ");
-                        lcQuery.AppendLine(String.Format(" having sum(a.t) > {0} ) ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " having sum(a.t) > {0} ) ", vHighValue));
                         lcQuery.AppendLine(" Union all ");
                         lcQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno,to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as CSERIALNO,TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname As CCLIENTNAME, ");
                         lcQuery.AppendLine(" TBLCDSLTRNHISTORYNEW.dtransactiondate as DEXECUTIONDATE,TBLCDSLTRNHISTORYNEW.CISINCODE,TBLCDSLISIN.cisinshortname As CCOMPANYNAME, ");
@@ -345,7 +346,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine(" And nfeescode = 23  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10  ");
                         lcQuery.AppendLine(String.Format(" and TBLCDSLTRNHISTORYNEW.dtransactiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(String.Format(" And TBLCDSLTRNHISTORYNEW.dtransactiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -409,7 +410,7 @@ namespace TelraVio
                         lcQuery.AppendLine(String.Format(" And y.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine("  group by y.nserialno ) a ");
                         lcQuery.AppendLine("  group by a.nserialno ");
-                        lcQuery.AppendLine(String.Format("  having sum(a.t) > {0} ) ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, "  having sum(a.t) > {0} ) ", vHighValue));
                         lcQuery.AppendLine(" union all ");
                         lcQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno,to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as CSERIALNO,  ");
                         lcQuery.AppendLine(" TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname As CCLIENTNAME,TBLCDSLTRNHISTORYNEW.dtransactiondate as DEXECUTIONDATE, ");
@@ -427,7 +428,7 @@ namespace TelraVio
                         lcQuery.AppendLine("  And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine("   and ((TBLCDSLTRNHISTORYNEW.nFeescode = 17) or (nfeescode = 0 and ntransactiontype in (17, 18) and cdrcr = 'D' and substr(TBLCDSLTRNHISTORYNEW.ccounterdp,1,2)='IN'))  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10  ");
                         lcQuery.AppendLine(String.Format(" and TBLCDSLTRNHISTORYNEW.dtransactiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(String.Format(" And TBLCDSLTRNHISTORYNEW.dtransactiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -555,7 +556,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLOFFMARKET.cslipno = TBLCDSLOFFMKTREM.cslipno(+)            ");
                         lcQuery.AppendLine(" and  TBLCDSLOFFMARKET.cisincode = tblclosingrate.cisincode  ");
                         lcQuery.AppendLine(" and TBLCDSLOFFMARKET.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcQuery.AppendLine(String.Format("  and tblclosingrate.nclosingrate * nquantity >{0}", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, "  and tblclosingrate.nclosingrate * nquantity >{0}", vHighValue));
                         lcQuery.AppendLine(" And nfiletype = 5 ");
                         lcQuery.AppendLine(String.Format(" and TBLCDSLOFFMARKET.dexecutiondate >= TO_DATE('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(String.Format(" And TBLCDSLOFFMARKET.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy")));
@@ -587,7 +588,7 @@ namespace TelraVio
                         lcQuery.AppendLine("And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcQuery.AppendLine(" and  TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode  ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine("and ((TBLCDSLTRNHISTORYNEW.nfeescode = 11 or TBLCDSLTRNHISTORYNEW.nfeescode = 13) or ");
                         lcQuery.AppendLine(" (nfeescode = 0 and ntransactiontype in (17, 18) and cdrcr = 'D'  and substr(TBLCDSLTRNHISTORYNEW.ccounterdp,1,2)!='IN'))  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10  ");
                         lcQuery.AppendLine("And not exists ");
@@ -628,7 +629,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLONMARKET.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcQuery.AppendLine(" and TBLCDSLONMARKET.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine(" and TBLCDSLONMARKET.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine(" And NFILETYPE = 3 ");
                         lcQuery.AppendLine(String.Format(" And TBLCDSLONMARKET.dexecutiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(String.Format(" And TBLCDSLONMARKET.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -659,7 +660,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcQuery.AppendLine("and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine("and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate  ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity >  {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity >  {0} ", vHighValue));
                         lcQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 9  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10 ) ");
                         lcQuery.AppendLine(" And not exists ");
                         lcQuery.AppendLine("(select 'X' from tblcdsltempINSTREFONMKT k  where to_number(k.cinstructionreferenceno) = TBLCDSLTRNHISTORYNEW.ncdsltransactionno) ");
@@ -697,7 +698,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLONMARKET.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcQuery.AppendLine("   and TBLCDSLONMARKET.cisincode = tblclosingrate.cisincode  ");
                         lcQuery.AppendLine("  and TBLCDSLONMARKET.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine("And NFILETYPE = 10 ");
                         lcQuery.AppendLine(String.Format(" AND TBLCDSLONMARKET.dexecutiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcQuery.AppendLine(String.Format(" And TBLCDSLONMARKET.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -728,7 +729,7 @@ namespace TelraVio
                         lcQuery.AppendLine("And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine("  and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format("  and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, "  and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine("And nfeescode = 23  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10 ");
                         lcQuery.AppendLine("And not exists ");
                         lcQuery.AppendLine("(select 'X' from tblcdsltempINSTREFEPAY k where to_number(k.cinstructionreferenceno) = TBLCDSLTRNHISTORYNEW.ncdsltransactionno)");
@@ -767,7 +768,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcQuery.AppendLine(" and TBLCDSLINTERDEPOSITORY.cisincode = tblclosingrate.cisincode   ");
                         lcQuery.AppendLine(" and TBLCDSLINTERDEPOSITORY.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity  >  {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity  >  {0} ", vHighValue));
                         lcQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.ntransfercode = tblcdslinsttrf.ntransfercode(+) ");
                         lcQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.nfirmnumber = TBLCDSLINTDPREM.nfirmnumber(+)    ");
                         lcQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.cclientboid = TBLCDSLINTDPREM.cclientboid(+)    ");
@@ -803,7 +804,7 @@ namespace TelraVio
                         lcQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcQuery.AppendLine("  and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcQuery.AppendLine("  and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcQuery.AppendLine(String.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
+                        lcQuery.AppendLine(String.Format(CultureInfo.InvariantCulture, " and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue));
                         lcQuery.AppendLine(" and ((TBLCDSLTRNHISTORYNEW.nfeescode = 17) or (nfeescode = 0 and ntransactiontype in (17, 18) and cdrcr = 'D' and substr(TBLCDSLTRNHISTORYNEW.ccounterdp,1,2)='IN'))  and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10  ");
                         lcQuery.AppendLine(" And not exists ");
                         lcQuery.AppendLine("(select 'X'   from tblcdsltempINSTREFINTERDP k  where to_number(k.cinstructionreferenceno) = TBLCDSLTRNHISTORYNEW.ncdsltransactionno) ");
