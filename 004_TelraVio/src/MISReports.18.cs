@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Data.Common;
 using Microsoft.Practices.EnterpriseLibrary.Data;
 
@@ -211,7 +212,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(string.Format(" And l.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine("     group by l.nserialno ) a ");
                         lcbQuery.AppendLine("   group by a.nserialno ");
-                        lcbQuery.AppendLine(string.Format("  having sum(a.t) > {0} ) ", vHighValue));
+                        lcbQuery.AppendLine(string.Format("  having sum(a.t) > {0} ) ", vHighValue.ToString(CultureInfo.InvariantCulture)));
 
                         lcbQuery.AppendLine(" Union all ");
                         lcbQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno, to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as cSERIALNO, ");
@@ -231,7 +232,7 @@ namespace TelraVio
                         lcbQuery.AppendLine("    And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine("    and ((TBLCDSLTRNHISTORYNEW.nFeescode = 11 or TBLCDSLTRNHISTORYNEW.nFeescode = 13) or  (nfeescode = 0 and ntransactiontype in (17, 18) and cdrcr = 'D')) ");
                         if (!string.IsNullOrWhiteSpace(lcWhereBranch))
                         {
@@ -305,7 +306,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(string.Format("   And w.dexecutiondate <=TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine("   group by w.nserialno ) a ");
                         lcbQuery.AppendLine("   group by a.nserialno ");
-                        lcbQuery.AppendLine(string.Format("   having sum(a.t) > {0}) ", vHighValue));
+                        lcbQuery.AppendLine(string.Format("   having sum(a.t) > {0}) ", vHighValue.ToString(CultureInfo.InvariantCulture)));
 
                         lcbQuery.AppendLine(" Union all ");
                         lcbQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno,to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as CSERIALNO,TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname As CCLIENTNAME, ");
@@ -324,7 +325,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 9) ");
                         lcbQuery.AppendLine(" And not exists ");
                         lcbQuery.AppendLine(" (select 'X' ");
@@ -396,7 +397,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(string.Format(" And s.dexecutiondate <=TO_DATE('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine(" group by s.nserialno) a ");
                         lcbQuery.AppendLine(" group by a.nserialno ");
-                        lcbQuery.AppendLine(string.Format(" having sum(a.t) > {0} ) ", vHighValue));
+                        lcbQuery.AppendLine(string.Format(" having sum(a.t) > {0} ) ", vHighValue.ToString(CultureInfo.InvariantCulture)));
 
                         lcbQuery.AppendLine(" Union all ");
                         lcbQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno,to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as CSERIALNO,TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname As CCLIENTNAME, ");
@@ -415,7 +416,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" And nfeescode = 23 ");
                         lcbQuery.AppendLine(" And not exists (select 'X' ");
                         lcbQuery.AppendLine(" from TBLCDSLONMARKET where TBLCDSLTRNHISTORYNEW.ncdsltransactionno = TBLCDSLONMARKET.cinstructionreferenceno and TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLONMARKET.nfirmnumber ");
@@ -485,7 +486,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(string.Format(" And y.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine("  group by y.nserialno ) a ");
                         lcbQuery.AppendLine("  group by a.nserialno ");
-                        lcbQuery.AppendLine(string.Format("  having sum(a.t) > {0} ) ", vHighValue));
+                        lcbQuery.AppendLine(string.Format("  having sum(a.t) > {0} ) ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" union all ");
                         lcbQuery.AppendLine(" Select TBLCDSLTRNHISTORYNEW.cslipno,to_char(nvl(TBLCDSLTRNHISTORYNEW.NSERIALNO, 0)) as CSERIALNO,  ");
                         lcbQuery.AppendLine(" TBLCDSLTRNHISTORYNEW.CCLIENTBOID,TBLCDSLCLMAST.cclientname As CCLIENTNAME,TBLCDSLTRNHISTORYNEW.dtransactiondate as DEXECUTIONDATE, ");
@@ -503,7 +504,7 @@ namespace TelraVio
                         lcbQuery.AppendLine("  And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine("   and (TBLCDSLTRNHISTORYNEW.nFeescode = 17) ");
                         lcbQuery.AppendLine("  And not exists (select 'X' ");
                         lcbQuery.AppendLine("  from TBLCDSLINTERDEPOSITORY ");
@@ -549,7 +550,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 19) ");
                         lcbQuery.AppendLine(string.Format(" and TBLCDSLTRNHISTORYNEW.dtransactiondate >=TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine(string.Format(" And TBLCDSLTRNHISTORYNEW.dtransactiondate <=TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -686,7 +687,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLOFFMARKET.cslipno = TBLCDSLOFFMKTREM.cslipno(+)            ");
                         lcbQuery.AppendLine(" and  TBLCDSLOFFMARKET.cisincode = tblclosingrate.cisincode  ");
                         lcbQuery.AppendLine(" and TBLCDSLOFFMARKET.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcbQuery.AppendLine(string.Format("  and tblclosingrate.nclosingrate * nquantity >{0}",vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format("  and tblclosingrate.nclosingrate * nquantity >{0}",vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" And nfiletype = 5 ");
                         lcbQuery.AppendLine(string.Format(" and TBLCDSLOFFMARKET.dexecutiondate >= TO_DATE('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine(string.Format(" And TBLCDSLOFFMARKET.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy")));
@@ -719,7 +720,7 @@ namespace TelraVio
                         lcbQuery.AppendLine("And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine(" and  TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode  ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine("and (TBLCDSLTRNHISTORYNEW.nFeescode = 11 or TBLCDSLTRNHISTORYNEW.nFeescode = 13) ");
                         lcbQuery.AppendLine("And not exists ");
                         lcbQuery.AppendLine("(select 'X' ");
@@ -767,7 +768,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLONMARKET.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcbQuery.AppendLine(" and TBLCDSLONMARKET.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLONMARKET.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" And NFILETYPE = 3 ");
                         lcbQuery.AppendLine(string.Format(" And TBLCDSLONMARKET.dexecutiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine(string.Format(" And TBLCDSLONMARKET.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -799,7 +800,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcbQuery.AppendLine("and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine("and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate  ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity >  {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity >  {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 9) ");
                         lcbQuery.AppendLine(" And not exists ");
                         lcbQuery.AppendLine("(select 'X' ");
@@ -848,7 +849,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLONMARKET.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcbQuery.AppendLine("   and TBLCDSLONMARKET.cisincode = tblclosingrate.cisincode  ");
                         lcbQuery.AppendLine("  and TBLCDSLONMARKET.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine("And NFILETYPE = 10 ");
                         lcbQuery.AppendLine(string.Format(" AND TBLCDSLONMARKET.dexecutiondate >= TO_DATE('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine(string.Format(" And TBLCDSLONMARKET.dexecutiondate <= TO_DATE('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
@@ -880,7 +881,7 @@ namespace TelraVio
                         lcbQuery.AppendLine("And TBLCDSLTRNHISTORYNEW.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine("  and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format("  and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format("  and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine("And nfeescode = 23 ");
                         lcbQuery.AppendLine("And not exists ");
                         lcbQuery.AppendLine("(select 'X' ");
@@ -930,7 +931,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine(" and TBLCDSLINTERDEPOSITORY.cisincode = tblclosingrate.cisincode   ");
                         lcbQuery.AppendLine(" and TBLCDSLINTERDEPOSITORY.DEXECUTIONDATE = tblclosingrate.dexecutiondate  ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity  >  {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity  >  {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
 
                         lcbQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.ntransfercode = tblcdslinsttrf.ntransfercode(+) ");
                         lcbQuery.AppendLine(" And TBLCDSLINTERDEPOSITORY.nfirmnumber = TBLCDSLINTDPREM.nfirmnumber(+)    ");
@@ -969,7 +970,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine("  and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine("  and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format(" and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 17) ");
                         lcbQuery.AppendLine(" And not exists ");
                         lcbQuery.AppendLine("(select 'X' ");
@@ -1020,7 +1021,7 @@ namespace TelraVio
                         lcbQuery.AppendLine(" And TBLCDSLTRNHISTORYNEW.cclientboid = TBLCDSLCLMAST.cclientboid ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.cisincode = tblclosingrate.cisincode ");
                         lcbQuery.AppendLine(" and TBLCDSLTRNHISTORYNEW.dtransactiondate = tblclosingrate.dexecutiondate ");
-                        lcbQuery.AppendLine(string.Format("and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString()));
+                        lcbQuery.AppendLine(string.Format("and tblclosingrate.nclosingrate * nquantity > {0} ", vHighValue.ToString(CultureInfo.InvariantCulture)));
                         lcbQuery.AppendLine(" and (TBLCDSLTRNHISTORYNEW.nFeescode = 19) ");
                         lcbQuery.AppendLine(string.Format("  and TBLCDSLTRNHISTORYNEW.dtransactiondate >= TO_DATE('{0}', 'dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
                         lcbQuery.AppendLine(string.Format("  And TBLCDSLTRNHISTORYNEW.dtransactiondate <= TO_DATE('{0}', 'dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy")));
