@@ -211,7 +211,7 @@ namespace TelraVio
                 lcSql.AppendLine("  and TBLCDSLBOHOLDINGNEW.nholdingqty > 0 ");
                 lcSql.AppendLine(string.Format(" and TBLCDSLBOHOLDINGNEW.nholdingtype = {0} ", vHoldingType));
                 lcSql.AppendLine(" and TBLCDSLBOHOLDINGNEW.cisincode=tblclosingrate.cisincode ");
-                lcSql.AppendLine(" group by TBLCDSLBOHOLDINGNEW.cisincode,TBLCDSLISIN.cisinshortname, TBLCDSLBOHOLDINGNEW.nholdingqty, ");
+                lcSql.AppendLine(" group by TBLCDSLBOHOLDINGNEW.cisincode,TBLCDSLISIN.cisinshortname, ");
                 lcSql.AppendLine(" TBLCDSLHOLDINGTYPE.choldingtypedescription,tblclosingrate.nclosingrate ");
                 lcSql.AppendLine(" order by TBLCDSLISIN.cisinshortname ");
                 lcErrorMessage = "OK" + lcSql.ToString();
