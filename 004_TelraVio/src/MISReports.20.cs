@@ -39,7 +39,7 @@ namespace TelraVio
                 lcQuery.AppendLine("  and TBLCDSLBOHOLDINGNEW.nholdingqty > 0 ");
                 lcQuery.AppendLine(string.Format(" and TBLCDSLBOHOLDINGNEW.nholdingtype =1 "));
                 lcQuery.AppendLine(@" and TBLCDSLBOHOLDINGNEW.cisincode=tblclosingrate.cisincode ");
-                lcQuery.AppendLine(@" group by TBLCDSLBOHOLDINGNEW.cisincode,TBLCDSLISIN.cisinshortname, TBLCDSLBOHOLDINGNEW.nholdingqty, ");
+                lcQuery.AppendLine(@" group by TBLCDSLBOHOLDINGNEW.cisincode,TBLCDSLISIN.cisinshortname, ");
                 lcQuery.AppendLine(@" TBLCDSLHOLDINGTYPE.choldingtypedescription,tblclosingrate.nclosingrate ");
                 lcQuery.AppendLine(@" order by TBLCDSLISIN.cisinshortname ");
                 lcErrorMessage = "OK" + lcQuery.ToString();
@@ -114,7 +114,7 @@ namespace TelraVio
                     lcQuery.AppendFormat(@"    group by TBLCDSLBOHOLDINGNEW.nfirmnumber, TBLCDSLBOHOLDINGNEW.cisincode,TBLCDSLBOHOLDINGNEW.nholdingtype)  ");
 
                     lcQuery.AppendFormat(@" select clexposure.cisincode, TBLCDSLISIN.cisinshortname as cisinshortname, clexposure.nfreebal, clexposure.namount as nval, ");
-                    lcQuery.AppendFormat(@"        round(((clexposure.namount * 100) / holdingvalue.totalholdingvalue), 4) as nper, holdingtype.nholdingtype, holdingtype.choldingtypedescription as CHOLDINGTYPEDESCRIPTION ");
+                    lcQuery.AppendFormat(@"        case when holdingvalue.totalholdingvalue=0 then 0 else round(((clexposure.namount * 100) / holdingvalue.totalholdingvalue), 4) end as nper, holdingtype.nholdingtype, holdingtype.choldingtypedescription as CHOLDINGTYPEDESCRIPTION ");
                     lcQuery.AppendFormat(@"  from clexposure, TBLCDSLISIN, holdingvalue, holdingtype ");
                     lcQuery.AppendFormat(@"  where clexposure.cisincode = TBLCDSLISIN.cisincode(+)  ");
                     lcQuery.AppendFormat(@"  and clexposure.nholdingtype = holdingtype.nholdingtype ");
