@@ -49,10 +49,10 @@ namespace TelraVio
                     oSearchQryromTable.AppendFormat("     FROM  (          ");
                     oSearchQryromTable.AppendFormat("           SELECT  (TRUNC(TO_DATE('{0}', 'YYYYMMDD')) - ROWNUM)  dateval ", vTodate.ToString("yyyyMMdd"));
                     oSearchQryromTable.AppendFormat("           FROM  dual CONNECT BY ROWNUM  < (TRUNC(TO_DATE('{0}', 'YYYYMMDD'))-TRUNC(TO_DATE('{1}', 'YYYYMMDD'))) ", vTodate.ToString("yyyyMMdd"), vFromdate.ToString("yyyyMMdd"));
-                    oSearchQryromTable.AppendFormat("         ) x                                                          ");
+                    oSearchQryromTable.AppendFormat("         ) x where x.dateval > TRUNC(TO_DATE('{0}', 'YYYYMMDD'))        ", vFromdate.ToString("yyyyMMdd"));
                     oSearchQryromTable.AppendFormat("   union all                                                          ");
                     oSearchQryromTable.AppendFormat("   select TRUNC(TO_DATE('{0}', 'YYYYMMDD')) as dateval from dual ", vFromdate.ToString("yyyyMMdd"));
-                    oSearchQryromTable.AppendFormat("    union all                                                         ");
+                    oSearchQryromTable.AppendFormat("    union                                                             ");
                     oSearchQryromTable.AppendFormat("   select TRUNC(TO_DATE('{0}', 'YYYYMMDD')) as dateval from dual ", vTodate.ToString("yyyyMMdd"));
                     oSearchQryromTable.AppendFormat("    order by 1                                                        ");
                     oSearchQryromTable.AppendFormat("         ),                                                           ");
