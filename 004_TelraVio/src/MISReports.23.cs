@@ -74,6 +74,7 @@ namespace TelraVio
                     lcSelectQry.AppendLine("   and TBLCDSLINTERDEPOSITORY.cmarkettype = TBLCDSLMARKETtype.cmarketcode(+)				");
                     lcSelectQry.AppendLine("   and TBLCDSLINTERDEPOSITORY.cisincode = tblclosingrate.cisincode(+)					");
                     lcSelectQry.AppendLine("   and TBLCDSLINTERDEPOSITORY.ddateofissue = tblclosingrate.ddateofissue(+)				");
+                    lcSelectQry.AppendLine("   and TBLCDSLINTERDEPOSITORY.nfiletype = 4											");
                     lcSelectQry.AppendLine(" order by 1, 2																			");
                 }
                 if (vFiletype == 5)
@@ -164,7 +165,7 @@ namespace TelraVio
                     lcSelectQry.AppendLine("        TBLCDSLMARKETtype.cmarkettypedesc as cmarkettypedesc,									");
                     lcSelectQry.AppendLine("        TBLCDSLONMARKET.csettlementtype as csettlementtype, TBLCDSLONMARKET.ccmid as ccounterboid,");
                     lcSelectQry.AppendLine("        ' ' as ccounterdpid, nvl(TBLCDSLONMARKET.nquantity, 0) as nquantity,		");
-                    lcSelectQry.AppendLine("        tblclosingrate.nclosingrate,												");
+                    lcSelectQry.AppendLine("        nvl(tblclosingrate.nclosingrate, 0) as nclosingrate,						");
                     lcSelectQry.AppendLine("        nvl(tblclosingrate.nclosingrate, 0) * nvl(TBLCDSLONMARKET.nquantity, 0) as namt,");
                     lcSelectQry.AppendLine("        TBLCDSLONMARKET.cmaker as cmaker, TBLCDSLONMARKET.cchecker as cchecker,	");
                     lcSelectQry.AppendLine("        TBLCDSLONMARKET.crechecker as crechecker, TBLCDSLONMARKET.creverify as creverify,");
