@@ -248,19 +248,31 @@ namespace TelraVio
         void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
             int lcListCount = lcList.Count;
+            List<Thread> loThreads = new List<Thread>();
 
             foreach (lcQueryList lcData in lcList)
             {
                 string lcNewQuery = lcData.lcQuery;
                 string lcTableName = lcData.lcTableName;
 
-                Thread Trd = new Thread(() => ExecuteQuery(lcNewQuery, false,lcTableName));
+                Thread Trd = new Thread(() =>
+                {
+                    try
+                    {
+                        ExecuteQuery(lcNewQuery, false, lcTableName);
+                    }
+                    catch (Exception)
+                    {
+                    }
+                });
                 Trd.Start();
+                loThreads.Add(Trd);
             }
 
-            do
-            { }
-            while (loDataSet.Tables.Count != lcListCount);
+            foreach (Thread loThread in loThreads)
+            {
+                loThread.Join();
+            }
 
             return;
         }
