@@ -314,7 +314,7 @@ namespace DAL.Masters
                         "           and TBLCDSLSPACFEES.cfeesmaincode = clfees.cfeesmaincode " +
                         "        and TBLCDSLSPACFEES.nfirmnumber = clfees.nfirmnumber " +
                         "            and TBLCDSLSPACFEES.nfeescode = clfees.nfeescode " +
-                        "            and TBLCDSLCOMPANY.cdptype='2' ";
+                        "            and TBLCDSLDPMAST.cdptype='2' ";
                 if (vFirmNumber > 0) cQuery += "  and TBLCDSLSPACFEES.nfirmnumber = " + vFirmNumber;
                     cQuery += "  union all " +
                         "    select TBLCDSLCOMPANY.ndpid, " +
