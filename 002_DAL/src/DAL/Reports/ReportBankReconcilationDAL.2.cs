@@ -88,9 +88,9 @@ namespace DAL.Reports
                 currentDatabase.AddInParameter(writeDbCommandWrapper, "icbankcode", DbType.String, vBankReconcilationReportParamSC.CFROMCODE);
                 // The reconciliation date is sent as dd/MM/yyyy text, so the procedure's parsing
                 // must use the same format.
-                currentDatabase.AddInParameter(writeDbCommandWrapper, " icreconcileason", DbType.String, vBankReconcilationReportParamSC.DRECONCILATIONASON.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(writeDbCommandWrapper, "icreconcileason", DbType.String, vBankReconcilationReportParamSC.DRECONCILATIONASON.ToString("dd/MM/yyyy"));
 
-                currentDatabase.AddInParameter(writeDbCommandWrapper, " icfinyear", DbType.String, CurrUserObj.CFINANCIALYEAR);
+                currentDatabase.AddInParameter(writeDbCommandWrapper, "icfinyear", DbType.String, CurrUserObj.CFINANCIALYEAR);
                 currentDatabase.AddInParameter(writeDbCommandWrapper, "icexportfilename", DbType.String, vCEXPORTFILENAME);
 
                 currentDatabase.ExecuteNonQuery(writeDbCommandWrapper);
