@@ -224,9 +224,8 @@ namespace DAL.Reports
                 mQueryBld.AppendFormat(" and (TBLCDSLBOPOAHOLDER.deffectivefromdate >= to_date('{0}', 'dd/mm/yyyy')  ", vPoaAndNomineeRegisterParamSC.DFROMDATE.ToString("dd/MM/yyyy"));
                 mQueryBld.AppendFormat("  and TBLCDSLBOPOAHOLDER.deffectivefromdate <= to_date('{0}', 'dd/mm/yyyy'))) tbltemp, ", vPoaAndNomineeRegisterParamSC.DTODATE.ToString("dd/MM/yyyy"));
                 mQueryBld.AppendFormat("  TBLCDSLPOAASSIGNMENT TBLCDSLPOAASSIGNMENT, TBLCDSLCUSTSTHOLDER TBLCDSLCUSTSTHOLDER, TBLCDSLDPSTATUS TBLCDSLDPSTATUS,TBLCDSLFAMILY,TBLCDSLBRMAST");
-                // The firm number is always compared here, so a value of zero matches only firm
-                // zero in this query, unlike the optional filter in vAdd.
-                mQueryBld.AppendFormat("  where TBLCDSLCLMAST.nfirmnumber = {0} ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
+                // A firm number of zero or less compares no firm, as in the optional filter in vAdd.
+                mQueryBld.AppendFormat("  where ({0} <= 0 or TBLCDSLCLMAST.nfirmnumber = {0}) ", vPoaAndNomineeRegisterParamSC.NFIRMNUMBER);
                 mQueryBld.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCUSTSTHOLDER.nfirmnumber(+) ");
                 mQueryBld.AppendFormat(" and TBLCDSLCLMAST.cclientboid = TBLCDSLCUSTSTHOLDER.cclientboid(+) ");
                 mQueryBld.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLFAMILY.nfirmnumber ");
@@ -258,10 +257,10 @@ namespace DAL.Reports
                         mQueryBld.AppendFormat(" order by cclientboid ");
                         break;
                     case 2:
-                        mQueryBld.AppendFormat(" order by to_date(tbltemp.dsetupdate,'dd/mm/yyyy'),cClientname ");
+                        mQueryBld.AppendFormat(" order by tbltemp.dsetupdate,cClientname ");
                         break;
                     case 3:
-                        mQueryBld.AppendFormat(" order by to_date(tbltemp.dsetupdate,'dd/mm/yyyy'),cclientboid ");
+                        mQueryBld.AppendFormat(" order by tbltemp.dsetupdate,cclientboid ");
                         break;
                 }
                 readDbCommandWrapper = currentDatabase.GetSqlStringCommand(mQueryBld.ToString());
