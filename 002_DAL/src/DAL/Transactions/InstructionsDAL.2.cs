@@ -141,9 +141,7 @@ namespace DAL.Transactions
                 currentDatabase.AddOutParameter(dbCommand, "octrffrompool", DbType.String, 5000);
 
                 currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Double, vInstructionsSC.NFIRMNUMBER);
-                // The client BOID is bound as Double, so it must be entirely numeric; leading
-                // zeros are not kept in the value that is sent.
-                currentDatabase.AddInParameter(dbCommand, "icclientboid", DbType.Double, vInstructionsSC.CCLIENTBOID);
+                currentDatabase.AddInParameter(dbCommand, "icclientboid", DbType.String, vInstructionsSC.CCLIENTBOID);
                 currentDatabase.AddInParameter(dbCommand, "icurrentyear", DbType.String, vInstructionsSC.CCURRENTYEAR);
 
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "cholding");
