@@ -47,7 +47,7 @@ namespace DAL.Transactions
                 // Four cursors are added in this order for fees, transfer modes, details and
                 // payments. vBorrowReader receives the result sets in the same order.
                 DALDatabase.AddCursor(currentDatabase, lDBCmd, "cur_out_feesdetails");
-                DALDatabase.AddCursor(currentDatabase, lDBCmd, " cur_out_transfermode");
+                DALDatabase.AddCursor(currentDatabase, lDBCmd, "cur_out_transfermode");
                 DALDatabase.AddCursor(currentDatabase, lDBCmd, "cur_out_detailsdata");
                 DALDatabase.AddCursor(currentDatabase, lDBCmd, "cur_out_paymentdata");
                 DALDatabase.ExecuteReader(currentDatabase, lDBCmd, vBorrowReader, true);
