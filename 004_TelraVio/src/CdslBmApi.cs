@@ -60,7 +60,7 @@ namespace TelraVio
                 lccdslbmapiresurl = dt.Rows[0]["ccdslapiresurl"].ToString();
                 lccdslbmapirefurl = dt.Rows[0]["ccdslapirefurl"].ToString();
                 lcproxyipaddress = dt.Rows[0]["cproxyipaddress"].ToString();
-                lnproxyport = Convert.ToInt32(dt.Rows[0]["nproxyport"].ToString());
+                lnproxyport = string.IsNullOrWhiteSpace(dt.Rows[0]["nproxyport"].ToString()) ? 0 : Convert.ToInt32(dt.Rows[0]["nproxyport"].ToString());
                 lcproxyuserid = dt.Rows[0]["cproxyuserid"].ToString();
                 lcproxypassword = EncryptionUtility.Decrypt(dt.Rows[0]["cproxypassword"].ToString());
                 lcEncryptInstFiles = dt.Rows[0]["cEncryptInstFiles"].ToString();
@@ -396,7 +396,7 @@ namespace TelraVio
                         client.DefaultRequestHeaders.Add("FileComputeHash", lcFileComputeHash);
                         formData.Add(new StringContent(lcstrDPID), "DPID");
                         formData.Add(new StringContent(lcUploadId), "Uploadid");
-                        formData.Add(new ByteArrayContent(buffer), "File", lcFileName);
+                        formData.Add(new ByteArrayContent(buffer), "File", lcUploadFileName);
                         formData.Add(new StringContent(""), "Signature");
                         WriteMessageLog("Calling Upload File API... ");
 
