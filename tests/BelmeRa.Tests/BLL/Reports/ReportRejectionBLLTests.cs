@@ -27,6 +27,7 @@ namespace BelmeRa.Tests.BLL.Reports
             Assert.Equal("Signature mismatch", vReject.CREJECTIONDESC);
             string vSql = Sent("from TBLCDSLDEMATREJECT, TBLCDSLCLMAST").CommandText;
             Assert.Contains("TBLCDSLDEMATREJECT.drejectdate >= to_date('01/04/2026', 'dd/mm/yyyy')", vSql);
+            Assert.Contains("TBLCDSLDEMATREJECT.drejectdate < to_date('30/04/2026', 'dd/mm/yyyy') + 1", vSql);
             Assert.Contains("TBLCDSLDEMATREJECT.nfirmnumber = 1", vSql);
         }
     }
