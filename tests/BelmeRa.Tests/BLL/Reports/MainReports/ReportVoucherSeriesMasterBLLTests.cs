@@ -11,12 +11,17 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
 {
     public class ReportVoucherSeriesMasterBLLTests
     {
-        [Fact]
-        public void GetVoucherDataPrintListsTheVoucherSeriesInTheDescriptionRange()
+        private static void AnswerSeries()
         {
             OracleStandIn.Reset();
             OracleStandIn.Answer("From TBLCDSLCOMPANY,TBLCDSLSERIES", Table("nfirmnumber,ndpid,cseriescode,cseriesdescription,cseriestag,cseriesmonth,cseriestype,dseriesdate,nlastseriesno,cbranchname,ncorrelate,caccountname",
                 Row(1, 12345L, "BR01", "Bank receipts", "BR", "N", "A", null, 120L, "Pune", 0L, "HDFC Bank")));
+        }
+
+        [Fact]
+        public void GetVoucherDataPrintListsTheVoucherSeriesInTheDescriptionRange()
+        {
+            AnswerSeries();
             RVoucherSeriesSC vCriteria = new RVoucherSeriesSC { NFIRMNUMBER = 1, ALPHA = true, CFROMDESC = "A", CTODESC = "C" };
 
             ListContainer vReply = Unpack<ListContainer>(new ReportVoucherSeriesMasterBLL(User()).GetVoucherDataPrint(Request(vCriteria)));
@@ -26,6 +31,19 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             Assert.Equal(120L, vSeries.NLASTSERIESNO);
             Assert.Null(vSeries.DSERIESDATE);
             Assert.Contains("TBLCDSLSERIES.cseriesdescription >= 'A'", Sent("From TBLCDSLCOMPANY,TBLCDSLSERIES").CommandText);
+        }
+
+        [Fact]
+        public void GetVoucherDataPrintKeepsToTheCodeRangeWithoutADescriptionRange()
+        {
+            AnswerSeries();
+            RVoucherSeriesSC vCriteria = new RVoucherSeriesSC { NFIRMNUMBER = 1, CODE = true, CFROMCODE = "BR01", CTOCODE = "JV09" };
+
+            new ReportVoucherSeriesMasterBLL(User()).GetVoucherDataPrint(Request(vCriteria));
+
+            string vSql = Sent("From TBLCDSLCOMPANY,TBLCDSLSERIES").CommandText;
+            Assert.Contains("TBLCDSLSERIES.cseriescode >= 'BR01'", vSql);
+            Assert.Contains("TBLCDSLSERIES.cseriescode <= 'JV09'", vSql);
         }
     }
 }
