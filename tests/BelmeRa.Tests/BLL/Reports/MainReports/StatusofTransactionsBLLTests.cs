@@ -51,14 +51,20 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             Assert.Contains("No Data found", vError.Message);
         }
 
-        [Fact]
-        public void GetStatusofTransactionDetailEODShowsTheDetailOnScreen()
+        /// <summary>The EOD detail: one on-market instruction, 101, and empty other cursors.</summary>
+        private static void AnswerDetailEOD()
         {
             const string vColumns = "NSERIALNO,DDATEOFISSUE,DEXECUTIONDATE,NTRANSACTION,NSUBTRANSACTION,CCLIENTBOID,NQUANTITY,NQUANTITYPASSED,NENTRYMETHOD,CSETTLEMENTTYPE,CCMID,NBATCHNO,CEARLYPAYINBOID,CINSTRUCTIONREFERENCENO,CMAKER,CCHECKER,CRECHECKER,CISINCODE,CCOUNTERCDSLBOID,CCOUNTERBOID,CCOUNTERDPID,CCLIENTNAME,CISINSHORTNAME,CSTATUSSUCESS,CERRORDESC1,CERRORDESC2,CERRORDESC3,CERRORDESC4,NFILETYPE,CSTATUSFLAG,CRECOSERIALNO";
             DateTime vDay = new DateTime(2026, 11, 3);
             OracleStandIn.Reset();
             OracleStandIn.Answer("dpcdsl.pk_executequeryutils.sp_getclientholdingquery",
                 WideRow(vColumns, "NSERIALNO", 101L, "DDATEOFISSUE", vDay, "DEXECUTIONDATE", vDay), Table(Instruction), Table(Instruction), Table(Instruction), Table("NFILETYPE", Row(3)));
+        }
+
+        [Fact]
+        public void GetStatusofTransactionDetailEODShowsTheDetailOnScreen()
+        {
+            AnswerDetailEOD();
 
             ListContainer vReply = Unpack<ListContainer>(new StatusofTransactionsBLL(User()).GetStatusofTransactionDetailEOD(
                 new StatusofTransactionsParam { NFIRMNUMBER = 1, NFILETYPE = 3, CHKREPORTSTATUS = 1, REPORTOUTPUTTYPE = ReportOutputType.View }));
@@ -66,6 +72,17 @@ namespace BelmeRa.Tests.BLL.Reports.MainReports
             StatusofTransactionDetailEODSC vDetail = Assert.Single((List<StatusofTransactionDetailEODSC>)vReply[0]);
             Assert.Equal(101L, Assert.Single(vDetail.OnMarketList).NSERIALNO);
             Assert.Null(vDetail.OffMarketList);
+        }
+
+        [Fact]
+        public void GetStatusofTransactionDetailEODKeepsABranchLoginToItsOwnEarlyPayIns()
+        {
+            AnswerDetailEOD();
+
+            new StatusofTransactionsBLL(BranchUser()).GetStatusofTransactionDetailEOD(
+                new StatusofTransactionsParam { NFIRMNUMBER = 1, NFILETYPE = 10, CHKREPORTSTATUS = 1, REPORTOUTPUTTYPE = ReportOutputType.View });
+
+            Assert.Contains("TBLCDSLIESUBBRANCH.cOperator='" + BranchUser().LoginName + "'", (string)Sent("sp_getclientholdingquery")["icreportnote"]);
         }
     }
 }
