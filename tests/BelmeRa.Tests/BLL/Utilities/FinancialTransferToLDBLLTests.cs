@@ -39,5 +39,21 @@ namespace BelmeRa.Tests.BLL.Utilities
             Assert.Equal("29/04/2026", vCall["idldbaldate"]);
             Assert.Equal(" ", vCall["inarration"]);
         }
+
+        [Fact]
+        public void SaveCreditFinancialTransferToLDSendsTheMinimumAndMaximumUnderTheirOwnNames()
+        {
+            OracleStandIn.Reset();
+            GrantDba();
+            FinancialTransferToLDSC vTransfer = Transfer();
+            vTransfer.NMINAMT = "100";
+            vTransfer.NMAXAMT = "5000";
+
+            new FinancialTransferToLDBLL(User()).SaveCreditFinancialTransferToLD(vTransfer);
+
+            LoggedCommand vCall = Sent("sp_ldcrjv");
+            Assert.Equal("100", vCall["inminamt"]);
+            Assert.Equal("5000", vCall["inmaxamt"]);
+        }
     }
 }
