@@ -13,12 +13,14 @@ namespace BelmeRa.Tests.Model
             var vContainer = new ListContainer { AllowIndexing = true };
             vContainer.Add("first");
             vContainer.Add("second");
+            vContainer.Add("third");
             vContainer.Add("Count", 7);
 
             Assert.Equal("first", vContainer.GetSourceOfKey<string>("String"));
             Assert.Equal("second", vContainer.GetSourceOfKey<string>("String_1"));
+            Assert.Equal("third", vContainer.GetSourceOfKey<string>("String_2"));
             Assert.Equal(7, vContainer.GetSourceOfKey<int>("Count"));
-            Assert.Equal(3, vContainer.Count);
+            Assert.Equal(4, vContainer.Count);
         }
 
         [Fact]
