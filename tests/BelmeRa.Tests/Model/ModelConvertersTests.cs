@@ -30,6 +30,9 @@ namespace BelmeRa.Tests.Model
             Assert.Equal(42, ModelConverters.Nullable.Int32("42"));
             Assert.Null(ModelConverters.Nullable.Int32(DBNull.Value));
             Assert.Null(ModelConverters.NullableDateTime(default(DateTime)));
+            DateTime vStamp = new DateTime(2026, 12, 18, 9, 30, 15, 250);
+            Assert.Equal(vStamp, ModelConverters.NullableDateTime(vStamp));
+            Assert.Equal(vStamp, ModelConverters.Nullable.DateTime(vStamp));
             Assert.Null(ModelConverters.Nullable.Double("  "));
         }
 
