@@ -141,9 +141,7 @@ namespace DAL.Transactions
                 currentDatabase.AddOutParameter(dbCommand, "octrffrompool", DbType.String, 5000);
 
                 currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Double, vInstructionsSC.NFIRMNUMBER);
-                // The client BOID is bound as Double, so it must be entirely numeric; leading
-                // zeros are not kept in the value that is sent.
-                currentDatabase.AddInParameter(dbCommand, "icclientboid", DbType.Double, vInstructionsSC.CCLIENTBOID);
+                currentDatabase.AddInParameter(dbCommand, "icclientboid", DbType.String, vInstructionsSC.CCLIENTBOID);
                 currentDatabase.AddInParameter(dbCommand, "icurrentyear", DbType.String, vInstructionsSC.CCURRENTYEAR);
 
                 DALDatabase.AddCursor(currentDatabase, dbCommand, "cholding");
@@ -203,7 +201,7 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(dbCommand, "infiletype", DbType.Double, vInstructionsSC.NFILETYPE);
                 // The holding date is sent as dd/MM/yyyy text, for example 05/03/2024, so the
                 // procedure must parse it with the same format mask.
-                currentDatabase.AddInParameter(dbCommand, "idholdingdate", DbType.String, vInstructionsSC.DHOLDINGDATE.ToString("dd/MM/yyyy"));
+                currentDatabase.AddInParameter(dbCommand, "idholdingdate", DbType.String, vInstructionsSC.DHOLDINGDATE.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 currentDatabase.AddInParameter(dbCommand, "icheckinstwise", DbType.String, vInstructionsSC.CCHECKINSTWISE);
                 currentDatabase.AddInParameter(dbCommand, "iconmktepayin", DbType.String, vInstructionsSC.CONMKTEPAYIN);
                 currentDatabase.AddInParameter(dbCommand, "icurrentyear", DbType.String, vInstructionsSC.CCURRENTYEAR);
@@ -278,7 +276,7 @@ namespace DAL.Transactions
 
                 // The library's ExecuteReader is called directly, and the reader it returns is not
                 // read here.
-                currentDatabase.ExecuteReader(dbCommand);
+                using (IDataReader reader = currentDatabase.ExecuteReader(dbCommand)) { }
 
                 // Reads "ocresult", which is not declared among this command's parameters, so the
                 // value depends on what SetResult adds to the command.
@@ -321,7 +319,7 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(dbCommand, "icinstdate", DbType.DateTime, vInstructionsSC.DDISSUEDON);
 
                 
-                currentDatabase.ExecuteReader(dbCommand);
+                using (IDataReader reader = currentDatabase.ExecuteReader(dbCommand)) { }
 
                 objretoutvalue[0] = DALDatabase.GetValue<Int32>(currentDatabase, dbCommand, "onoofslipes");
                 objretoutvalue[1] = DALDatabase.GetValue<Double>(currentDatabase, dbCommand, "oquantity");
