@@ -253,9 +253,9 @@ namespace BelmeRa.Model
         }
 
         /// <summary>
-        /// Takes a boxed DateTime as it is; otherwise trims the value through String, parses it
-        /// with the current culture. Maps both
-        /// failure and the minimum DateTime to null, so a default(DateTime) comes back as no value.
+        /// Takes a boxed DateTime as it is; otherwise trims the value through String and parses it
+        /// with the current culture. Maps both failure and the minimum DateTime to null, so a
+        /// default(DateTime) comes back as no value.
         /// </summary>
         public static DateTime? NullableDateTime(Object vColumnname)
         {
@@ -397,22 +397,7 @@ namespace BelmeRa.Model
             /// </summary>
             public static DateTime? DateTime(object vValue)
             {
-                DateTime o = vValue is System.DateTime ? (System.DateTime)vValue : default(System.DateTime);
-                if (vValue is System.DateTime || System.DateTime.TryParse(ModelConverters.String(vValue), out o))
-                {
-                    if (o == System.DateTime.MinValue)
-                    {
-                        return null;
-                    }
-                    else
-                    {
-                        return o;
-                    }
-                }
-                else
-                {
-                    return null;
-                }
+                return NullableDateTime(vValue);
             }
 
             /// <summary>
