@@ -260,21 +260,21 @@ namespace TelraVio
 
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
-            int lnTotalQuery = lcList.Count;
             loDataSet = new DataSet();
             loThreadException = null;
+            List<Thread> loThreads = new List<Thread>();
             foreach (lcQueryList lcQueryInfo in lcList)
             {
                 string lcNewQuery = lcQueryInfo.lcQuery ;
                 string lcTableName = lcQueryInfo.lcTableName;
                 Thread t1 = new Thread(() => ExecuteQuery(lcNewQuery, false, lcTableName));
                 t1.Start();
+                loThreads.Add(t1);
             }
-            do
+            foreach (Thread loThread in loThreads)
             {
-
+                loThread.Join();
             }
-            while (loDataSet.Tables.Count != lnTotalQuery && loThreadException == null);
             if (loThreadException != null)
             {
                 ExceptionDispatchInfo.Capture(loThreadException).Throw();
@@ -306,7 +306,7 @@ namespace TelraVio
         }
 
         private DataSet loDataSet = new DataSet();
-        private volatile Exception loThreadException;
+        private Exception loThreadException;
         #endregion
     }
 }

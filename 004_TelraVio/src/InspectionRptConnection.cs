@@ -861,7 +861,6 @@ namespace TelraVio
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
            
-            int Tablecount = lcList.Count;
             List<System.Threading.Thread> loThreads = new List<System.Threading.Thread>();
             foreach (lcQueryList item in lcList)
             {

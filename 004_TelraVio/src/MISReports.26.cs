@@ -247,7 +247,6 @@ namespace TelraVio
 
         void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
-            int lcListCount = lcList.Count;
             List<Thread> loThreads = new List<Thread>();
 
             foreach (lcQueryList lcData in lcList)
