@@ -985,9 +985,7 @@ namespace DAL.Transactions
 
                 // The Database object's own ExecuteReader is called directly, so no caller
                 // callback sees the cursor rows; only the result text is taken afterwards.
-                using (this.currentDatabase.ExecuteReader(dbCommand))
-                {
-                }
+                this.currentDatabase.ExecuteReader(dbCommand).Dispose();
 
                 result = DALDatabase.GetResult(this.currentDatabase, dbCommand);
                 }

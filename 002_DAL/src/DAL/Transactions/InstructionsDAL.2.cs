@@ -276,7 +276,7 @@ namespace DAL.Transactions
 
                 // The library's ExecuteReader is called directly, and the reader it returns is not
                 // read here.
-                using (IDataReader reader = currentDatabase.ExecuteReader(dbCommand)) { }
+                currentDatabase.ExecuteReader(dbCommand).Dispose();
 
                 // Reads "ocresult", which is not declared among this command's parameters, so the
                 // value depends on what SetResult adds to the command.
@@ -319,7 +319,7 @@ namespace DAL.Transactions
                 currentDatabase.AddInParameter(dbCommand, "icinstdate", DbType.DateTime, vInstructionsSC.DDISSUEDON);
 
                 
-                using (IDataReader reader = currentDatabase.ExecuteReader(dbCommand)) { }
+                currentDatabase.ExecuteReader(dbCommand).Dispose();
 
                 objretoutvalue[0] = DALDatabase.GetValue<Int32>(currentDatabase, dbCommand, "onoofslipes");
                 objretoutvalue[1] = DALDatabase.GetValue<Double>(currentDatabase, dbCommand, "oquantity");

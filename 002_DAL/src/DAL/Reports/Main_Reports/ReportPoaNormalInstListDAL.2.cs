@@ -240,7 +240,6 @@ namespace DAL.Reports.Main_Reports
             catch (Exception exceptionObjAutoBatch)
             {
                 // A failure is reported, and DALException passes it on to the caller.
-                dsAutoBatchDAL = null;
                 DALException.SendException(exceptionObjAutoBatch);
             }
             return dsAutoBatchDAL.Tables[0];
