@@ -562,8 +562,16 @@ namespace TelraVio
                 }
                 if (vIsEnterdate == true)
                 {
-                    sbQuery.AppendLine(string.Format(" and trunc(TBLCDSLCLUPDATED.dupdatedon)  >= to_date('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
-                    sbQuery.AppendLine(string.Format(" and trunc(TBLCDSLCLUPDATED.dupdatedon) <= to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
+                    if (vOption == "E")
+                    {
+                        sbQuery.AppendLine(string.Format(" and trunc(TBLCDSLCLUPDATED.dupdatedon)  >= to_date('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
+                        sbQuery.AppendLine(string.Format(" and trunc(TBLCDSLCLUPDATED.dupdatedon) <= to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
+                    }
+                    if (vOption == "P")
+                    {
+                        sbQuery.AppendLine(string.Format(" and trunc(TBLCDSLCLUPDATED.duploadedon)  >= to_date('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy")));
+                        sbQuery.AppendLine(string.Format(" and trunc(TBLCDSLCLUPDATED.duploadedon) <= to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
+                    }
 
                 }
                 if (vIsPeriod == true)
