@@ -591,9 +591,9 @@ namespace TelraVio
                         loOffMarketDirectSql.AppendLine("  ' ' as CCHECKER,     ");
                         loOffMarketDirectSql.AppendLine("  ' ' as CRECHECKER,   ");
                         loOffMarketDirectSql.AppendLine("  TBLCDSLTRNHISTORYNEW.NFEESCODE as NFEESCODE, ");
-                        loOffMarketDirectSql.AppendLine("  nvl(dpcdsl.fn_marketclrate(0,TBLCDSLTRNHISTORYNEW.DTRANSACTIONDATE, TBLCDSLTRNHISTORYNEW. cisincode, ");
+                        loOffMarketDirectSql.AppendLine(string.Format("  nvl(dpcdsl.fn_marketclrate({0},TBLCDSLTRNHISTORYNEW.DTRANSACTIONDATE, TBLCDSLTRNHISTORYNEW. cisincode, ", vFirmnumber));
                         loOffMarketDirectSql.AppendLine("         TBLCDSLTRNHISTORYNEW.nexchangeid), 0) As NCDSLRATEAPPLICABLE, ");
-                        loOffMarketDirectSql.AppendLine("  nvl(TBLCDSLTRNHISTORYNEW.nquantity, 0) * nvl(dpcdsl.fn_marketclrate(0,TBLCDSLTRNHISTORYNEW.DTRANSACTIONDATE, ");
+                        loOffMarketDirectSql.AppendLine(string.Format("  nvl(TBLCDSLTRNHISTORYNEW.nquantity, 0) * nvl(dpcdsl.fn_marketclrate({0},TBLCDSLTRNHISTORYNEW.DTRANSACTIONDATE, ", vFirmnumber));
                         loOffMarketDirectSql.AppendLine("         TBLCDSLTRNHISTORYNEW.cisincode,TBLCDSLTRNHISTORYNEW.nexchangeid), 0) as nclvalue, ");
                         loOffMarketDirectSql.AppendLine("  to_char(TBLCDSLTRNHISTORYNEW.ntransactionstatuscode) as cstatussucess, ");
                         loOffMarketDirectSql.AppendLine("  TBLCDSLERRORCDAS1.cerrordescription as cerrordesc1, ");
@@ -1751,7 +1751,7 @@ namespace TelraVio
            }
             catch (Exception ex)
                 {
-                lcErrorMessage = "Error : " + ex.StackTrace.ToString();
+                lcErrorMessage = "Error : " + ex.Message + Environment.NewLine + ex.StackTrace.ToString();
                 if (lbReturnError == true)
                     {
                     lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : "+loFirmSql.ToString();
