@@ -178,7 +178,7 @@ namespace TelraVio
                 sbsql.AppendLine(" where billsummary.nfirmnumber = clientholding.nfirmnumber(+) ");
                 sbsql.AppendLine("   and billsummary.cclientboid = clientholding.cclientboid(+) ");
 
-                lcErrorMessage = "OK" + sbsql.ToString();
+                lcErrorMessage = "OK";
                 return base.ExecuteDataTable(sbsql.ToString());
             }
             catch (Exception ex)
