@@ -155,7 +155,7 @@ namespace TelraVio
             string lcOrderBy = string.Empty;
             try
             {
-                if (IsMarketrate == false)
+                if (IsMarketrate == true)
                 {
                     lcSqlStrSb.AppendLine("select TBLCDSLPLEDGEDTL.cisincode,  ");
                     lcSqlStrSb.AppendLine(" TBLCDSLISIN.cisinshortname,  ");
