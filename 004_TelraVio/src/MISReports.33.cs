@@ -120,6 +120,7 @@ namespace TelraVio
                 lcQryintr.AppendLine(string.Format("    and TBLCDSLTRNHISTORYNEW.dtransactiondate <=  to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy")));
                 lcQryintr.AppendLine("  and TBLCDSLTRNHISTORYNEW.cincludetransaction='Y' and TBLCDSLTRNHISTORYNEW.ntransactiontype<>-10 ");
                 lcQryintr.AppendLine(string.Format("    and TBLCDSLTRNHISTORYNEW.cclientboid =  '{0}' ", EscapeSqlLiteral(Clientcode)));
+                lcQryintr.AppendLine("    and TBLCDSLTRNHISTORYNEW.cdrcr = 'C' ");
                 lcQryintr.AppendLine("    and TBLCDSLTRNHISTORYNEW.ccounterbenid = tempoffcr.ccounterbenid(+) ");
                 lcQryintr.AppendLine("    and TBLCDSLTRNHISTORYNEW.ccounterdp = tempoffcr.ccounterdp(+) ");
                 lcQryintr.AppendLine("    and TBLCDSLTRNHISTORYNEW.ccounterbenid = tempintcr.ccounterbenid(+) ");
@@ -150,7 +151,7 @@ namespace TelraVio
 
                 if (lbReturnError)
                 {
-                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : ";
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + lcQuery.ToString() + Environment.NewLine + lcQryintr.ToString();
                 } 
                 throw;
             }
