@@ -1349,6 +1349,7 @@ if (vIsNewCheck == true) {
 					lcSqlStatement.AppendLine(@"              End) As Nnetfinaldrcr12                  ");
 					lcSqlStatement.AppendLine(@"     From TBLCDSLLEDGER          ");
 					lcSqlStatement.AppendLine(@" where TBLCDSLLEDGER.Nfirmnumber =" + vFirmnumber + " ");
+					lcSqlStatement.AppendLine(@"   And TBLCDSLLEDGER.NENTRYCODE <> 99 ");
 					lcSqlStatement.AppendLine(@" And Dledgerdate <  To_date('" + ldfromdate.ToString("dd/MM/yyyy")  + @"', 'DD/MM/YYYY')   ");
                     if (vPreviewsYear != null) {
                         lcSqlStatement.AppendLine(String.Format(@" And (Cfinancialyear = '{0}' Or (Cfinancialyear = '{1}' And Nentrycode != 1)) ", EscapeAgingSqlText(vPreviewsYear), EscapeAgingSqlText(vFinancialyear)));
@@ -1362,7 +1363,7 @@ if (vIsNewCheck == true) {
 					lcSqlStatement.AppendFormat(@" where TBLCDSLCLMAST.cclientboid=TBLCDSLBOPOAHOLDER.cclientboid(+)");
 					lcSqlStatement.AppendFormat(@" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLBOPOAHOLDER.nfirmnumber(+)");
 					lcSqlStatement.AppendFormat(@" and TBLCDSLCLMAST.nfirmnumber={0} ", vFirmnumber);
-					lcSqlStatement.AppendFormat(@" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+					lcSqlStatement.AppendFormat(@" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
 					lcSqlStatement.AppendFormat(@" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
 					lcSqlStatement.AppendFormat(@" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
 					lcSqlStatement.AppendLine(@"    Where tblld.Caccountcode = TBLCDSLCLMAST.Cclientboid                          ");
@@ -1379,10 +1380,10 @@ if (vIsNewCheck == true) {
                     }
                     if (vDebitCreditOption.Substring(0, 1) == "D") {
 
-						lcSqlStatement.AppendLine(@" Having  Ncurrbalance  > 0     ");
+						lcSqlStatement.AppendLine(@" And  Ncurrbalance  > 0     ");
                     }
                     if (vDebitCreditOption.Substring(0, 1) == "C") {
-						lcSqlStatement.AppendLine(@" Having Ncurrbalance  < 0  ");
+						lcSqlStatement.AppendLine(@" And Ncurrbalance  < 0  ");
                     }
 					lcSqlStatement.AppendLine(@" Order By 3        )  ");
 					lcSqlStatement.AppendLine(@" Select claging.ndpid, ");
