@@ -65,8 +65,8 @@ namespace TelraVio
                 lcSqlStatement.AppendLine("       6                                                                           ");
                 lcSqlStatement.AppendLine("    End nBucket,                                                                   ");
                 lcSqlStatement.AppendLine("    Sum(Ledger.Nledgerdebitamt) as nAMount,                                        ");
-                lcSqlStatement.AppendLine("    Sum(Sum(Ledger.Nledgercreditamt)) Over(Partition By Ledger.caccountcode Order By Ledger.dledgerdate Desc) as nRunDrBal,  ");
-                lcSqlStatement.AppendLine("    Sum(Sum(Ledger.Nledgercreditamt - Ledger.Nledgerdebitamt)) Over(Partition By Ledger.caccountcode) as nSumBal             ");
+                lcSqlStatement.AppendLine("    Sum(Sum(Ledger.Nledgerdebitamt)) Over(Partition By Ledger.caccountcode Order By Ledger.dledgerdate Desc) as nRunDrBal,  ");
+                lcSqlStatement.AppendLine("    Sum(Sum(Ledger.Nledgerdebitamt - Ledger.Nledgercreditamt)) Over(Partition By Ledger.caccountcode) as nSumBal             ");
                 lcSqlStatement.AppendLine("     From tblcdslledger Ledger                                                       ");
                 lcSqlStatement.AppendLine("    Inner Join tblMinFayear                                                          ");
                 lcSqlStatement.AppendLine("       on 1 = 1                                                                      ");
