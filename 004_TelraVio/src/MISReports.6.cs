@@ -71,7 +71,7 @@ namespace TelraVio
                     lcQryBuilder.AppendLine(" From TBLCDSLPHYSICALTODEMAT, TBLCDSLCLMAST, TBLCDSLRTAMAST ");
                     if (vExcel == "Y")
                     {
-                        lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE ");
+                        lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE, TBLCDSLISIN ");
                     }
                     lcQryBuilder.AppendFormat("Where TBLCDSLPHYSICALTODEMAT.nfirmnumber = {0} ", vFirmnumber);
                     lcQryBuilder.AppendLine("  And TBLCDSLPHYSICALTODEMAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber(+) ");
@@ -87,7 +87,7 @@ namespace TelraVio
                     }
                     if (vExcel == "Y")
                     {
-                        lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode ");
+                        lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode and TBLCDSLPHYSICALTODEMAT.cisincode = TBLCDSLISIN.cisincode ");
                     }
                     lcQryBuilder.AppendLine("group by TBLCDSLPHYSICALTODEMAT.cdrfnumber,          ");
                     lcQryBuilder.AppendLine("         TBLCDSLPHYSICALTODEMAT.ndematrequestnumber, ");
@@ -131,7 +131,7 @@ namespace TelraVio
                         lcQryBuilder.AppendLine("  From TBLCDSLPHYSICALTODEMAT, TBLCDSLCLMAST, TBLCDSLRTAMAST ");
                         if (vExcel == "Y")
                         {
-                            lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE ");
+                            lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE, TBLCDSLISIN ");
                         }
                         lcQryBuilder.AppendFormat(" Where TBLCDSLPHYSICALTODEMAT.nfirmnumber = {0} ", vFirmnumber);
                         lcQryBuilder.AppendLine("   And TBLCDSLPHYSICALTODEMAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber(+) ");
@@ -139,7 +139,7 @@ namespace TelraVio
 
                         lcQryBuilder.AppendLine("   And (TBLCDSLPHYSICALTODEMAT.cdrnstatus = 'S' or TBLCDSLPHYSICALTODEMAT.cdematpendingstatus = 'Setup') ");
                         
-                        lcQryBuilder.AppendFormat(" And TBLCDSLPHYSICALTODEMAT.ddrnsetupdate >=  TO_DATE('{0}','DD/MM/YYYY') ",lvPeriodDate.Value.ToString("dd/MM/yyyy"));
+                        lcQryBuilder.AppendFormat(" And TBLCDSLPHYSICALTODEMAT.ddrnsetupdate <=  TO_DATE('{0}','DD/MM/YYYY') ",lvPeriodDate.Value.ToString("dd/MM/yyyy"));
                         lcQryBuilder.AppendLine("   And TBLCDSLPHYSICALTODEMAT.nrtaid = TBLCDSLRTAMAST.nrtaid(+) ");
                         if (vIsBranchlogin)
                         {
@@ -148,7 +148,7 @@ namespace TelraVio
                         }
                         if (vExcel == "Y")
                         {
-                            lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode ");
+                            lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode and TBLCDSLPHYSICALTODEMAT.cisincode = TBLCDSLISIN.cisincode ");
                         }
                         lcQryBuilder.AppendLine(" group by TBLCDSLPHYSICALTODEMAT.cdrfnumber,                ");
                         lcQryBuilder.AppendLine("          TBLCDSLPHYSICALTODEMAT.ndematrequestnumber,       ");
@@ -187,7 +187,7 @@ namespace TelraVio
                         lcQryBuilder.AppendLine("  From TBLCDSLPHYSICALTODEMAT, TBLCDSLCLMAST, TBLCDSLRTAMAST ");
                         if (vExcel == "Y")
                         {
-                            lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE ");
+                            lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE, TBLCDSLISIN ");
                         }
                         lcQryBuilder.AppendFormat(" Where TBLCDSLPHYSICALTODEMAT.nfirmnumber = {0} ", vFirmnumber);
                         lcQryBuilder.AppendLine("   And TBLCDSLPHYSICALTODEMAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber(+) ");
@@ -203,7 +203,7 @@ namespace TelraVio
                         }
                         if (vExcel == "Y")
                         {
-                            lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode ");
+                            lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode and TBLCDSLPHYSICALTODEMAT.cisincode = TBLCDSLISIN.cisincode ");
                         }
                         lcQryBuilder.AppendLine(" group by TBLCDSLPHYSICALTODEMAT.cdrfnumber,                ");
                         lcQryBuilder.AppendLine("          TBLCDSLPHYSICALTODEMAT.ndematrequestnumber,       ");
@@ -240,7 +240,7 @@ namespace TelraVio
                     lcQryBuilder.AppendLine("  From TBLCDSLPHYSICALTODEMAT, TBLCDSLCLMAST, TBLCDSLRTAMAST ");
                     if (vExcel == "Y")
                     {
-                        lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE ");
+                        lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE, TBLCDSLISIN ");
                     }
                     lcQryBuilder.AppendFormat(" Where TBLCDSLPHYSICALTODEMAT.nfirmnumber = {0} ", vFirmnumber);
                     lcQryBuilder.AppendLine("   And TBLCDSLPHYSICALTODEMAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber(+) ");
@@ -253,7 +253,7 @@ namespace TelraVio
                     lcQryBuilder.AppendLine("   And TBLCDSLPHYSICALTODEMAT.nrtaid = TBLCDSLRTAMAST.nrtaid(+) ");
                     if (vExcel == "Y")
                     {
-                        lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode ");
+                        lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode and TBLCDSLPHYSICALTODEMAT.cisincode = TBLCDSLISIN.cisincode ");
                     }
                     if (vIsBranchlogin)
                     {
@@ -294,16 +294,16 @@ namespace TelraVio
                     lcQryBuilder.AppendLine("   From TBLCDSLPHYSICALTODEMAT, TBLCDSLCLMAST, TBLCDSLRTAMAST ");
                     if (vExcel == "Y")
                     {
-                        lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE ");
+                        lcQryBuilder.AppendFormat(",TBLCDSLPHYTODEMATREJCODE, TBLCDSLISIN ");
                     }
                     lcQryBuilder.AppendFormat("  Where TBLCDSLPHYSICALTODEMAT.nfirmnumber = {0} ", vFirmnumber);
                     lcQryBuilder.AppendLine("  And TBLCDSLPHYSICALTODEMAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber(+) ");
                     lcQryBuilder.AppendLine("  And TBLCDSLPHYSICALTODEMAT.cclientboid = TBLCDSLCLMAST.cclientboid(+) ");
-                    lcQryBuilder.AppendFormat("  And TBLCDSLPHYSICALTODEMAT.ddrnsetupdate <  TO_DATE('{0}','DD/MM/YYYY') ", vFromdate.ToString("dd/MM/yyyy"));
+                    lcQryBuilder.AppendFormat("  And TBLCDSLPHYSICALTODEMAT.ddrnsetupdate <=  TO_DATE('{0}','DD/MM/YYYY') ", vFromdate.ToString("dd/MM/yyyy"));
                     lcQryBuilder.AppendLine("  And TBLCDSLPHYSICALTODEMAT.nrtaid = TBLCDSLRTAMAST.nrtaid(+) ");
                     if (vExcel == "Y")
                     {
-                        lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode ");
+                        lcQryBuilder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode = TBLCDSLPHYTODEMATREJCODE.nrejectioncode and TBLCDSLPHYSICALTODEMAT.cisincode = TBLCDSLISIN.cisincode ");
                     }
                     if (vIsBranchlogin)
                     {
