@@ -79,6 +79,7 @@ namespace TelraVio
                     if (vPendingdays != 0)
                     {
                         lcStringBuilder.AppendLine("   And (TBLCDSLPHYSICALTODESTATDET.cdrnstatus = 'S' ) ");
+                        lvPenddays = vFromdate.AddDays(-vPendingdays);
                         lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.dentrydate >=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
                     }
                     else
@@ -222,6 +223,7 @@ namespace TelraVio
                     if (vPendingdays != 0)
                     {
                         lcStringBuilder.AppendLine("   And (TBLCDSLREMAT.crrnstatus  in ( 'S',' ') ) ");
+                        lvPenddays = vFromdate.AddDays(-vPendingdays);
                         lcStringBuilder.AppendFormat(" And TBLCDSLREMAT.dentrydate >=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
                     }
                     else
