@@ -20,7 +20,7 @@ namespace TelraVio
             try
             {
                 lobjStringBuilder = new StringBuilder();
-                string lcSafeClientid = (lcClientid ?? string.Empty).Replace("'", "''");
+                string lcSafeClientid = (lcClientid ?? string.Empty).Trim().Replace("'", "''");
                 string lcSafeUsername = (vUsername ?? string.Empty).Replace("'", "''");
                 string lcSafeFinancialyear = (vFinancialyear ?? string.Empty).Replace("'", "''");
                 if (lcOption == "DEMAT")
