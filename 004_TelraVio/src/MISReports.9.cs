@@ -194,7 +194,7 @@ namespace TelraVio
                     }
                     if (vPendingAmtCreteria == true)
                     {
-                        lcCommand.AppendLine(" and TBLCDSLPHYSICALTODEMAT.NDEMATREQQTY-(TBLCDSLPHYSICALTODEMAT.ndematacceptedqty+TBLCDSLPHYSICALTODEMAT.ndematrejectedqty)>0 ");
+                        lcCommand.AppendLine(" and nvl(TBLCDSLPHYSICALTODEMAT.NDEMATREQQTY,0)-(nvl(TBLCDSLPHYSICALTODEMAT.ndematacceptedqty,0)+nvl(TBLCDSLPHYSICALTODEMAT.ndematrejectedqty,0))>0 ");
 
                     }
                   
@@ -350,6 +350,10 @@ namespace TelraVio
                     lcCommand.AppendFormat("  and TBLCDSLRESTAT.nfirmnumber =  {0} ", vFirmnumber);
 
                     if (vSetupDate == true)
+                    {
+                        lcCommand.AppendLine(string.Format(" and (TBLCDSLRESTAT.dentrydate >= to_date('{0}','dd/mm/yyyy') And  TBLCDSLRESTAT.dentrydate <= to_date('{1}','dd/mm/yyyy') ) ", vFromdate.ToString("dd/MM/yyyy"), vTodate.ToString("dd/MM/yyyy")));
+                    }
+                    else
                     {
                         lcCommand.AppendLine(string.Format(" and (TBLCDSLRESTAT.dentrydate >= to_date('{0}','dd/mm/yyyy') And  TBLCDSLRESTAT.dentrydate <= to_date('{1}','dd/mm/yyyy') ) ", vFromdate.ToString("dd/MM/yyyy"), vTodate.ToString("dd/MM/yyyy")));
                     }
