@@ -190,7 +190,7 @@ public partial class MISReports : ValidateConnection
 
 			if (vSHOWVALUATIONLEDGER)
 			{
-				loSQl.AppendFormat("sum(nledgerdebitamt - nledgercreditamt) as nledgerbalamt, ");
+				loSQl.AppendFormat("max(TBLCDSLLEDGER.nledgerbalamt) as nledgerbalamt, ");
 			}
 			else
 			{
@@ -202,7 +202,7 @@ public partial class MISReports : ValidateConnection
 			loSQl.AppendLine("   From TBLCDSLBOHOLDINGNEW h, TBLCDSLISIN i,  TBLCDSLDPSTATUS s, Tbltblactinact a, TBLCDSLCLMAST c   ,TBLCDSLPARAMETER ");
 			if (vSHOWVALUATIONLEDGER)
 			{
-				loSQl.AppendLine("  ,TBLCDSLLEDGER");
+				loSQl.AppendFormat("  ,(select nfirmnumber, caccountcode, cfinancialyear, max(dledgerdate) as dledgerdate, sum(nledgerdebitamt - nledgercreditamt) as nledgerbalamt from TBLCDSLLEDGER where dledgerdate <= to_date('{0}','dd/mm/yyyy') group by nfirmnumber, caccountcode, cfinancialyear) TBLCDSLLEDGER ", vDLedgerDATE.ToString("dd/MM/yyyy"));
 			}
 
 			loSQl.AppendLine("  Where h.Nfirmnumber = c.Nfirmnumber   ");
@@ -289,7 +289,7 @@ public partial class MISReports : ValidateConnection
                  loSQl.AppendFormat("        and TBLCDSLBOHOLDINGNEW.dholdingdate = to_date('{0}','dd/mm/yyyy') ),  ", vFromdate.ToString("dd/MM/yyyy"));
                  loSQl.AppendFormat("   tblclosingrate as                                          ");
                  loSQl.AppendFormat("    (select isindetails.cisincode,                            ");
-                 loSQl.AppendFormat("            dpcdsl.newclosingrate(isindetails.cisincode, to_date('{0}','dd/mm/yyyy'), parameter.cgetfacevalue, parameter.cgetlastclrate)  ", vFromdate.ToString("dd/MM/yyyy"));
+                 loSQl.AppendFormat("            dpcdsl.newclosingrate(isindetails.cisincode, to_date('{0}','dd/mm/yyyy'), parameter.cgetfacevalue, parameter.cgetlastclrate)  ", vDMARKETDATE.ToString("dd/MM/yyyy"));
                  loSQl.AppendFormat("            .getrate() as nclosingrate                                                   ");
                  loSQl.AppendFormat("       from isindetails, parameter                                                       ");
                  loSQl.AppendFormat("      where isindetails.nfirmnumber = parameter.nfirmnumber)                             ");
@@ -303,7 +303,7 @@ public partial class MISReports : ValidateConnection
 
 			if (vSHOWVALUATIONLEDGER)
 			{
-				loSQl.AppendFormat("sum(nledgerdebitamt - nledgercreditamt) as nledgerbalamt, ");
+				loSQl.AppendFormat("max(TBLCDSLLEDGER.nledgerbalamt) as nledgerbalamt, ");
 			}
 			else
 			{
@@ -322,7 +322,7 @@ public partial class MISReports : ValidateConnection
 
             if (vSHOWVALUATIONLEDGER)
             {
-                loSQl.AppendLine("  ,TBLCDSLLEDGER");
+                loSQl.AppendFormat("  ,(select nfirmnumber, caccountcode, cfinancialyear, max(dledgerdate) as dledgerdate, sum(nledgerdebitamt - nledgercreditamt) as nledgerbalamt from TBLCDSLLEDGER where dledgerdate <= to_date('{0}','dd/mm/yyyy') group by nfirmnumber, caccountcode, cfinancialyear) TBLCDSLLEDGER ", vDLedgerDATE.ToString("dd/MM/yyyy"));
             }
 
             loSQl.AppendFormat("    Where h.Nfirmnumber = c.Nfirmnumber                                                  ");
