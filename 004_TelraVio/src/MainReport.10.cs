@@ -325,6 +325,7 @@ namespace TelraVio
                     sBuilder.AppendLine("           TBLCDSLGENERALACCT.cdpaccount in ('N', 'R', 'D'))                                                        ");
                     sBuilder.AppendFormat("       and TBLCDSLGENERALACCT.nfirmnumber = {0} ", vFirmnumber);
                     sBuilder.AppendLine("       and TBLCDSLLEDGER.nentrycode = 6                                                                             ");
+                    sBuilder.AppendFormat("       and TBLCDSLLEDGER.cfinancialyear = '{0}' ", lcFinancialyear);
                     sBuilder.AppendFormat("     group by TBLCDSLLEDGER.nfirmnumber,                                                                            ");
                     sBuilder.AppendLine("              TBLCDSLLEDGER.caccountcode,                                                                           ");
                     sBuilder.AppendLine("              TBLCDSLLEDGER.dledgerdate)                                                                            ");
@@ -369,7 +370,7 @@ namespace TelraVio
                     sBuilder.AppendLine("            ledgerdetails.dledgerdate                                                                           ");
                 }
 
-                lcErrorMessage = "OK " + sBuilder.ToString();
+                lcErrorMessage = "OK";
                 if (lbReturnError)
                 {
                     lcErrorMessage = "OK " + sBuilder.ToString();
