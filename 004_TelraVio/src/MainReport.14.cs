@@ -253,7 +253,15 @@ namespace TelraVio
                             vStringHold.AppendLine("   (select TBLCDSLBOHOLDINGNEW.cisincode,  TBLCDSLBOHOLDINGNEW.nfirmnumber              ");
                             vStringHold.AppendLine("   from TBLCDSLBOHOLDINGNEW                                                           ");
                             vStringHold.AppendFormat(" where TBLCDSLBOHOLDINGNEW.nfirmnumber = {0} ", vFirmNumber);
-                            vStringHold.AppendFormat(" and TBLCDSLBOHOLDINGNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy') ", vHoldingdate);
+                            if (vFormName == "BILL")
+                            {
+                                vStringHold.AppendFormat(" and TBLCDSLBOHOLDINGNEW.dholdingdate=(select nvl(max(dholdingdate),to_date('{0}', 'dd/mm/yyyy')) from TBLCDSLCLHOLDINGDATESNEW where TBLCDSLCLHOLDINGDATESNEW.nfirmnumber= {1}   ", vHoldingdate, vFirmNumber);
+                                vStringHold.AppendFormat(" and dholdingdate<= to_date('{0}', 'dd/mm/yyyy')) ", vHoldingdate);
+                            }
+                            else
+                            {
+                                vStringHold.AppendFormat(" and TBLCDSLBOHOLDINGNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy') ", vHoldingdate);
+                            }
                             if (vFormName == "HoldingNewCLINFO")
                             {
                                 var boid = vStringCond.Substring(33, 18);
@@ -656,13 +664,17 @@ namespace TelraVio
                             vStringNoHold.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
                             vStringNoHold.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                             vStringNoHold.AppendLine(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
-                            vStringNoHold.AppendLine(" ,(select tblcdslcustfee.nfirmnumber,tblcdslcustfee.cclientboid,case when tblcdslparameter.cprintfeescodeinholding='Y' then max(cfeesmaincode) else ' ' end as cfeesmaincode ");
-                            vStringNoHold.AppendLine(" from tblcdslcustfee , tblcdslparameter where tblcdslcustfee.nfirmnumber=tblcdslparameter.nfirmnumber ");
+                            vStringNoHold.AppendLine(" ,(select tblcdslcustfee.nfirmnumber,tblcdslcustfee.cclientboid,case when tblcdslparameter.cprintfeescodeinholding='Y' then max(tblcdslclfees.cfeesdescription) else ' ' end as cfeesmaincode ");
+                            vStringNoHold.AppendLine(" from tblcdslcustfee , tblcdslparameter,tblcdslclfees where tblcdslcustfee.nfirmnumber=tblcdslparameter.nfirmnumber ");
                             if (vFirmNumber > 0)
                             {
                                 vStringNoHold.AppendFormat(" and tblcdslcustfee.nfirmnumber={0} ", vFirmNumber);
                             }
                             vStringNoHold.AppendLine(" and tblcdslcustfee.dtodate ='31dec2999' ");
+                            vStringNoHold.AppendLine("  and tblcdslcustfee.nfirmnumber = tblcdslclfees.nfirmnumber   ");
+                            vStringNoHold.AppendLine("  and tblcdslcustfee.cfeesmaincode = tblcdslclfees.cfeesmaincode   ");
+                            vStringNoHold.AppendLine("  and tblcdslclfees.nfeescode = 2    ");
+                            vStringNoHold.AppendLine("  and tblcdslclfees.dtodate = '31dec2999'  ");
                             vStringNoHold.AppendLine(" group by tblcdslcustfee.nfirmnumber,tblcdslcustfee.cclientboid,tblcdslparameter.cprintfeescodeinholding) tblfees  ");
                             vStringNoHold.AppendLine("Where  ");
                             vStringNoHold.AppendLine(" TBLCDSLCLMAST.nfirmnumber= " + vFirmNumber);
@@ -699,7 +711,7 @@ namespace TelraVio
                                 vStringNoHold.AppendFormat(" and TBLCDSLTRNHISTORYNEW.cclientboid=TBLCDSLCLMAST.cclientboid ");
                                 vStringNoHold.AppendFormat(" and TBLCDSLTRNHISTORYNEW.nfirmnumber={0}  ", vFirmNumber);
                                 vStringNoHold.AppendFormat(" and TBLCDSLTRNHISTORYNEW.dtransactiondate>=to_date('{0:dd/MM/yyyy}','dd/mm/yyyy') and TBLCDSLTRNHISTORYNEW.dtransactiondate<=to_date('{1:dd/MM/yyyy}','dd/mm/yyyy')", vStartDate, vEndDate);
-                                vStringNoHold.AppendFormat(" and (nfeescode not in (1,2,40,48,55,62,63,64,65,66,67,68,69,70,71,72,73,74,75)) ");
+                                vStringNoHold.AppendFormat(" and (nfeescode not in (1,2,40,48,55,62,63,64,65,66,67,68,69,70,71,72,73,74,75))) ");
                             }
                             if (vFormName == "BILL")
                             {
