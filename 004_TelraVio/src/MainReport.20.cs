@@ -308,7 +308,7 @@ namespace TelraVio
                 lcErrorMessage = "Error : " + ex.StackTrace.ToString();
                 if (lbReturnError)
                 {
-                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " ;
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + (sbClientDetails != null ? sbClientDetails.ToString() : lcQuery);
                 }
                 throw;
             }
