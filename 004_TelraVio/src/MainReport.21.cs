@@ -24,7 +24,7 @@ namespace TelraVio
 
             if (vOnlyBo == "*")
             {
-                vBoid = "*";
+                vBoid = "";
             }
 
             try
