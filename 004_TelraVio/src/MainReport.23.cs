@@ -87,7 +87,7 @@ namespace TelraVio
                 }
                 if (vBranchLogin == "Y")
                 {
-                    if (vBoid.Contains("MOBILE#"))
+                    if (vBoid != null && vBoid.Contains("MOBILE#"))
                     {
                         if (string.IsNullOrWhiteSpace(vUds))
                         {
