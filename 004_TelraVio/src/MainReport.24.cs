@@ -179,7 +179,7 @@ namespace TelraVio
                 sbClientTranstQueryDS1.AppendFormat(" and TBLCDSLTRNHISTORYNEW.nfirmnumber=TBLCDSLCLDETAILS.nfirmnumber " + lcIsinConditionTran + " ) ");
                 if (vAllHolding)
                 {
-                    sbClientTranstQueryDS1.AppendFormat(" or exists (select TBLCDSLBOHOLDINGNEW.* from TBLCDSLBOHOLDINGNEW,TBLCDSLCLMAST,TBLCDSLCLDETAILS where TBLCDSLBOHOLDINGNEW.nholdingqty > 0 ");
+                    sbClientTranstQueryDS1.AppendFormat(" or exists (select TBLCDSLBOHOLDINGNEW.* from TBLCDSLBOHOLDINGNEW where TBLCDSLBOHOLDINGNEW.nholdingqty > 0 ");
                     sbClientTranstQueryDS1.AppendFormat(" and TBLCDSLBOHOLDINGNEW.dholdingdate = (select nvl(max(dholdingdate), to_date('{0}', 'dd/mm/yyyy')) ", vDFROMDATE.ToString("dd/MM/yyyy"));
                     sbClientTranstQueryDS1.AppendFormat(" from TBLCDSLCLHOLDINGDATESNEW ");
                     sbClientTranstQueryDS1.AppendFormat("  where dholdingdate < to_date('{0}' , 'dd/mm/yyyy') "
