@@ -26,6 +26,7 @@ namespace TelraVio
                 vGroupcode = EscapeHoldingSqlText(vGroupcode);
                 vFinancialyear = EscapeHoldingSqlText(vFinancialyear);
                 vUsername = EscapeHoldingSqlText(vUsername);
+                vHOLDINGTYPE = ToHoldingTypeList(vHOLDINGTYPE);
 
                     #region AllOrNormal
                     
@@ -247,6 +248,7 @@ namespace TelraVio
                         lorow.lcQuery = loSql.ToString();
                         lorow.lcTableName = "TblMain";
                         loQuerylist.Add(lorow);
+                        lcQueryOriginal.Append(loSql.ToString());
                         ExecuteQueryUsingThread(loQuerylist);
                         lcErrorMessage = "OK";
                         if (lbReturnError)
@@ -272,6 +274,11 @@ namespace TelraVio
         private static string EscapeHoldingSqlText(string value)
         {
             return value == null ? null : value.Replace("'", "''");
+        }
+
+        private static string ToHoldingTypeList(string value)
+        {
+            return string.IsNullOrWhiteSpace(value) ? value : string.Join(",", value.Split(',').Select(s => long.Parse(s.Trim()).ToString()));
         }
     }
 }
