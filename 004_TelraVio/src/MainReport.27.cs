@@ -314,7 +314,7 @@ namespace TelraVio
                     vSqlquery.AppendLine("     and TBLCDSLCLMAST.cfamilycode=TBLCDSLFAMILY.cfamilycode                        ");  
                     vSqlquery.AppendLine("     and brholding.cisincode=TBLCDSLISIN.cisincode                              ");  
                     vSqlquery.AppendLine("     and brholding.nholdingtype=TBLCDSLHOLDINGTYPE.nholdingtype                 ");  
-                    if (vSortorder == 0)
+                    if (vSortorder == 1)
                     {
                         vSort = " brholding.cisincode ";
                     }
@@ -359,7 +359,7 @@ namespace TelraVio
                 lcErrorMessage = "Error : " + ex.StackTrace.ToString();
                 if (lbReturnError)
                 {
-                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : ";
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + vSqlquery.ToString();
                 }
                 throw;
             }
