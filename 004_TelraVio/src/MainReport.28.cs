@@ -140,6 +140,12 @@ namespace TelraVio
                     lcQuery.AppendFormat("{0}", strWhereClassForAll);
                 }
 
+                if (IsBranchLogin == "Y")
+                {
+                    lcQuery.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}'    ", EscapeSqlText(Financialyear), vFirmNumber, EscapeSqlText(UserName));
+                    lcQuery.AppendFormat(" union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber={0}  and TBLCDSLIESUBBRANCH.cOperator='{1}'  and TBLCDSLIESUBBRANCH.Callowdplogin='Y' ) ", vFirmNumber, EscapeSqlText(UserName));
+                }
+
                 lcQuery.AppendLine(" group by TBLCDSLPLEDGEDTL.dDateofpledge,  ");
                 lcQuery.AppendLine(" TBLCDSLPLEDGEDTL.nPledgesequenceno, ");
                 lcQuery.AppendLine(" TBLCDSLPLEDGEDTL.cPledgorboid,      ");
@@ -373,6 +379,7 @@ namespace TelraVio
                     strWhereClassForISINTransaction = strWhereClassForISINTransaction + string.Format(" union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber={0}  and TBLCDSLIESUBBRANCH.cOperator='{1}'  and TBLCDSLIESUBBRANCH.Callowdplogin='Y' ) ", vFirmnumber, EscapeSqlText(UserName));
                 }
                 IsinTranstquery(sbHistQuery, sbTransactionQuery, strWhereClassForISINTransaction, strWhereClassForISINTransaction, vFirmnumber, vStartTrandate.ToString("dd/MM/yyyy"), vEndTrandate.ToString("dd/MM/yyyy"), IsAllHold, IsIPO);
+                lcQuery.Append(sbHistQuery.ToString()).Append(sbTransactionQuery.ToString());
 
                 lcErrorMessage = "OK";
 
