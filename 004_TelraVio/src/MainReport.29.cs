@@ -7,6 +7,7 @@ using System.Xml.XPath;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Data.SqlClient;
 using System.Threading;
 
@@ -126,12 +127,27 @@ namespace TelraVio
             try
             {
                 int count = lcList.Count;
+                Exception threadError = null;
+                List<Thread> threads = new List<Thread>();
                 foreach (var d in lcList)
                 {
                     var lcNewQuery = d.lcQuery;
                     var lcTableName = d.lcTableName;
-                    Thread thread = new Thread(() => ExecuteQuery(lcNewQuery, false, lcTableName));
+                    Thread thread = new Thread(() =>
+                    {
+                        try { ExecuteQuery(lcNewQuery, false, lcTableName); }
+                        catch (Exception tex) { threadError = tex; }
+                    });
                     thread.Start();
+                    threads.Add(thread);
+                }
+                foreach (Thread thread in threads)
+                {
+                    thread.Join();
+                }
+                if (threadError != null)
+                {
+                    ExceptionDispatchInfo.Capture(threadError).Throw();
                 }
                 while (loDataSet.Tables.Count != count)
                 {
@@ -165,6 +181,7 @@ namespace TelraVio
                 {
                     lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + lcQuery.ToString();
                 }
+                ValidateConnection.WriteLog(lcErrorMessage);
                 throw;
             }
         }
