@@ -93,7 +93,7 @@ namespace TelraVio
 						lQuery.AppendFormat(" From TBLCDSLONMARKET, TBLCDSLISIN, TBLCDSLCLMAST, (select min(TBLCDSLEXCH.cexchshortcode)  as cexctdesc,TBLCDSLEXCH.nexchangeid from TBLCDSLEXCH group by TBLCDSLEXCH.nexchangeid ) TBLCDSLEXCH  ");
 						lQuery.AppendFormat(" Where TBLCDSLONMARKET.cisincode = TBLCDSLISIN.cisincode ");
 						lQuery.AppendFormat(" and TBLCDSLONMARKET.nfirmnumber = TBLCDSLCLMAST.nfirmnumber and  TBLCDSLONMARKET.cclientboid = TBLCDSLCLMAST.cclientboid ");
-						lQuery.AppendFormat(" and TBLCDSLONMARKET.nfiletype = 3 ");
+						lQuery.AppendFormat(" and TBLCDSLONMARKET.nfiletype = {0} ", vFILETYPE);
 						lQuery.AppendFormat(" and TBLCDSLONMARKET.nexchangeid=TBLCDSLEXCH.nexchangeid(+) ");
 						lQuery.AppendFormat(" and TBLCDSLONMARKET.nfirmnumber = {0} ", vFirmnumber);
 						lQuery.AppendFormat(" and TBLCDSLONMARKET.ddateofissue >= to_date('{0}','dd/mm/yyyy') ", vFROMDATE.ToString("dd/MM/yyyy"));
@@ -314,7 +314,7 @@ namespace TelraVio
 						lWhereCond += string.Format(" and {0}.CINSTRUCTIONREFERENCENO is null and {0}.cstatusflag='E'", "TBLCDSLINTERDEPOSITORY");
 					}
 
-					if (vBCLOSURE)
+					if (vBCLOSURE == false && vFormOption != "POA-MARKET FAIL")
 					{
 						lWhereCond += string.Format(" and {0}.nserialno>=0 ", "TBLCDSLINTERDEPOSITORY");
 					}
