@@ -79,7 +79,7 @@ namespace TelraVio
 
                 lcParam += string.Format(" recoloop as ");
                 lcParam += string.Format(" ( select TBLCDSLCOMPANY.ndpid, count(distinct TBLCDSLONMARKET.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                lcParam += string.Format(" dexecutiondate, creconciledby, dreconciledon,3 as nfiletype ");
+                lcParam += string.Format(" dexecutiondate, max(creconciledby) as creconciledby, max(dreconciledon) as dreconciledon,3 as nfiletype ");
                 lcParam += string.Format(" from TBLCDSLSLIPRECO, TBLCDSLONMARKET, TBLCDSLCOMPANY ");
                 lcParam += string.Format(" where TBLCDSLSLIPRECO.nfirmnumber = TBLCDSLCOMPANY.nfirmnumber ");
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nserialno = TBLCDSLONMARKET.nserialno ");
@@ -87,10 +87,10 @@ namespace TelraVio
                 lcParam += string.Format(" and TBLCDSLONMARKET.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLONMARKET.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nfiletype = 3 ");
-                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, ndpid ");
                 lcParam += string.Format(" union ");
                 lcParam += string.Format(" select TBLCDSLCOMPANY.ndpid, count(distinct TBLCDSLOFFMARKET.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                lcParam += string.Format(" dexecutiondate, creconciledby, dreconciledon,5 as nfiletype ");
+                lcParam += string.Format(" dexecutiondate, max(creconciledby) as creconciledby, max(dreconciledon) as dreconciledon,5 as nfiletype ");
                 lcParam += string.Format(" from TBLCDSLSLIPRECO, TBLCDSLOFFMARKET, TBLCDSLCOMPANY ");
                 lcParam += string.Format(" where TBLCDSLSLIPRECO.nfirmnumber = TBLCDSLCOMPANY.nfirmnumber ");
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nserialno = TBLCDSLOFFMARKET.nserialno ");
@@ -98,10 +98,10 @@ namespace TelraVio
                 lcParam += string.Format(" and TBLCDSLOFFMARKET.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLOFFMARKET.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nfiletype = 5 ");
-                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, ndpid ");
                 lcParam += string.Format(" union  ");
                 lcParam += string.Format(" select TBLCDSLCOMPANY.ndpid, count(distinct TBLCDSLINTERDEPOSITORY.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                lcParam += string.Format(" dexecutiondate, creconciledby, dreconciledon,4 as nfiletype ");
+                lcParam += string.Format(" dexecutiondate, max(creconciledby) as creconciledby, max(dreconciledon) as dreconciledon,4 as nfiletype ");
                 lcParam += string.Format(" from TBLCDSLSLIPRECO, TBLCDSLINTERDEPOSITORY, TBLCDSLCOMPANY ");
                 lcParam += string.Format(" where TBLCDSLSLIPRECO.nfirmnumber = TBLCDSLCOMPANY.nfirmnumber ");
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nserialno = TBLCDSLINTERDEPOSITORY.nserialno ");
@@ -109,10 +109,10 @@ namespace TelraVio
                 lcParam += string.Format(" and TBLCDSLINTERDEPOSITORY.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLINTERDEPOSITORY.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nfiletype = 4 ");
-                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, ndpid ");
                 lcParam += string.Format(" union  ");
                 lcParam += string.Format(" select TBLCDSLCOMPANY.ndpid, count(distinct TBLCDSLONMARKET.nserialno) as subcont, cbranchcode, ddateofissue, ");
-                lcParam += string.Format(" dexecutiondate, creconciledby, dreconciledon,10 as nfiletype ");
+                lcParam += string.Format(" dexecutiondate, max(creconciledby) as creconciledby, max(dreconciledon) as dreconciledon,10 as nfiletype ");
                 lcParam += string.Format(" from TBLCDSLSLIPRECO, TBLCDSLONMARKET, TBLCDSLCOMPANY ");
                 lcParam += string.Format(" where TBLCDSLSLIPRECO.nfirmnumber = TBLCDSLCOMPANY.nfirmnumber ");
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nserialno = TBLCDSLONMARKET.nserialno ");
@@ -120,7 +120,7 @@ namespace TelraVio
                 lcParam += string.Format(" and TBLCDSLONMARKET.ddateofissue >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLONMARKET.ddateofissue <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                 lcParam += string.Format(" and TBLCDSLSLIPRECO.nfiletype = 10 ");
-                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, creconciledby, dreconciledon, ndpid ");
+                lcParam += string.Format(" group by ddateofissue, cbranchcode, dexecutiondate, ndpid ");
                 lcParam += string.Format(" ) ");
 
                 lcParam += string.Format(" select mainloop.ndpid , mainloop.ddateofissue, mainloop.cbranchcode, mainloop.dexecutiondate,decode(mainloop.nfiletype,3,'On Market',4,'Interdepository',5,'Off Market',10,'Early Pay-In') as cfiledesc, ");
