@@ -291,7 +291,11 @@ namespace TelraVio
                 loSqlParam.Add(loSqlDataAdp);
                 loSqlParam.Add(loSqlDataAdpNote);
                 ExecuteQueryUsingThread(loSqlParam);
-                lcErrorMessage = "OK   "+ lcQueryCreate.ToString(); 
+                lcErrorMessage = "OK";
+                if (lbReturnError)
+                {
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + ("Query : ") + lcQueryCreate.ToString();
+                }
                 return loDataSet;
             }
             catch (Exception ex)
@@ -299,7 +303,7 @@ namespace TelraVio
                 lcErrorMessage = "Error : " + ex.StackTrace.ToString(); ;
                 if (lbReturnError)
                 {
-                    lcErrorMessage = lcErrorMessage + Environment.NewLine + ("Query : ");
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + ("Query : ") + lcQueryCreate.ToString();
                 }
                 throw;
             }
