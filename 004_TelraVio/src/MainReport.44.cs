@@ -81,10 +81,10 @@ namespace TelraVio
                 sb3.AppendFormat("        TBLCDSLNOMINEERELATION.crelationship as cnmgrrelation                   ");
                 sb3.AppendFormat("        from TBLCDSLCUSTNMGUARDIAN, TBLCDSLNOMINEERELATION                                       ");
 
+                sb3.AppendFormat("   where TBLCDSLCUSTNMGUARDIAN.nrelationcode  = TBLCDSLNOMINEERELATION.nrelationcode (+) ");
                 if (vFirmnumber>0)
                 {
-                    sb3.AppendFormat("   where TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", vFirmnumber);
-                    sb3.AppendFormat("   and TBLCDSLCUSTNMGUARDIAN.nrelationcode  = TBLCDSLNOMINEERELATION.nrelationcode (+) ");
+                    sb3.AppendFormat("   and TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", vFirmnumber);
                 }
                 sb3.AppendFormat(" ) ");
 
@@ -216,12 +216,15 @@ namespace TelraVio
                     sb3.AppendFormat(" 0 as nsharepercent,");
                     sb3.AppendFormat(" ' ' as cresidualcode,");
                     sb3.AppendFormat(" ' ' as crelationship,");
+                    sb3.AppendFormat(" ' ' as CNOMINEEPAN,' ' as  CNOMINEEUID,tblcdslcldetails.daccountopeningdate, ");
+                    sb3.AppendFormat(" trim(nvl(TBLCDSLCUSTSTHOLDER.cshsuffix,'')||' '||trim(nvl(TBLCDSLCUSTSTHOLDER.cshtitle,''))||' '||trim(nvl(TBLCDSLCUSTSTHOLDER.cshfirstname,'')) ||' '|| trim(nvl(TBLCDSLCUSTSTHOLDER.cshmiddlename,''))||' ' || trim(nvl(TBLCDSLCUSTSTHOLDER.cshlastname,'')))  as cClientShName,");  // Client Second Holder Name
+                    sb3.AppendFormat(" trim(nvl(TBLCDSLCUSTSTHOLDER.cthsuffix,'')||' '||trim(nvl(TBLCDSLCUSTSTHOLDER.cthtitle,''))||' '||trim(nvl(TBLCDSLCUSTSTHOLDER.cthfirstname,''))||' '||trim(nvl(TBLCDSLCUSTSTHOLDER.cthmiddlename,''))||' '||trim(nvl(TBLCDSLCUSTSTHOLDER.cthlastname,''))) as cClientThName, "); // Client Third Holder Name
                     sb3.AppendFormat(" ' ' as cnmguardianname, "); //NomineeGuardian Name
                     sb3.AppendFormat(" ' ' as cnmguardianaddress1, ' ' as cnmguardianaddress2, ' ' as cnmguardianaddress3, "); // Nominee Guardian Address
                     sb3.AppendFormat(" ' ' as cnmguardiancity,' ' as cnmguardianstate, ' '  as cnmguardiancountry,  ' ' as cnmguardianpin, "); // Nominee Guardian Address
                     sb3.AppendFormat(" ' ' as cnmgrresidualcode, 0 as nnmgrsharepercent,' ' as cnmgrrelation,");
                     sb3.AppendFormat("  TBLCDSLCUSTSUBSTATUS.ccustomerstatus as cremark ");
-                    sb3.AppendFormat("  from TBLCDSLCLMAST, TBLCDSLCLDETAILS, TBLCDSLDPSTATUS, TBLCDSLCUSTSTATUS, TBLCDSLCUSTSUBSTATUS ");
+                    sb3.AppendFormat("  from TBLCDSLCLMAST, TBLCDSLCLDETAILS, TBLCDSLCUSTSTHOLDER, TBLCDSLDPSTATUS, TBLCDSLCUSTSTATUS, TBLCDSLCUSTSUBSTATUS ");
                     sb3.AppendFormat("  where not exists (select 'X' ");
                     sb3.AppendFormat("  from TBLCDSLCUSTNOMINEE ");
                     sb3.AppendFormat("  where TBLCDSLCUSTNOMINEE.cclientboid = TBLCDSLCLMAST.cclientboid ");
@@ -233,6 +236,8 @@ namespace TelraVio
                     sb3.AppendFormat("  and TBLCDSLCLDETAILS.ncustomerproductno = TBLCDSLCUSTSUBSTATUS.ncustomerproductno(+) ");
                     sb3.AppendFormat("  and TBLCDSLCLMAST.cclientboid = TBLCDSLCLDETAILS.cclientboid ");
                     sb3.AppendFormat("  and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLDETAILS.nfirmnumber ");
+                    sb3.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCUSTSTHOLDER.nfirmnumber (+) ");
+                    sb3.AppendFormat(" and TBLCDSLCLMAST.cclientboid = TBLCDSLCUSTSTHOLDER.cclientboid (+) ");
 
                     if (vIsACOpenDate)
                     {
@@ -256,10 +261,10 @@ namespace TelraVio
                         sb3.AppendFormat(" order by cclientboid ");
                         break;
                     case 2:
-                        sb3.AppendFormat(" order by to_date(TBLCDSLCUSTNOMINEE.DNOMINEESETUPDATE,'dd/mm/yyyy'),cClientname");
+                        sb3.AppendFormat(" order by dnomineesetupdate,cClientname");
                         break;
                     case 3:
-                        sb3.AppendFormat(" order by to_date(TBLCDSLCUSTNOMINEE.DNOMINEESETUPDATE,'dd/mm/yyyy'),cclientboid ");
+                        sb3.AppendFormat(" order by dnomineesetupdate,cclientboid ");
                         break;
                     case 4:
                         sb3.AppendFormat(" order by nRegno");
