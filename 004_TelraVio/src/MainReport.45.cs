@@ -209,8 +209,9 @@ namespace TelraVio
                         }
                         if (vFirmnumber > 0)
                         {
-                            lcStr.AppendFormat("   and tblcdslclucc.nfirmnumber  = {0} ) ", vFirmnumber);
+                            lcStr.AppendFormat("   and tblcdslclucc.nfirmnumber  = {0} ", vFirmnumber);
                         }
+                        lcStr.AppendFormat(" ) ");
                         if (vIsACOpenDate)
                         {
                             lcStr.AppendFormat(" and TBLCDSLCLDETAILS.daccountopeningdate >= to_date('{0}', 'dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
