@@ -168,7 +168,7 @@ namespace TelraVio
                    if (vIsNoHoldTran)
                    {
                        vAllTran2B.AppendFormat("  union all Select  TBLCDSLCLMAST.cclientboid as cclientboid,TBLCDSLCLMAST.nfirmnumber as nfirmnumber, ");
-                       vAllTran2B.AppendFormat(" 0 as nbillnumber,to_date('{0}','dd/mm/yyyy') as dtransactiondate,to_char('{0}','dd/mm/yyyy') as cdtransactiondate ,' ' AS CCOUNTERSETTLEMENTID, ",vStartBillDate);
+                       vAllTran2B.AppendFormat(" 0 as nbillnumber,to_date('{0}','dd/mm/yyyy') as dtransactiondate,'{0}' as cdtransactiondate ,' ' AS CCOUNTERSETTLEMENTID, ",vStartBillDate);
                        vAllTran2B.AppendFormat(" 'Y' as ctransactionbilled,'C' as cdrcr, ");
                        vAllTran2B.AppendFormat(" 0 as nquantity,' ' as cisincode,0 as nrateapplied, ");
                        vAllTran2B.AppendFormat(" 0 as nmanualrate,0 as NCDSLRATEAPPLICABLE ,' ' as cisinshortname, ");
@@ -180,6 +180,7 @@ namespace TelraVio
                        vAllTran2B.AppendFormat(" From TBLCDSLCLBACKOFFDETAILS,{0} TBLCDSLCLMAST,TBLCDSLCLDETAILS ", vDigitalBouncemailFile);
                        vAllTran2B.AppendFormat(" WHERE not exists (select 'x' from TBLCDSLBODATESNEW where TBLCDSLBODATESNEW.cclientboid=TBLCDSLCLMAST.cclientboid and TBLCDSLBODATESNEW.nfirmnumber=TBLCDSLCLMAST.nfirmnumber  ");
                        vAllTran2B.AppendFormat(" and TBLCDSLBODATESNEW.nfirmnumber={0} and  TBLCDSLBODATESNEW.dholdingdate>=to_date('{1}', 'dd/mm/yyyy') and TBLCDSLBODATESNEW.dholdingdate<=to_date('{2}', 'dd/mm/yyyy')   )   ", vfirmnumber, vStartBillDate, vEndBillDate);
+                       vAllTran2B.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vfirmnumber);
                        vAllTran2B.AppendFormat(" and TBLCDSLCLMAST.cclientboid=TBLCDSLCLBACKOFFDETAILS.cclientboid and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCLBACKOFFDETAILS.nfirmnumber ");
                        vAllTran2B.AppendFormat(" and TBLCDSLCLMAST.cclientboid=TBLCDSLCLDETAILS.cclientboid and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCLDETAILS.nfirmnumber ");
                        vAllTran2B.AppendFormat("{0}", vSqlisintrnfornohold);
@@ -487,8 +488,8 @@ namespace TelraVio
                        vAllTran4.AppendFormat(" and TBLCDSLTRNHISTORYNEW.dtransactiondate>=  to_date('{0}', 'dd/mm/yyyy') ", vStartBillDate);
                        vAllTran4.AppendFormat(" and TBLCDSLTRNHISTORYNEW.dtransactiondate<=to_date('{0}', 'dd/mm/yyyy') )   ", vEndBillDate);
                    }
-                   vAllTran4.AppendFormat(" ) a order by cclientboid,mainflag,cisinshortname,cisincode,cfreeorder,ctransactiontype,dtransactiondate ,nflag,cdrcr ");
                    vAllTran4.AppendFormat("{0}", vSqlisinbo);
+                   vAllTran4.AppendFormat(" ) a order by cclientboid,mainflag,cisinshortname,cisincode,cfreeorder,ctransactiontype,dtransactiondate ,nflag,cdrcr ");
 
                }
 
