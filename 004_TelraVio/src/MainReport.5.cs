@@ -30,7 +30,7 @@ namespace TelraVio
                 loStr.AppendLine("    TBLCDSLTRNHISTORYNEW.ntransactiontype != 6) or ");
                 loStr.AppendLine("    TBLCDSLTRNHISTORYNEW.ntransactiontype = -99) and ");
                 loStr.AppendLine("    TBLCDSLTRNHISTORYNEW.cincludetransaction = 'Y'))  ");
-                loStr.AppendLine(" order by tblcdslbrmast.cbranchname ");
+                loStr.AppendLine(" order by TBLCDSLTRNHISTORYNEW.dTransactiondate ");
                 lcErrorMessage = "OK";
                 DataTable loDataTable = ExecuteDataTable(loStr.ToString());
                 return loDataTable;
@@ -114,7 +114,7 @@ namespace TelraVio
                 loStr.AppendLine("          tblcdslboholdingnew.nholdingqty * tblclosingrate.nclosingrate as holdingvalue, ");
                 loStr.AppendLine("          tblcdslcldetails.ncustomerproductno ");
                 loStr.AppendLine("     from tblcdslboholdingnew, tblclosingrate, tblcdslclmast,tblcdslholdingtype,tblcdslcldetails ");
-                loStr.AppendLine("    where tblcdslboholdingnew.nfirmnumber = 1 ");
+                loStr.AppendFormat("    where tblcdslboholdingnew.nfirmnumber = {0} ", vFirmNumber);
                 loStr.AppendLine("      and tblcdslboholdingnew.nfirmnumber = tblclosingrate.nfirmnumber(+) ");
                 loStr.AppendLine("      and tblcdslboholdingnew.cisincode = tblclosingrate.cisincode(+) ");
                 loStr.AppendLine("      and tblcdslboholdingnew.nholdingtype = tblcdslholdingtype.nholdingtype ");
