@@ -60,7 +60,7 @@ namespace TelraVio
             {
                 mCloseACDetailsQuery.AppendLine(lcQueryCondition);
             }
-            mCloseACDetailsQuery.AppendFormat(" ), nmgr1 as  ( select trim(trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianfirstname,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianmiddlename,' '))||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianlastname,' '))) as cnmgrname,  ");
+            mCloseACDetailsQuery.AppendFormat(" ), nmgr1 as  ( select trim(trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianfirstname,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianmiddlename,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianlastname,' '))) as cnmgrname,  ");
             mCloseACDetailsQuery.AppendFormat("          TBLCDSLCUSTNMGUARDIAN.nfirmnumber,TBLCDSLCUSTNMGUARDIAN.cclientboid,TBLCDSLCUSTNMGUARDIAN.nnomineeno         ");
             mCloseACDetailsQuery.AppendFormat("           From TBLCDSLCUSTNMGUARDIAN,TBLCDSLCLMAST ,TBLCDSLCLDETAILS,TBLCDSLCLBACKOFFDETAILS where TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", lnFirmNumber);
             mCloseACDetailsQuery.AppendFormat("         and  TBLCDSLCUSTNMGUARDIAN.nnomineeno=1 and TBLCDSLCUSTNMGUARDIAN.nfirmnumber=TBLCDSLCLMAST.nfirmnumber and TBLCDSLCUSTNMGUARDIAN.cclientboid=TBLCDSLCLMAST.cclientboid        ");
@@ -70,7 +70,7 @@ namespace TelraVio
             {
                 mCloseACDetailsQuery.AppendLine(lcQueryCondition);
             }
-            mCloseACDetailsQuery.AppendFormat(" ), nmgr2 as  ( select trim(trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianfirstname,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianmiddlename,' '))||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianlastname,' '))) as cnmgrname,  ");
+            mCloseACDetailsQuery.AppendFormat(" ), nmgr2 as  ( select trim(trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianfirstname,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianmiddlename,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianlastname,' '))) as cnmgrname,  ");
             mCloseACDetailsQuery.AppendFormat("          TBLCDSLCUSTNMGUARDIAN.nfirmnumber,TBLCDSLCUSTNMGUARDIAN.cclientboid,TBLCDSLCUSTNMGUARDIAN.nnomineeno  ");
             mCloseACDetailsQuery.AppendFormat("           From TBLCDSLCUSTNMGUARDIAN ,TBLCDSLCLMAST ,TBLCDSLCLDETAILS,TBLCDSLCLBACKOFFDETAILS where TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", lnFirmNumber);
             mCloseACDetailsQuery.AppendFormat("         and  TBLCDSLCUSTNMGUARDIAN.nnomineeno=2 and TBLCDSLCUSTNMGUARDIAN.nfirmnumber=TBLCDSLCLMAST.nfirmnumber and TBLCDSLCUSTNMGUARDIAN.cclientboid=TBLCDSLCLMAST.cclientboid     ");
@@ -80,7 +80,7 @@ namespace TelraVio
             {
                 mCloseACDetailsQuery.AppendLine(lcQueryCondition);
             }
-            mCloseACDetailsQuery.AppendFormat(" ), nmgr3 as  ( select trim(trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianfirstname,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianmiddlename,' '))||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianlastname,' '))) as cnmgrname,  ");
+            mCloseACDetailsQuery.AppendFormat(" ), nmgr3 as  ( select trim(trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianfirstname,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianmiddlename,' '))||' '||trim(nvl(TBLCDSLCUSTNMGUARDIAN.cnmguardianlastname,' '))) as cnmgrname,  ");
             mCloseACDetailsQuery.AppendFormat("          TBLCDSLCUSTNMGUARDIAN.nfirmnumber,TBLCDSLCUSTNMGUARDIAN.cclientboid,TBLCDSLCUSTNMGUARDIAN.nnomineeno  ");
             mCloseACDetailsQuery.AppendFormat("           From TBLCDSLCUSTNMGUARDIAN ,TBLCDSLCLMAST ,TBLCDSLCLDETAILS,TBLCDSLCLBACKOFFDETAILS where TBLCDSLCUSTNMGUARDIAN.nfirmnumber  = {0} ", lnFirmNumber);
             mCloseACDetailsQuery.AppendFormat("         and  TBLCDSLCUSTNMGUARDIAN.nnomineeno=3 and TBLCDSLCUSTNMGUARDIAN.nfirmnumber=TBLCDSLCLMAST.nfirmnumber and TBLCDSLCUSTNMGUARDIAN.cclientboid=TBLCDSLCLMAST.cclientboid      ");
