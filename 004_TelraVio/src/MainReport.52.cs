@@ -150,11 +150,11 @@ namespace TelraVio
 
             try
             {
-                StringBuilder lcSQLBulder = new StringBuilder();
+                StringBuilder lcSQLBulder = lcSQL;
                 string lcstatuscodenew = string.Empty;
 
                 string lctrtype = vCTRANSACTIONTYPE;
-                if (vCTRANSACTIONTYPE.Contains("10") == true)
+                if (vCTRANSACTIONTYPE.Split(',').Any(x => x.Trim() == "10") == true)
                 {
                     lcstatuscodenew = " or (TBLCDSLTRNHISTORYNEW.NTRANSACTIONSTATUSCODE >=1000 AND TBLCDSLTRNHISTORYNEW.NTRANSACTIONSTATUSCODE<1100 ) ) ";
 
@@ -165,7 +165,7 @@ namespace TelraVio
                         lcstatuscodenew = " and  (TBLCDSLTRNHISTORYNEW.NTRANSACTIONSTATUSCODE >=1000 AND TBLCDSLTRNHISTORYNEW.NTRANSACTIONSTATUSCODE<1100 ) ";
                     }
                     else
-                        lctrtype = lctrtype.Substring(0, lctrtype.IndexOf("10") - 1) + lctrtype.Substring(lctrtype.IndexOf("10") + 2);
+                        lctrtype = string.Join(",", lctrtype.Split(',').Where(x => x.Trim() != "10"));
                 }
                 else
                 {
