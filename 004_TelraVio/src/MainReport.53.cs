@@ -91,8 +91,7 @@ namespace TelraVio
 
 
                 lcErrorMessage =
-                            "OK" + Environment.NewLine +
-                            "Query 1 : " + TblCreditQuery.ToString() + Environment.NewLine + "Query 2 : " + TblDebitQuery.ToString();
+                            "OK";
 
                 if (lbReturnError)
                 {
@@ -108,7 +107,7 @@ namespace TelraVio
                 lcErrorMessage = "Error : " + ex.StackTrace.ToString();
                 if (lbReturnError)
                 {
-                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : ";
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + TblCreditQuery + Environment.NewLine + TblDebitQuery;
                 }
                 throw;
             }
