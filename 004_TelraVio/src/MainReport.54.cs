@@ -131,7 +131,17 @@ namespace TelraVio
                              lcQuery.AppendLine(" and TBLCDSLLEDGER.cbranchcode = '" + vBranchcode + "' ");
                          }
 
+                         if (vIsBranchLogin == "Y")
+                         {
+                             lcQuery.AppendLine(lcQry.ToString());
+                         }
+
                          lcQuery.AppendLine(" group by TBLCDSLLEDGER.caccountcode, caccountname, TBLCDSLCOMPANY.ndpid,TBLCDSLCOMPANY.nfirmnumber,TBLCDSLGENERALACCT.cbranchcode  ");
+
+                         if (vEXCLUDENILBALANCE == true)
+                         {
+                             lcQuery.AppendLine(" Having ((Sum(Decode(TBLCDSLLEDGER.nEntrycode, 1, TBLCDSLLEDGER.nledgerdebitamt, 0)) + Sum(Decode(TBLCDSLLEDGER.nEntrycode, 1, 0, TBLCDSLLEDGER.nledgerdebitamt))) - (Sum(Decode(TBLCDSLLEDGER.nEntrycode, 1, nvl(nledgercreditamt, 0), 0)) + Sum(Decode(TBLCDSLLEDGER.nEntrycode, 1, 0, TBLCDSLLEDGER.nledgercreditamt)))) <> 0 ");
+                         }
 
 
 
