@@ -74,6 +74,14 @@ namespace TelraVio
                     sb.AppendLine("   AND TBLNSDLLEDGER.nfirmnumber = TBLNSDLCLIENT.nfirmnumber\r\n    AND TBLNSDLLEDGER.caccountcode = TBLNSDLCLIENT.cclientboid\r\n    and TBLNSDLCLIENT.cclientstatus = TBLNSDLDPSTATUS.cdpstatus(+)\r\n    and TBLNSDLLEDGER.nfirmnumber = 2\r\n   and TBLNSDLCLIENT.nfirmnumber = TBLNSCLIENTDETAILS.nfirmnumber \r\n   and TBLNSDLCLIENT.CCLIENTBOID = TBLNSCLIENTDETAILS.CCLIENTBOID\r\n   and trim(TBLNSDLCLIENT.CCLIENTBOID) = trim(TBLCDSLGENERALACCT.CCDSLNSDLCODE) ");
 
                     sb.AppendLine(string.Format("  and TBLCDSLGENERALACCT.nfirmnumber = '{0}' ", vFirmnumber));
+                    if (!String.IsNullOrWhiteSpace(vBranchcode))
+                    {
+                        sb.AppendLine(string.Format(" and TBLNSDLCLIENT.cbranchcode = '{0}' ", vBranchcode));
+                    }
+                    if (vIsBranchLogin == "Y")
+                    {
+                        sb.AppendLine(loginsb.ToString().Replace("TBLCDSLLEDGER.cbranchcode", "TBLNSDLCLIENT.cbranchcode"));
+                    }
                     sb.AppendLine("group by TBLNSDLLEDGER.caccountcode,\r\n           TBLNSDLCLIENT.cclientname,\r\n           TBLNSDLCLIENT.cbranchcode,\r\n           TBLNSDLDPSTATUS.cdpstatusdescription,\r\n           TBLNSDLCLIENT.cldclientcode,\r\n           TBLNSDLCLIENT.cfamilycode ");
 
                     if (vSORTORDER == 0)
@@ -290,7 +298,18 @@ namespace TelraVio
                     sb.AppendLine("    and TBLNSDLCLIENT.CCLIENTBOID = cr1.caccountcode(+)                                               ");
                     sb.AppendLine("    and TBLNSDLCLIENT.nfirmnumber = cr1.nfirmnumber(+)                                                ");
                     sb.AppendLine("    and TBLNSDLCLIENT.cclientstatus = TBLNSDLDPSTATUS.cdpstatus(+)                                    ");
-                    sb.AppendFormat("     and tblcdslcldetails.nfirmnumber= {0} ", vFirmnumber);
+                    if (!String.IsNullOrWhiteSpace(vBranchcode))
+                    {
+                        sb.AppendLine(string.Format(" and TBLNSDLCLIENT.cbranchcode = '{0}' ", vBranchcode));
+                    }
+                    if (vIsBranchLogin == "Y")
+                    {
+                        sb.AppendLine(loginsb.ToString().Replace("TBLCDSLLEDGER.cbranchcode", "TBLNSDLCLIENT.cbranchcode"));
+                    }
+                    if (vFirmnumber != 0)
+                    {
+                        sb.AppendFormat("     and tblcdslcldetails.nfirmnumber= {0} ", vFirmnumber);
+                    }
                     sb.AppendLine("      and trim(tblcdslcldetails.citpannumber)=trim(TBLNSCLIENTDETAILS.CITPANNUMBER)                   ");
                     sb.AppendLine("     and TBLNSDLCLIENT.nfirmnumber = TBLNSCLIENTDETAILS.nfirmnumber         ");
                     sb.AppendLine("    and TBLNSDLCLIENT.CCLIENTBOID = TBLNSCLIENTDETAILS.CCLIENTBOID          ");
