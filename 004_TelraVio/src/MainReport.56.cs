@@ -182,8 +182,7 @@ namespace TelraVio
                 laQuery.AppendFormat("   and tblcdslcldetails.nfirmnumber = {0} ", vFirmnumber);
                 laQuery.AppendFormat("   and tblcdslcldetails.daccountopeningdate  >= to_date('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy"));
                 laQuery.AppendFormat("   and tblcdslcldetails.daccountopeningdate  <=  to_date('{0}','dd/mm/yyyy') ", vTodate.ToString("dd/MM/yyyy"));
-                laQuery.AppendFormat("   and tblcdslclientchq.dissuedon  >= to_date('{0}','dd/mm/yyyy') ", vFromdate.ToString("dd/MM/yyyy"));
-                laQuery.AppendFormat("   and tblcdslclientchq.dissuedon  <=  to_date('{0}','dd/mm/yyyy') ) ", vTodate.ToString("dd/MM/yyyy"));
+                laQuery.AppendFormat("   ) ");
                 laQuery.AppendFormat("   and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLFLAGDETAILS.nfirmnumber           ");
                 laQuery.AppendFormat("   and TBLCDSLCLMAST.cclientboid = TBLCDSLCLFLAGDETAILS.cclientboid           ");
                 laQuery.AppendFormat("   and TBLCDSLCLMAST.nfirmnumber = tblcdslcuststholder.nfirmnumber            ");
@@ -192,6 +191,12 @@ namespace TelraVio
                 laQuery.AppendFormat("   and tblcdslcldetails.cdividendbankbranch = tblcdslbank.cdpbranch(+)        ");              
               
 
+                if (vIsBranch)
+                {
+                    laQuery.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}' ",
+                            QuoteSafe(vFinancialyear), vFirmnumber, QuoteSafe(vUsername));
+                    laQuery.AppendFormat(" union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber={0}  and TBLCDSLIESUBBRANCH.cOperator='{1}'  and TBLCDSLIESUBBRANCH.Callowdplogin='Y' ) ", vFirmnumber, QuoteSafe(vUsername));
+                }
                 laQuery.AppendFormat(" Order by 2 ");
 
                 lcErrorMessage = "OK";
