@@ -197,7 +197,7 @@ namespace TelraVio
 
                 ExecuteQueryUsingThread(loLocalQueryList);
 
-                lcErrorMessage = "OK" + Environment.NewLine + "Query 1 : " + lcSelectCommand.ToString() + Environment.NewLine + "Query 2 : " + loSelectCommandDet.ToString();
+                lcErrorMessage = "OK";
 
                 if (lbReturnError)
                 {
