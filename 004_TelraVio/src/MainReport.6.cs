@@ -39,7 +39,8 @@ namespace TelraVio
 
                 if ((!string.IsNullOrWhiteSpace(vClientFromName) & !string.IsNullOrWhiteSpace(vClientToName)) & vIsAlpha)
                 {
-                    HeaderFields += string.Format(" and (  TBLCDSLGENERALACCT.caccountname  >= '{0}' and  TBLCDSLGENERALACCT.caccountname  <= '{1}' ) ", vClientFromName, vClientToName);
+                    HeaderFields += string.Format(" and (  {2}  >= '{0}' and  {2}  <= '{1}' ) ", vClientFromName, vClientToName,
+                        vReportOption == "Client" ? "TBLCDSLCLMAST.cclientname" : "TBLCDSLGENERALACCT.caccountname");
 
                 }
                 if (!string.IsNullOrWhiteSpace(vClientUds) & vIsNone)
