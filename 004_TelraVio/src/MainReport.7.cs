@@ -140,7 +140,7 @@ using System.Text;
                     {
                         lcCondition += String.Format(" and ( TBLCDSLJOURNALDET.caccountcode >= '{0}' and  TBLCDSLJOURNALDET.caccountcode <= '{1}' ) ", vClientFromCode, vClientToCode);
                     }
-                    if (!String.IsNullOrWhiteSpace(vClientFromName) & !String.IsNullOrWhiteSpace(vClientToName) & vIsCode)
+                    if (!String.IsNullOrWhiteSpace(vClientFromName) & !String.IsNullOrWhiteSpace(vClientToName) & vIsAlpha)
                     {
                         lcCondition += String.Format(" and (  TBLCDSLGENERALACCT.caccountname  >= '{0}' and  TBLCDSLGENERALACCT.caccountname  <= '{1}' ) ", vClientFromName, vClientToName);
                     }
