@@ -99,7 +99,7 @@ namespace TelraVio
                 strsql.AppendLine("              tblcdsltrnhistorynew.dtransactiondate),                                  ");
                 strsql.AppendLine("  cltrans as                                                                           ");
                 strsql.AppendLine("   (select *                                                                           ");
-                strsql.AppendLine("      from (select tblcdsltrnhistorynew.nfirmnumber, tblcdsltrnhistorynew.cclientboid, dtransactiondate, cdrcr, nquantity        ");
+                strsql.AppendLine("      from (select tblcdsltrnhistorynew.nfirmnumber, tblcdsltrnhistorynew.cclientboid, dtransactiondate, cdrcr, sum(nquantity) as nquantity        ");
                 strsql.AppendLine("              from tblcdsltrnhistorynew ,tblcdslclmast                                 ");
                 strsql.AppendFormat("             where tblcdsltrnhistorynew.nfirmnumber =  {0} ", vFirmnumber);
                 strsql.AppendLine("               and tblcdsltrnhistorynew.nfirmnumber=tblcdslclmast.nfirmnumber and  tblcdsltrnhistorynew.cclientboid=tblcdslclmast.cclientboid   ");
@@ -250,6 +250,7 @@ namespace TelraVio
                 strsql2.AppendLine(string.Format(" and t.DCASHBANKDATE <=  to_date('{0}', 'dd/mm/yyyy')   ", vTODATE.ToString("dd/MM/yyyy")));
                 strsql2.AppendLine(" and t.nbankreco  is not null  ");
                 strsql2.AppendLine(string.Format(" and t.nfirmnumber = {0} ", vFirmnumber));
+                strsql2.AppendLine(string.Format(" and t.caccountcode = '{0}' ", EscapeLiteral(vFROMCODE)));
 
                 List<lcQueryList> loQueryList = new List<lcQueryList>();
                 lcQueryList strQuerylc = new lcQueryList();
