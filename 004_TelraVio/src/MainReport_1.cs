@@ -522,7 +522,7 @@ namespace TelraVio
                 lcBillDetailQueryIll.AppendFormat("  Null As dledgerdate, ' ' As cledgernarration, 'C' as cledgerdebitcredit, 0 as nledgerdebitamt,  0 as nledgercreditamt ");
                 lcBillDetailQueryIll.AppendFormat(" From   TBLCDSLCLMAST ");
                 lcBillDetailQueryIll.AppendFormat(" Where TBLCDSLCLMAST.NFIRMNUMBER = {0} ", vFIRMNUMBER);
-                lcBillDetailQueryIll.AppendFormat(" and not exists(select 'x' from TBLCDSLLEDGER where (DLEDGERDATE >= TO_DATE('({0}', 'dd/mm/yyyy') ",vDLDSTARTDATE.ToString("dd/MM/yyyy"));
+                lcBillDetailQueryIll.AppendFormat(" and not exists(select 'x' from TBLCDSLLEDGER where (DLEDGERDATE >= TO_DATE('{0}', 'dd/mm/yyyy') ",vDLDSTARTDATE.ToString("dd/MM/yyyy"));
                 lcBillDetailQueryIll.AppendFormat(" And DLEDGERDATE <= TO_DATE('{0}', 'dd/mm/yyyy')) ",vDLDENDDATE.ToString("dd/MM/yyyy"));
                 lcBillDetailQueryIll.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber = TBLCDSLLEDGER.nfirmnumber ");
                 lcBillDetailQueryIll.AppendFormat("and TBLCDSLCLMAST.cclientboid = TBLCDSLLEDGER.caccountcode ");
