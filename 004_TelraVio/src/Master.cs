@@ -10,6 +10,7 @@ using System.Runtime.Remoting.Messaging;
 using System.Linq;
 using System.Security.Policy;
 using System.Net.Http;
+using System.Runtime.ExceptionServices;
 
 
 namespace TelraVio
@@ -215,14 +216,36 @@ namespace TelraVio
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
             int lcLen = lcList.Count;
+            loDataSet = new DataSet();
+            Exception lcThreadError = null;
+            var lcThreads = new List<Thread>();
 
             foreach (var lcitem in lcList)
             {
 
                 var lcNewQuery = lcitem.lcQuery;
                 var lcTableName = lcitem.lcTableName;
-                var lcThread = new Thread(() => ExecuteQuery(lcNewQuery, false, lcTableName));
+                var lcThread = new Thread(() =>
+                {
+                    try
+                    {
+                        ExecuteQuery(lcNewQuery, false, lcTableName);
+                    }
+                    catch (Exception lcThreadErr)
+                    {
+                        lcThreadError = lcThreadErr;
+                    }
+                });
                 lcThread.Start();
+                lcThreads.Add(lcThread);
+            }
+            foreach (var lcThread in lcThreads)
+            {
+                lcThread.Join();
+            }
+            if (lcThreadError != null)
+            {
+                ExceptionDispatchInfo.Capture(lcThreadError).Throw();
             }
             do
             {
