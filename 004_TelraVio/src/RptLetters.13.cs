@@ -150,7 +150,7 @@ namespace TelraVio
             {
                 lcErrorMessage = "Error : " + lofException.StackTrace.ToString();
                 if (lbReturnError)
-                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : ";
+                    lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + (lcQuery != null ? lcQuery.ToString() : string.Empty);
                 throw;
             }
         }
