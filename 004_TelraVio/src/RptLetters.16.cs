@@ -25,7 +25,7 @@ namespace TelraVio
                 loSqlStmt = new StringBuilder();
                 if (lbCode)
                 {
-                    if (lnRtaIdFrom < lnRtaIdTo && lnRtaIdFrom != null && lnRtaIdTo != null)
+                    if (lnRtaIdFrom > lnRtaIdTo && lnRtaIdFrom != null && lnRtaIdTo != null)
                     {
                         lcErrorMessage = "From RTA Id Can not be less than To RTA Id";
                         return null;
@@ -36,7 +36,7 @@ namespace TelraVio
                         lcErrorMessage = "From RTA Id Can not be less than To RTA Id";
                         return null;
                     }
-                    else
+                    else if (lnRtaIdFrom != null && lnRtaIdTo != null)
                     {
                         lcQuerycon += String.Format($" And (TBLCDSLRTAMAST.nrtaid >= {lnRtaIdFrom} ");
                         lcQuerycon += String.Format($" And TBLCDSLRTAMAST.nrtaid <= {lnRtaIdTo} )");
