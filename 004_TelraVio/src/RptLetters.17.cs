@@ -36,9 +36,9 @@ namespace TelraVio
                         lcErrorMessage = "From RTA Id Can not be less than To RTA Id";
                         return null;
                     }
-                    else if (lnRtaIdTo == 0 || lnRtaIdFrom == 0)
+                    else if ((lnRtaIdTo ?? 0) == 0 || (lnRtaIdFrom ?? 0) == 0)
                     {
-                        lcErrorMessage = (lnRtaIdFrom == 0 ? "From " : "To ") + "RTA Id Can not be Blank";
+                        lcErrorMessage = ((lnRtaIdFrom ?? 0) == 0 ? "From " : "To ") + "RTA Id Can not be Blank";
                         return null;
                     }
                     else
