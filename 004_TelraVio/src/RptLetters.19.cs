@@ -216,9 +216,9 @@ namespace TelraVio
                 lcSqlString += " where TBLCDSLREMAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ";
                 lcSqlString += "  and TBLCDSLREMAT.cclientboid = TBLCDSLCLMAST.cclientboid ";
                 lcSqlString += string.Format(" and TBLCDSLREMAT.nfirmnumber =  {0} ", lnFirmNumber);
-                lcSqlString += "  and (TBLCDSLREMAT.crrnstatus = 'S' or nvl(TBLCDSLREMAT.crrnstatus, ' ') = ' ') ";
-                lcSqlString += string.Format(" and TBLCDSLREMAT.dentrydate >= to_date('{0}', 'dd/mm/yyyy') ", ldDateFrom.ToString("dd/MM/yyyy"));
-                lcSqlString += string.Format(" and TBLCDSLREMAT.dentrydate <= to_date('{0}', 'dd/mm/yyyy') ", ldToDate.ToString("dd/MM/yyyy"));
+                lcSqlString += "  and (TBLCDSLREMAT.crrnstatus = 'C' or nvl(TBLCDSLREMAT.crrnstatus, ' ') = ' ') ";
+                lcSqlString += string.Format(" and TBLCDSLREMAT.DCLOSEDATE >= to_date('{0}', 'dd/mm/yyyy') ", ldDateFrom.ToString("dd/MM/yyyy"));
+                lcSqlString += string.Format(" and TBLCDSLREMAT.DCLOSEDATE <= to_date('{0}', 'dd/mm/yyyy') ", ldToDate.ToString("dd/MM/yyyy"));
                 if (lnRNNNo.HasValue && lnRNNNo != 0)
                 {
                     lcSqlString += string.Format(" and  TBLCDSLREMAT.nrrnnumber = {0} ", lnRNNNo);
