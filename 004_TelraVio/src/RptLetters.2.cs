@@ -30,9 +30,9 @@ namespace TelraVio
                         lcErrorMessage = "From RTA Id Can not be less than To RTA Id";
                         return null;
                     }
-                    if (lnRtaIdFrom == 0 || lnRtaIdTo == 0)
+                    if ((lnRtaIdFrom ?? 0) == 0 || (lnRtaIdTo ?? 0) == 0)
                     {
-                        lcErrorMessage = (lnRtaIdFrom == 0 ? "From " : "To ") + "RTA Id Can not be Blank";
+                        lcErrorMessage = ((lnRtaIdFrom ?? 0) == 0 ? "From " : "To ") + "RTA Id Can not be Blank";
                         return null;
                     }
                     lcWhere += string.Format(" And (TBLCDSLPHYSICALTODEMAT.nrtaid >= {0} ", lnRtaIdFrom);
