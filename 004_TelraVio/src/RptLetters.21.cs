@@ -67,8 +67,8 @@ namespace TelraVio
                 if (!string.IsNullOrWhiteSpace(lcDRNNoFrom) && !string.IsNullOrWhiteSpace(lcDRNNoTo))
                 {
                     // now Apply Filter Of DRN Number Range
-                    lcFilter = lcFilter + string.Format(" And ( TBLCDSLPHYSICALTODESTATDET.ndrnnumber  >= {0} ", lcDRNNoFrom);
-                    lcFilter = lcFilter + string.Format(" And  TBLCDSLPHYSICALTODESTATDET.ndrnnumber  <= {0} )", lcDRNNoTo);
+                    lcFilter = lcFilter + string.Format(" And ( TBLCDSLPHYSICALTODESTATDET.ndrnnumber  >= '{0}' ", lcDRNNoFrom.Trim().Replace("'", "''"));
+                    lcFilter = lcFilter + string.Format(" And  TBLCDSLPHYSICALTODESTATDET.ndrnnumber  <= '{0}' )", lcDRNNoTo.Trim().Replace("'", "''"));
                 }
 
                 if (!string.IsNullOrWhiteSpace(vDrfNo))
