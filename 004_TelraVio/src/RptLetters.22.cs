@@ -151,7 +151,7 @@ namespace TelraVio
             }
             catch (Exception ex)
             {
-                lcErrorMessage = ex.StackTrace.ToString();
+                lcErrorMessage = ex.ToString();
                 return null;
             }
         }
