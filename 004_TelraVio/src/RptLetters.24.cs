@@ -37,7 +37,7 @@ namespace TelraVio
                     lcQry += string.Format(" And ( TBLCDSLPHYSICALTODESTATDET.ndrnnumber >= {0} ", ToNumericLiteral(lcRrnFrom));
                     lcQry += string.Format(" And TBLCDSLPHYSICALTODESTATDET.ndrnnumber <= {0} )", ToNumericLiteral(lcRrnTo));
                 }
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNode == true)
+                if (lbNode == true && !string.IsNullOrWhiteSpace(lcUdsRtas))
                 {
                     lcQry += string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", ToNumericInList(lcUdsRtas.ToString()));
                 }
@@ -111,7 +111,7 @@ namespace TelraVio
                     sb.AppendLine(" TBLCDSLPHYSICALTODESTATDET.cfolionumber, ");
                     sb.AppendLine("0 as ntransaction ,TBLCDSLPHYSICALTODESTATDET.nsubtransaction as nsubtransaction, ");
                     sb.AppendLine("  TBLCDSLCLMAST.cclientname, TBLCDSLISIN.cisinshortname, ");
-                    sb.AppendLine(" tblcdslisinsectype.csecuritytypedescription as isindesc,  TBLCDSLRTAMAST.crtafirstname, ");
+                    sb.AppendLine(" tblcdslisinsectype.csecuritytypedescription as cisindesc,  TBLCDSLRTAMAST.crtafirstname, ");
                     sb.AppendLine(" TBLCDSLPHYSICALTODESTAT.clockinstatus as clockinstatus, ");
                     sb.AppendLine(" TBLCDSLPHYSICALTODESTAT.CSECURITYTYPE as csecuritydescription,  ");
                     sb.AppendLine(" initcap(tbltemp.crtaaddress1) as crtaaddress1, initcap(tbltemp.crtaaddress2) as crtaaddress2, initcap(tbltemp.crtaaddress3) as crtaaddress3, ");
