@@ -37,7 +37,7 @@ namespace TelraVio
                 }
 
 
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNode)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNode)
                 {
                     RTA += string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", ToNumericInList(lcUdsRtas));
                 }
@@ -153,7 +153,7 @@ namespace TelraVio
                 return loDataSet;
             }
             catch (Exception ex) {
-                lcErrorMessage = ex.StackTrace.ToString();
+                lcErrorMessage = ex.Message + Environment.NewLine + ex.StackTrace;
                 return null;
             }
          
