@@ -46,11 +46,11 @@ namespace TelraVio
                 }
                 if ((!string.IsNullOrWhiteSpace(lcDrnFrom)) && (!string.IsNullOrWhiteSpace(lcDrnTo)))
                 {
-                    lcCndCond += string.Format(" And (Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) >= {0} ", lcDrnFrom);
-                    lcCndCond += string.Format(" And Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) <= {0} )", lcDrnTo);
+                    lcCndCond += string.Format(" And (Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) >= {0} ", long.Parse(lcDrnFrom.Trim()));
+                    lcCndCond += string.Format(" And Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) <= {0} )", long.Parse(lcDrnTo.Trim()));
                 }
                 if (!string.IsNullOrWhiteSpace(vDrfNo)) {                   
-                    lcCndCond += string.Format(" And TBLCDSLPHYSICALTODEMAT.cdrfnumber in ({0})  ", vDrfNo);
+                    lcCndCond += string.Format(" And TBLCDSLPHYSICALTODEMAT.cdrfnumber in ({0})  ", QuoteList(vDrfNo));
                 }
                 if (vReportoutput == "Digital")
                 {
@@ -110,7 +110,7 @@ namespace TelraVio
                     {
                         lcQuery.AppendLine(" TBLCDSLPHYSICALTODEMAT.dclosedate  as dclosedate, ");
                     }
-                    lcQuery.AppendLine(" trim(TBLCDSLPHYSICALTODEMAT.cremarks)||(case when nvl(TBLCDSLDEMATREJECTLOG.Cremarks,' ')=' ' then  ' , '||trim(TBLCDSLDEMATREJECTLOG.Cremarks) ||' ' end ) as cremarks, ");
+                    lcQuery.AppendLine(" trim(TBLCDSLPHYSICALTODEMAT.cremarks)||(case when nvl(TBLCDSLDEMATREJECTLOG.Cremarks,' ')<>' ' then  ' , '||trim(TBLCDSLDEMATREJECTLOG.Cremarks) ||' ' end ) as cremarks, ");
                     lcQuery.AppendLine(" TBLCDSLPHYTODEMATREJCODE.cRejectionReason,TBLCDSLCLMAST.cClientboid,TBLCDSLCLMAST.cDpInternalreferenceno,TBLCDSLCLMAST.cClientname,TBLCDSLCLMAST.cClientstatus,initcap(nvl(TBLCDSLCLDETAILS.CCLIENTADDRESS1,'')) as CCLIENTADDRESS1, ");
                     lcQuery.AppendLine(" initcap(nvl(TBLCDSLCLDETAILS.CCLIENTADDRESS2,'')) as CCLIENTADDRESS2 , initcap(nvl(TBLCDSLCLDETAILS.CCLIENTADDRESS3,'')) as CCLIENTADDRESS3,initcap(TBLCDSLCLDETAILS.CCLIENTCITY) as CCLIENTCITY,initcap(TBLCDSLCLDETAILS.CCLIENTSTATE) as CCLIENTSTATE,  decode(nvl(TBLCDSLCLDETAILS.cclientcity,''),'','',trim(initcap(nvl(TBLCDSLCLDETAILS.cclientcity,'')))||', ') || 'Pin : ' || nvl(TBLCDSLCLDETAILS.cclientpincode,'')  AS cclientcityPin, ");
                     lcQuery.AppendLine(" nvl(TBLCDSLCLDETAILS.CCLIENTTELEPHONENO,' ') as CCLIENTTELEPHONENO, ");
@@ -255,6 +255,11 @@ namespace TelraVio
             }
         }
 
+
+        private static string QuoteList(string vList)
+        {
+            return string.Join(",", vList.Split(',').Select(x => "'" + x.Trim().Trim('\'').Replace("'", "''") + "'"));
+        }
 
         public DataTable GetBoSingleClientDematSetupLetter(
             long lnFirmNumber, DateTime ldDateFrom, DateTime ldToDate, 
