@@ -77,8 +77,8 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(lcDrnFrom) && !string.IsNullOrWhiteSpace(lcDrnTo))
                 {
-                    lcFilter += string.Format(" And (Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) >= '{0}' ", EscapeSqlText(lcDrnFrom));
-                    lcFilter += string.Format(" And Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) <= '{0}' )", EscapeSqlText(lcDrnTo));
+                    lcFilter += string.Format(" And (TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER >= to_number(trim('{0}')) ", EscapeSqlText(lcDrnFrom));
+                    lcFilter += string.Format(" And TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER <= to_number(trim('{0}')) )", EscapeSqlText(lcDrnTo));
                 }
 
                 if(vIsBranchlogin == true)

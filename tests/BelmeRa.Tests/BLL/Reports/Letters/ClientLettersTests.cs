@@ -39,7 +39,7 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
             Assert.Equal(new[] { "Yes", "No" }, new[] { vLetters[0].CLOCKINSTATUS, vLetters[1].CLOCKINSTATUS });
             Assert.Equal("R. IYER", ((PrintAuthoriseSignNameSC)vReply[1]).CAUTHORISEDSIGNATORY);
             string vSql = Sent("TBLCDSLPHYSICALTODEMAT.ddrnsetupdate >=").CommandText;
-            Assert.Contains("NDEMATREQUESTNUMBER)) >= '70'", vSql);
+            Assert.Contains("NDEMATREQUESTNUMBER >= to_number(trim('70'))", vSql);
             Assert.Contains("to_date('31/05/2026', 'dd/mm/yyyy')", vSql);
         }
 
