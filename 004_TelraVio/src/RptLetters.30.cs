@@ -153,7 +153,8 @@ namespace TelraVio
             loSqlBuilder.AppendLine(" and (TBLCDSLINSTREJECT.drevokeddate is null) ");
             loSqlBuilder.AppendFormat(" and (TBLCDSLINSTREJECT.drejectdate  >= to_date('{0}', 'dd/mm/yyyy') ", ldDateFrom.ToString("dd/MM/yyyy"));
             loSqlBuilder.AppendFormat(" and  TBLCDSLINSTREJECT.drejectdate  <= to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
-            loSqlBuilder.AppendFormat(" and TBLCDSLINSTREJECT.nfiletype = {0} ",lnInstId);
+            if (lnInstId != null)
+                loSqlBuilder.AppendFormat(" and TBLCDSLINSTREJECT.nfiletype = {0} ",lnInstId);
             if (vIsBranchlogin)
             {
                 loSqlBuilder.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}'    ", EscapeSqlText(vFinancialyear), lnFirmNumber, EscapeSqlText(vUsername));
