@@ -25,7 +25,7 @@ namespace TelraVio
                 lcQuery.AppendFormat(" and TBLCDSLDESTATREJECT.nfirmnumber = {0} ", lnFirmNumber);
                 lcQuery.AppendLine(" and TBLCDSLCLMAST.cclientstatus = TBLCDSLDPSTATUS.cdpstatus(+) ");
                 lcQuery.AppendFormat(" and ( TBLCDSLDESTATREJECT.drejectdate  >= to_date('{0}', 'dd/mm/yyyy')   ", ldDateFrom.ToString("dd/MM/yyyy"));
-                lcQuery.AppendFormat(" and  TBLCDSLDESTATREJECT.drejectdate  <=  to_date('{0}', 'dd/mm/yyyy'))  ", ldDateTo.ToString("dd/MM/yyyy"));
+                lcQuery.AppendFormat(" and  trunc(TBLCDSLDESTATREJECT.drejectdate)  <=  to_date('{0}', 'dd/mm/yyyy'))  ", ldDateTo.ToString("dd/MM/yyyy"));
                 lcQuery.AppendLine(" and TBLCDSLDESTATREJECT.drevokeddate is null ");
                 if (vIsBranchlogin)
                 {
@@ -62,7 +62,7 @@ namespace TelraVio
                 lcQuery.AppendFormat(" and TBLCDSLDESTATREJECT.nfirmnumber = {0} ", lnFirmNumber);
                 lcQuery.AppendLine(" and (TBLCDSLDESTATREJECT.drevokeddate is null) ");
                 lcQuery.AppendFormat(" and (TBLCDSLDESTATREJECT.drejectdate >=  to_date('{0}', 'dd/mm/yyyy') ", ldDateFrom.ToString("dd/MM/yyyy"));
-                lcQuery.AppendFormat(" and  TBLCDSLDESTATREJECT.drejectdate <=  to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
+                lcQuery.AppendFormat(" and  trunc(TBLCDSLDESTATREJECT.drejectdate) <=  to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
 
                 if (lcDrfNo != null)
                 {
@@ -250,7 +250,7 @@ namespace TelraVio
                 lcQuery.AppendFormat(" and TBLCDSLRESTATREJECT.nfirmnumber = {0} ", lnFirmNumber);
                 lcQuery.AppendLine(" and TBLCDSLCLMAST.cclientstatus = TBLCDSLDPSTATUS.cdpstatus(+) ");
                 lcQuery.AppendFormat(" and ( TBLCDSLRESTATREJECT.drejectdate  >= to_date('{0}', 'dd/mm/yyyy')   ", ldDateFrom.ToString("dd/MM/yyyy"));
-                lcQuery.AppendFormat(" and  TBLCDSLRESTATREJECT.drejectdate  <=  to_date('{0}', 'dd/mm/yyyy'))  ", ldDateTo.ToString("dd/MM/yyyy"));
+                lcQuery.AppendFormat(" and  trunc(TBLCDSLRESTATREJECT.drejectdate)  <=  to_date('{0}', 'dd/mm/yyyy'))  ", ldDateTo.ToString("dd/MM/yyyy"));
                 lcQuery.AppendLine(" and TBLCDSLRESTATREJECT.drevokeddate is null ");
                 if (vIsBranchlogin)
                 {
@@ -287,7 +287,7 @@ namespace TelraVio
                 lcQuery.AppendFormat(" and TBLCDSLRESTATREJECT.nfirmnumber = {0} ", lnFirmNumber);
                 lcQuery.AppendLine(" and (TBLCDSLRESTATREJECT.drevokeddate is null) ");
                 lcQuery.AppendFormat(" and (TBLCDSLRESTATREJECT.drejectdate >=  to_date('{0}', 'dd/mm/yyyy') ", ldDateFrom.ToString("dd/MM/yyyy"));
-                lcQuery.AppendFormat(" and  TBLCDSLRESTATREJECT.drejectdate <=  to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
+                lcQuery.AppendFormat(" and  trunc(TBLCDSLRESTATREJECT.drejectdate) <=  to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
 
                 if (lcDrfNo != null)
                 {
