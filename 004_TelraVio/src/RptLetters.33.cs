@@ -186,7 +186,7 @@ namespace TelraVio
                 loSb.AppendFormat(" and TBLCDSLREMATREJECT.nfirmnumber = {0} ", lnFirmNumber);
                 loSb.AppendLine(" and TBLCDSLCLMAST.cclientstatus = TBLCDSLDPSTATUS.cdpstatus(+) ");
                 loSb.AppendFormat(" and ( TBLCDSLREMATREJECT.drejectdate  >= to_date('{0}', 'dd/mm/yyyy')   ", ldDateFrom.ToString("dd/MM/yyyy"));
-                loSb.AppendFormat(" and  TBLCDSLREMATREJECT.drejectdate  <=  to_date('{0}', 'dd/mm/yyyy'))  ", ldDateTo.ToString("dd/MM/yyyy"));
+                loSb.AppendFormat(" and  trunc(TBLCDSLREMATREJECT.drejectdate)  <=  to_date('{0}', 'dd/mm/yyyy'))  ", ldDateTo.ToString("dd/MM/yyyy"));
                 loSb.AppendLine(" and TBLCDSLREMATREJECT.drevokeddate is null ");
 
                 if (vIsBranchlogin)
@@ -223,7 +223,7 @@ namespace TelraVio
                 loSb.AppendFormat(" and TBLCDSLREMATREJECT.nfirmnumber = {0} ", lnFirmNumber);
                 loSb.AppendLine(" and (TBLCDSLREMATREJECT.drevokeddate is null) ");
                 loSb.AppendFormat(" and (TBLCDSLREMATREJECT.drejectdate >=  to_date('{0}', 'dd/mm/yyyy') ", ldDateFrom.ToString("dd/MM/yyyy"));
-                loSb.AppendFormat(" and  TBLCDSLREMATREJECT.drejectdate <=  to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
+                loSb.AppendFormat(" and  trunc(TBLCDSLREMATREJECT.drejectdate) <=  to_date('{0}', 'dd/mm/yyyy')) ", ldDateTo.ToString("dd/MM/yyyy"));
 
                 if (lcDrfNo != null)
                 {
