@@ -172,7 +172,7 @@ namespace TelraVio
             }
             catch (Exception Ex)
             {
-                lcErrorMessage = Ex.StackTrace.ToString();
+                lcErrorMessage = Ex.Message + Environment.NewLine + Ex.StackTrace;
                 return null;
             }
         }
