@@ -108,7 +108,7 @@ namespace TelraVio
                     loStrBuilder.AppendLine(" ' ' AS cfolionumber, ");
                     loStrBuilder.AppendLine("0 as ntransaction , TBLCDSLRESTAT.NTRANSACTION as nsubtransaction, ");
                     loStrBuilder.AppendLine("  TBLCDSLCLMAST.cclientname, TBLCDSLISIN.cisinshortname, ");
-                    loStrBuilder.AppendLine(" tblcdslisinsectype.csecuritytypedescription as isindesc,  TBLCDSLRTAMAST.crtafirstname, ");
+                    loStrBuilder.AppendLine(" tblcdslisinsectype.csecuritytypedescription as cisindesc,  TBLCDSLRTAMAST.crtafirstname, ");
                     loStrBuilder.AppendLine(" TBLCDSLRESTAT.clockinstatus as clockinstatus, ");
                     loStrBuilder.AppendLine(" ' ' as csecuritydescription,  ");
                     loStrBuilder.AppendLine(" initcap(tbltemp.crtaaddress1) as crtaaddress1, initcap(tbltemp.crtaaddress2) as crtaaddress2, initcap(tbltemp.crtaaddress3) as crtaaddress3, ");
