@@ -76,7 +76,7 @@ namespace TelraVio
                     lcWhere += string.Format(" And (TBLCDSLRESTAT.NRRNNUMBER   >= {0} ", Convert.ToInt64(lcDrnFrom));
                     lcWhere += string.Format(" And TBLCDSLRESTAT.NRRNNUMBER  <= {0} )", Convert.ToInt64(lcDrnTo));
                 }
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) & lbNode)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) & lbNode)
                 {
                     lcWhere += string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", SqlInList(lcUdsRtas.ToString()));
                 }
