@@ -171,7 +171,7 @@ namespace TelraVio
             }
             catch (Exception loException)
             {
-                lcErrorMessage = loException.StackTrace.ToString();
+                lcErrorMessage = loException.Message + Environment.NewLine + loException.StackTrace.ToString();
                 return null;
             }
             finally
@@ -214,7 +214,7 @@ namespace TelraVio
             }
             catch (Exception loException)
             {
-                lcErrorMessage = loException.StackTrace.ToString();
+                lcErrorMessage = loException.Message + Environment.NewLine + loException.StackTrace.ToString();
                 return null;
             }
             finally
@@ -345,7 +345,7 @@ namespace TelraVio
             }
             catch (Exception loException)
             {
-                lcErrorMessage = loException.StackTrace.ToString();
+                lcErrorMessage = loException.Message + Environment.NewLine + loException.StackTrace.ToString();
                 return null;
             }
             finally
@@ -387,7 +387,7 @@ namespace TelraVio
             }
             catch (Exception loException)
             {
-                lcErrorMessage = loException.StackTrace.ToString();
+                lcErrorMessage = loException.Message + Environment.NewLine + loException.StackTrace.ToString();
                 return null;
             }
             finally
