@@ -102,7 +102,7 @@ namespace TelraVio
                     lcSqlStrOrder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrtaid = TBLCDSLRTADET.nrtaid(+) ");
                     lcSqlStrOrder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode > 0 ");
                     lcSqlStrOrder.AppendLine(" and TBLCDSLCLMAST.nfirmnumber = tblcdslcompany.nfirmnumber ");
-                    lcSqlStrOrder.AppendLine("  and 1 = (case  when tblcdslcompany.ndpid = 33300  and   ");
+                    lcSqlStrOrder.AppendLine("  and 1 = (case  when tblcdslcompany.ndpid = 33300   ");
                     lcSqlStrOrder.AppendLine("  and nvl(TBLCDSLPHYSICALTODEMAT.nrecdqty,0)< nvl(TBLCDSLPHYSICALTODEMAT.ntotalrecdqty, 0) then  ");
                     lcSqlStrOrder.AppendLine("  1    ");
                     lcSqlStrOrder.AppendLine("  when tblcdslcompany.ndpid != 33300  then   ");
@@ -164,7 +164,7 @@ namespace TelraVio
                     lcSqlStrOrder.AppendLine(" and TBLCDSLCLMAST.nfirmnumber = tblcdslcompany.nfirmnumber ");
                     lcSqlStrOrder.AppendLine(" and TBLCDSLPHYSICALTODEMAT.nrejectioncode > 0 ");
                     /* start CDSL suggested fix*/
-                    lcSqlStrOrder.AppendLine("  and 1 = (case  when tblcdslcompany.ndpid = 33300  and   ");
+                    lcSqlStrOrder.AppendLine("  and 1 = (case  when tblcdslcompany.ndpid = 33300   ");
                     lcSqlStrOrder.AppendLine("  and nvl(TBLCDSLPHYSICALTODEMAT.nrecdqty,0)< nvl(TBLCDSLPHYSICALTODEMAT.ntotalrecdqty, 0) then  ");
                     lcSqlStrOrder.AppendLine("  1    ");
                     lcSqlStrOrder.AppendLine("  when tblcdslcompany.ndpid != 33300  then   ");
