@@ -82,7 +82,7 @@ namespace TelraVio
                 lcQuery1.AppendFormat("from TBLCDSLCLIENTCHQ, TBLCDSLCLMAST where TBLCDSLCLMAST.nfirmnumber = {0} and nfiletype = -1 ", lnFirmNumber);
                 lcQuery1.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber and TBLCDSLCLMAST.cclientboid = TBLCDSLCLIENTCHQ.cclientboid ");
                 lcQuery1.AppendLine("and nbooknumber = (select min(nbooknumber) from TBLCDSLCLIENTCHQ where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid ");
-                lcQuery1.AppendLine("and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber and nfiletype = -1 ");
+                lcQuery1.AppendLine("and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLMAST.nfirmnumber and nfiletype = -1 ");
 
                 if (!(string.IsNullOrWhiteSpace(lcCondition)))
                 {
@@ -94,7 +94,7 @@ namespace TelraVio
                 lcQuery1.AppendFormat("from TBLCDSLCLIENTCHQ, TBLCDSLCLMAST where TBLCDSLCLMAST.nfirmnumber = {0} ", lnFirmNumber);
                 lcQuery1.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber and TBLCDSLCLMAST.cclientboid = TBLCDSLCLIENTCHQ.cclientboid ");
                 lcQuery1.AppendLine("and nbooknumber = (select min(nbooknumber) from TBLCDSLCLIENTCHQ ");
-                lcQuery1.AppendLine("where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber ");
+                lcQuery1.AppendLine("where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                 lcQuery1.AppendLine("and nfiletype = 3 ");
 
                 if (!(string.IsNullOrWhiteSpace(lcCondition)))
@@ -107,7 +107,7 @@ namespace TelraVio
                 lcQuery1.AppendLine("tblearlymrk  as (select TBLCDSLCLMAST.nfirmnumber as nfirmnumber, TBLCDSLCLMAST.cclientboid as cclientboid, nbooknumber, nstartchequeno, ntotalcheques,nfiletype ");
                 lcQuery1.AppendFormat("from TBLCDSLCLIENTCHQ, TBLCDSLCLMAST where TBLCDSLCLMAST.nfirmnumber = {0} ", lnFirmNumber);
                 lcQuery1.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber and TBLCDSLCLMAST.cclientboid = TBLCDSLCLIENTCHQ.cclientboid and nbooknumber = (select min(nbooknumber) ");
-                lcQuery1.AppendLine("from TBLCDSLCLIENTCHQ where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber ");
+                lcQuery1.AppendLine("from TBLCDSLCLIENTCHQ where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                 lcQuery1.AppendLine("and nfiletype = 10 ");
 
                 if (!(string.IsNullOrWhiteSpace(lcCondition)))
@@ -120,7 +120,7 @@ namespace TelraVio
                 lcQuery1.AppendLine("tbloffmrk  as (select TBLCDSLCLMAST.nfirmnumber as nfirmnumber, TBLCDSLCLMAST.cclientboid as cclientboid, nbooknumber, nstartchequeno, ntotalcheques,nfiletype ");
                 lcQuery1.AppendFormat("from TBLCDSLCLIENTCHQ, TBLCDSLCLMAST where TBLCDSLCLMAST.nfirmnumber = {0}", lnFirmNumber);
                 lcQuery1.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber and TBLCDSLCLMAST.cclientboid = TBLCDSLCLIENTCHQ.cclientboid and nbooknumber = (select min(nbooknumber) ");
-                lcQuery1.AppendLine("from TBLCDSLCLIENTCHQ  where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber ");
+                lcQuery1.AppendLine("from TBLCDSLCLIENTCHQ  where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                 lcQuery1.AppendLine("and nfiletype = 5 ");
 
                 if (!(string.IsNullOrWhiteSpace(lcCondition)))
@@ -133,7 +133,7 @@ namespace TelraVio
                 lcQuery1.AppendLine("tblinterdepo  as (select TBLCDSLCLMAST.nfirmnumber as nfirmnumber, TBLCDSLCLMAST.cclientboid as cclientboid, nbooknumber, nstartchequeno, ntotalcheques, nfiletype ");
                 lcQuery1.AppendFormat("from TBLCDSLCLIENTCHQ, TBLCDSLCLMAST where TBLCDSLCLMAST.nfirmnumber = {0}", lnFirmNumber);
                 lcQuery1.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber and TBLCDSLCLMAST.cclientboid = TBLCDSLCLIENTCHQ.cclientboid and nbooknumber = (select min(nbooknumber) ");
-                lcQuery1.AppendLine("from TBLCDSLCLIENTCHQ  where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLIENTCHQ.nfirmnumber ");
+                lcQuery1.AppendLine("from TBLCDSLCLIENTCHQ  where TBLCDSLCLIENTCHQ.cclientboid = TBLCDSLCLMAST.cclientboid and TBLCDSLCLIENTCHQ.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                 lcQuery1.AppendLine("and nfiletype = 4  ");
 
                 if (!(string.IsNullOrWhiteSpace(lcCondition)))
