@@ -118,7 +118,7 @@ namespace TelraVio
             }
             catch (Exception excp)
             {
-                lcErrorMessage = excp.StackTrace.ToString();
+                lcErrorMessage = excp.Message + " " + excp.StackTrace;
                 return null;
             }
         }
