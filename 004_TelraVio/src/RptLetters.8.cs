@@ -204,7 +204,7 @@ namespace TelraVio
             }
             catch (Exception ex)
             {
-                lcErrorMessage = ex.StackTrace.ToString();
+                lcErrorMessage = ex.Message + Environment.NewLine + ex.StackTrace;
                 return null;
             }
 
