@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Text;
 using System.Text.RegularExpressions;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 
 namespace TelraVio
@@ -14,12 +15,17 @@ namespace TelraVio
 
         #region Throgh Thread
 
+        private readonly object loThreadLock = new object();
+        private Exception loThreadException;
+
         /// <summary>
         /// Execute Query Using Thread
         /// </summary>
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
             int lnCount = lcList.Count;
+            List<Thread> loThreads = new List<Thread>();
+            loThreadException = null;
             foreach (var item in lcList)
             {
                 string lcNewQuery = item.lcQuery;
@@ -30,10 +36,15 @@ namespace TelraVio
                     ExecuteQuery(lcNewQuery, lbReturnError: false, lcTableName);
                 });
                 t.Start();
+                loThreads.Add(t);
             }
-            while (loDataSet.Tables.Count != lnCount)
+            foreach (Thread loThread in loThreads)
             {
-
+                loThread.Join();
+            }
+            if (loThreadException != null)
+            {
+                ExceptionDispatchInfo.Capture(loThreadException).Throw();
             }
 
         }
@@ -48,11 +59,21 @@ namespace TelraVio
             {
                 DataTable ldTable = ExecuteDataTable(lcQuery.ToString());
                 ldTable.TableName = lcTableName;
-                loDataSet.Tables.Add(ldTable);
+                lock (loThreadLock)
+                {
+                    loDataSet.Tables.Add(ldTable);
+                }
                 int lnTableCount = loDataSet.Tables.Count;
             }
             catch (Exception ex)
             {
+                lock (loThreadLock)
+                {
+                    if (loThreadException == null)
+                    {
+                        loThreadException = ex;
+                    }
+                }
                 lcErrorMessage = "Error : " + ex.StackTrace.ToString();
 
                 if (lbReturnError)
