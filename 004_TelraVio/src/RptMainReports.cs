@@ -132,7 +132,7 @@ namespace TelraVio
             }
             catch (Exception ex)
             {
-                lcErrorMessage = "Error : " + ex.StackTrace.ToString();
+                lcErrorMessage = "Error : " + ex.ToString();
                 if (lbReturnError == true)
                 {
                     lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + lcSqlStatement.ToString();
@@ -198,7 +198,7 @@ namespace TelraVio
             }
             catch (Exception ex)
             {
-                lcErrorMessage = "Error : " + ex.StackTrace.ToString();
+                lcErrorMessage = "Error : " + ex.ToString();
                 if (lbReturnError == true)
                 {
                     lcErrorMessage = lcErrorMessage + Environment.NewLine + "Query : " + sqlstmt;
