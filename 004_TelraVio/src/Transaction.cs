@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 
@@ -49,6 +50,9 @@ namespace TelraVio
         {
             try
             {
+                lcBankAcQuery.Clear();
+                lcReconcilOption.Clear();
+                lcMonthQuery.Clear();
                 lcBankAcQuery.AppendFormat("select caccountcode,caccountcode||' - '||substr(caccountname,1,50) as caccountname From TBLCDSLGENERALACCT where cgroupcode='BANKACCTS' and nfirmnumber={0} ", vFirmNumber);
                 lcReconcilOption.AppendFormat("select ccatdesc,ccatdesc as RecoStatus  from TBLCDSLGENCAT where ncatcd=32");
                 lcMonthQuery.AppendLine("select ccatdesc,ccatdesc as curmonth from TBLCDSLGENCAT where ncatcd=18 ");
@@ -99,6 +103,8 @@ namespace TelraVio
             {
                 string lcstartDate = vStrartDate.ToString("dd/MM/yyyy").Substring(6, 4) + vStrartDate.ToString("dd/MM/yyyy").Substring(3, 2) + vStrartDate.ToString("dd/MM/yyyy").Substring(0, 2);
                 string lcendDate = vEndDate.ToString("dd/MM/yyyy").Substring(6, 4) + vEndDate.ToString("dd/MM/yyyy").Substring(3, 2) + vEndDate.ToString("dd/MM/yyyy").Substring(0, 2);
+                lcMainQuery.Clear();
+                lcRecoDetquery.Clear();
 
                 lcMainQuery.AppendFormat(@" select nentrynumber, dtrandate,dvaluedate,cchequeno,translate(cparticulars, ',', ' ') as cparticulars, ");
                 lcMainQuery.AppendFormat(@"ncreditamount, ndebitamount,caccountnumber, cvouchernumber,nbankreco, ");
@@ -206,6 +212,10 @@ namespace TelraVio
                     lcMonthOpDate = Convert.ToDateTime("01" + "-" + vMonthSelected + "-" + vFinancialyear.Substring(0, 4));
                 }
                 long vsenddate = Convert.ToInt64(vClearenceDate.Substring(6, 4) + vClearenceDate.Substring(3, 2) + vClearenceDate.Substring(0, 2));
+                lcManualRecoOpBal.Clear();
+                lcManualRecoClBal.Clear();
+                lcManualRecoRunBal.Clear();
+                lcMainQuery.Clear();
 
                 lcManualRecoOpBal.AppendLine("SELECT SUM(nledgerdebitamt - nledgercreditamt) as nOpenBal   FROM TBLCDSLLEDGER,tblcdslcompany ");
                 lcManualRecoOpBal.AppendFormat(" WHERE TBLCDSLLEDGER.nfirmnumber = {0} ", vFirmNumber);
@@ -967,13 +977,25 @@ namespace TelraVio
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
             int Count = lcList.Count;
+            loDataSet = new DataSet();
+            Exception loThreadError = null;
+            List<Thread> loThreads = new List<Thread>();
             foreach (var item in lcList)
             {
                 string lcNewQuery = item.lcQuery;
                 string lcTableName = item.lcTableName;
-                Thread loThread = new Thread(() => ExecuteQuery(lcNewQuery, false, lcTableName));
+                Thread loThread = new Thread(() =>
+                {
+                    try { ExecuteQuery(lcNewQuery, false, lcTableName); }
+                    catch (Exception ex) { loThreadError = ex; }
+                });
                 loThread.Start();
+                loThreads.Add(loThread);
             }
+            foreach (Thread loWorker in loThreads)
+                loWorker.Join();
+            if (loThreadError != null)
+                ExceptionDispatchInfo.Capture(loThreadError).Throw();
             do
             {
 
