@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Runtime.ExceptionServices;
 using System.Text;
 using System.Threading;
 
@@ -864,8 +865,10 @@ namespace TelraVio
                             lcQuery.AppendLine("select TBLCDSLCLMAST.cclientboid,TBLCDSLCLMAST.cclientname,TBLCDSLCASHBANKRP.dcashbankdate,");
                             lcQuery.AppendLine(" case when nvl(TBLCDSLCLDETAILS.cemailaddress,' ')!=' ' then  TBLCDSLCLDETAILS.cemailaddress else 'No Email ' end as  cmobilenumber1, ");
                             lcQuery.AppendLine("TBLCDSLCASHBANKDET.creceiptchequeno,TBLCDSLCASHBANKDET.ncreditamount ");
-                            lcQuery.AppendLine(" from TBLCDSLCLMAST,TBLCDSLCASHBANKDET,TBLCDSLCASHBANKRP,TBLCDSLCLBACKOFFDETAILS ");
+                            lcQuery.AppendLine(" from TBLCDSLCLMAST,TBLCDSLCASHBANKDET,TBLCDSLCASHBANKRP,TBLCDSLCLBACKOFFDETAILS,TBLCDSLCLDETAILS ");
                             lcQuery.AppendFormat(" where TBLCDSLCLMAST.nfirmnumber = {0} ", vFirmnumber);
+                            lcQuery.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCLDETAILS.nfirmnumber ");
+                            lcQuery.AppendLine(" and TBLCDSLCLMAST.cclientboid=TBLCDSLCLDETAILS.cclientboid ");
                             lcQuery.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCASHBANKDET.nfirmnumber ");
                             lcQuery.AppendLine(" and TBLCDSLCLMAST.cclientboid=TBLCDSLCASHBANKDET.caccountcode ");
                             lcQuery.AppendLine(" and TBLCDSLCASHBANKDET.nfirmnumber=TBLCDSLCASHBANKRP.nfirmnumber ");
@@ -1121,16 +1124,37 @@ namespace TelraVio
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
             int cnt = lcList.Count;
+            loDataSet = new DataSet();
+            Exception loThreadError = null;
+            List<Thread> loThreads = new List<Thread>();
             foreach (lcQueryList lcNewList in lcList)
             {
                 string lcNewQuery = lcNewList.lcQuery;
                 string lcTableName = lcNewList.lcTableName;
                 Thread startThread = new Thread(new ThreadStart(() =>
                 {
+                    try
+                    {
                     ExecuteQuery(lcNewQuery, false, lcTableName); 
+                    }
+                    catch (Exception ex)
+                    {
+                        loThreadError = ex;
+                    }
                 }));
                               
+                loThreads.Add(startThread);
                 startThread.Start();
+            }
+
+            foreach (Thread loThread in loThreads)
+            {
+                loThread.Join();
+            }
+
+            if (loThreadError != null)
+            {
+                ExceptionDispatchInfo.Capture(loThreadError).Throw();
             }
 
             do
