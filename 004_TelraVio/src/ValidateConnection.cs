@@ -209,9 +209,10 @@ namespace TelraVio
         internal string ExecuteReader(string lcQuery, bool checkroles = false, bool chkdiet = false)
         {
             DataReaderWrapper loDataReaderWrapper = null;
+            DbCommand loCmd = null;
             try
             {
-                DbCommand loCmd = ((dynamic)OraConnection).GetSqlStringCommand(lcQuery);
+                loCmd = ((dynamic)OraConnection).GetSqlStringCommand(lcQuery);
                 loDataReaderWrapper = (DataReaderWrapper)((dynamic)OraConnection).ExecuteReader(loCmd);
                 loDbDataReader = (DbDataReader)loDataReaderWrapper.InnerReader;
                 if (loDbDataReader.HasRows == true)
@@ -237,6 +238,10 @@ namespace TelraVio
             catch (Exception ex)
             {
                 WriteLog("EXCRed-I : " + ex.Message);
+                if (checkroles == true)
+                {
+                    return "";
+                }
                 return "Date : " + Convert.ToDateTime(DateTime.Today.ToString()).ToString("dd/MM/yyyy") + " Time : " + Convert.ToDateTime(DateTime.Now.ToString()).ToString("hh:mm:ss") + " Message : " + ex.Message.Trim() + " Exception : " + ex.ToString().Trim();
             }
             finally
@@ -244,6 +249,10 @@ namespace TelraVio
                 if (loDataReaderWrapper != null)
                 {
                     loDataReaderWrapper.Dispose();
+                }
+                if (loCmd != null)
+                {
+                    loCmd.Dispose();
                 }
             }
             return "";
@@ -313,7 +322,7 @@ namespace TelraVio
             lcUserName = EscapeSql(lcUserName);
             lcSqlStr = "select count(*) from dba_role_privs  where grantee ='" + lcUserName + "' and granted_role='DBA' ";
 
-            ExecuteReader(lcSqlStr, true);
+            ExecuteReader(lcSqlStr, true, true);
             int lncdsldl = lnCdslDiet;
             lcSqlStr = "";
             if (lncdsldl == 1)
@@ -754,11 +763,16 @@ namespace TelraVio
             string lcConnString = "User ID=CLLVL;Password=YOUR_PASSWORD;Data Source=" + lcdigiConString;
             try
             {
-                OracleConnection loDDConn = new OracleConnection(lcConnString);
-                loDDConn.Open();
-                if (loDDConn.State == ConnectionState.Open)
+                using (OracleConnection loDDConn = new OracleConnection(lcConnString))
                 {
-                    return ExecuteDataTable(lcquery.ToString()).Rows[0][0].ToString();
+                    loDDConn.Open();
+                    if (loDDConn.State == ConnectionState.Open)
+                    {
+                        using (OracleCommand loDDCmd = new OracleCommand { CommandText = lcquery, Connection = loDDConn })
+                        {
+                            return loDDCmd.ExecuteScalar().ToString();
+                        }
+                    }
                 }
             }
             catch (Exception ex)
