@@ -65,8 +65,8 @@ namespace TelraVio
                 }
                 if (!string.IsNullOrWhiteSpace(lcDrnFrom) && !string.IsNullOrWhiteSpace(lcDrnTo))
                 {
-                    lcWhereClause += string.Format(" And (Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) >= '{0}' ", EscapeSqlValue(lcDrnFrom));
-                    lcWhereClause += string.Format(" And Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) <= '{0}' )", EscapeSqlValue(lcDrnTo));
+                    lcWhereClause += string.Format(" And (TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER >= to_number(trim('{0}')) ", EscapeSqlValue(lcDrnFrom));
+                    lcWhereClause += string.Format(" And TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER <= to_number(trim('{0}')) )", EscapeSqlValue(lcDrnTo));
                 }
                 if (vIsBranchlogin)
                 {
