@@ -80,7 +80,7 @@ namespace TelraVio
                     {
                         lcStringBuilder.AppendLine("   And (TBLCDSLPHYSICALTODESTATDET.cdrnstatus = 'S' ) ");
                         lvPenddays = vFromdate.AddDays(-vPendingdays);
-                        lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.dentrydate >=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
+                        lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.dentrydate <=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
                     }
                     else
                     {
@@ -224,7 +224,7 @@ namespace TelraVio
                     {
                         lcStringBuilder.AppendLine("   And (TBLCDSLREMAT.crrnstatus  in ( 'S',' ') ) ");
                         lvPenddays = vFromdate.AddDays(-vPendingdays);
-                        lcStringBuilder.AppendFormat(" And TBLCDSLREMAT.dentrydate >=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
+                        lcStringBuilder.AppendFormat(" And TBLCDSLREMAT.dentrydate <=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
                     }
                     else
                     {
