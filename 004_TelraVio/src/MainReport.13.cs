@@ -234,7 +234,7 @@ namespace TelraVio
                     {
                         vAllTran4.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vfirmnumber);
                     }
-                    vAllTran4.AppendFormat(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+                    vAllTran4.AppendFormat(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
                     vAllTran4.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                     vAllTran4.AppendFormat(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
 
@@ -623,7 +623,7 @@ namespace TelraVio
                 {
                     vAllTran2A.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vfirmnumber);
                 }
-                vAllTran2A.AppendFormat(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+                vAllTran2A.AppendFormat(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
                 vAllTran2A.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                 vAllTran2A.AppendFormat(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
 

@@ -482,7 +482,7 @@ namespace TelraVio
                                 vStringHold.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vFirmNumber);
 
                             }
-                            vStringHold.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+                            vStringHold.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
                             vStringHold.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                             vStringHold.AppendLine(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
                             vStringHold.AppendLine(" ,(select tblcdslcustfee.nfirmnumber,tblcdslcustfee.cclientboid,case when tblcdslparameter.cprintfeescodeinholding='Y' then max(tblcdslclfees.cfeesdescription) else ' ' end as cfeesmaincode ");
@@ -661,7 +661,7 @@ namespace TelraVio
                             {
                                 vStringNoHold.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vFirmNumber);
                             }
-                            vStringNoHold.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+                            vStringNoHold.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
                             vStringNoHold.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                             vStringNoHold.AppendLine(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
                             vStringNoHold.AppendLine(" ,(select tblcdslcustfee.nfirmnumber,tblcdslcustfee.cclientboid,case when tblcdslparameter.cprintfeescodeinholding='Y' then max(tblcdslclfees.cfeesdescription) else ' ' end as cfeesmaincode ");

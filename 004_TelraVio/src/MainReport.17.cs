@@ -77,7 +77,7 @@ namespace TelraVio
                 {
                     lcQuery.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vFirmnumber);
                 }
-                lcQuery.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+                lcQuery.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
                 lcQuery.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                 lcQuery.AppendLine(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
                 lcQuery.AppendLine(" ,(select TBLCDSLCLMAST.nfirmnumber ,TBLCDSLCLMAST.cclientboid ");

@@ -66,7 +66,7 @@ namespace TelraVio
                 {
                     lcBoTrans.AppendFormat(" and TBLCDSLCLMAST.nfirmnumber={0} ", vFirmnumber);
                 }
-                lcBoTrans.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus='N' ");
+                lcBoTrans.AppendLine(" and TBLCDSLBOPOAHOLDER.nholder(+)=1 and TBLCDSLBOPOAHOLDER.Cpoastatus(+)='N' ");
                 lcBoTrans.AppendLine(" and TBLCDSLCLMAST.nfirmnumber=TBLCDSLCOMPANY.nfirmnumber");
                 lcBoTrans.AppendLine(" group by TBLCDSLCLMAST.nfirmnumber,TBLCDSLCLMAST.cclientboid) tbltemp ");
                 lcBoTrans.AppendLine(" where TBLCDSLBODATESNEW.nfirmnumber='" + vFirmnumber.ToString() + "' ");
