@@ -55,7 +55,7 @@ namespace TelraVio
                     lcQuerycon += String.Format($" And TBLCDSLREMAT.nrrnnumber <= {Convert.ToUInt64(lcRrnTo)} )");
                 }
 
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNode)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNode)
                 {
                     lcQuerycon += String.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", FormatRtaIdList(lcUdsRtas.ToString()));
                 }

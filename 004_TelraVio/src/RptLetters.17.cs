@@ -66,7 +66,7 @@ namespace TelraVio
                     lcWhere += string.Format(" and TBLCDSLRTADET.crtaemail is not null and length(nvl(TBLCDSLRTADET.crtaemail,' '))>1 ");
                 }
 
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNode)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNode)
                 {
                     if (!Regex.IsMatch(lcUdsRtas, @"^[\d\s,()']*$"))
                     {

@@ -48,7 +48,7 @@ namespace TelraVio
                     lcWhere += string.Format(" And (TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER >= to_number(trim('{0}')) ", lcDrnFrom.Replace("'", "''"));
                     lcWhere += string.Format(" And TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER <= to_number(trim('{0}')) )", lcDrnTo.Replace("'", "''"));
                 }
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNone == true)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNone == true)
                 {
                     lcWhere += string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", BuildRtaIdList(lcUdsRtas));
                 }

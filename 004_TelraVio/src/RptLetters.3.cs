@@ -49,7 +49,7 @@ namespace TelraVio
                     lcWhere += string.Format(" And (TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER >= to_number(trim('{0}')) ", lcDrnFrom.Replace("'", "''"));
                     lcWhere += string.Format(" And TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER <= to_number(trim('{0}')) )", lcDrnTo.Replace("'", "''"));
                 }
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbRtaNone)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbRtaNone)
                 {
                     string lcRtaIdList = BuildRtaIdList(lcUdsRtas);
                     if (lcRtaIdList == null)

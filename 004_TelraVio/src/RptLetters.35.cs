@@ -41,7 +41,7 @@ namespace TelraVio
                     lcCondition += string.Format(" And TBLCDSLRESTAT.NRRNNUMBER <= '{0}' )", lcRrnTo.Trim().Replace("'", "''"));
                 }
 
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNode == true)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNode == true)
                 {
                     lcCondition = lcCondition + string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", BuildRtaIdList(lcUdsRtas.ToString()));
                 }
