@@ -26,7 +26,7 @@ namespace TelraVio
             {
                 if (lbRtaCode)
                 {
-                    if ((lnRtaIdFrom == 0) || (lnRtaIdTo == 0))
+                    if (((lnRtaIdFrom ?? 0) == 0) || ((lnRtaIdTo ?? 0) == 0))
                     {
                         lcErrorMessage = "From RTA Id and/or To RTA Id can not be zero";
                         return null;

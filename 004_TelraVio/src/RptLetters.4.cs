@@ -37,9 +37,9 @@ namespace TelraVio
                         return null;
                     }
 
-                    if (lnRtaIdFrom == 0 || lnRtaIdTo == 0)
+                    if ((lnRtaIdFrom ?? 0) == 0 || (lnRtaIdTo ?? 0) == 0)
                     {
-                        lcErrorMessage = (lnRtaIdFrom == 0 ? "From " : "To ") + "RTA Id Blank/Zero";
+                        lcErrorMessage = ((lnRtaIdFrom ?? 0) == 0 ? "From " : "To ") + "RTA Id Blank/Zero";
                         return null;
                     }
 
