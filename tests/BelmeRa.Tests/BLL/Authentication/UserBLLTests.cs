@@ -81,5 +81,17 @@ namespace BelmeRa.Tests.BLL.Authentication
 
             Assert.Contains("Company Master Details Not Found", vError.Message);
         }
+
+        [Fact]
+        public void GetCurrentUserRoleGivesADbaEveryRightFromTheFullMenu()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("granted_role='DBA'", Table("COUNT", Row(1m)));
+            OracleStandIn.Answer("'Y' as isallcol", Table("ISALLCOL,ISADDCOL,ISEDITCOL,ISDELETECOL,ISIMPORTCOL,ISEXPORTCOL", Row("Y", "Y", "Y", "Y", "Y", "Y")));
+
+            UserRoleSC vRole = Unpack<UserRoleSC>(new UserBLL(User()).GetCurrentUserRole(1, 12));
+
+            Assert.True(vRole.ALLOWADD && vRole.ALLOWEDIT && vRole.ALLOWDELETE && vRole.ALLOWIMPORT && vRole.ALLOWEXPORT);
+        }
     }
 }
