@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using BelmeRa.Model;
 using BelmeRa.Model.MISReports;
 using BelmeRa.Model.Reports;
@@ -70,6 +71,11 @@ namespace BelmeRa.Tests.BLL.MISReports
             Assert.Equal(703L, vRow.NRRNNUMBER);
             Assert.Equal(50.0, vRow.NREMATREQQTY);
             Assert.Contains("cOperator='DPUSER'", Sent("TBLCDSLREMAT").CommandText);
+
+            // A pending-days filter keeps the requests pending at least that many days.
+            new ReportAgeingAnalysisBLL(User()).GetDataForAgeingAnalysisList(
+                new ReportAgeingAnalysisParamSC { NFIRMNUMBER = 7, cStatus = "Pending", nPendingdays = 30, DFROMDATE = new DateTime(2026, 4, 30) }, WindowType.AgeingDetailsRemat);
+            Assert.Contains("TBLCDSLREMAT.dentrydate <=  TO_DATE('31/03/2026','DD/MM/YYYY')", OracleStandIn.Log.Last().CommandText);
         }
 
         [Fact]
