@@ -79,7 +79,8 @@ namespace TelraVio
                     if (vPendingdays != 0)
                     {
                         lcStringBuilder.AppendLine("   And (TBLCDSLPHYSICALTODESTATDET.cdrnstatus = 'S' ) ");
-                        lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.dentrydate >=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
+                        lvPenddays = vFromdate.AddDays(-vPendingdays);
+                        lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.dentrydate <=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
                     }
                     else
                     {
@@ -222,7 +223,8 @@ namespace TelraVio
                     if (vPendingdays != 0)
                     {
                         lcStringBuilder.AppendLine("   And (TBLCDSLREMAT.crrnstatus  in ( 'S',' ') ) ");
-                        lcStringBuilder.AppendFormat(" And TBLCDSLREMAT.dentrydate >=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
+                        lvPenddays = vFromdate.AddDays(-vPendingdays);
+                        lcStringBuilder.AppendFormat(" And TBLCDSLREMAT.dentrydate <=  TO_DATE('{0}','DD/MM/YYYY') ", lvPenddays.Value.ToString("dd/MM/yyyy"));
                     }
                     else
                     {

@@ -30,9 +30,9 @@ namespace TelraVio
                         lcErrorMessage = "From RTA Id Can not be less than To RTA Id";
                         return null;
                     }
-                    if (lnRtaIdFrom == 0 || lnRtaIdTo == 0)
+                    if ((lnRtaIdFrom ?? 0) == 0 || (lnRtaIdTo ?? 0) == 0)
                     {
-                        lcErrorMessage = (lnRtaIdFrom == 0 ? "From " : "To ") + "RTA Id Can not be Blank";
+                        lcErrorMessage = ((lnRtaIdFrom ?? 0) == 0 ? "From " : "To ") + "RTA Id Can not be Blank";
                         return null;
                     }
                     lcWhere += string.Format(" And (TBLCDSLPHYSICALTODEMAT.nrtaid >= {0} ", lnRtaIdFrom);
@@ -45,10 +45,10 @@ namespace TelraVio
                 }
                 if (!string.IsNullOrWhiteSpace(lcDrnFrom) && !string.IsNullOrWhiteSpace(lcDrnTo))
                 {
-                    lcWhere += string.Format(" And (Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) >= '{0}' ", lcDrnFrom.Replace("'", "''"));
-                    lcWhere += string.Format(" And Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) <= '{0}' )", lcDrnTo.Replace("'", "''"));
+                    lcWhere += string.Format(" And (TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER >= to_number(trim('{0}')) ", lcDrnFrom.Replace("'", "''"));
+                    lcWhere += string.Format(" And TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER <= to_number(trim('{0}')) )", lcDrnTo.Replace("'", "''"));
                 }
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNone == true)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNone == true)
                 {
                     lcWhere += string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", BuildRtaIdList(lcUdsRtas));
                 }

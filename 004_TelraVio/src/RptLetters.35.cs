@@ -41,7 +41,7 @@ namespace TelraVio
                     lcCondition += string.Format(" And TBLCDSLRESTAT.NRRNNUMBER <= '{0}' )", lcRrnTo.Trim().Replace("'", "''"));
                 }
 
-                if (!string.IsNullOrWhiteSpace(lcUdsRtas.ToString()) && lbNode == true)
+                if (!string.IsNullOrWhiteSpace(lcUdsRtas) && lbNode == true)
                 {
                     lcCondition = lcCondition + string.Format(" And  TBLCDSLRTAMAST.nrtaid  in {0} ", BuildRtaIdList(lcUdsRtas.ToString()));
                 }
@@ -108,7 +108,7 @@ namespace TelraVio
                     loStrBuilder.AppendLine(" ' ' AS cfolionumber, ");
                     loStrBuilder.AppendLine("0 as ntransaction , TBLCDSLRESTAT.NTRANSACTION as nsubtransaction, ");
                     loStrBuilder.AppendLine("  TBLCDSLCLMAST.cclientname, TBLCDSLISIN.cisinshortname, ");
-                    loStrBuilder.AppendLine(" tblcdslisinsectype.csecuritytypedescription as isindesc,  TBLCDSLRTAMAST.crtafirstname, ");
+                    loStrBuilder.AppendLine(" tblcdslisinsectype.csecuritytypedescription as cisindesc,  TBLCDSLRTAMAST.crtafirstname, ");
                     loStrBuilder.AppendLine(" TBLCDSLRESTAT.clockinstatus as clockinstatus, ");
                     loStrBuilder.AppendLine(" ' ' as csecuritydescription,  ");
                     loStrBuilder.AppendLine(" initcap(tbltemp.crtaaddress1) as crtaaddress1, initcap(tbltemp.crtaaddress2) as crtaaddress2, initcap(tbltemp.crtaaddress3) as crtaaddress3, ");
