@@ -50,7 +50,7 @@ namespace TelraVio
                     lcCndCond += string.Format(" And Rtrim(ltrim(TBLCDSLPHYSICALTODEMAT.NDEMATREQUESTNUMBER)) <= {0} )", long.Parse(lcDrnTo.Trim()));
                 }
                 if (!string.IsNullOrWhiteSpace(vDrfNo)) {                   
-                    lcCndCond += string.Format(" And TBLCDSLPHYSICALTODEMAT.cdrfnumber in ({0})  ", QuoteList(vDrfNo));
+                    lcCndCond += string.Format(" And TBLCDSLPHYSICALTODEMAT.cdrfnumber in {0}  ", BuildSqlTextList(vDrfNo));
                 }
                 if (vReportoutput == "Digital")
                 {
@@ -255,11 +255,6 @@ namespace TelraVio
             }
         }
 
-
-        private static string QuoteList(string vList)
-        {
-            return string.Join(",", vList.Split(',').Select(x => "'" + x.Trim().Trim('\'').Replace("'", "''") + "'"));
-        }
 
         public DataTable GetBoSingleClientDematSetupLetter(
             long lnFirmNumber, DateTime ldDateFrom, DateTime ldToDate, 
