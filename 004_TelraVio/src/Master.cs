@@ -215,7 +215,6 @@ namespace TelraVio
         }
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
-            int lcLen = lcList.Count;
             loDataSet = new DataSet();
             Exception lcThreadError = null;
             var lcThreads = new List<Thread>();
@@ -247,11 +246,6 @@ namespace TelraVio
             {
                 ExceptionDispatchInfo.Capture(lcThreadError).Throw();
             }
-            do
-            {
-
-            }
-            while (loDataSet.Tables.Count != lcLen);
         }
 
         private void ExecuteQuery(string lcQuery, bool lbReturnError, string lcTableName = null)

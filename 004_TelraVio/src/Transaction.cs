@@ -976,7 +976,6 @@ namespace TelraVio
         /// <param name="lcList"></param>
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
-            int Count = lcList.Count;
             loDataSet = new DataSet();
             Exception loThreadError = null;
             List<Thread> loThreads = new List<Thread>();
@@ -996,10 +995,6 @@ namespace TelraVio
                 loWorker.Join();
             if (loThreadError != null)
                 ExceptionDispatchInfo.Capture(loThreadError).Throw();
-            do
-            {
-
-            } while (loDataSet.Tables.Count != Count);
 
         }
         /// <summary>

@@ -1123,7 +1123,6 @@ namespace TelraVio
 
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
-            int cnt = lcList.Count;
             loDataSet = new DataSet();
             Exception loThreadError = null;
             List<Thread> loThreads = new List<Thread>();
@@ -1135,7 +1134,7 @@ namespace TelraVio
                 {
                     try
                     {
-                    ExecuteQuery(lcNewQuery, false, lcTableName); 
+                        ExecuteQuery(lcNewQuery, false, lcTableName); 
                     }
                     catch (Exception ex)
                     {
@@ -1156,10 +1155,6 @@ namespace TelraVio
             {
                 ExceptionDispatchInfo.Capture(loThreadError).Throw();
             }
-
-            do
-            {
-            } while (loDataSet.Tables.Count != cnt);
 
             
         }
