@@ -37,9 +37,7 @@ namespace BelmeRa.Tests.TelraVio
         public void CheckRolesRefusesWhenTheGrantCannotBeRead()
         {
             OracleStandIn.Reset();
-            OracleStandIn.Answer("granted_role=upper('dba')", Table("COUNT", Row(0m)));
-            OracleStandIn.Answer("TBLCDSLMENUROLES", Table("CROLECODE", Row("CDSLEXPBOCLOSURE")));
-            OracleStandIn.Answer("granted_role=upper('belmera_admin')", Table("COUNT", Row(0m)));
+            LackRole("CDSLEXPBOCLOSURE");
             OracleStandIn.Fail("granted_role= 'CDSLEXPBOCLOSURE'", 3113, "end-of-file on communication channel");
 
             Assert.Equal("Permission denied or Roles not defined, Contact Database Administrator", Connection().checkRoles("CDSLEXPBOCLOSURE", "CLERK"));
