@@ -37,13 +37,13 @@ namespace TelraVio
             DbCommand loCommand = null;
             try
             {
-                loCommand = ((dynamic)OraConnection).GetSqlStringCommand(lcQuery);
+                loCommand = OraConnection.GetSqlStringCommand(lcQuery);
                 foreach (KeyValuePair<string, object> loValue in loValues.Values)
                 {
                     DbType leType = loValue.Value is DateTime ? DbType.Date : loValue.Value is long ? DbType.Int64 : DbType.String;
-                    ((dynamic)OraConnection).AddInParameter(loCommand, loValue.Key, leType, loValue.Value);
+                    OraConnection.AddInParameter(loCommand, loValue.Key, leType, loValue.Value);
                 }
-                DataSet loDataSet = ((dynamic)OraConnection).ExecuteDataSet(loCommand);
+                DataSet loDataSet = OraConnection.ExecuteDataSet(loCommand);
                 return loDataSet.Tables.Count > 0 ? loDataSet.Tables[0] : null;
             }
             finally

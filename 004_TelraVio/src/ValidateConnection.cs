@@ -82,8 +82,8 @@ namespace TelraVio
             {
                 lcSqlCommand = "Insert into TBLCDSLOPTIONHIS (NFIRMNUMBER,COPERATOR,CLEVELNAME,CMENUNAME,NASPUNIQUEID,NACCESSEDFROM,CLOGINCOMPUTER) ";
                 lcSqlCommand = lcSqlCommand + "values(" + lnFirmNumber + ",'" + EscapeSql(lcOperator) + "','" + EscapeSql(lcMenuLevelName) + "','" + EscapeSql(lcMenuName) + "'," + lnAspUniqueId + "," + lnAccessedFrom + ",'" + EscapeSql(lcLoginComputer) + "')";
-                DbCommand cmdTemp = ((dynamic)OraConnection).GetSqlStringCommand(lcSqlCommand);
-                ((dynamic)OraConnection).ExecuteNonQuery(cmdTemp);
+                DbCommand cmdTemp = OraConnection.GetSqlStringCommand(lcSqlCommand);
+                OraConnection.ExecuteNonQuery(cmdTemp);
                 lcSqlCommand = "99";
             }
             catch (Exception ex)
@@ -160,8 +160,8 @@ namespace TelraVio
             DataSet loAdapter;
             try
             {
-                loExecuteDataTable = ((dynamic)OraConnection).GetSqlStringCommand(lcQuery);
-                loAdapter = ((dynamic)OraConnection).ExecuteDataSet(loExecuteDataTable);
+                loExecuteDataTable = OraConnection.GetSqlStringCommand(lcQuery);
+                loAdapter = OraConnection.ExecuteDataSet(loExecuteDataTable);
 
                 if (loAdapter.Tables.Count > 0)
                 {
@@ -188,8 +188,8 @@ namespace TelraVio
             DbCommand loCmd = null;
             try
             {
-                loCmd = ((dynamic)OraConnection).GetSqlStringCommand(lcQuery);
-                lcLdConString = Convert.ToString(((dynamic)OraConnection).ExecuteScalar(loCmd)).Trim();
+                loCmd = OraConnection.GetSqlStringCommand(lcQuery);
+                lcLdConString = Convert.ToString(OraConnection.ExecuteScalar(loCmd)).Trim();
             }
             catch (Exception ex)
             {
