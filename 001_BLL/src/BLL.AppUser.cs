@@ -27,7 +27,7 @@ namespace BLL
         {
             MessageHeaders mHeaders = OperationContext.Current.IncomingMessageHeaders;
             var mUserObj = mHeaders.GetHeader<byte[]>("Identity", EncryptionUtility.Encrypt("http://www.identity-namespace.example"));
-            return Serialization.Server.Deserialize((byte[])mUserObj) as UserSC;
+            return Serialization.Server.Deserialize(mUserObj) as UserSC;
         }
         public static bool IsValidToken()
         {

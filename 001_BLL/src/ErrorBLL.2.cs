@@ -192,7 +192,7 @@ namespace BLL
                 EmailBody = mMessageText.ToString(),
                 IsSendingErrorLogMail = true,
                 EmailAttachment = mZippedErrorLog
-            }, (SmtpSection)null);
+            }, null);
         }
         /// <summary>
         /// Result format is "Namespace#Func#Type.Method"; "XXX.XXX" is returned when there is no

@@ -165,32 +165,32 @@ namespace BLL
         {
             // The value becomes text before conversion, so DBNull and typed numbers both reach the
             // converter as strings.
-            return ModelConverters.Nullable.Int32((object)Convert.ToString(vDbDataRecord[vColumnName]));
+            return ModelConverters.Nullable.Int32(Convert.ToString(vDbDataRecord[vColumnName]));
         }
 
         public static int? GetNullableInt32(this DbDataRecord vDbDataRecord, string vColumnName)
         {
-            return ModelConverters.Nullable.Int32((object)Convert.ToString(vDbDataRecord[vColumnName]));
+            return ModelConverters.Nullable.Int32(Convert.ToString(vDbDataRecord[vColumnName]));
         }
 
         public static long? GetNullableInt64(this DbDataRecord vDbDataRecord, int vColumnName)
         {
-            return ModelConverters.Nullable.Int64((object)Convert.ToString(vDbDataRecord[vColumnName]));
+            return ModelConverters.Nullable.Int64(Convert.ToString(vDbDataRecord[vColumnName]));
         }
 
         public static long? GetNullableInt64(this DbDataRecord vDbDataRecord, string vColumnName)
         {
-            return ModelConverters.Nullable.Int64((object)Convert.ToString(vDbDataRecord[vColumnName]));
+            return ModelConverters.Nullable.Int64(Convert.ToString(vDbDataRecord[vColumnName]));
         }
 
         public static double? GetNullableDouble(this DbDataRecord vDbDataRecord, int vColumnName)
         {
-            return ModelConverters.Nullable.Double((object)Convert.ToString(vDbDataRecord[vColumnName]));
+            return ModelConverters.Nullable.Double(Convert.ToString(vDbDataRecord[vColumnName]));
         }
 
         public static double? GetNullableDouble(this DbDataRecord vDbDataRecord, string vColumnName)
         {
-            return ModelConverters.Nullable.Double((object)Convert.ToString(vDbDataRecord[vColumnName]));
+            return ModelConverters.Nullable.Double(Convert.ToString(vDbDataRecord[vColumnName]));
         }
 
         public static byte[] GetByte(this DbDataRecord vDbDataRecord, string vColumnName)
@@ -294,7 +294,7 @@ namespace BLL
         {
             if (vColumns.Contains(vColumnName))
             {
-                return ModelConverters.Nullable.Int32((object)Convert.ToString(vDbDataRecord[vColumnName]));
+                return ModelConverters.Nullable.Int32(Convert.ToString(vDbDataRecord[vColumnName]));
             }
             return null;
         }
@@ -303,7 +303,7 @@ namespace BLL
         {
             if (vColumns.Contains(vColumnName))
             {
-                return ModelConverters.Nullable.Double((object)Convert.ToString(vDbDataRecord[vColumnName]));
+                return ModelConverters.Nullable.Double(Convert.ToString(vDbDataRecord[vColumnName]));
             }
             return null;
         }
@@ -312,7 +312,7 @@ namespace BLL
         {
             if (vColumns.Contains(vColumnName))
             {
-                return ModelConverters.Nullable.Int64((object)Convert.ToString(vDbDataRecord[vColumnName]));
+                return ModelConverters.Nullable.Int64(Convert.ToString(vDbDataRecord[vColumnName]));
             }
             return null;
         }

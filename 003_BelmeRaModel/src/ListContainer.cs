@@ -109,7 +109,7 @@ namespace BelmeRa.Model
             T vR = default(T);
             vR = (T)this[Indexer[vKey]];
 
-            return (T)vR;
+            return vR;
         }
 
         public object GetSourceOfKey(string vKey)

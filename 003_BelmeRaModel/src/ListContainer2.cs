@@ -107,7 +107,7 @@ namespace BelmeRa.Model
             T vR = default(T);
             vR = (T)ListOfObjects[Indexer[vKey]];
 
-            return (T)vR;
+            return vR;
         }
 
         public object GetSourceOfKey(string vKey)

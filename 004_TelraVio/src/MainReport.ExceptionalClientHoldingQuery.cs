@@ -47,18 +47,18 @@ namespace TelraVio
                 vStringHold.AppendLine("  with parameter as ");
                 vStringHold.AppendLine("   (select CGETLASTCLRATE, CGETFACEVALUE, nfirmnumber ");
                 vStringHold.AppendLine("      from TBLCDSLPARAMETER ");
-                vStringHold.AppendFormat("     where nfirmnumber = {0}), ", (object)vFirmNumber);
+                vStringHold.AppendFormat("     where nfirmnumber = {0}), ", vFirmNumber);
                 if (vShowValue)
                 {
                     vStringHold.AppendLine("  isindetails as ");
                     vStringHold.AppendLine("   (select TBLCDSLBOHOLDINGNEW.cisincode, TBLCDSLBOHOLDINGNEW.nfirmnumber ");
                     vStringHold.AppendLine("      from TBLCDSLBOHOLDINGNEW ");
-                    vStringHold.AppendFormat("     where TBLCDSLBOHOLDINGNEW.nfirmnumber = {0} ", (object)vFirmNumber);
-                    vStringHold.AppendFormat("       and TBLCDSLBOHOLDINGNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy') ", (object)vClosingDate);
+                    vStringHold.AppendFormat("     where TBLCDSLBOHOLDINGNEW.nfirmnumber = {0} ", vFirmNumber);
+                    vStringHold.AppendFormat("       and TBLCDSLBOHOLDINGNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy') ", vClosingDate);
                     vStringHold.AppendLine("     group by TBLCDSLBOHOLDINGNEW.cisincode, TBLCDSLBOHOLDINGNEW.nfirmnumber), ");
                     vStringHold.AppendLine("  tblclosingrate as  ");
                     vStringHold.AppendLine("   (select isindetails.cisincode,  ");
-                    vStringHold.AppendFormat("           dpcdsl.newclosingrate(isindetails.cisincode, to_date('{0}', 'dd/mm/yyyy'), parameter.CGETFACEVALUE, parameter.CGETLASTCLRATE) ", (object)vClosingDate);
+                    vStringHold.AppendFormat("           dpcdsl.newclosingrate(isindetails.cisincode, to_date('{0}', 'dd/mm/yyyy'), parameter.CGETFACEVALUE, parameter.CGETLASTCLRATE) ", vClosingDate);
                     vStringHold.AppendLine("           .getrate() as nclosingrate ");
                     vStringHold.AppendLine("      from isindetails, parameter  ");
                     vStringHold.AppendLine("     where isindetails.nfirmnumber = parameter.nfirmnumber) ");
@@ -108,22 +108,22 @@ namespace TelraVio
                 if (vShowValue)
                 {
                     vStringHold.AppendFormat(" tblclosingrate.nclosingrate as nrate, (sum(TBLCDSLBOHOLDINGNEW.nholdingqty) * tblclosingrate.nclosingrate) as namt, ");
-                    vStringHold.AppendFormat(" TO_DATE('{0}','dd/mm/yyyy') as dmrkdate, ", (object)vClosingDate);
+                    vStringHold.AppendFormat(" TO_DATE('{0}','dd/mm/yyyy') as dmrkdate, ", vClosingDate);
                 }
                 else
                 {
-                    vStringHold.AppendFormat("0 as nRATE,0 as nAmt,TO_DATE('{0}','dd/mm/yyyy') as dmrkdate, ", (object)vHoldingdate);
+                    vStringHold.AppendFormat("0 as nRATE,0 as nAmt,TO_DATE('{0}','dd/mm/yyyy') as dmrkdate, ", vHoldingdate);
                 }
                 vStringHold.AppendLine(" TBLCDSLBOHOLDINGNEW.NHOLDINGTYPE as NHOLDINGTYPE , ");
                 vStringHold.AppendLine(" TBLCDSLBOHOLDINGNEW.dholdingdate as dholdingdate    ");
-                vStringHold.AppendFormat(" From TBLCDSLBOHOLDINGNEW,TBLCDSLHOLDINGTYPE,TBLCDSLISIN,TBLCDSLCLMAST,{0} TBLCDSLCLBACKOFFDETAILS,TBLCDSLCLDETAILS,  ", (object)vDigitalBouncemailFile);
+                vStringHold.AppendFormat(" From TBLCDSLBOHOLDINGNEW,TBLCDSLHOLDINGTYPE,TBLCDSLISIN,TBLCDSLCLMAST,{0} TBLCDSLCLBACKOFFDETAILS,TBLCDSLCLDETAILS,  ", vDigitalBouncemailFile);
                 vStringHold.AppendLine(" tblcdslbrmast,TBLCDSLFAMILY,  ");
                 if (vIsledger)
                 {
                     vStringHold.AppendLine(" (Select TBLCDSLLEDGER.nfirmnumber,TBLCDSLLEDGER.cAccountcode,SUM(TBLCDSLLEDGER.Nledgerdebitamt - TBLCDSLLEDGER.Nledgercreditamt) as nbal      ");
-                    vStringHold.AppendFormat(" From TBLCDSLLEDGER where TBLCDSLLEDGER.nfirmnumber={0} ", (object)vFirmNumber);
-                    vStringHold.AppendFormat("  And TBLCDSLLEDGER.Dledgerdate <= To_Date('{0:dd/MM/yyyy}','dd/mm/yyyy') ", (object)vLedgerDate);
-                    vStringHold.AppendFormat("  And TBLCDSLLEDGER.Cfinancialyear = '{0}' group by TBLCDSLLEDGER.nfirmnumber,TBLCDSLLEDGER.cAccountcode ", (object)vFinancialyear);
+                    vStringHold.AppendFormat(" From TBLCDSLLEDGER where TBLCDSLLEDGER.nfirmnumber={0} ", vFirmNumber);
+                    vStringHold.AppendFormat("  And TBLCDSLLEDGER.Dledgerdate <= To_Date('{0:dd/MM/yyyy}','dd/mm/yyyy') ", vLedgerDate);
+                    vStringHold.AppendFormat("  And TBLCDSLLEDGER.Cfinancialyear = '{0}' group by TBLCDSLLEDGER.nfirmnumber,TBLCDSLLEDGER.cAccountcode ", vFinancialyear);
                     if (vReportDestination != "Screen")
                     {
                         vStringHold.AppendFormat(" having SUM(TBLCDSLLEDGER.Nledgerdebitamt - TBLCDSLLEDGER.Nledgercreditamt)>0)  tbltempled, ");
@@ -135,7 +135,7 @@ namespace TelraVio
                 }
                 else
                 {
-                    vStringHold.AppendFormat(" (Select {0} as nfirmnumber,' ' as cAccountcode,0 as nbal  from dual  )  tbltempled,  ", (object)vFirmNumber);
+                    vStringHold.AppendFormat(" (Select {0} as nfirmnumber,' ' as cAccountcode,0 as nbal  from dual  )  tbltempled,  ", vFirmNumber);
                 }
                 vStringHold.AppendLine(" TBLCDSLCUSTSTHOLDER, TBLCDSLCUSTSTATUS,TBLCDSLCUSTSUBSTATUS, TBLCDSLDPSTATUS, TBLCDSLCUSTPRODUCT,TBLCDSLCUSTCATEGORY ,tblclosingrate ");
                 vStringHold.AppendLine("Where TBLCDSLBOHOLDINGNEW.cisincode = TBLCDSLISIN.cisincode ");
@@ -143,8 +143,8 @@ namespace TelraVio
                 vStringHold.AppendLine("and TBLCDSLBOHOLDINGNEW.nfirmnumber=TBLCDSLCLMAST.nfirmnumber ");
                 vStringHold.AppendLine("and TBLCDSLBOHOLDINGNEW.cclientboid=TBLCDSLCLMAST.cclientboid ");
                 vStringHold.AppendLine("and TBLCDSLBOHOLDINGNEW.cisincode=tblclosingrate.cisincode(+) ");
-                vStringHold.AppendFormat("and TBLCDSLBOHOLDINGNEW.nfirmnumber = {0} ", (object)vFirmNumber);
-                vStringHold.AppendFormat("and TBLCDSLBOHOLDINGNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy') ", (object)vHoldingdate);
+                vStringHold.AppendFormat("and TBLCDSLBOHOLDINGNEW.nfirmnumber = {0} ", vFirmNumber);
+                vStringHold.AppendFormat("and TBLCDSLBOHOLDINGNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy') ", vHoldingdate);
                 if (vPermAddr)
                 {
                     vStringHold.AppendLine(" and  (nvl(TBLCDSLCLDETAILS.CPCLIENTADDRESS1,' ')<>' ' and nvl(TBLCDSLCLDETAILS.CPCLIENTADDRESS1,' ')<>nvl(TBLCDSLCLDETAILS.CCLIENTADDRESS1,' '))");
@@ -180,7 +180,7 @@ namespace TelraVio
                 }
                 if (vOption == "ExcHoldWithAcOpen")
                 {
-                    vStringHold.AppendFormat(" and (TBLCDSLCLDETAILS.daccountopeningdate >=TO_DATE('{0}','dd/MM/yyyy')  and TBLCDSLCLDETAILS.daccountopeningdate <= TO_DATE('{1}','dd/MM/yyyy') ) and TBLCDSLCLDETAILS.DACCOUNTCLOSINGDATE IS NULL ", (object)vAcOpenFromDate, (object)vAcOpenToDate);
+                    vStringHold.AppendFormat(" and (TBLCDSLCLDETAILS.daccountopeningdate >=TO_DATE('{0}','dd/MM/yyyy')  and TBLCDSLCLDETAILS.daccountopeningdate <= TO_DATE('{1}','dd/MM/yyyy') ) and TBLCDSLCLDETAILS.DACCOUNTCLOSINGDATE IS NULL ", vAcOpenFromDate, vAcOpenToDate);
                 }
                 if (vOption == "ExcHoldWithNoTran")
                 {
@@ -189,10 +189,10 @@ namespace TelraVio
                     vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = TBLCDSLCLMAST.NFIRMNUMBER ");
                     vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.CCLIENTBOID = TBLCDSLCLDETAILS.CCLIENTBOID ");
                     vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = TBLCDSLCLDETAILS.NFIRMNUMBER ");
-                    vStringHold.AppendFormat(" and TBLCDSLBODATESNEW.dholdingdate >= TO_DATE('{0}', 'dd/MM/yyyy')  ", (object)vStartTranDate);
-                    vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.dholdingdate <= TO_DATE('{0}', 'dd/MM/yyyy')  ", (object)vEndTranDate);
-                    vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = {0}   ", (object)vFirmNumber);
-                    vStringHold.AppendFormat(" AND (TBLCDSLCLDETAILS.DACCOUNTOPENINGDATE <=  TO_DATE('{0}', 'dd/MM/yyyy') AND (TBLCDSLCLDETAILS.DACCOUNTCLOSINGDATE IS NULL)) )", (object)vEndTranDate);
+                    vStringHold.AppendFormat(" and TBLCDSLBODATESNEW.dholdingdate >= TO_DATE('{0}', 'dd/MM/yyyy')  ", vStartTranDate);
+                    vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.dholdingdate <= TO_DATE('{0}', 'dd/MM/yyyy')  ", vEndTranDate);
+                    vStringHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = {0}   ", vFirmNumber);
+                    vStringHold.AppendFormat(" AND (TBLCDSLCLDETAILS.DACCOUNTOPENINGDATE <=  TO_DATE('{0}', 'dd/MM/yyyy') AND (TBLCDSLCLDETAILS.DACCOUNTCLOSINGDATE IS NULL)) )", vEndTranDate);
                 }
                 vStringHold.AppendLine("group by TBLCDSLBOHOLDINGNEW.nfirmnumber,TBLCDSLCLMAST.cclientboid,TBLCDSLCLMAST.cclientname,TBLCDSLBOHOLDINGNEW.cisincode,CISINSHORTNAME,TBLCDSLBOHOLDINGNEW.csettlementid,TBLCDSLHOLDINGTYPE.CHOLDINGTYPEDESCRIPTION,TBLCDSLBOHOLDINGNEW.NHOLDINGTYPE, dholdingdate, ");
                 vStringHold.AppendLine(" TBLCDSLCLDETAILS.cclientpincode,TBLCDSLCLMAST.cldclientcode,tblcdslbrmast.cbranchname,TBLCDSLFAMILY.cfamilyname ,");
@@ -244,19 +244,19 @@ namespace TelraVio
                 vStringNoHold.AppendLine("  'XXXXXXXXXXXX' AS CISINCODE, ");
                 vStringNoHold.AppendLine("'No Holding ' AS CISINSHORTNAME, ");
                 vStringNoHold.AppendLine("' ' as CSETTLEMENTID, ");
-                vStringNoHold.AppendFormat(" 'No Holding and No Transaction Between '||'{0}'||' and '||'{1}'  as CHOLDINGTYPEDESCRIPTION, ", (object)vStartTranDate, (object)vEndTranDate);
+                vStringNoHold.AppendFormat(" 'No Holding and No Transaction Between '||'{0}'||' and '||'{1}'  as CHOLDINGTYPEDESCRIPTION, ", vStartTranDate, vEndTranDate);
                 vStringNoHold.AppendLine("0 as NHOLDINGQTY, ");
-                vStringNoHold.AppendFormat("0 AS nRATE, 0 as namt,TO_DATE('{0}','dd/mm/yyyy') as dmrkdate, ", (object)vHoldingdate);
+                vStringNoHold.AppendFormat("0 AS nRATE, 0 as namt,TO_DATE('{0}','dd/mm/yyyy') as dmrkdate, ", vHoldingdate);
                 vStringNoHold.AppendLine("0 as NHOLDINGTYPE ,");
-                vStringNoHold.AppendFormat("   TO_DATE('{0}','dd/MM/yyyy') as dholdingdate   ", (object)vHoldingdate);
-                vStringNoHold.AppendFormat("From TBLCDSLCLMAST,{0} TBLCDSLCLBACKOFFDETAILS,TBLCDSLCLDETAILS, ", (object)vDigitalBouncemailFile);
+                vStringNoHold.AppendFormat("   TO_DATE('{0}','dd/MM/yyyy') as dholdingdate   ", vHoldingdate);
+                vStringNoHold.AppendFormat("From TBLCDSLCLMAST,{0} TBLCDSLCLBACKOFFDETAILS,TBLCDSLCLDETAILS, ", vDigitalBouncemailFile);
                 vStringNoHold.AppendLine("tblcdslbrmast,TBLCDSLFAMILY, ");
                 if (vIsledger)
                 {
                     vStringNoHold.AppendLine(" (Select TBLCDSLLEDGER.nfirmnumber,TBLCDSLLEDGER.cAccountcode,SUM(TBLCDSLLEDGER.Nledgerdebitamt - TBLCDSLLEDGER.Nledgercreditamt) as nbal      ");
-                    vStringNoHold.AppendFormat(" From TBLCDSLLEDGER where TBLCDSLLEDGER.nfirmnumber={0} ", (object)vFirmNumber);
-                    vStringNoHold.AppendFormat("  And TBLCDSLLEDGER.Dledgerdate <= To_Date('{0:dd/MM/yyyy}','dd/mm/yyyy') ", (object)vLedgerDate);
-                    vStringNoHold.AppendFormat("  And TBLCDSLLEDGER.Cfinancialyear = '{0}' group by TBLCDSLLEDGER.nfirmnumber,TBLCDSLLEDGER.cAccountcode ", (object)vFinancialyear);
+                    vStringNoHold.AppendFormat(" From TBLCDSLLEDGER where TBLCDSLLEDGER.nfirmnumber={0} ", vFirmNumber);
+                    vStringNoHold.AppendFormat("  And TBLCDSLLEDGER.Dledgerdate <= To_Date('{0:dd/MM/yyyy}','dd/mm/yyyy') ", vLedgerDate);
+                    vStringNoHold.AppendFormat("  And TBLCDSLLEDGER.Cfinancialyear = '{0}' group by TBLCDSLLEDGER.nfirmnumber,TBLCDSLLEDGER.cAccountcode ", vFinancialyear);
                     if (vReportDestination != "Screen")
                     {
                         vStringNoHold.AppendFormat(" having SUM(TBLCDSLLEDGER.Nledgerdebitamt - TBLCDSLLEDGER.Nledgercreditamt)>0 )  tbltempled, ");
@@ -268,27 +268,27 @@ namespace TelraVio
                 }
                 else
                 {
-                    vStringNoHold.AppendFormat(" (Select {0} as nfirmnumber,' ' as cAccountcode,0 as nbal  from dual  )  tbltempled, ", (object)vFirmNumber);
+                    vStringNoHold.AppendFormat(" (Select {0} as nfirmnumber,' ' as cAccountcode,0 as nbal  from dual  )  tbltempled, ", vFirmNumber);
                 }
                 vStringNoHold.AppendLine(" TBLCDSLCUSTSTHOLDER, TBLCDSLCUSTSTATUS,TBLCDSLCUSTSUBSTATUS, TBLCDSLDPSTATUS, TBLCDSLCUSTPRODUCT,TBLCDSLCUSTCATEGORY  ");
                 vStringNoHold.AppendLine("Where  ");
                 vStringNoHold.AppendLine(" TBLCDSLCLMAST.nfirmnumber= " + vFirmNumber.ToString());
                 vStringNoHold.AppendLine("and not exists(select 'X' from TBLCDSLCLHOLDINGDATESNEW,TBLCDSLCLDETAILS where TBLCDSLCLHOLDINGDATESNEW.nfirmnumber= " + vFirmNumber.ToString());
-                vStringNoHold.AppendFormat("and TBLCDSLCLHOLDINGDATESNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy')   ", (object)vHoldingdate);
+                vStringNoHold.AppendFormat("and TBLCDSLCLHOLDINGDATESNEW.dholdingdate = TO_DATE('{0}', 'dd/MM/yyyy')   ", vHoldingdate);
                 vStringNoHold.AppendLine("and TBLCDSLCLHOLDINGDATESNEW.cclientboid=TBLCDSLCLMAST.cclientboid  ");
                 vStringNoHold.AppendLine("and TBLCDSLCLHOLDINGDATESNEW.nfirmnumber=TBLCDSLCLMAST.nfirmnumber  ");
                 vStringNoHold.AppendLine("and TBLCDSLCLHOLDINGDATESNEW.cclientboid=TBLCDSLCLDETAILS.cclientboid  ");
                 vStringNoHold.AppendLine("and TBLCDSLCLHOLDINGDATESNEW.nfirmnumber=TBLCDSLCLDETAILS.nfirmnumber  ");
-                vStringNoHold.AppendFormat("and (TBLCDSLCLDETAILS.daccountclosingdate is null or TBLCDSLCLDETAILS.daccountclosingdate>=TO_DATE('{0}', 'dd/MM/yyyy')) ", (object)vHoldingdate);
-                vStringNoHold.AppendFormat("and TBLCDSLCLDETAILS.daccountopeningdate<= to_date('{0}','dd/MM/yyyy') ) ", (object)vHoldingdate);
+                vStringNoHold.AppendFormat("and (TBLCDSLCLDETAILS.daccountclosingdate is null or TBLCDSLCLDETAILS.daccountclosingdate>=TO_DATE('{0}', 'dd/MM/yyyy')) ", vHoldingdate);
+                vStringNoHold.AppendFormat("and TBLCDSLCLDETAILS.daccountopeningdate<= to_date('{0}','dd/MM/yyyy') ) ", vHoldingdate);
                 vStringNoHold.AppendFormat(" AND TBLCDSLCLMAST.CCLIENTBOID NOT IN   (SELECT DISTINCT TBLCDSLBODATESNEW.CCLIENTBOID ");
                 vStringNoHold.AppendFormat(" From TBLCDSLBODATESNEW, TBLCDSLCLMAST, TBLCDSLCLDETAILS   Where TBLCDSLBODATESNEW.cClientBoId = TBLCDSLCLMAST.cClientBoId ");
                 vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = TBLCDSLCLMAST.NFIRMNUMBER ");
                 vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.CCLIENTBOID = TBLCDSLCLDETAILS.CCLIENTBOID ");
                 vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = TBLCDSLCLDETAILS.NFIRMNUMBER ");
-                vStringNoHold.AppendFormat(" and TBLCDSLBODATESNEW.dholdingdate >= TO_DATE('{0}', 'dd/MM/yyyy')  ", (object)vStartTranDate);
-                vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.dholdingdate <= TO_DATE('{0}', 'dd/MM/yyyy')  ", (object)vEndTranDate);
-                vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = {0} ) ", (object)vFirmNumber);
+                vStringNoHold.AppendFormat(" and TBLCDSLBODATESNEW.dholdingdate >= TO_DATE('{0}', 'dd/MM/yyyy')  ", vStartTranDate);
+                vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.dholdingdate <= TO_DATE('{0}', 'dd/MM/yyyy')  ", vEndTranDate);
+                vStringNoHold.AppendFormat(" AND TBLCDSLBODATESNEW.NFIRMNUMBER = {0} ) ", vFirmNumber);
                 vStringNoHold.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLBACKOFFDETAILS.nfirmnumber (+) ");
                 vStringNoHold.AppendLine("and TBLCDSLCLMAST.cclientboid = TBLCDSLCLBACKOFFDETAILS.cclientboid (+) ");
                 vStringNoHold.AppendLine("and TBLCDSLCLMAST.nfirmnumber = TBLCDSLCLDETAILS.nfirmnumber (+) ");
@@ -313,8 +313,8 @@ namespace TelraVio
                 vStringNoHold.AppendLine("and TBLCDSLCLDETAILS.ncustomercategorycode = TBLCDSLCUSTCATEGORY.ncustomercategorycode(+) ");
                 vStringNoHold.AppendLine(" and TBLCDSLCLMAST.nfirmnumber= tbltempled.nfirmnumber(+) ");
                 vStringNoHold.AppendLine(" and TBLCDSLCLMAST.cclientboid=tbltempled.caccountcode(+) ");
-                vStringNoHold.AppendFormat("and (TBLCDSLCLDETAILS.daccountclosingdate is null or TBLCDSLCLDETAILS.daccountclosingdate>=TO_DATE('{0}', 'dd/MM/yyyy')) ", (object)vHoldingdate);
-                vStringNoHold.AppendFormat("and TBLCDSLCLDETAILS.daccountopeningdate<= to_date('{0}','dd/MM/yyyy')  ", (object)vHoldingdate);
+                vStringNoHold.AppendFormat("and (TBLCDSLCLDETAILS.daccountclosingdate is null or TBLCDSLCLDETAILS.daccountclosingdate>=TO_DATE('{0}', 'dd/MM/yyyy')) ", vHoldingdate);
+                vStringNoHold.AppendFormat("and TBLCDSLCLDETAILS.daccountopeningdate<= to_date('{0}','dd/MM/yyyy')  ", vHoldingdate);
                 if (!string.IsNullOrWhiteSpace(vStringCond))
                 {
                     vStringNoHold.AppendLine(vStringCond);

@@ -48,7 +48,7 @@ namespace BLL.Admin
 
             // The container is cast to object, which uses the Serialize overload that takes an
             // object rather than the ref overload used elsewhere.
-            response = BLLCompressor.Serialize((object)mListContainer);
+            response = BLLCompressor.Serialize(mListContainer);
 
             return response;
         }

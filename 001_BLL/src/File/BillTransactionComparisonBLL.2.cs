@@ -100,7 +100,7 @@ namespace BLL.File
             DateTime? mDate = vObject as DateTime?;
             // Fixed day-first format, independent of culture. For example, 5 March 2024 becomes
             // "05/03/2024".
-            return mDate.HasValue ? ModelConverters.DateTime((Object)mDate).ToString("dd/MM/yyyy") : String.Empty;
+            return mDate.HasValue ? ModelConverters.DateTime(mDate).ToString("dd/MM/yyyy") : String.Empty;
         }
 
         /// <summary>

@@ -221,7 +221,7 @@ namespace BLL.File
                                    // NDPID may be absent from the result set, so it is read with
                                    // TryGetInt32 against the column list. The line counts are read
                                    // with GetInt64 and are expected in every row.
-                                   NDPID = (long)ReaderHelper.TryGetInt32(dr, "NDPID", mColumns),
+                                   NDPID = ReaderHelper.TryGetInt32(dr, "NDPID", mColumns),
                                    NTOTALNOOFLINES = ReaderHelper.GetInt64(dr, "NTotalNoOfLines"),
                                    NSUCESSFULNOOFLINES = ReaderHelper.GetInt64(dr, "NSucessfulNoOfLines"),
                                }).ToList<ImportStatsSC>();
@@ -288,7 +288,7 @@ namespace BLL.File
                         CCLIENTNAME = ReaderHelper.GetString(dr, TempCDSLFreezeUnfreezeDPE6Table.CCLIENTNAME),
                         CISINCODE = ReaderHelper.GetString(dr, TempCDSLFreezeUnfreezeDPE6Table.CISINCODE),
                         CISINSHORTNAME = ReaderHelper.GetString(dr, TempCDSLFreezeUnfreezeDPE6Table.CISINSHORTNAME),
-                        NQUANTITY = (double)ReaderHelper.GetInt64(dr, TempCDSLFreezeUnfreezeDPE6Table.NQUANTITY),
+                        NQUANTITY = ReaderHelper.GetInt64(dr, TempCDSLFreezeUnfreezeDPE6Table.NQUANTITY),
                         CREMARKS = ReaderHelper.GetString(dr, TempCDSLFreezeUnfreezeDPE6Table.CMESSAGE),
                         CRECORDSTATUS = ReaderHelper.GetString(dr, TempCDSLFreezeUnfreezeDPE6Table.CSTATUS),
 
@@ -310,7 +310,7 @@ namespace BLL.File
                                    // The row is shaped the same way as the UCC statistics filler.
                                    // Any change to the statistics columns must be made in both
                                    // places.
-                                   NDPID = (long)ReaderHelper.TryGetInt32(dr, "NDPID", mColumns),
+                                   NDPID = ReaderHelper.TryGetInt32(dr, "NDPID", mColumns),
                                    NTOTALNOOFLINES = ReaderHelper.GetInt64(dr, "NTotalNoOfLines"),
                                    NSUCESSFULNOOFLINES = ReaderHelper.GetInt64(dr, "NSucessfulNoOfLines"),
                                }).ToList<ImportStatsSC>();

@@ -41,7 +41,7 @@ namespace BLL.MISReports
 
             // The firm number is cast to long, so the parameter must carry a value here or the
             // cast fails before any query runs.
-            mdt = mdal.GetClientOpenClose((long)vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE, vClientStatusOpenCloseParam.SHOWVALUATION, vClientStatusOpenCloseParam.DMARKETDATE);
+            mdt = mdal.GetClientOpenClose(vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE, vClientStatusOpenCloseParam.SHOWVALUATION, vClientStatusOpenCloseParam.DMARKETDATE);
 
             // An empty or missing table goes to DALException.SendMessage, and the list is only
             // built after this check, so the fill helpers below rely on this guard having run.
@@ -67,12 +67,12 @@ namespace BLL.MISReports
             if (vWindowType == WindowType.GetOpen)
             {
                 ClientOpenCloseDAL mdal = new ClientOpenCloseDAL(CurrUserObj);
-                mdt = mdal.GetClientOpen((long)vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE);
+                mdt = mdal.GetClientOpen(vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE);
             }
             else if (vWindowType == WindowType.GetClose)
             {
                 ClientOpenCloseDAL mdal = new ClientOpenCloseDAL(CurrUserObj);
-                mdt = mdal.GetClientClose((long)vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE);
+                mdt = mdal.GetClientClose(vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE);
             }
             // With a window type other than GetOpen or GetClose the table stays null and this
             // check is the only thing that reacts to it.
@@ -102,7 +102,7 @@ namespace BLL.MISReports
             mlistcontainer = new ListContainer();
             ClientOpenCloseDAL mdal = new ClientOpenCloseDAL(CurrUserObj);
 
-            mdt = mdal.GetClientOpenCloseZoom((long)vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE, vClientStatusOpenCloseParam.CBRANCHCODE);
+            mdt = mdal.GetClientOpenCloseZoom(vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE, vClientStatusOpenCloseParam.CBRANCHCODE);
 
             if (mdt == null || mdt.Rows.Count == 0)
                 DALException.SendMessage("No Data found for this criteria.");
@@ -124,7 +124,7 @@ namespace BLL.MISReports
             // Arguments are passed by position, and the to-date is sent before the from-date, so
             // the order must match the data layer signature and not the order in the parameter
             // object.
-            DataTable mdt = new ClientOpenCloseDAL(CurrUserObj).GetDormentClient((long)vClientDormantAccountParam.NFIRMNUMBER,vClientDormantAccountParam.CBRANCHCODE,
+            DataTable mdt = new ClientOpenCloseDAL(CurrUserObj).GetDormentClient(vClientDormantAccountParam.NFIRMNUMBER, vClientDormantAccountParam.CBRANCHCODE,
                 vClientDormantAccountParam.CGROUPCODE,vClientDormantAccountParam.CFROMFAMILYCODE,vClientDormantAccountParam.CTOFAMILYCODE, vClientDormantAccountParam.NSORTORDER,
                 vClientDormantAccountParam.NOPTION, vClientDormantAccountParam.BISACTIVE, vClientDormantAccountParam.DTODATE, vClientDormantAccountParam.DFROMDATE);
 

@@ -44,7 +44,7 @@ namespace BLL.MISReports
             // A zero balance is returned as null rather than 0, and other balances are rounded to
             // three decimals. Example for key A: C 100 gives 100, D 40.5 gives 59.5, and D 59.5
             // gives null. The next row, for key B with D 5, gives -5.
-            return result == 0d ? (double?)null : Math.Round(result, 3);
+            return result == 0d ? null : Math.Round(result, 3);
         }
 
         public BelmeRa.Model.ServiceResponse GetDataMakerchecker(ReportMakerCheckerParamSC vReportMakerCheckerParamSC)

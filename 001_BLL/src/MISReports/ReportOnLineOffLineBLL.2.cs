@@ -39,7 +39,7 @@ namespace BLL.MISReports
             ListContainer mListContainer = new ListContainer();
             ReportOnLineOffLineDAL oReportOnLineOffLineDAL =
                   new ReportOnLineOffLineDAL(CurrUserObj);
-            DataSet mCDSLCorprateActionSC = (DataSet)oReportOnLineOffLineDAL.GetDataForOnLineOffLine(vReportOnLineOffLineParamSC);
+            DataSet mCDSLCorprateActionSC = oReportOnLineOffLineDAL.GetDataForOnLineOffLine(vReportOnLineOffLineParamSC);
             if (vReportOnLineOffLineParamSC.REPORTOUTPUTTYPE == ReportOutputType.Browser ||
                     vReportOnLineOffLineParamSC.REPORTOUTPUTTYPE == ReportOutputType.ExcelXSLX)
             {

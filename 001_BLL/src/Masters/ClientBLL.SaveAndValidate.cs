@@ -24,9 +24,9 @@ namespace BLL.Masters
        public ComboBoxSource FillComboBoxSourceForUIDFLAG()
        {
            ComboBoxSource VObjComboBoxSource = new ComboBoxSource();
-           ((List<ComboBoxData>)VObjComboBoxSource).Add(new ComboBoxData { DisplayMember = "Aadhar Not Verified", CValueMember = "ADRNV" });
-           ((List<ComboBoxData>)VObjComboBoxSource).Add(new ComboBoxData { DisplayMember = "Aadhar Verified / Aadhar Verified by DP", CValueMember = "ADRV" });
-           ((List<ComboBoxData>)VObjComboBoxSource).Add(new ComboBoxData { DisplayMember = "Default", CValueMember = "DFT" });
+            VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Aadhar Not Verified", CValueMember = "ADRNV" });
+            VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Aadhar Verified / Aadhar Verified by DP", CValueMember = "ADRV" });
+            VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Default", CValueMember = "DFT" });
            return VObjComboBoxSource;
 
         }
@@ -51,7 +51,7 @@ namespace BLL.Masters
             List<string> liString = new List<string>();
             ClientDAL mClientDAL = new ClientDAL(CurrUserObj);
             liString.Add(mClientDAL.GetDefaultOnAdd(vFirmNumber));
-            mResult = BLLCompressor.Serialize((object)liString);
+            mResult = BLLCompressor.Serialize(liString);
             return mResult;
         }
 
@@ -87,7 +87,7 @@ namespace BLL.Masters
            {
                mClientPanCardSC = BLLHelpList.FillClientPanCardSC(vReader);
            });
-           mResult = BLLCompressor.Serialize((object)mClientPanCardSC);
+           mResult = BLLCompressor.Serialize(mClientPanCardSC);
            return mResult;
        }
 
@@ -198,7 +198,7 @@ namespace BLL.Masters
                {
                 mBankMasterSC = FillBankMasterSC(vReader);
                });
-            mResult = BLLCompressor.Serialize((object)mBankMasterSC);
+            mResult = BLLCompressor.Serialize(mBankMasterSC);
             return mResult;
 
         }
@@ -215,7 +215,7 @@ namespace BLL.Masters
             {
                 mBankMasterSC = FillBankMasterSC(vReader);
             });
-            mResult = BLLCompressor.Serialize((object)mBankMasterSC);
+            mResult = BLLCompressor.Serialize(mBankMasterSC);
             return mResult;
 
         }
@@ -229,7 +229,7 @@ namespace BLL.Masters
             {
                 mHolderDetailSC = FillHolderDetailSC(vReader);
             });
-            mResult = BLLCompressor.Serialize((object)mHolderDetailSC);
+            mResult = BLLCompressor.Serialize(mHolderDetailSC);
             return mResult;
 
         }
@@ -247,7 +247,7 @@ namespace BLL.Masters
             {
                 mHolderDetailSC = FillHolderDetailSC(vReader);
             });
-            mResult = BLLCompressor.Serialize((object)mHolderDetailSC);
+            mResult = BLLCompressor.Serialize(mHolderDetailSC);
             return mResult;
 
         }
@@ -291,7 +291,7 @@ namespace BLL.Masters
             {
                 mList = FillDuplicationMobileAndEmailIDSC(vReader);
 
-                mResult = BLLCompressor.Serialize((object)mList);
+                mResult = BLLCompressor.Serialize(mList);
 
             });
             return mResult;

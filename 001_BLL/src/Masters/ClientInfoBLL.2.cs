@@ -42,10 +42,10 @@ namespace BLL.Masters
             mListContainer = new ListContainer();
             // The list is filled inside the callback, so it is only set if the data layer actually
             // invokes the callback.
-            mClientDetailsDAL.GetAllClientDetails(vFirmnumber, (BorrowReader)(vReader =>
+            mClientDetailsDAL.GetAllClientDetails(vFirmnumber, vReader =>
             {
                 mClientSC = BLLHelpList.FillClient(vReader);
-            }));
+            });
             mListContainer.AddCollection(mClientSC);
             mServiceResponse = BLLCompressor.Serialize<ListContainer>(ref mListContainer);
             return mServiceResponse;
@@ -64,10 +64,10 @@ namespace BLL.Masters
             mClientDetailsDAL = new ClientInfoDAL(CurrUserObj);
             mListContainer = new ListContainer();
             mClientDetailsDAL.GetClientCode(vFirmnumber, vClientid, vOption,
-                (BorrowReader)(vReader =>
+                vReader =>
                 {
                     mClientSC = BLLHelpList.FillClient(vReader);
-                }));
+                });
             if (mClientSC != null)
             {
                 mListContainer.AddCollection(mClientSC);

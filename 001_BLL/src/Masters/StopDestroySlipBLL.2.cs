@@ -259,8 +259,8 @@ namespace BLL.Masters
 
                          CCLIENTBOID = ReaderHelper.TryGetString(dr, "CCLIENTBOID", mColumns),
                          CMASTERPOAID = ReaderHelper.TryGetString(dr, "CMASTERPOAID", mColumns),
-                         NSTARTCHEQUENO = (long)ReaderHelper.TryGetInt32(dr, "NSTARTCHEQUENO", mColumns),
-                         NENDCHEQUENO = (long)ReaderHelper.TryGetInt32(dr, "NENDCHEQUENO", mColumns),
+                         NSTARTCHEQUENO = ReaderHelper.TryGetInt32(dr, "NSTARTCHEQUENO", mColumns),
+                         NENDCHEQUENO = ReaderHelper.TryGetInt32(dr, "NENDCHEQUENO", mColumns),
                          COPERATOR = ReaderHelper.TryGetString(dr, "COPERATOR", mColumns),
 
                          CSLIPDESTRUCTION = ReaderHelper.TryGetString(dr, "CSLIPDESTRUCTION", mColumns),

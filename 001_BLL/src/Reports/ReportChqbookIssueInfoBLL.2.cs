@@ -281,7 +281,7 @@ namespace BLL.Reports
                 vReportChequeBookMasterDAL = new ReportChequeBookMasterDAL(CurrUserObject);
                 mDataTable = vReportChequeBookMasterDAL.GetRptLotWiseInventMaintainData(Convert.ToInt64(vReportCheckBookMasterParam.NFIRMNUMBER), vReportCheckBookMasterParam.DFROMDATE, vReportCheckBookMasterParam.DTODATE);
                 List<ReportDISInventoryMaintenanceSC> mDISInventoryMaintenanceSC = FilllistReportDISInventoryMaintenanceSC(mDataTable);
-                objContainer.Add((object)mDISInventoryMaintenanceSC);
+                objContainer.Add(mDISInventoryMaintenanceSC);
                 // Pdf and CrystalViewer output returns the container through SerializationHelper,
                 // without BLLCompressor. Every other output type falls through to the compressed
                 // return at the end.
@@ -301,7 +301,7 @@ namespace BLL.Reports
                 // The stop register for POA holders is keyed by CMASTERPOAID and CACCOUNTNAME, not
                 // by client BOID.
                 List<RptChqStopPoaRegSC> mRptChqStopPoaRegSC = FillListRptChqStopPoaRegSC(mDataTable);
-                objContainer.Add((object)mRptChqStopPoaRegSC);
+                objContainer.Add(mRptChqStopPoaRegSC);
             }
             else if (vWindowType == WindowType.SlipBookSummary)
             {
@@ -310,7 +310,7 @@ namespace BLL.Reports
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
                 List<ReportChqInwardDetSC> mReportChqInwardDetSC = FillListSlipBookSummarySC(mDataTable);
-                objContainer.Add((object)mReportChqInwardDetSC);
+                objContainer.Add(mReportChqInwardDetSC);
             }
             else if (vWindowType == WindowType.ChequeStopRegister)
             {
@@ -319,7 +319,7 @@ namespace BLL.Reports
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
                 List<RptChqStopRegSC> mRptChqStopRegSC = FillListRptChqStopRegSC(mDataTable);
-                objContainer.Add((object)mRptChqStopRegSC);
+                objContainer.Add(mRptChqStopRegSC);
             }
             else if (vWindowType == WindowType.ChequeBookIssuetoPoa)
             {
@@ -328,7 +328,7 @@ namespace BLL.Reports
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
                 List<RptPoaIssueChqBookSC> mRptPoaIssueChqBookSC = FillListRptPoaIssueChqBookSC(mDataTable);
-                objContainer.Add((object)mRptPoaIssueChqBookSC);
+                objContainer.Add(mRptPoaIssueChqBookSC);
                 // As in the lot-wise inventory branch, Pdf and CrystalViewer leave here
                 // uncompressed. Other output types use the shared compressed return.
                 if (vReportCheckBookMasterParam.REPORTOUTPUTTYPE == ReportOutputType.Pdf || vReportCheckBookMasterParam.REPORTOUTPUTTYPE == ReportOutputType.CrystalViewer)
@@ -345,7 +345,7 @@ namespace BLL.Reports
                 if (mDataTable == null || mDataTable.Rows.Count == 0)
                     DALException.SendMessage("No Data found for this criteria.");
                 List<ReportChqSlipDetNotAllotSC> mReportChqSlipDetNotAllotSC = FillListReportChqSlipDetNotAllotSC(mDataTable);
-                objContainer.Add((object)mReportChqSlipDetNotAllotSC);
+                objContainer.Add(mReportChqSlipDetNotAllotSC);
             }
             else if (vWindowType == WindowType.ChequeSuspension)
             {
@@ -357,7 +357,7 @@ namespace BLL.Reports
                 // zero rows.
                 List<ReportChqNotAllotedSC> mReportChqNotAllotedSC = new List<ReportChqNotAllotedSC>();
                 mReportChqNotAllotedSC = FillListReportChqNotAllotedSC(mDataTable);
-                objContainer.Add((object)mReportChqNotAllotedSC);
+                objContainer.Add(mReportChqNotAllotedSC);
             }
             else if (vWindowType == WindowType.InventoryMaintenance)
             {
@@ -375,7 +375,7 @@ namespace BLL.Reports
                     mDISInventoryMaintenanceSC = FilllistReportDISInventoryMaintenanceSC(mDataTable);
                 else
                     mDISInventoryMaintenanceSC = FilllistReportDISInventoryMaintenanceExcludeDistroySC(mDataTable);
-                objContainer.Add((object)mDISInventoryMaintenanceSC);
+                objContainer.Add(mDISInventoryMaintenanceSC);
             }
 
             return BLLCompressor.Serialize(ref objContainer);
@@ -825,7 +825,7 @@ namespace BLL.Reports
             if (mDataTable == null || mDataTable.Rows.Count == 0)
                 DALException.SendMessage("No Data found for this criteria.");
             List<ZoomRptPoaIssueChqBookSC> mZoomRptPoaIssueChqBookSC = FilllistZoomRptPoaIssueChqBookSC(mDataTable);
-            objContainer.Add((object)mZoomRptPoaIssueChqBookSC);
+            objContainer.Add(mZoomRptPoaIssueChqBookSC);
             return BLLCompressor.Serialize(ref objContainer);
 
         }
@@ -853,27 +853,27 @@ namespace BLL.Reports
             if (vInvFlag == 1)// Inward
             {
                 List<ZoomInwardChqBookSC> mZoomInwardChqBookSC = FilllistZoomInwardChqBookSC(mDataTable);
-                objContainer.Add((object)mZoomInwardChqBookSC);
+                objContainer.Add(mZoomInwardChqBookSC);
             }
             else if (vInvFlag == 2)// Client
             {
                 List<ZoomClientOutwardSC> mZoomClientOutwardSC = FillLIstZoomClientOutwardSC(mDataTable);
-                objContainer.Add((object)mZoomClientOutwardSC);
+                objContainer.Add(mZoomClientOutwardSC);
             }
             else if (vInvFlag == 3)// Branch
             {
                 List<ZoomBranchOutwardSC> mZoomBranchOutwardSC = FillListZoomBranchOutwardSC(mDataTable);
-                objContainer.Add((object)mZoomBranchOutwardSC);
+                objContainer.Add(mZoomBranchOutwardSC);
             }
             else if (vInvFlag == 4)// POA
             {
                 List<ZoomPOAOutwardSC> mZoomPOAOutwardSC = FillLIstZoomPOAOutwardSC(mDataTable);
-                objContainer.Add((object)mZoomPOAOutwardSC);
+                objContainer.Add(mZoomPOAOutwardSC);
             }
             else if (vInvFlag == 5)// Distroy
             {
                 List<ZoomDistroySC> mZoomDistroySC = FilllistZoomDistroySC(mDataTable);
-                objContainer.Add((object)mZoomDistroySC);
+                objContainer.Add(mZoomDistroySC);
             }
 
             return BLLCompressor.Serialize(ref objContainer);

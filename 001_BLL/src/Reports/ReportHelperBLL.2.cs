@@ -52,7 +52,7 @@ namespace BLL.Reports
 
                         using (FileStream fs = new FileStream(filename, FileMode.Create, FileAccess.Write))
                         {
-                         fs.Write(vBinaryContent, 0, (int)vBinaryContent.Length);
+                         fs.Write(vBinaryContent, 0, vBinaryContent.Length);
                         }
                     }
 
@@ -78,7 +78,7 @@ namespace BLL.Reports
                 {
                     using (FileStream fs = new FileStream(fileName, FileMode.Create, FileAccess.Write))
                     {
-                        fs.Write(vBinaryContent, 0, (int)vBinaryContent.Length);
+                        fs.Write(vBinaryContent, 0, vBinaryContent.Length);
 
                     }
                 }
@@ -97,7 +97,7 @@ namespace BLL.Reports
                     using (FileStream fs = new FileStream(signimagename, FileMode.Create, FileAccess.Write))
                     {
                      
-                        fs.Write(vSignBinaryContent, 0, (int)vSignBinaryContent.Length);
+                        fs.Write(vSignBinaryContent, 0, vSignBinaryContent.Length);
                     }
                 }
 
@@ -136,7 +136,7 @@ namespace BLL.Reports
 
                                 using (FileStream fs = new FileStream(vSignFilePath, FileMode.Create, FileAccess.Write))
                                 {
-                                    fs.Write(vSignBinaryContent, 0, (int)vSignBinaryContent.Length);
+                                    fs.Write(vSignBinaryContent, 0, vSignBinaryContent.Length);
                                     // The returned value lists the logo file name first, then
                                     // "|AuthoriseSign.jpg" only when a signature image was
                                     // written, e.g. "logo_42.jpg|AuthoriseSign.jpg" for firm 42.
@@ -147,7 +147,7 @@ namespace BLL.Reports
                             if (vBinaryContent != null)
                             using (FileStream fs = new FileStream(vImageFilePath, FileMode.Create, FileAccess.Write))
                             {
-                                fs.Write(vBinaryContent, 0, (int)vBinaryContent.Length);
+                                fs.Write(vBinaryContent, 0, vBinaryContent.Length);
                             }
                         }
                         else

@@ -193,7 +193,7 @@ namespace BLL.Reports
                 var reportNoteData = BLLHelper.GetReportsNotes(ds.Tables["TBLCDSLREPORTNote"], "");
                 // The notes are cast to string, so GetReportsNotes must return a string here or
                 // this line throws.
-                mLstContainer.AddCollection(reportTranSC, (string)reportNoteData);
+                mLstContainer.AddCollection(reportTranSC, reportNoteData);
             }
 
             return BLLCompressor.Serialize(ref mLstContainer);

@@ -36,7 +36,7 @@ namespace BLL.Reports
 
             // The firm number is cast to long; the branch login flag passes through unchanged for
             // the data layer to read.
-            vDataTable = vLdDpFinancialStatementDAL.GetClientLDFinanceData((long)vLdDpFinantialStSC.NFIRMNUMBER, vLdDpFinantialStSC.DFROMDATE, vLdDpFinantialStSC.DTODATE, vLdDpFinantialStSC.CFINANCIALYEAR, vLdDpFinantialStSC.Summary, vIsBranchLogIn);
+            vDataTable = vLdDpFinancialStatementDAL.GetClientLDFinanceData(vLdDpFinantialStSC.NFIRMNUMBER, vLdDpFinantialStSC.DFROMDATE, vLdDpFinantialStSC.DTODATE, vLdDpFinantialStSC.CFINANCIALYEAR, vLdDpFinantialStSC.Summary, vIsBranchLogIn);
             
             // The Summary flag goes to both the query and the row mapper, so the columns the query
             // returns must match the mapper chosen here; the summary mapper reads no DLEDGERDATE.

@@ -187,7 +187,7 @@ namespace BLL.Transactions
                 DAL.DALException.SendMessage("No Data found for this criteria.");
             // The firm number is taken from the request, not from the rows, and is stamped on
             // every uploaded row.
-            mListUploaded = FillList(mDataTable, ((ReportBaseSC)vAdditionalChgParamSC).NFIRMNUMBER);
+            mListUploaded = FillList(mDataTable, vAdditionalChgParamSC.NFIRMNUMBER);
 
             mListContainer.Add(mListUploaded);
             mResponse = BLLCompressor.Serialize<ListContainer>(ref mListContainer);
@@ -249,7 +249,7 @@ namespace BLL.Transactions
         {
             String mResult = string.Empty;
             BillDataDAL mBillDataDAL = null;
-            ((ReportBaseSC)vAdditionalChgParamSC).CFILENAME = UploadFileBLL.GenerateCSVFile(((ReportBaseSC)vAdditionalChgParamSC).CFILENAME);
+            vAdditionalChgParamSC.CFILENAME = UploadFileBLL.GenerateCSVFile(vAdditionalChgParamSC.CFILENAME);
             mBillDataDAL = new BillDataDAL(CurrUserObj);
             mResult = mBillDataDAL.SavedataforBulkadditionalcharges(vAdditionalChgParamSC);
             return mResult;

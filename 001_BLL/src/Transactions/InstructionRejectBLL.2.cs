@@ -121,7 +121,7 @@ namespace BLL.Transactions
             mListContainer.Add(mInstructionRejectSC);
             // Serialized through the object overload, unlike the other methods that call
             // Serialize<ListContainer> by ref; the container holds mixed entry types here.
-            mServiceResponse = BLLCompressor.Serialize((object)mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(mListContainer);
             return mServiceResponse;
 
         }

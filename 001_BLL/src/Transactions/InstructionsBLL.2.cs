@@ -596,7 +596,7 @@ namespace BLL.Transactions
                     var mConAmt = ReaderHelper.TryGetDouble(mDataRecord, "NCONSIDERATIONAMT", mDbColumns);
                     // A consideration amount of zero is stored as null, so zero and no amount
                     // cannot be told apart.
-                    mInstructionsSC.NCONSIDERATIONAMT = (mConAmt == 0) ? (double?)null : mConAmt;
+                    mInstructionsSC.NCONSIDERATIONAMT = (mConAmt == 0) ? null : mConAmt;
                     mInstructionsSC.CEDISSLIP = ReaderHelper.GetString(mDataRecord, "CDIGITAL");
                     mInstructionsSC.CSTAMPDUTYPAID = ReaderHelper.GetString(mDataRecord, "CSTAMPDUTYPAIDBY"); //Duty.Paid.At
                     mInstructionsSC.CEPFLAG = ReaderHelper.TryGetString(mDataRecord, "CEPFLAG", mDbColumns);

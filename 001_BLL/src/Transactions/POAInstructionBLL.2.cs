@@ -278,7 +278,7 @@ namespace BLL.Transactions
                     mPOAInstructionSC.CEARLYPAYINBOID = ReaderHelper.TryGetString(dr, "CEARLYPAYINBOID", cols);
                     // A consideration amount of 0, including a missing column, is stored as null
                     // rather than zero.
-                    mPOAInstructionSC.NCONSIDERATIONAMT = ReaderHelper.TryGetDouble(dr, "NCONSIDERATIONAMT", cols) == 0D ? null : (double?)ReaderHelper.TryGetDouble(dr, "NCONSIDERATIONAMT", cols);
+                    mPOAInstructionSC.NCONSIDERATIONAMT = ReaderHelper.TryGetDouble(dr, "NCONSIDERATIONAMT", cols) == 0D ? null : dr.TryGetDouble("NCONSIDERATIONAMT", cols);
                 }
 
                 POAInstructionISINSC mPOAInstructionISINSC = new POAInstructionISINSC();

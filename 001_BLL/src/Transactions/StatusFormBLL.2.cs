@@ -94,8 +94,8 @@ namespace BLL.Transactions
                        CCOURIERCODE = ReaderHelper.TryGetString(dr, "CCOURIERCODE", ColumnNames),
                        CCOURIERNAME = ReaderHelper.TryGetString(dr, "CCOURIERNAME", ColumnNames),
                        CCONSIGNEENO = ReaderHelper.TryGetString(dr, "CCONSIGNEENUMBER", ColumnNames),
-                       DCOURIERDATE = ReaderHelper.TryGetNullableDateTime(dr, "DCOURIERDATE", ColumnNames) == DateTime.MinValue ? (DateTime?)null : ReaderHelper.TryGetNullableDateTime(dr, "DCOURIERDATE", ColumnNames),
-                       DDATEOFRECEIPT = ReaderHelper.TryGetNullableDateTime(dr, "DDATEOFRECEIPT", ColumnNames) == DateTime.MinValue ? (DateTime?)null : ReaderHelper.TryGetNullableDateTime(dr, "DDATEOFRECEIPT", ColumnNames)
+                       DCOURIERDATE = ReaderHelper.TryGetNullableDateTime(dr, "DCOURIERDATE", ColumnNames) == DateTime.MinValue ? null : ReaderHelper.TryGetNullableDateTime(dr, "DCOURIERDATE", ColumnNames),
+                       DDATEOFRECEIPT = ReaderHelper.TryGetNullableDateTime(dr, "DDATEOFRECEIPT", ColumnNames) == DateTime.MinValue ? null : ReaderHelper.TryGetNullableDateTime(dr, "DDATEOFRECEIPT", ColumnNames)
                    }).ToList());
 
             return mlist;

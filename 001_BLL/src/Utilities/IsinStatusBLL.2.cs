@@ -40,7 +40,7 @@ namespace BLL.Utilities
             // listIsinStatusSc stays null when the reader had no rows or the callback never ran,
             // and null is added as is.
             mListContainer.AddCollection(listIsinStatusSc);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
         public string SaveIsinStatus(string vLDFirmNumber)

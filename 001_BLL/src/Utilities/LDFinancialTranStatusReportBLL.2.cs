@@ -37,7 +37,7 @@ namespace BLL.Utilities
             if (mLDFinancialTranStatusReport != null)
             {
                 mListContainer.AddCollection(mLDFinancialTranStatusReport);
-                mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+                mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             }
             else
 

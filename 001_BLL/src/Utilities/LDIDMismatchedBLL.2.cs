@@ -37,7 +37,7 @@ namespace BLL.Utilities
                 vReader.NextResult();
             });
             mListContainer.AddCollection(mlistIDMismatched);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
         /// <summary>

@@ -36,7 +36,7 @@ namespace BLL.Utilities
                 vReader.NextResult();
             });
             mListContainer.AddCollection(mLDRestrictOutwardsDetailsSC);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
 

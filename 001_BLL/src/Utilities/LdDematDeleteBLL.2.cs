@@ -41,7 +41,7 @@ namespace BLL.Utilities
             // The result string travels with the list so the caller gets both; the list is null
             // when no rows came back.
             mListContainer.AddCollection(mLdDematUpdate,mResult);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
         /// <summary>

@@ -37,7 +37,7 @@ namespace BLL.Utilities
             });
             // The result string is packed alongside the list, even when the list is null.
             mListContainer.AddCollection(mLdDematUpdate,mResult);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
         /// <summary>

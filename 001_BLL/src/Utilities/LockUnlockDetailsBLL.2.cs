@@ -33,7 +33,7 @@ namespace BLL.Utilities
                  vReader.NextResult();
              });
             mListContainer.AddCollection(mLockUnlockSC);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
 

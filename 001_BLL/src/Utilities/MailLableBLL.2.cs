@@ -46,7 +46,7 @@ namespace BLL.Utilities
             // first and labels second.
             mListContainer.Add(mMeasumentDetails);
             mListContainer.Add(mMailingLabelsDetails);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
 

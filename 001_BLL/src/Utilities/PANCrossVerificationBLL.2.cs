@@ -35,7 +35,7 @@ namespace BLL.Utilities
                 vReader.NextResult();
             });
             mListContainer.AddCollection(mPANCrossVerificationSC);
-            mServiceResponse = (ServiceResponse)BLLCompressor.Serialize(ref mListContainer);
+            mServiceResponse = BLLCompressor.Serialize(ref mListContainer);
             return mServiceResponse;
         }
         /// <summary>

@@ -21,7 +21,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_checkpan");
+                cmd = userDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_checkpan");
 
 
                 userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vFirmNumber);
@@ -54,7 +54,7 @@ namespace DAL
 
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_getsignature");
+                cmd = userDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_getsignature");
 
                 userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vFirmNumber);
                 userDatabase.AddInParameter(cmd, "icclientboid", System.Data.DbType.String, vClientBOID);
@@ -95,7 +95,7 @@ namespace DAL
                     vHelpListParamSC.ICSLQUERY = string.Join("|", vUserSC.IsBranchLogin,vUserSC.CFINANCIALYEAR);
                     userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                    cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.pk_help.sp_gethelp");
+                    cmd = userDatabase.GetStoredProcCommand("dpcdsl.pk_help.sp_gethelp");
 
                     userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vHelpListParamSC.FirmNumber);
                     userDatabase.AddInParameter(cmd, "ichelpoption", System.Data.DbType.String, vUserSC.IsBranchLogin.Equals("Y") ? "CashBankBranchJvSLFA" : vHelpListParamSC.SearchOption.ToString().Replace("_", " "));
@@ -112,7 +112,7 @@ namespace DAL
 
                     userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                    cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.pk_help.sp_gethelp");
+                    cmd = userDatabase.GetStoredProcCommand("dpcdsl.pk_help.sp_gethelp");
 
                     userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vHelpListParamSC.FirmNumber);
                     userDatabase.AddInParameter(cmd, "ichelpoption", System.Data.DbType.String, vHelpListParamSC.SearchOption.ToString().Replace("_", " "));
@@ -143,7 +143,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.Pk_executequerymasters.sp_getisindetails");
+                cmd = userDatabase.GetStoredProcCommand("dpcdsl.Pk_executequerymasters.sp_getisindetails");
 
                 userDatabase.AddInParameter(cmd, "ISINCODE", System.Data.DbType.String, vISIN);
 
@@ -174,7 +174,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.Pk_executequerymasters.sp_getisindetails");
+                cmd = userDatabase.GetStoredProcCommand("dpcdsl.Pk_executequerymasters.sp_getisindetails");
 
                 userDatabase.AddInParameter(cmd, "ISINCODE", System.Data.DbType.String, vISIN);
                 userDatabase.AddInParameter(cmd, "icclosingdate", System.Data.DbType.String, vClosingDate.AddDays(-1).ToString("dd/MM/yyyy"));
@@ -223,7 +223,7 @@ namespace DAL
                       
                 }
 
-                cmd = (DbCommand)userDatabase.GetSqlStringCommand(commandText);
+                cmd = userDatabase.GetSqlStringCommand(commandText);
                 userDatabase.AddInParameter(cmd, "icclientboid", System.Data.DbType.String, vClientBOID);
 
                 clientName = DALDatabase.ExecuteScalarString(userDatabase, cmd);
@@ -253,7 +253,7 @@ namespace DAL
 
                 commandText = string.Format(@"select cdpname from TBLCDSLDPMAST where ndpid={0}", vDPID);
 
-                cmd = (DbCommand)userDatabase.GetSqlStringCommand(commandText);
+                cmd = userDatabase.GetSqlStringCommand(commandText);
 
                 DPName = DALDatabase.ExecuteScalarString(userDatabase, cmd);
             }
@@ -281,7 +281,7 @@ namespace DAL
 
                 commandText = string.Format(@"select sysdate as ""DATE"" from dual");
 
-                cmd = (DbCommand)userDatabase.GetSqlStringCommand(commandText);
+                cmd = userDatabase.GetSqlStringCommand(commandText);
 
                 DALDatabase.ExecuteReader(userDatabase, cmd, vBorrowReader);
             }
@@ -309,7 +309,7 @@ namespace DAL
                 // session date settings.
                 commandText = string.Format(@"select DHOLIDAYDATE from TBLCDSLHOLIDAY where DHOLIDAYDATE>='{0}' and nfirmnumber={1} order by dholidaydate",vHolidayDate.ToString("dd-MMM-yyy"),vFirmNumber);
 
-                cmd = (DbCommand)userDatabase.GetSqlStringCommand(commandText);
+                cmd = userDatabase.GetSqlStringCommand(commandText);
 
                 DALDatabase.ExecuteReader(userDatabase, cmd, vBorrowReader);
 
@@ -333,7 +333,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.pk_bankreco.get_bankdetails");
+                cmd = userDatabase.GetStoredProcCommand("dpcdsl.pk_bankreco.get_bankdetails");
 
                 userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vFirmNumber);
 
@@ -370,7 +370,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_getchargesvariation");
+                cmd = userDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_getchargesvariation");
 
                 userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vFIRMNUMBER);
                 DALDatabase.AddCursor(userDatabase, cmd, "cur_out_feesrecord");
@@ -396,7 +396,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetSqlStringCommand(@"select TBLCDSLIMPEXP.coption, TBLCDSLIMPEXP.cslipnumbers, TBLCDSLIMPEXP.nnoofrecords,rowid as crowid
+                cmd = userDatabase.GetSqlStringCommand(@"select TBLCDSLIMPEXP.coption, TBLCDSLIMPEXP.cslipnumbers, TBLCDSLIMPEXP.nnoofrecords,rowid as crowid
   from TBLCDSLIMPEXP
   where cfiletype = 'I'
   and TBLCDSLIMPEXP.cfilecode in ('ON03', 'ID04', 'OF05', 'PO03', 'PO10', 'PO04', 'ER10', 'PO11',
@@ -414,7 +414,7 @@ namespace DAL
                     cmd.Dispose();
                     userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                    cmd = (DbCommand)userDatabase.GetSqlStringCommand(@"update 
+                    cmd = userDatabase.GetSqlStringCommand(@"update 
   TBLCDSLIMPEXP set TBLCDSLIMPEXP.cautoimport = 'D'
   where cfiletype = 'I'
   and TBLCDSLIMPEXP.cfilecode in ('ON03', 'ID04', 'OF05', 'PO03', 'PO10', 'PO04', 'ER10', 'PO11',
@@ -455,7 +455,7 @@ namespace DAL
             {
                 userDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
-                cmd = (DbCommand)userDatabase.GetSqlStringCommand(string.Format("select * from TBLCDSLIMPEXP where cFileName=:icfilename and nfirmnumber={0}",vFirmNumber));
+                cmd = userDatabase.GetSqlStringCommand(string.Format("select * from TBLCDSLIMPEXP where cFileName=:icfilename and nfirmnumber={0}", vFirmNumber));
                 userDatabase.AddInParameter(cmd, "icfilename", System.Data.DbType.String, vFileName);
 
                 var result = userDatabase.ExecuteScalar(cmd);

@@ -22,7 +22,7 @@ namespace DAL
                
                   if (validationpassingStatus != "OK") DALException.SendMessage(validationpassingStatus);
 
-                cmd = (DbCommand)currentDatabase.GetStoredProcCommand("dpcdsl.Pk_executequeryverify.sp_getbosignature");
+                cmd = currentDatabase.GetStoredProcCommand("dpcdsl.Pk_executequeryverify.sp_getbosignature");
                 currentDatabase.AddInParameter(cmd, "Infirmnumber", System.Data.DbType.Int64, vTempBOPOAParamSC.NFIRMNUMBER);
                 // Both dates are sent as dd/MM/yyyy text, so the procedure has to parse them with
                 // that same day-first format.

@@ -12,7 +12,7 @@ namespace DAL
             DbCommand cmd = null;
             try
             {
-                cmd = (DbCommand)currentDatabase.GetStoredProcCommand("dpcdsl.pk_compareholding.sp_comparedp57dpm3");
+                cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_compareholding.sp_comparedp57dpm3");
 
                 currentDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int64, vFirmnumber);
                 currentDatabase.AddInParameter(cmd, "ccomparedate", System.Data.DbType.String, vCompareDate);
@@ -60,7 +60,7 @@ namespace DAL
                                                     and TBLCDSLDATESNEW.choldingcompared = 'Y'", vFirmnumber);
                 }
 
-                cmd = (DbCommand)currentDatabase.GetSqlStringCommand(commandText);
+                cmd = currentDatabase.GetSqlStringCommand(commandText);
                 object dummy = currentDatabase.ExecuteScalar(cmd);
 
                 // Convert.ToString turns a null scalar into an empty string rather than null.

@@ -17,7 +17,7 @@ namespace DAL
             string dresult = string.Empty;
             try
             {
-                cmd = (DbCommand)currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryutils.sp_dpm3comparision");
+                cmd = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequeryutils.sp_dpm3comparision");
                 // The result parameter is registered before the in parameters, so it holds the
                 // first position in the parameter list.
                 DALDatabase.SetResult(currentDatabase, cmd);

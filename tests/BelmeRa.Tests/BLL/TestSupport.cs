@@ -105,7 +105,7 @@ namespace BelmeRa.Tests.BLL
             return Build(vColumns, new[] { vValues }, (vRow, vName, vAt) =>
             {
                 int vIndex = Array.IndexOf(vRow, vName);
-                return vIndex >= 0 ? vRow[vIndex + 1] : char.ToUpperInvariant(vName[0]) == 'N' ? (object)0 : "N";
+                return vIndex >= 0 ? vRow[vIndex + 1] : char.ToUpperInvariant(vName[0]) == 'N' ? 0 : "N";
             });
         }
 

@@ -116,14 +116,14 @@ namespace BLL.Reports.Main_Reports
             lClientFinanceList = (from DataRow dr in mDataTable.Rows
                                   select new BelmeRa.Model.Reports.Main_Reports.ClientFinanceSC
                                   {
-                                      NDPID = (Int64)BLLConverter.GetInt64(dr, "NDPID"),
-                                      CACCOUNTCODE = (String)BLLConverter.GetString(dr, "CACCOUNTCODE"),
-                                      CCLIENTNAME = (String)BLLConverter.GetString(dr, "CCLIENTNAME"),
-                                      CLDCLIENTCODE = (String)BLLConverter.GetString(dr, "CLDCLIENTCODE"),
-                                      CBRANCHCODE = (String)BLLConverter.GetString(dr, "CBRANCHCODE"),
-                                      CFAMILYCODE = (String)BLLConverter.GetString(dr, "CFAMILYCODE"),
-                                      CGROUPCODE = (String)BLLConverter.GetString(dr, "CGROUPCODE"),
-                                      CROCODE = (String)BLLConverter.GetString(dr, "CROCODE"),
+                                      NDPID = BLLConverter.GetInt64(dr, "NDPID"),
+                                      CACCOUNTCODE = BLLConverter.GetString(dr, "CACCOUNTCODE"),
+                                      CCLIENTNAME = BLLConverter.GetString(dr, "CCLIENTNAME"),
+                                      CLDCLIENTCODE = BLLConverter.GetString(dr, "CLDCLIENTCODE"),
+                                      CBRANCHCODE = BLLConverter.GetString(dr, "CBRANCHCODE"),
+                                      CFAMILYCODE = BLLConverter.GetString(dr, "CFAMILYCODE"),
+                                      CGROUPCODE = BLLConverter.GetString(dr, "CGROUPCODE"),
+                                      CROCODE = BLLConverter.GetString(dr, "CROCODE"),
                                       NOPDEBIT = BLLConverter.GetNullableDouble(dr, "NOPDEBIT") == null ? 0 : BLLConverter.GetNullableDouble(dr, "NOPDEBIT"),
                                       NOPCREDIT = BLLConverter.GetNullableDouble(dr, "NOPCREDIT") == null ? 0 : BLLConverter.GetNullableDouble(dr, "NOPCREDIT"),
                                       NDRAMT = BLLConverter.GetNullableDouble(dr, "NDRAMT") == null ? 0 : BLLConverter.GetNullableDouble(dr, "NDRAMT"),
@@ -131,11 +131,11 @@ namespace BLL.Reports.Main_Reports
                                       NFREEBAL = BLLConverter.GetNullableDouble(dr, "NFREEBAL") == null ? 0 : BLLConverter.GetNullableDouble(dr, "NFREEBAL"),
                                       NAMOUNT = BLLConverter.GetNullableDouble(dr, "NAMOUNT") ==null ? 0: BLLConverter.GetNullableDouble(dr, "NAMOUNT"),
                                       NCLPERCENT = BLLConverter.GetNullableDouble(dr, "NCLPERCENT") == null ? 0:BLLConverter.GetNullableDouble(dr, "NCLPERCENT"),
-                                      CMOBILENUMBER1 = (String)BLLConverter.GetString(dr, "CMOBILENUMBER1"),
+                                      CMOBILENUMBER1 = BLLConverter.GetString(dr, "CMOBILENUMBER1"),
                                       NNETDRAMT = GetNetDebitAmt(dr),
                                       NNETCRAMT = GetNetCreditAmt(dr),
                                       NFINALAMOUNT = GetFinanlBalance(BLLConverter.GetDouble(dr, "NOPDEBIT"), BLLConverter.GetDouble(dr, "NDRAMT"), BLLConverter.GetDouble(dr, "NOPCREDIT"), BLLConverter.GetDouble(dr, "NCRAMT")),
-                                      CCLIENTMOBNO = (String)BLLConverter.GetString(dr, "cclienttelephoneno")
+                                      CCLIENTMOBNO = BLLConverter.GetString(dr, "cclienttelephoneno")
                                   }
                      ).ToList<BelmeRa.Model.Reports.Main_Reports.ClientFinanceSC>();
             return lClientFinanceList;

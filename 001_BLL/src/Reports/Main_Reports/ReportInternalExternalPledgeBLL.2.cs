@@ -41,8 +41,8 @@ namespace BLL.Reports.Main_Reports
 
                 // The firm number is cast to long for the DAL call; a null NFIRMNUMBER throws here
                 // if the property is nullable.
-                vDt = vReportInternalExternalPledgeDAL.GetDataForExternalPledge((long)vPledgeReportsParam.NFIRMNUMBER
-                                                                               ,vPledgeReportsParam.DFROMDATE
+                vDt = vReportInternalExternalPledgeDAL.GetDataForExternalPledge(vPledgeReportsParam.NFIRMNUMBER
+                                                                               , vPledgeReportsParam.DFROMDATE
                                                                                ,vPledgeReportsParam.DTODATE
                                                                                ,vPledgeReportsParam.IsPledgeSetupDate);
                 // SendMessage is called when nothing is found; whether the mapping and
@@ -58,8 +58,8 @@ namespace BLL.Reports.Main_Reports
                 ReportInternalExternalPledgeDAL vReportInternalExternalPledgeDAL = null;
                 vReportInternalExternalPledgeDAL = new ReportInternalExternalPledgeDAL(CurrUserObj);
 
-                vDt = vReportInternalExternalPledgeDAL.GetDataForInternalPledge((long)vPledgeReportsParam.NFIRMNUMBER
-                                                                               ,vPledgeReportsParam.DFROMDATE
+                vDt = vReportInternalExternalPledgeDAL.GetDataForInternalPledge(vPledgeReportsParam.NFIRMNUMBER
+                                                                               , vPledgeReportsParam.DFROMDATE
                                                                                ,vPledgeReportsParam.DTODATE
                                                                                ,vPledgeReportsParam.IsPledgeSetupDate);
                 if (vDt.Rows.Count == 0) DAL.DALException.SendMessage("No data found for this criteria.");
@@ -75,8 +75,8 @@ namespace BLL.Reports.Main_Reports
 
                 // The margin queries filter on the user's branch login flag, while the external
                 // and internal queries take IsPledgeSetupDate from the parameters instead.
-                vDt = vReportInternalExternalPledgeDAL.GetDataForMarginPledge((long)vPledgeReportsParam.NFIRMNUMBER
-                                                                             ,vPledgeReportsParam.DFROMDATE
+                vDt = vReportInternalExternalPledgeDAL.GetDataForMarginPledge(vPledgeReportsParam.NFIRMNUMBER
+                                                                             , vPledgeReportsParam.DFROMDATE
                                                                              ,vPledgeReportsParam.DTODATE
                                                                              ,CurrUserObj.IsBranchLogin);
                 // Only the first margin query is checked for emptiness; the hold, re-pledge hold
@@ -89,21 +89,21 @@ namespace BLL.Reports.Main_Reports
                 // The margin branch adds four lists in a fixed order: margin, hold, re-pledge
                 // hold, re-pledge details. The receiver reads them by position, so the order of
                 // these Add calls must not change.
-                vDt = vReportInternalExternalPledgeDAL.GetDataForMarginHoldPledge((long)vPledgeReportsParam.NFIRMNUMBER
+                vDt = vReportInternalExternalPledgeDAL.GetDataForMarginHoldPledge(vPledgeReportsParam.NFIRMNUMBER
                                                                              , vPledgeReportsParam.DFROMDATE
                                                                              , vPledgeReportsParam.DTODATE
                                                                              , CurrUserObj.IsBranchLogin);
                 List<MarginPledgeHoldReportSC> vListMarginPledgeHoldReportSC = FillListMarginPledgeHoldReportSC(vDt);
                 vListContainer.Add(vListMarginPledgeHoldReportSC);
 
-                vDt = vReportInternalExternalPledgeDAL.GetDataForRePledgeMarginHoldPledge((long)vPledgeReportsParam.NFIRMNUMBER
+                vDt = vReportInternalExternalPledgeDAL.GetDataForRePledgeMarginHoldPledge(vPledgeReportsParam.NFIRMNUMBER
                                                                                          , vPledgeReportsParam.DFROMDATE
                                                                                          , vPledgeReportsParam.DTODATE
                                                                                          , CurrUserObj.IsBranchLogin);
                 List<MarginRePledgeHoldReportSC> vListMarginRePledgeHoldReportSC = FillListMarginRePledgeReportSC(vDt);
                 vListContainer.Add(vListMarginRePledgeHoldReportSC);
 
-                vDt = vReportInternalExternalPledgeDAL.GetDataForRePledgeMarginDetailsPledge((long)vPledgeReportsParam.NFIRMNUMBER
+                vDt = vReportInternalExternalPledgeDAL.GetDataForRePledgeMarginDetailsPledge(vPledgeReportsParam.NFIRMNUMBER
                                                                                          , vPledgeReportsParam.DFROMDATE
                                                                                          , vPledgeReportsParam.DTODATE
                                                                                          , CurrUserObj.IsBranchLogin);

@@ -52,7 +52,7 @@ namespace DAL.AddOnUtility
             try
             {
                 TelraVio.ValidateConnection lValidateConnection = new TelraVio.ValidateConnection();
-                lValidateConnection.OraConnection = (object)currentDatabase;
+                lValidateConnection.OraConnection = currentDatabase;
                 // checkRoles returns the text OK when the login holds the right; any other text is
                 // passed on as the message.
                 string ssa = lValidateConnection.checkRoles("CDSLBULKJVDIMPORT", CurrUserObj.LoginName, 0);
@@ -106,7 +106,7 @@ namespace DAL.AddOnUtility
             try
             {
                 TelraVio.ValidateConnection lValidateConnection = new TelraVio.ValidateConnection();
-                lValidateConnection.OraConnection = (object)currentDatabase;
+                lValidateConnection.OraConnection = currentDatabase;
                 string ssa = lValidateConnection.checkRoles("CDSLIMPBULKCASHBANK", CurrUserObj.LoginName, 0);
                 if (ssa != "OK")
                 {

@@ -169,7 +169,7 @@ namespace DAL.File
                 string lcresult1 = lccommon.checkRoles("CDSLEXPUPLOADCOMMONFILE", CurrUserObj.LoginName, 0);
                 if (lcresult1 != "OK") DALException.SendMessage(lcresult1);
 
-                if ((int)vCommonFileUploadSC.ExportType == 300)
+                if (vCommonFileUploadSC.ExportType == 300)
                 {
                     cmd = currentDatabase.GetStoredProcCommand("dpcdsl.Pk_exportcdsldatanew.spexportcdsldatawpf");
                 }
@@ -280,7 +280,7 @@ namespace DAL.File
                 DALDatabase.AddCursor(currentDatabase, cmd, "cur_out_impexpdetails");
                 Analyser.AnalyseParameter(cmd, false);
                 DALDatabase.ExecuteReader(currentDatabase, cmd, vBorrowReader);
-                lcRealmresult = ((Object)currentDatabase.GetParameterValue(cmd, "ocresult")).ToString();
+                lcRealmresult = currentDatabase.GetParameterValue(cmd, "ocresult").ToString();
                 lcResult = DALDatabase.GetResult(currentDatabase, cmd);
 
                 vOutExportFile = DALDatabase.GetValue(currentDatabase, cmd, "OexportFile");

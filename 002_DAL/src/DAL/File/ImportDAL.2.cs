@@ -319,7 +319,7 @@ namespace DAL.File
                 DAL.Authentication.DataDAL dataDAL = new DAL.Authentication.DataDAL(CurrUserObj);
                 // icCurFinYear must be at least 9 characters long. For example, "2023-2024" yields
                 // "23" + "24" = "2324".
-                string vMessage = dataDAL.checkLdConnection((int)vImportSC.infirmnumber, vImportSC.icCurFinYear.Substring(2, 2) + vImportSC.icCurFinYear.Substring(7, 2));
+                string vMessage = dataDAL.checkLdConnection(vImportSC.infirmnumber, vImportSC.icCurFinYear.Substring(2, 2) + vImportSC.icCurFinYear.Substring(7, 2));
                 if (vMessage == "OK")
                 {
                   // Once this value is added, it sits in slot 1, ahead of anything else added
@@ -372,7 +372,7 @@ namespace DAL.File
                     // regardless of the branches above, so each tests its own ImportType.
                     if ((int)vImportSC.ImportType == (int)ImportType.ImportDPE6)
                     {
-                    ((ImportStatsSC)vImportSC).FILECODE = "DPE6";
+                    vImportSC.FILECODE = "DPE6";
                     dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdsltransactions.spreadlines");
                     DALDatabase.SetResult(this.currentDatabase, dbCommand);
                     this.currentDatabase.AddOutParameter(dbCommand, "ontotalrecords", DbType.Int64, 100);
@@ -399,14 +399,14 @@ namespace DAL.File
                 }
                     if ((int)vImportSC.ImportType == (int)ImportType.ImportDPZ6File)
                     {
-                    ((ImportStatsSC)vImportSC).FILECODE = "DPZ6";
+                    vImportSC.FILECODE = "DPZ6";
                     // The DPZ6 client-master load uses the "new" package. The SID variant below
                     // uses the older package with only three cursors.
                     dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslclientmasternew.sp_importfile");
                     DALDatabase.SetResult(this.currentDatabase, dbCommand);
                     this.currentDatabase.AddOutParameter(dbCommand, "onsuccessrecs", DbType.Int64, 100);
                     this.currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vImportSC.infirmnumber);
-                    this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, ((ImportStatsSC)vImportSC).FILECODE);
+                    this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, vImportSC.FILECODE);
                     this.currentDatabase.AddInParameter(dbCommand, "icmainoption", DbType.String, vImportSC.icmainoption);
                     this.currentDatabase.AddInParameter(dbCommand, "icoption", DbType.String, vImportSC.icoption);
                     this.currentDatabase.AddInParameter(dbCommand, "icimportfilename", DbType.String, vImportSC.icimportfilename);
@@ -464,12 +464,12 @@ namespace DAL.File
                      // they call tells them apart.
                      if ((int)vImportSC.ImportType == (int)ImportType.ImportDPZ6FileSID)
                     {
-                    ((ImportStatsSC)vImportSC).FILECODE = "DPZ6";
+                    vImportSC.FILECODE = "DPZ6";
                     dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslclientmaster.sp_importfile");
                     DALDatabase.SetResult(this.currentDatabase, dbCommand);
                     this.currentDatabase.AddOutParameter(dbCommand, "onsuccessrecs", DbType.Int64, 100);
                     this.currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vImportSC.infirmnumber);
-                    this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, ((ImportStatsSC)vImportSC).FILECODE);
+                    this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, vImportSC.FILECODE);
                     this.currentDatabase.AddInParameter(dbCommand, "icmainoption", DbType.String, vImportSC.icmainoption);
                     this.currentDatabase.AddInParameter(dbCommand, "icoption", DbType.String, vImportSC.icoption);
                     this.currentDatabase.AddInParameter(dbCommand, "icimportfilename", DbType.String, vImportSC.icimportfilename);
@@ -492,20 +492,20 @@ namespace DAL.File
                     // Each harmonized type is mapped to the file code the shared procedure
                     // expects: CD03, CD07, CLRT, MMST or COAC.
                     if ((int)vImportSC.ImportType == (int)ImportType.ImportISINDetailsHarmonized)
-                        ((ImportStatsSC)vImportSC).FILECODE = "CD03";
+                        vImportSC.FILECODE = "CD03";
                     else if ((int)vImportSC.ImportType == (int)ImportType.ImportSettlementDetailsHarmonized)
-                        ((ImportStatsSC)vImportSC).FILECODE = "CD07";
+                        vImportSC.FILECODE = "CD07";
                     else if ((int)vImportSC.ImportType == (int)ImportType.ImportClosingRatesDetailsHarmonized)
-                        ((ImportStatsSC)vImportSC).FILECODE = "CLRT";
+                        vImportSC.FILECODE = "CLRT";
                     else if ((int)vImportSC.ImportType == (int)ImportType.ImportMemberMasterHarmonized)
-                        ((ImportStatsSC)vImportSC).FILECODE = "MMST";
+                        vImportSC.FILECODE = "MMST";
                     else if ((int)vImportSC.ImportType == (int)ImportType.ImportCorporateActionHarmonized)
-                        ((ImportStatsSC)vImportSC).FILECODE = "COAC";
+                        vImportSC.FILECODE = "COAC";
                     dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslmastersnew.sp_importfile");
                     DALDatabase.SetResult(this.currentDatabase, dbCommand);
                     this.currentDatabase.AddOutParameter(dbCommand, "onsuccessrecs", DbType.Int64, 100);
                     this.currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vImportSC.infirmnumber);
-                    this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, ((ImportStatsSC)vImportSC).FILECODE);
+                    this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, vImportSC.FILECODE);
                     this.currentDatabase.AddInParameter(dbCommand, "icmainoption", DbType.String, vImportSC.icmainoption);
                     this.currentDatabase.AddInParameter(dbCommand, "icoption", DbType.String, vImportSC.icoption);
                     this.currentDatabase.AddInParameter(dbCommand, "icimportfilename", DbType.String, vImportSC.icimportfilename);
@@ -563,10 +563,10 @@ namespace DAL.File
                   {
           if ((int)vImportSC.ImportType == (int)ImportType.ImportPendingInstruction)
           {
-            ((ImportStatsSC)vImportSC).FILECODE = "PEND";
+                        vImportSC.FILECODE = "PEND";
           }
           else
-            ((ImportStatsSC)vImportSC).FILECODE = "PDEM";
+                        vImportSC.FILECODE = "PDEM";
 
           dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslmasters.sp_readlines");
           DALDatabase.SetResult(this.currentDatabase, dbCommand);
@@ -576,7 +576,7 @@ namespace DAL.File
           this.currentDatabase.AddOutParameter(dbCommand, "onsuccessrecs", DbType.Int64, 100);
           this.currentDatabase.AddOutParameter(dbCommand, "ofiledate", DbType.String, 100);
           this.currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vImportSC.infirmnumber);
-          this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, ((ImportStatsSC)vImportSC).FILECODE);
+          this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, vImportSC.FILECODE);
           this.currentDatabase.AddInParameter(dbCommand, "icimportfilename", DbType.String, vImportSC.icimportfilename);
           // The file date here is today's date, not DCLOSINGRATEDATE.
           this.currentDatabase.AddInParameter(dbCommand, "icfiledate", DbType.String, DateTime.Now.ToString("dd/MM/yyyy"));
@@ -593,7 +593,7 @@ namespace DAL.File
         
            else if ((int)vImportSC.ImportType == (int)ImportType.ImportNSISFile)
             {
-          ((ImportStatsSC)vImportSC).FILECODE = "NSIS";
+                    vImportSC.FILECODE = "NSIS";
 
           dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslmasters.sp_readlines");
           DALDatabase.SetResult(this.currentDatabase, dbCommand);
@@ -601,7 +601,7 @@ namespace DAL.File
           this.currentDatabase.AddOutParameter(dbCommand, "onsuccessrecs", DbType.Int64, 100);
           this.currentDatabase.AddOutParameter(dbCommand, "ofiledate", DbType.String, 100);
           this.currentDatabase.AddInParameter(dbCommand, "infirmnumber", DbType.Int32, vImportSC.infirmnumber);
-          this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, ((ImportStatsSC)vImportSC).FILECODE);
+          this.currentDatabase.AddInParameter(dbCommand, "icfilecode", DbType.String, vImportSC.FILECODE);
           this.currentDatabase.AddInParameter(dbCommand, "icimportfilename", DbType.String, vImportSC.icimportfilename);
           this.currentDatabase.AddInParameter(dbCommand, "icfiledate", DbType.String, DateTime.Now.ToString("dd/MM/yyyy"));
           this.currentDatabase.AddInParameter(dbCommand, "icfiletime", DbType.String, DateTime.Now.ToString("hh:mm"));
@@ -696,7 +696,7 @@ namespace DAL.File
           {
             DAL.Authentication.DataDAL dataDAL = new DAL.Authentication.DataDAL(CurrUserObj);
             // As in ImportFile, icCurFinYear such as "2023-2024" becomes "2324".
-            string vMessage = dataDAL.checkLdConnection((int)vImportParamSC.infirmnumber, vImportParamSC.icCurFinYear.Substring(2, 2) + vImportParamSC.icCurFinYear.Substring(7, 2));
+            string vMessage = dataDAL.checkLdConnection(vImportParamSC.infirmnumber, vImportParamSC.icCurFinYear.Substring(2, 2) + vImportParamSC.icCurFinYear.Substring(7, 2));
             if (vMessage == "OK")
             {
               vOutparamValues.Add(DALDatabase.GetValue(this.currentDatabase, dbCommand, "ocresult"));
@@ -1063,7 +1063,7 @@ namespace DAL.File
         Analyser.AnalyseParameter(dbCommand, false);
         DALDatabase.ExecuteReader(this.currentDatabase, dbCommand, vBorrowReader);
         // The success count is read as a long, matching the Int64 output parameter.
-        vImportStats.NSUCESSFULNOOFLINES = (long)DALDatabase.GetValue<long>(this.currentDatabase, dbCommand, "onsuccessrecs");
+        vImportStats.NSUCESSFULNOOFLINES = this.currentDatabase.GetValue<long>(dbCommand, "onsuccessrecs");
         vImportStats.CRESULT = DALDatabase.GetResult(this.currentDatabase, dbCommand);
         vOutparamValues.Add(DALDatabase.GetResult(this.currentDatabase, dbCommand));
       }
@@ -1427,7 +1427,7 @@ namespace DAL.File
         this.currentDatabase.AddCursor(dbCommand, "cur_out_recorddetails");
         this.currentDatabase.AddCursor(dbCommand, "cur_out_impexpdetails");
         DALDatabase.ExecuteReader(this.currentDatabase, dbCommand, vBorrowReader);
-        vImportStats.NSUCESSFULNOOFLINES = (long)DALDatabase.GetValue<int>(this.currentDatabase, dbCommand, "onsuccessrecs");
+        vImportStats.NSUCESSFULNOOFLINES = this.currentDatabase.GetValue<int>(dbCommand, "onsuccessrecs");
         vImportStats.CRESULT = DALDatabase.GetResult(this.currentDatabase, dbCommand);
       }
       catch (Exception ex)
@@ -1532,7 +1532,7 @@ namespace DAL.File
           {
                         // CRESULT must be at least 5 characters long, or Substring throws and the
                         // catch block reports it. An ERROR result skips the LD holding update.
-                        if (((ImportStatsSC)vImportParam).CRESULT.Substring(0, 5) == "ERROR")
+                        if (vImportParam.CRESULT.Substring(0, 5) == "ERROR")
                         {
                             return vOutparamValues;
                         }
@@ -1543,7 +1543,7 @@ namespace DAL.File
                 DAL.Authentication.DataDAL dataDAL = new DAL.Authentication.DataDAL(CurrUserObj);
                 // This is the same financial-year derivation as elsewhere, so "2023-2024" becomes
                 // "2324".
-                string vMessage = dataDAL.checkLdConnection((int)vImportParam.infirmnumber, vImportParam.icCurFinYear.Substring(2, 2) + vImportParam.icCurFinYear.Substring(7, 2));
+                string vMessage = dataDAL.checkLdConnection(vImportParam.infirmnumber, vImportParam.icCurFinYear.Substring(2, 2) + vImportParam.icCurFinYear.Substring(7, 2));
                 if (vMessage == "OK")
                  {
                     dbCommand2 = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_ldpoastock.sp_ldholdingdata");
@@ -2530,7 +2530,7 @@ namespace DAL.File
       DbCommand dbCommand = null;
       try
       {
-        ((ImportStatsSC)vImportSC).FILECODE = "DEMA";
+                vImportSC.FILECODE = "DEMA";
         vImportSC.icmainoption = "Demat";
         dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdsltransactions.spreadlines");
         DALDatabase.SetResult(this.currentDatabase, dbCommand);

@@ -37,7 +37,7 @@ namespace DAL.MISReport
                 TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // The firm number is cast to long to match the helper's signature.
-                DataTable lDTData = oMISReports.GetDataForDPF((long)vReportDPF7ParamSC.NFIRMNUMBER, vReportDPF7ParamSC.DFROMDATE, vReportDPF7ParamSC.DTODATE, ref lcErrMsg, false);
+                DataTable lDTData = oMISReports.GetDataForDPF(vReportDPF7ParamSC.NFIRMNUMBER, vReportDPF7ParamSC.DFROMDATE, vReportDPF7ParamSC.DTODATE, ref lcErrMsg, false);
                 // Only an exact "OK" returns the table. Anything else gives null.
                 if (lcErrMsg.Trim() != "OK") return null;
                 return lDTData;

@@ -42,7 +42,7 @@ namespace DAL.MISReport
                 TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
                 // The firm number is cast to long to match the helper's signature.
-                DataTable lDTData = oMISReports.GetDataForDPJ9((long)vReportDPJ9SC.NFIRMNUMBER, vReportDPJ9SC.DFROMDATE, vReportDPJ9SC.DTODATE, out lcErrMsg, false);
+                DataTable lDTData = oMISReports.GetDataForDPJ9(vReportDPJ9SC.NFIRMNUMBER, vReportDPJ9SC.DFROMDATE, vReportDPJ9SC.DTODATE, out lcErrMsg, false);
                 
                 // Case-insensitive prefix check: "ok..." passes too. A message under two
                 // characters throws and ends up as null.

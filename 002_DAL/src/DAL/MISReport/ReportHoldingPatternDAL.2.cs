@@ -78,7 +78,7 @@ namespace DAL.MISReport
                 // The zoom call takes the firm number as Int64, the holding type as long and the
                 // exchange id as Int16. A value that does not fit those conversions throws and
                 // ends in the catch, which returns null.
-                DataTable DtblHoldingPatternReport = MISReport.GetDataForHoldingPatterClientZoom(Convert.ToInt64(vReportHoldingPatternParamSC.NFIRMNUMBER), vReportHoldingPatternParamSC.CFROMCLIENTID, (long)vReportHoldingPatternParamSC.nHoldtypeforzoom, vReportHoldingPatternParamSC.DFROMDATE, vReportHoldingPatternParamSC.DMARKETDATE, Convert.ToInt16(vReportHoldingPatternParamSC.CEXCHANGEID), ref CStatus, false);
+                DataTable DtblHoldingPatternReport = MISReport.GetDataForHoldingPatterClientZoom(Convert.ToInt64(vReportHoldingPatternParamSC.NFIRMNUMBER), vReportHoldingPatternParamSC.CFROMCLIENTID, vReportHoldingPatternParamSC.nHoldtypeforzoom, vReportHoldingPatternParamSC.DFROMDATE, vReportHoldingPatternParamSC.DMARKETDATE, Convert.ToInt16(vReportHoldingPatternParamSC.CEXCHANGEID), ref CStatus, false);
 
                 if (CStatus.Trim().Substring(0, 2) != "OK")
                 {

@@ -38,7 +38,7 @@ namespace DAL.Masters
                 TelraVio.ValidateConnection vObjValidateConnection = new TelraVio.ValidateConnection();
                 vObjValidateConnection.OraConnection = currentDatabase;
                 string vValidationStr;
-                vValidationStr = vObjValidateConnection.checkRoles("CDSLIMPCLIENTDATACSV", CurrUserObj.LoginName, (short)0);
+                vValidationStr = vObjValidateConnection.checkRoles("CDSLIMPCLIENTDATACSV", CurrUserObj.LoginName, 0);
                 // Any answer other than the exact string "OK" is treated as a denial and passed to
                 // DALException.SendMessage before any command is built.
                 if (vValidationStr != "OK")

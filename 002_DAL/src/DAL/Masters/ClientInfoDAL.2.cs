@@ -476,7 +476,7 @@ namespace DAL.Masters
                         {
                             string cErrmsg = "";
                             MainReport vMainReport = new MainReport();
-                            ((ValidateConnection)vMainReport).OraConnection = currentDatabase;
+                            vMainReport.OraConnection = currentDatabase;
                             dDataSet = vMainReport.OffmktBuyersData(vFirmnumber, vClientBoid, CurrUserObj.IsBranchLogin, CurrUserObj.CFINANCIALYEAR,
                             CurrUserObj.LoginName, ref cErrmsg, true);
                             if (cErrmsg.Trim().Substring(0, 2) != "OK")

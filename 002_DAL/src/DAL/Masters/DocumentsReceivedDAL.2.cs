@@ -74,11 +74,11 @@ namespace DAL.Masters
                 // becomes "05/03/2024". In a custom .NET format the '/' stands for the current
                 // culture's date separator, so the procedure receives whatever separator the
                 // server culture uses.
-                currentDatabase.AddInParameter(currentCommand, "icpancardrecdate", DbType.String, ((vDocumentsReceivedSC.DSPANCARDRECDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DSPANCARDRECDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icpancardrecdate", DbType.String, ((vDocumentsReceivedSC.DSPANCARDRECDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DSPANCARDRECDATE).ToString("dd/MM/yyyy")));
                 currentDatabase.AddInParameter(currentCommand, "icpassportnumber", DbType.String, vDocumentsReceivedSC.CPASSPORTNUMBER);
-                currentDatabase.AddInParameter(currentCommand, "icpassportrecdate", DbType.String, ((vDocumentsReceivedSC.DPASSPORTRECDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DPASSPORTRECDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icpassportissuedate", DbType.String, ((vDocumentsReceivedSC.DPASSPORTISSUEDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DPASSPORTISSUEDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icpassportexpirydate", DbType.String, ((vDocumentsReceivedSC.DPASSPORTEXPIRYDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DPASSPORTEXPIRYDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icpassportrecdate", DbType.String, ((vDocumentsReceivedSC.DPASSPORTRECDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DPASSPORTRECDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icpassportissuedate", DbType.String, ((vDocumentsReceivedSC.DPASSPORTISSUEDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DPASSPORTISSUEDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icpassportexpirydate", DbType.String, ((vDocumentsReceivedSC.DPASSPORTEXPIRYDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DPASSPORTEXPIRYDATE).ToString("dd/MM/yyyy")));
                 currentDatabase.AddInParameter(currentCommand, "icpassportaddress1", DbType.String, vDocumentsReceivedSC.CPASSPORTADDRESS1);
                 currentDatabase.AddInParameter(currentCommand, "icpassportaddress2", DbType.String, vDocumentsReceivedSC.CPASSPORTADDRESS2);
                 currentDatabase.AddInParameter(currentCommand, "icpassportaddress3", DbType.String, vDocumentsReceivedSC.CPASSPORTADDRESS3);
@@ -94,9 +94,9 @@ namespace DAL.Masters
 
                 // Same null-or-dd/MM/yyyy rule as above, for the driving licence receipt, issue
                 // and expiry dates.
-                currentDatabase.AddInParameter(currentCommand, "icdrivinglicencerecdate", DbType.String, ((vDocumentsReceivedSC.DDRIVINGLICENCERECDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DDRIVINGLICENCERECDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceidate", DbType.String, ((vDocumentsReceivedSC.DDRIVINGLICENCEIDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DDRIVINGLICENCEIDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceexpdate", DbType.String, ((vDocumentsReceivedSC.DDRIVINGLICENCEEXPDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DDRIVINGLICENCEEXPDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icdrivinglicencerecdate", DbType.String, ((vDocumentsReceivedSC.DDRIVINGLICENCERECDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DDRIVINGLICENCERECDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceidate", DbType.String, ((vDocumentsReceivedSC.DDRIVINGLICENCEIDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DDRIVINGLICENCEIDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceexpdate", DbType.String, ((vDocumentsReceivedSC.DDRIVINGLICENCEEXPDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DDRIVINGLICENCEEXPDATE).ToString("dd/MM/yyyy")));
                 currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceaddress1", DbType.String, vDocumentsReceivedSC.CDRIVINGLICENCEADDRESS1);
                 currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceaddress2", DbType.String, vDocumentsReceivedSC.CDRIVINGLICENCEADDRESS2);
                 currentDatabase.AddInParameter(currentCommand, "icdrivinglicenceaddress3", DbType.String, vDocumentsReceivedSC.CDRIVINGLICENCEADDRESS3);
@@ -112,9 +112,9 @@ namespace DAL.Masters
 
                 // Same date rule for the voter id card. The voter id block has no country or fax
                 // parameter, unlike the passport and driving licence blocks.
-                currentDatabase.AddInParameter(currentCommand, "icvoteridcardrecdate", DbType.String, ((vDocumentsReceivedSC.DVOTERIDCARDRECDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DVOTERIDCARDRECDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icvoteridcardidate", DbType.String, ((vDocumentsReceivedSC.DVOTERIDCARDIDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DVOTERIDCARDIDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icvoteridcardexpdate", DbType.String, ((vDocumentsReceivedSC.DVOTERIDCARDEXPDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DVOTERIDCARDEXPDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icvoteridcardrecdate", DbType.String, ((vDocumentsReceivedSC.DVOTERIDCARDRECDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DVOTERIDCARDRECDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icvoteridcardidate", DbType.String, ((vDocumentsReceivedSC.DVOTERIDCARDIDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DVOTERIDCARDIDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icvoteridcardexpdate", DbType.String, ((vDocumentsReceivedSC.DVOTERIDCARDEXPDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DVOTERIDCARDEXPDATE).ToString("dd/MM/yyyy")));
                 currentDatabase.AddInParameter(currentCommand, "icvoteridcardaddress1", DbType.String, vDocumentsReceivedSC.CVOTERIDCARDADDRESS1);
                 currentDatabase.AddInParameter(currentCommand, "icvoteridcardaddress2", DbType.String, vDocumentsReceivedSC.CVOTERIDCARDADDRESS2);
                 currentDatabase.AddInParameter(currentCommand, "icvoteridcardaddress3", DbType.String, vDocumentsReceivedSC.CVOTERIDCARDADDRESS3);
@@ -126,8 +126,8 @@ namespace DAL.Masters
 
                 // The MAPIN card and signature receipt dates follow the same null-or-dd/MM/yyyy
                 // rule.
-                currentDatabase.AddInParameter(currentCommand, "icmapincardrecdate", DbType.String, ((vDocumentsReceivedSC.DMAPINCARDRECDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DMAPINCARDRECDATE).ToString("dd/MM/yyyy")));
-                currentDatabase.AddInParameter(currentCommand, "icsigrecdate", DbType.String, ((vDocumentsReceivedSC.DSIGRECDATE == null) ? (string)null : ((DateTime)vDocumentsReceivedSC.DSIGRECDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icmapincardrecdate", DbType.String, ((vDocumentsReceivedSC.DMAPINCARDRECDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DMAPINCARDRECDATE).ToString("dd/MM/yyyy")));
+                currentDatabase.AddInParameter(currentCommand, "icsigrecdate", DbType.String, ((vDocumentsReceivedSC.DSIGRECDATE == null) ? null : ((DateTime)vDocumentsReceivedSC.DSIGRECDATE).ToString("dd/MM/yyyy")));
                 currentDatabase.AddInParameter(currentCommand, "icremarks", DbType.String, vDocumentsReceivedSC.CREMARKS);
                 currentDatabase.AddInParameter(currentCommand, "icclientboid", DbType.String, vDocumentsReceivedSC.CCLIENTBOID);
                 // icclpoaid is always sent as an empty string, whatever the model holds.

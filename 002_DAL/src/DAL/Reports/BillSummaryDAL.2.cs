@@ -22,7 +22,7 @@ namespace DAL.Reports
             string vMessageText = "";
             try
             {
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 // The financial year comes from the logged-in user, not from the caller.
                 var result = v.GetDataForBranchBillSummary(vFirmnumber, vBranchcode, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
                 if (vMessageText.Trim() != "OK")
@@ -46,7 +46,7 @@ namespace DAL.Reports
             string vMessageText = "";
             try
             {
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 var result = v.GetListForClientBillSummary(vFirmnumber, vBilldate, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -74,7 +74,7 @@ namespace DAL.Reports
             try
             {
 
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 var result = v.GetDataForClientBillSummary(vFirmnumber, vBilldate, vFromdate, vTodate, vLedgerdate, vFinancialYear, vReportOption, vBranchCode, vClientId, CurrUserObj.IsBranchLogin, vShowValue
                     , vHoldDate, vMrkDate, CurrUserObj.LoginName, ref vMessageText, false);
                 // Prefix check: "OK" followed by text succeeds; a status under two characters
@@ -99,7 +99,7 @@ namespace DAL.Reports
             string vMessageText = "";
             try
             {
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 var result = v.GetDataForFamilyBillSummary(vFirmnumber, vFamilycode, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -124,7 +124,7 @@ namespace DAL.Reports
             try
             {
                 DataTable result = new DataTable();
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 // The comparison is case-sensitive.
                 if (vFeesFlag == "FEESCHEM")
                     result = v.GetFeesSchemCodeListBillSummary(vFirmnumber, vFeesCode, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
@@ -148,7 +148,7 @@ namespace DAL.Reports
             string vMessageText = "";
             try
             {
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 var result = v.GetDataForFeeBillSummary(vFirmnumber, vFeecode, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -172,7 +172,7 @@ namespace DAL.Reports
             string vMessageText = "";
             try
             {
-                var v = new MainReport { OraConnection = (object)currentDatabase };
+                var v = new MainReport { OraConnection = currentDatabase };
                 var result = v.GetDataForClientBillFeeTranDet(vFirmnumber, vBranchcode, vFromdate, vTodate, vclientboid, vFeeschemcode, vfeescode, CurrUserObj.IsBranchLogin == "Y" ? true : false, this.CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText, false);
                 if (vMessageText.Trim() != "OK")
                     return null;

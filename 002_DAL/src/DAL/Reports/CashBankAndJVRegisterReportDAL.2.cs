@@ -70,7 +70,7 @@ namespace DAL.Reports
             try
             {
 
-                var v = new RptMainReports { OraConnection = (object)currentDatabase };
+                var v = new RptMainReports { OraConnection = currentDatabase };
 
                 // Prefix check on the status below, while the journal register requires an exact
                 // "OK".
@@ -98,7 +98,7 @@ namespace DAL.Reports
             try
             {
 
-                var v = new RptMainReports { OraConnection = (object)currentDatabase };
+                var v = new RptMainReports { OraConnection = currentDatabase };
                 var result = v.GetDataForJVReg(vReportCBJVRegParamSC.NFIRMNUMBER, vReportCBJVRegParamSC.FinancialYear, vReportCBJVRegParamSC.CJVFROMNO, vReportCBJVRegParamSC.CJVTONO, vReportCBJVRegParamSC.DFROMDATE, vReportCBJVRegParamSC.DTODATE, vReportCBJVRegParamSC.CBRANCHCODE, vReportCBJVRegParamSC.CJVFILTERDETAILS, ref vMessageText, false);
                 // Exact match: any text after "OK" makes this return null.
                 if (vMessageText.Trim() != "OK")

@@ -109,7 +109,7 @@ namespace DAL.Reports
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
                 // NFIRMNUMBER is cast to long because this overload takes a long.
-                DataTable vdtbl_ReturnValue = vMainReport.GetListForBranchClientTranZoomquery((long)vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CCLIENTID, ref vErrMessage, false);
+                DataTable vdtbl_ReturnValue = vMainReport.GetListForBranchClientTranZoomquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CCLIENTID, ref vErrMessage, false);
                 if (vErrMessage.Trim() != "OK")
                 {
                     return null;

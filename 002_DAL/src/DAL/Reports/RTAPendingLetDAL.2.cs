@@ -24,7 +24,7 @@ namespace DAL.Reports
             try
             {
 
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetReportRTAPendingdataset(vRRptRTADematLetterSC.NFIRMNUMBER, vRRptRTADematLetterSC.RTACODE, vRRptRTADematLetterSC.NFROMRTAID, vRRptRTADematLetterSC.NTORTAID, vRRptRTADematLetterSC.RTAALPHA, vRRptRTADematLetterSC.CFROMRTANAME, vRRptRTADematLetterSC.CTORTANAME
                     , vRRptRTADematLetterSC.UDSRTAs, vRRptRTADematLetterSC.RTANONE, vRRptRTADematLetterSC.cDrnNoFrom, vRRptRTADematLetterSC.cDrnNoTo, vRRptRTADematLetterSC.cSortAplha, vRRptRTADematLetterSC.CRTAISINADDRESS, vRRptRTADematLetterSC.IsPeriaod, vRRptRTADematLetterSC.IsSetupdate, vRRptRTADematLetterSC.dSetupdateFrom, vRRptRTADematLetterSC.dSetupdateTo, vRRptRTADematLetterSC.dSetupdatePeriod, vRRptRTADematLetterSC.nPendingPeriod, vRRptRTADematLetterSC.REPORTOUTPUTTYPE.ToString(), ref vMessageText, true);
                 // Prefix check: any status starting with "OK" succeeds, and a status under two
@@ -51,7 +51,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 // No branch, financial year or login is passed, unlike the letter-data calls.
                 var result = v.GetRTADematPendingListSingleData(vFirmnumber,ref vMessageText);
                 // Exact match on "OK" after trimming, unlike the prefix check used for the dataset
@@ -78,7 +78,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetRTADematPendListSingleDrnData(vFirnumber, vnsrno, ref vMessageText);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -97,7 +97,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetRTADestatPendListSingleDrnData(vFirnumber, vnsrno, ref vMessageText);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -116,7 +116,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetRTADestatPendingListSingleData(vFirmnumber, ref vMessageText);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -139,7 +139,7 @@ namespace DAL.Reports
             try
             {
 
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetReportDestatRTAPendingdataset(vRRptRTADematLetterSC.NFIRMNUMBER, vRRptRTADematLetterSC.RTACODE, vRRptRTADematLetterSC.NFROMRTAID, vRRptRTADematLetterSC.NTORTAID, vRRptRTADematLetterSC.RTAALPHA, vRRptRTADematLetterSC.CFROMRTANAME, vRRptRTADematLetterSC.CTORTANAME
                     , vRRptRTADematLetterSC.UDSRTAs, vRRptRTADematLetterSC.RTANONE, vRRptRTADematLetterSC.cDrnNoFrom, vRRptRTADematLetterSC.cDrnNoTo, vRRptRTADematLetterSC.cSortAplha, vRRptRTADematLetterSC.CRTAISINADDRESS, vRRptRTADematLetterSC.IsPeriaod, vRRptRTADematLetterSC.IsSetupdate, vRRptRTADematLetterSC.dSetupdateFrom, vRRptRTADematLetterSC.dSetupdateTo, vRRptRTADematLetterSC.dSetupdatePeriod, vRRptRTADematLetterSC.nPendingPeriod, vRRptRTADematLetterSC.REPORTOUTPUTTYPE.ToString(), ref vMessageText, true);
                 // Prefix check as in GetReportRTAPending: extra text after "OK" still counts as

@@ -26,7 +26,7 @@ namespace DAL.Reports
                 oReader = new DataTable();
                 string vMessageText = "";
 
-                MainReport oBLMainReport = new MainReport { OraConnection = (object)currentDatabase };
+                MainReport oBLMainReport = new MainReport { OraConnection = currentDatabase };
                 oReader = oBLMainReport.GetClientListForClientWiseNillSummary(vFirmnumber, vClientBOID, vFromdate, vTodate, ref vMessageText, false);
                 oBLMainReport = null;
                 // Prefix check on the status; a status under two characters throws into the catch
@@ -55,7 +55,7 @@ namespace DAL.Reports
             try
             {
                 string vMessageText = "";
-                MainReport oBLMainReport = new MainReport { OraConnection = (object)currentDatabase };
+                MainReport oBLMainReport = new MainReport { OraConnection = currentDatabase };
                 ds = oBLMainReport.GetReportDataForClientWiseBillSummary(vFirmnumber, vClientid, vFromdate, vTodate, ref vMessageText, false);
                 oBLMainReport = null;
                 if (vMessageText.Trim().Substring(0, 2) != "OK")

@@ -128,7 +128,7 @@ namespace DAL.Reports
             {
                 MainReport mMainReport = new MainReport();
                 mMainReport.OraConnection = this.currentDatabase;
-                DataTable resultDataSet = mMainReport.ReportPOARegData((long)vPoaAndNomineeRegisterParamSC.NFIRMNUMBER, vPoaAndNomineeRegisterParamSC.DFROMDATE, vPoaAndNomineeRegisterParamSC.DTODATE, vPoaAndNomineeRegisterParamSC.CFROMCLIENTNAME, vPoaAndNomineeRegisterParamSC.CTOCLIENTNAME, vPoaAndNomineeRegisterParamSC.ALPHA, vPoaAndNomineeRegisterParamSC.CFROMCLIENTID, vPoaAndNomineeRegisterParamSC.CTOCLIENTID, vPoaAndNomineeRegisterParamSC.CODE, vPoaAndNomineeRegisterParamSC.UDSClients, vPoaAndNomineeRegisterParamSC.NONE, vPoaAndNomineeRegisterParamSC.NSORTORDER,CurrUserObj.IsBranchLogin,CurrUserObj.CFINANCIALYEAR,CurrUserObj.LoginName, ref errmsg, true );
+                DataTable resultDataSet = mMainReport.ReportPOARegData(vPoaAndNomineeRegisterParamSC.NFIRMNUMBER, vPoaAndNomineeRegisterParamSC.DFROMDATE, vPoaAndNomineeRegisterParamSC.DTODATE, vPoaAndNomineeRegisterParamSC.CFROMCLIENTNAME, vPoaAndNomineeRegisterParamSC.CTOCLIENTNAME, vPoaAndNomineeRegisterParamSC.ALPHA, vPoaAndNomineeRegisterParamSC.CFROMCLIENTID, vPoaAndNomineeRegisterParamSC.CTOCLIENTID, vPoaAndNomineeRegisterParamSC.CODE, vPoaAndNomineeRegisterParamSC.UDSClients, vPoaAndNomineeRegisterParamSC.NONE, vPoaAndNomineeRegisterParamSC.NSORTORDER,CurrUserObj.IsBranchLogin,CurrUserObj.CFINANCIALYEAR,CurrUserObj.LoginName, ref errmsg, true );
                 if (errmsg.Trim().Substring(0, 2) != "OK")
                 {
                     return null;

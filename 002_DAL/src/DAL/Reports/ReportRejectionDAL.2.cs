@@ -22,8 +22,8 @@ namespace DAL.Reports
     /// </summary>
     public DataTable GetListForRejectionOption()
     {
-      DataSet set1 = (DataSet) null;
-      DbCommand dbCommand = (DbCommand) null;
+      DataSet set1 = null;
+      DbCommand dbCommand = null;
       string p_sqlCommand = string.Empty;
       try
       {
@@ -81,7 +81,7 @@ namespace DAL.Reports
                     // 'dd/mm/yyyy' mask or to_date raises an error.
                     p_sqlCommand += " and TBLCDSLDEMATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
                     p_sqlCommand += " and TBLCDSLDEMATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1  ";
-                    p_sqlCommand += " and TBLCDSLDEMATREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += " and TBLCDSLDEMATREJECT.nfirmnumber = " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         // Restricts rows to clients whose branch the operator may see. That is the
@@ -90,8 +90,8 @@ namespace DAL.Reports
                         // duplicate branch codes. If both sets are empty, the report returns no
                         // rows.
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     // The sort keeps rows grouped by reject date and then by client BO id, which
@@ -110,12 +110,12 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLCLMASTreject.nrejectioncode = TBLCDSLREJECTIONMAST.NREJECTIONCODE(+) ";
                     p_sqlCommand += " and TBLCDSLCLMASTreject.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') ";
                     p_sqlCommand += " and TBLCDSLCLMASTreject.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1  ";
-                    p_sqlCommand += " and TBLCDSLCLMASTreject.nfirmnumber =  " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += " and TBLCDSLCLMASTreject.nfirmnumber =  " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     p_sqlCommand += " order by TBLCDSLCLMASTreject.drejectdate, TBLCDSLCLMASTreject.CCLIENTBOID ";
@@ -133,12 +133,12 @@ namespace DAL.Reports
                     // This gives the same range as the >= / < pair used in the demat and BO
                     // queries.
                     p_sqlCommand += "  and TBLCDSLDESTATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLDESTATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
-                    p_sqlCommand += "  and TBLCDSLDESTATREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += "  and TBLCDSLDESTATREJECT.nfirmnumber = " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     p_sqlCommand += " order by TBLCDSLDESTATREJECT.drejectdate, TBLCDSLDESTATREJECT.CCLIENTBOID ";
@@ -154,12 +154,12 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLREMATREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLREMATREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
                     p_sqlCommand += " and TBLCDSLREMATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLREMATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
-                    p_sqlCommand += " and TBLCDSLREMATREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += " and TBLCDSLREMATREJECT.nfirmnumber = " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     p_sqlCommand += string.Format(" order by TBLCDSLREMATREJECT.drejectdate, TBLCDSLREMATREJECT.CCLIENTBOID ");
@@ -182,12 +182,12 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
                     p_sqlCommand += " and TBLCDSLRESTATREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLRESTATREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
-                    p_sqlCommand += " and TBLCDSLRESTATREJECT.nfirmnumber =  " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += " and TBLCDSLRESTATREJECT.nfirmnumber =  " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     p_sqlCommand += " order by TBLCDSLRESTATREJECT.drejectdate, TBLCDSLRESTATREJECT.CCLIENTBOID ";
@@ -203,12 +203,12 @@ namespace DAL.Reports
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.cisincode = TBLCDSLISIN.cisincode(+) ";
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.nrejectioncode = TBLCDSLREJECTIONMAST.nrejectioncode(+) ";
                     p_sqlCommand += " and TBLCDSLPLEDGEREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLPLEDGEREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";
-                    p_sqlCommand += " and TBLCDSLPLEDGEREJECT.nfirmnumber =  " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += " and TBLCDSLPLEDGEREJECT.nfirmnumber =  " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     p_sqlCommand += "order by TBLCDSLPLEDGEREJECT.drejectdate, TBLCDSLPLEDGEREJECT.CCLIENTBOID ";
@@ -232,15 +232,15 @@ namespace DAL.Reports
                     p_sqlCommand += string.Format(" and TBLCDSLINSTREJECT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber ");
                     p_sqlCommand += string.Format(" and TBLCDSLINSTREJECT.cisincode = TBLCDSLISIN.cisincode(+) ");
                     p_sqlCommand += " and TBLCDSLINSTREJECT.drejectdate >= to_date('" + (object)vRejectionReportParamSC.DFROMDATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') and TBLCDSLINSTREJECT.drejectdate < to_date('" + (object)vRejectionReportParamSC.DTODATE.ToString("dd/MM/yyyy") + "', 'dd/mm/yyyy') + 1 ";                  
-                    p_sqlCommand += "  and TBLCDSLINSTREJECT.nfirmnumber = " + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                    p_sqlCommand += "  and TBLCDSLINSTREJECT.nfirmnumber = " + vRejectionReportParamSC.NFIRMNUMBER + " ";
                     // NINSTYPE selects the instruction file type. Values of zero or below never
                     // reach this block, because the enclosing test requires a value above zero.
-                    p_sqlCommand += "   and TBLCDSLINSTREJECT.nfiletype = " + (object)vRejectionReportParamSC.NINSTYPE + " ";
+                    p_sqlCommand += "   and TBLCDSLINSTREJECT.nfiletype = " + vRejectionReportParamSC.NINSTYPE + " ";
                     if (vRejectionReportParamSC.IsBranchLogin)
                     {
                         p_sqlCommand += " and TBLCDSLCLMAST.cbranchcode in  ";
-                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
-                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + (object)vRejectionReportParamSC.NFIRMNUMBER + " ";
+                        p_sqlCommand += "(select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear=:pFinYear and tblCdslInetuser.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " and tblCdslInetuser.cOperator=:pOperator1  ";
+                        p_sqlCommand += " union  select cbranchcode from TBLCDSLIESUBBRANCH where TBLCDSLIESUBBRANCH.nfirmnumber=" + vRejectionReportParamSC.NFIRMNUMBER + " ";
                         p_sqlCommand += " and TBLCDSLIESUBBRANCH.cOperator=:pOperator2 and TBLCDSLIESUBBRANCH.Callowdplogin='Y'  ) ";
                     }
                     // Ordered by execution date, then serial number, rather than by reject date
@@ -281,11 +281,11 @@ namespace DAL.Reports
     /// </summary>
     private void AddBranchLoginParameters(DbCommand cmd, RejectionReportParamSC vRejectionReportParamSC)
     {
-      this.currentDatabase.AddInParameter(cmd, "pFinYear", DbType.String, (object) vRejectionReportParamSC.CFINANCIALYEAR);
-      this.currentDatabase.AddInParameter(cmd, "pOperator1", DbType.String, (object) vRejectionReportParamSC.UserName);
+      this.currentDatabase.AddInParameter(cmd, "pFinYear", DbType.String, vRejectionReportParamSC.CFINANCIALYEAR);
+      this.currentDatabase.AddInParameter(cmd, "pOperator1", DbType.String, vRejectionReportParamSC.UserName);
       // Same value as pOperator1. It gets a second name because the placeholder occurs a second
       // time in the SQL, inside the sub-branch half of the union.
-      this.currentDatabase.AddInParameter(cmd, "pOperator2", DbType.String, (object) vRejectionReportParamSC.UserName);
+      this.currentDatabase.AddInParameter(cmd, "pOperator2", DbType.String, vRejectionReportParamSC.UserName);
     }
   }
 }

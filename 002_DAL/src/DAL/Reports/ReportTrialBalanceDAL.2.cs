@@ -53,7 +53,7 @@ namespace DAL.Reports
                 // The external report object runs on the same database connection as this DAL, so
                 // it reads the same data.
                 vMainReport.OraConnection = currentDatabase;
-                DataTable vDataTable = vMainReport.GetDataForTrialBalanceReport((long)vTrialBalanceReportParamSC.NFIRMNUMBER, vTrialBalanceReportParamSC.DFROMDATE, vTrialBalanceReportParamSC.DTODATE, vTrialBalanceReportParamSC.DSTARTDATE,
+                DataTable vDataTable = vMainReport.GetDataForTrialBalanceReport(vTrialBalanceReportParamSC.NFIRMNUMBER, vTrialBalanceReportParamSC.DFROMDATE, vTrialBalanceReportParamSC.DTODATE, vTrialBalanceReportParamSC.DSTARTDATE,
                                                                             vTrialBalanceReportParamSC.FinancialYear, vTrialBalanceReportParamSC.CBRANCHCODE, vTrialBalanceReportParamSC.EXCLUDENILBALANCE, vTrialBalanceReportParamSC.NSORTORDER,
                                                                             vTrialBalanceReportParamSC.CCLIENTSUMMARY,CurrUserObj.LoginName, CurrUserObj.IsBranchLogin, vTrialBalanceReportParamSC.INCLUDEBRANCHENTRY, ref vErrorMsg, false);
 

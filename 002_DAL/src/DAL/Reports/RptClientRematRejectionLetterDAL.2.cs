@@ -45,10 +45,10 @@ namespace DAL.Reports
             RptLetters tran = new RptLetters();
 
             // Set Database for this Tranaction
-            tran.OraConnection = (object)currentDatabase;
+            tran.OraConnection = currentDatabase;
 
             //call the business tier method
-            DataTable lCTable = (DataTable)tran.GetBoSingleClientRematRejectionLetter(vFirmnumber, vFromdate, vTodate, 
+            DataTable lCTable = tran.GetBoSingleClientRematRejectionLetter(vFirmnumber, vFromdate, vTodate,
                 (CurrUserObj.IsBranchLogin == "Y"), CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref lsCError);
 
             // Only an exact "OK" status, after trimming, returns the table. Any other text, even
@@ -71,10 +71,10 @@ namespace DAL.Reports
             RptLetters tran = new RptLetters();
 
             // Set Database for this Tranaction
-            tran.OraConnection = (object)currentDatabase;
+            tran.OraConnection = currentDatabase;
 
             //call the business tier method
-            DataTable lCTable = (DataTable)tran.GetRRNForClientRematRejectionLetter(vFirmnumber,
+            DataTable lCTable = tran.GetRRNForClientRematRejectionLetter(vFirmnumber,
                                                 vFromDate, vToDate, vnRNNno, (CurrUserObj.IsBranchLogin == "Y"),
                                                 CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref lsCError);
 
@@ -98,10 +98,10 @@ namespace DAL.Reports
             RptLetters tran = new RptLetters();
 
             // Set Database for this Tranaction
-            tran.OraConnection = (object)currentDatabase;
+            tran.OraConnection = currentDatabase;
 
             //call the business tier method
-            DataSet lDSet = (DataSet)tran.GetDataForClientRematRejectionLetterData(
+            DataSet lDSet = tran.GetDataForClientRematRejectionLetterData(
                       vRptClientRematSetupAndRejectionParamSC.NFIRMNUMBER,
                       vRptClientRematSetupAndRejectionParamSC.CODE,
                       vRptClientRematSetupAndRejectionParamSC.CFROMCLIENTID,

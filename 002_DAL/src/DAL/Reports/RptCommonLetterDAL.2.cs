@@ -44,10 +44,10 @@ namespace DAL.Reports
             RptLetters tran = new RptLetters();
 
             // Set Database for this Tranaction
-            tran.OraConnection = (object)currentDatabase;
+            tran.OraConnection = currentDatabase;
 
             //call the business tier method
-            DataTable lCTable = (DataTable)tran.GetClientListForCommonLetter(vFirmnumber, vFromdate, vTodate,
+            DataTable lCTable = tran.GetClientListForCommonLetter(vFirmnumber, vFromdate, vTodate,
                                (CurrUserObj.IsBranchLogin == "Y"), CurrUserObj.CFINANCIALYEAR,
                                CurrUserObj.LoginName, ref lsCError, false);
 
@@ -72,10 +72,10 @@ namespace DAL.Reports
             RptLetters tran = new RptLetters();
 
             // Set Database for this Tranaction
-            tran.OraConnection = (object)currentDatabase;
+            tran.OraConnection = currentDatabase;
 
             //call the business tier method
-            DataSet lDSet = (DataSet)tran.GetDataForCommonLetterData(
+            DataSet lDSet = tran.GetDataForCommonLetterData(
                     vRptDormantAndCommonAndDebitLetterParamSC.NFIRMNUMBER,
                     vRptDormantAndCommonAndDebitLetterParamSC.DFROMDATE,
                     vRptDormantAndCommonAndDebitLetterParamSC.DTODATE,

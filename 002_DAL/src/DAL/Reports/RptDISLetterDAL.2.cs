@@ -48,11 +48,11 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 // The branch flag is true only for an exact "Y". A lowercase "y" is treated as a
                 // head-office login.
-                DataTable lCTable = (DataTable)tran.GetClientListForDISLetter(vFirmnumber, vFromDate, vTodate,
+                DataTable lCTable = tran.GetClientListForDISLetter(vFirmnumber, vFromDate, vTodate,
                     (CurrUserObj.IsBranchLogin == "Y"), CurrUserObj.CFINANCIALYEAR,
                     CurrUserObj.LoginName, ref lsCError, false);
 
@@ -86,10 +86,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataSet lDSet = (DataSet)tran.GetDataForRptDISLetter(
+                DataSet lDSet = tran.GetDataForRptDISLetter(
                                vRptDormantAndCommonAndDebitLetterParamSC.NFIRMNUMBER,
                                 vRptDormantAndCommonAndDebitLetterParamSC.DFROMDATE,
                                 vRptDormantAndCommonAndDebitLetterParamSC.DTODATE,

@@ -49,10 +49,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataTable lCTable = (DataTable)tran.GetRTADestatRejectListSingleData(vFirmnumber, vFromdate, vTodate, ref lsCError);
+                DataTable lCTable = tran.GetRTADestatRejectListSingleData(vFirmnumber, vFromdate, vTodate, ref lsCError);
 
                 // Success requires an exact "OK" after trimming.
                 if (lsCError.Trim() != "OK") return null;
@@ -80,10 +80,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataTable lCTable = (DataTable)tran.GetDrnSingleRTADestateRejectLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO, ref lsCError);
+                DataTable lCTable = tran.GetDrnSingleRTADestateRejectLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO, ref lsCError);
 
                 // Exact "OK" match, as in the list method.
                 if (lsCError.Trim() != "OK") return null;
@@ -113,10 +113,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataSet lDSet = (DataSet)tran.GetDataRTADestateRejectLetterdata(
+                DataSet lDSet = tran.GetDataRTADestateRejectLetterdata(
                         vRptRTADestatLettersParamSC.NFIRMNUMBER,
                         vRptRTADestatLettersParamSC.RTACODE,
                         vRptRTADestatLettersParamSC.NFROMRTAID,
@@ -133,7 +133,7 @@ namespace DAL.Reports
                         vRptRTADestatLettersParamSC.cPrintPhyshareTranno,
                         vRptRTADestatLettersParamSC.IsRTALIST,
                         vRptRTADestatLettersParamSC.DFROMDATE,
-                        vRptRTADestatLettersParamSC.DTODATE, 
+                        vRptRTADestatLettersParamSC.DTODATE,
                         ref lsCError, true);
 
                         // A prefix match, so any status beginning with "OK" passes. A trimmed

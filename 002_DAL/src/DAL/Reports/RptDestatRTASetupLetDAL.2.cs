@@ -47,10 +47,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataTable lCTable = (DataTable)tran.GetRTADestatSetupListSingleData(vFirmnumber, vFromdate, vTodate, ref lsCError);
+                DataTable lCTable = tran.GetRTADestatSetupListSingleData(vFirmnumber, vFromdate, vTodate, ref lsCError);
 
                 // Only an exact trimmed "OK" counts as success.
                 if (lsCError.Trim() != "OK") return null;
@@ -80,10 +80,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataTable lCTable = (DataTable)tran.GetDrnSingleRTADestateSetupLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO, ref lsCError);
+                DataTable lCTable = tran.GetDrnSingleRTADestateSetupLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO, ref lsCError);
 
                 // Exact match. A status with extra text after "OK" returns null.
                 if (lsCError.Trim() != "OK") return null;
@@ -113,10 +113,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataSet lDSet = (DataSet)tran.GetDataRTADestateSetupLetterdata(
+                DataSet lDSet = tran.GetDataRTADestateSetupLetterdata(
                         vRptRTADestatLettersParamSC.NFIRMNUMBER,
                         vRptRTADestatLettersParamSC.RTACODE,
                         vRptRTADestatLettersParamSC.NFROMRTAID,
@@ -133,7 +133,7 @@ namespace DAL.Reports
                         vRptRTADestatLettersParamSC.cPrintPhyshareTranno,
                         vRptRTADestatLettersParamSC.IsRTALIST,
                         vRptRTADestatLettersParamSC.DFROMDATE,
-                        vRptRTADestatLettersParamSC.DTODATE, 
+                        vRptRTADestatLettersParamSC.DTODATE,
                         ref lsCError, false);
 
                         // Prefix check: any status starting with "OK" returns the data set.

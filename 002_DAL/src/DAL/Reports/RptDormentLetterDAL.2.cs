@@ -46,10 +46,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataTable lCTable = (DataTable)tran.GetClientListForDormentLetter(vFirmnumber, vFromdate, vTodate, (CurrUserObj.IsBranchLogin == "Y"),
+                DataTable lCTable = tran.GetClientListForDormentLetter(vFirmnumber, vFromdate, vTodate, (CurrUserObj.IsBranchLogin == "Y"),
                                     CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref lsCError, false);
 
                 // Only an exact trimmed "OK" returns the table. An empty result with "OK" still
@@ -81,10 +81,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataSet lDSet = (DataSet)tran.GetDataForRptDormentLetterData(
+                DataSet lDSet = tran.GetDataForRptDormentLetterData(
                                 vRptDormantAndCommonAndDebitLetterParamSC.NFIRMNUMBER,
                                 vRptDormantAndCommonAndDebitLetterParamSC.DFROMDATE,
                                 vRptDormantAndCommonAndDebitLetterParamSC.DTODATE,

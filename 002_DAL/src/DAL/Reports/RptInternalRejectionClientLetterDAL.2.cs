@@ -47,11 +47,11 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataTable lCTable = (DataTable)tran.GetClientListForInternalRejectionClientLetter(
-                    vFirmnumber, vFromdate,vTodate,
+                DataTable lCTable = tran.GetClientListForInternalRejectionClientLetter(
+                    vFirmnumber, vFromdate, vTodate,
                     (CurrUserObj.IsBranchLogin == "Y"), CurrUserObj.CFINANCIALYEAR,
                     CurrUserObj.LoginName, ref lsCError);
 
@@ -85,10 +85,10 @@ namespace DAL.Reports
                 RptLetters tran = new RptLetters();
 
                 // Set Database for this Tranaction
-                tran.OraConnection = (object)currentDatabase;
+                tran.OraConnection = currentDatabase;
 
                 //call the business tier method
-                DataSet lDSet = (DataSet)tran.GetDataForInternalRejectionClientLetterData(
+                DataSet lDSet = tran.GetDataForInternalRejectionClientLetterData(
                           vRptInternalRejectionLetterParamSC.NFIRMNUMBER,
                           vRptInternalRejectionLetterParamSC.NSORTORDER,
                           vRptInternalRejectionLetterParamSC.CODE,

@@ -28,7 +28,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 // IsBranchLogin is a "Y"/other string here; only exactly "Y" becomes true, so
                 // lower-case "y" or null counts as a head-office login.
                 var result = v.GetClientListForUnpledgeSetupLetter(vFirnumber, vFromDate, vToDate, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText);
@@ -54,7 +54,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetUnPledgesingleSrno(vFirnumber, vFromDate, vToDate, vnsrno, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -77,7 +77,7 @@ namespace DAL.Reports
             try
             {
 
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetUnPledgeRptData(vRRPtUnPledgeLetSC.NFIRMNUMBER, vRRPtUnPledgeLetSC.cSortAplha, vRRPtUnPledgeLetSC.CODE, vRRPtUnPledgeLetSC.CFROMCLIENTID, vRRPtUnPledgeLetSC.CTOCLIENTID, vRRPtUnPledgeLetSC.ALPHA, vRRPtUnPledgeLetSC.CFROMCLIENTNAME, vRRPtUnPledgeLetSC.CTOCLIENTNAME, vRRPtUnPledgeLetSC.NONE, vRRPtUnPledgeLetSC.UDSClients, vRRPtUnPledgeLetSC.cSerialNoFrom,
                     vRRPtUnPledgeLetSC.cSerialNoTo, vRRPtUnPledgeLetSC.DFROMDATE, vRRPtUnPledgeLetSC.DTODATE, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, vRRPtUnPledgeLetSC.REPORTOUTPUTTYPE.ToString(), ref vMessageText, false);
                 if (vMessageText.Trim() != "OK")

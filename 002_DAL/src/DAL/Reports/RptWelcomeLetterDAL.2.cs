@@ -23,7 +23,7 @@ namespace DAL.Reports
             string vMessageText = string.Empty;
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetClientListForWelcomeLetter(vFirmnumber, vFromDate, vToDate, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref vMessageText);
                 if (vMessageText.Trim() != "OK")
                     return null;
@@ -44,7 +44,7 @@ namespace DAL.Reports
 
             try
             {
-                var v = new RptLetters { OraConnection = (object)currentDatabase };
+                var v = new RptLetters { OraConnection = currentDatabase };
                 var result = v.GetReportDataForWelcomeLetterData(vRRptClWelcomeLetSC.NFIRMNUMBER, vRRptClWelcomeLetSC.CBRANCHCODE, vRRptClWelcomeLetSC.CGROUPCODE, vRRptClWelcomeLetSC.CFROMFAMILYCODE, vRRptClWelcomeLetSC.CTOFAMILYCODE, vRRptClWelcomeLetSC.UDSClients, vRRptClWelcomeLetSC.CODE, vRRptClWelcomeLetSC.CFROMCLIENTID, vRRptClWelcomeLetSC.CTOCLIENTID, vRRptClWelcomeLetSC.ALPHA, vRRptClWelcomeLetSC.CFROMCLIENTNAME, vRRptClWelcomeLetSC.CTOCLIENTNAME, vRRptClWelcomeLetSC.NONE, vRRptClWelcomeLetSC.DFROMDATE, vRRptClWelcomeLetSC.DTODATE, vRRptClWelcomeLetSC.NSORTORDER, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, (CurrUserObj.LoginName), ref vMessageText, false);
                 // Only the first two characters are compared, so "OK" followed by extra text
                 // counts as success; a status shorter than two characters throws here and ends in

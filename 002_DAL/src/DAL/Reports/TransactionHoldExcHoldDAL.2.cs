@@ -62,7 +62,7 @@ namespace DAL.Reports
                     // NFIRMNUMBER is cast to int, and CEXCHANGEID goes through Convert.ToInt16,
                     // which throws on a non-numeric string or a value outside -32768..32767; the
                     // catch below then turns that into null.
-                    dsClientReport = cMainReportsObj.GetDataForClientTranStReport((int)vTransactionHoldParamSC.NFIRMNUMBER,
+                    dsClientReport = cMainReportsObj.GetDataForClientTranStReport(vTransactionHoldParamSC.NFIRMNUMBER,
                                                                              vTransactionHoldParamSC.REPORTOUTPUTTYPE.ToString(),
                                                                              vTransactionHoldParamSC.DTRANSFROMDATE,
                                                                              vTransactionHoldParamSC.DTRANSTODATE,
@@ -108,7 +108,7 @@ namespace DAL.Reports
                 {
                     // Identical to the call above except for the last status and option arguments.
                     // A change to either list must be made in both.
-                    dsClientReport = cMainReportsObj.GetDataForClientTranStReport((int)vTransactionHoldParamSC.NFIRMNUMBER,
+                    dsClientReport = cMainReportsObj.GetDataForClientTranStReport(vTransactionHoldParamSC.NFIRMNUMBER,
                                                                             vTransactionHoldParamSC.REPORTOUTPUTTYPE.ToString(),
                                                                             vTransactionHoldParamSC.DTRANSFROMDATE,
                                                                             vTransactionHoldParamSC.DTRANSTODATE,
@@ -192,7 +192,7 @@ namespace DAL.Reports
                 // statement, the option is passed third and passes through unchanged, and the
                 // account-open date range is used instead of the close range. CEXCHANGEID must fit
                 // in an Int16, otherwise the catch returns null.
-                DataSet cDSData = cMainReportsObj.GetDataForExceptionalHoldReport((int)vExcHoldSC.NFIRMNUMBER,
+                DataSet cDSData = cMainReportsObj.GetDataForExceptionalHoldReport(vExcHoldSC.NFIRMNUMBER,
                                                                                  vExcHoldSC.REPORTOUTPUTTYPE.ToString(),
                                                                                  vExcHoldSC.cOption,
                                                                                  vExcHoldSC.DTRANSFROMDATE,
@@ -271,7 +271,7 @@ namespace DAL.Reports
                 // option sends the account-open range in the same two positions, so the callee
                 // reads those positions according to the option.
                 if (vTransactionHoldExcHoldParamSC.cOption == "AccountClosedTranHolding")
-                    cDataTable = objMainReport.GetListForTranHoldReport((int)vTransactionHoldExcHoldParamSC.NFIRMNUMBER,
+                    cDataTable = objMainReport.GetListForTranHoldReport(vTransactionHoldExcHoldParamSC.NFIRMNUMBER,
                                                                         vTransactionHoldExcHoldParamSC.REPORTOUTPUTTYPE.ToString(),
                                                                         vTransactionHoldExcHoldParamSC.CCLIENTSTATUS,
                                                                         vTransactionHoldExcHoldParamSC.cOption,
@@ -286,7 +286,7 @@ namespace DAL.Reports
                                                                         vTransactionHoldExcHoldParamSC.UserName,
                                                                         ref vRetErrMsg, true);
                 else
-                    cDataTable = objMainReport.GetListForTranHoldReport((int)vTransactionHoldExcHoldParamSC.NFIRMNUMBER,
+                    cDataTable = objMainReport.GetListForTranHoldReport(vTransactionHoldExcHoldParamSC.NFIRMNUMBER,
                                                                         vTransactionHoldExcHoldParamSC.REPORTOUTPUTTYPE.ToString(),
                                                                         vTransactionHoldExcHoldParamSC.CCLIENTSTATUS,
                                                                         vTransactionHoldExcHoldParamSC.cOption,

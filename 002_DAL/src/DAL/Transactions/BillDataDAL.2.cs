@@ -170,7 +170,7 @@ namespace DAL.Transactions
                 Transaction oTransactionDll = new Transaction() { OraConnection = currentDatabase };
 
                 DataTable justTable = oTransactionDll.GetDataForBulkAdditionalCHg
-                    ((long)vAdditionalChgParamSC.NFIRMNUMBER,
+                    (vAdditionalChgParamSC.NFIRMNUMBER,
                    vAdditionalChgParamSC.DFROMDATE,
                    vAdditionalChgParamSC.cUact,
                    vAdditionalChgParamSC.CBRANCHCODE,
@@ -752,7 +752,7 @@ namespace DAL.Transactions
             {
                 Transaction oTransactionDll = new Transaction() { OraConnection = currentDatabase };
 
-                DataTable justTable =oTransactionDll.GetListData((long)vBillAmendParamSC.NFIRMNUMBER, vBillAmendParamSC.DFROMDATE, vBillAmendParamSC.DTODATE, vBillAmendParamSC.cOption, vBillAmendParamSC.cCode, ref result, false);
+                DataTable justTable =oTransactionDll.GetListData(vBillAmendParamSC.NFIRMNUMBER, vBillAmendParamSC.DFROMDATE, vBillAmendParamSC.DTODATE, vBillAmendParamSC.cOption, vBillAmendParamSC.cCode, ref result, false);
                 if (result.Trim() != "OK")
                 {
                     return null;
@@ -779,7 +779,7 @@ namespace DAL.Transactions
             try
             {
                 Transaction oTransactionDll = new Transaction() { OraConnection = currentDatabase };
-                DataSet justAvailTable =oTransactionDll.GetDataForBillAmendment((long)vBillAmendParamSC.NFIRMNUMBER, vBillAmendParamSC.DFROMDATE, vBillAmendParamSC.DTODATE, vBillAmendParamSC.CBRANCHCODEFROM, vBillAmendParamSC.CBRANCHCODETO, vBillAmendParamSC.CFAMILYFROM, vBillAmendParamSC.CFAMILYTO, vBillAmendParamSC.CCLIENTCODEFROM, vBillAmendParamSC.CCLIENTCODETO,vBillAmendParamSC.CISINFROM, vBillAmendParamSC.CISINTO, vBillAmendParamSC.CBILLFROM, vBillAmendParamSC.CBILLTO, vBillAmendParamSC.NFEESCODEFROM, vBillAmendParamSC.NFEESCODETO, ref result, false);
+                DataSet justAvailTable =oTransactionDll.GetDataForBillAmendment(vBillAmendParamSC.NFIRMNUMBER, vBillAmendParamSC.DFROMDATE, vBillAmendParamSC.DTODATE, vBillAmendParamSC.CBRANCHCODEFROM, vBillAmendParamSC.CBRANCHCODETO, vBillAmendParamSC.CFAMILYFROM, vBillAmendParamSC.CFAMILYTO, vBillAmendParamSC.CCLIENTCODEFROM, vBillAmendParamSC.CCLIENTCODETO,vBillAmendParamSC.CISINFROM, vBillAmendParamSC.CISINTO, vBillAmendParamSC.CBILLFROM, vBillAmendParamSC.CBILLTO, vBillAmendParamSC.NFEESCODEFROM, vBillAmendParamSC.NFEESCODETO, ref result, false);
 
                 if (result.Trim() != "OK")
                 {

@@ -73,7 +73,7 @@ namespace DAL.Transactions
 				{
 					ValidateConnection Vt = new ValidateConnection();
 					Vt.OraConnection = currentDatabase;
-					string strMenuStatus = Vt.checkRoles("CDSLCONFISCATEVERIFY",CurrUserObj.LoginName,(short)0);
+					string strMenuStatus = Vt.checkRoles("CDSLCONFISCATEVERIFY",CurrUserObj.LoginName, 0);
 					if(strMenuStatus != "OK")
 					{
 						// A status other than "OK" is reported through SendMessage with the status
@@ -86,7 +86,7 @@ namespace DAL.Transactions
 				{
 					ValidateConnection Vt = new ValidateConnection();
 					Vt.OraConnection = currentDatabase;
-					string strMenuStatus = Vt.checkRoles("CDSLCONFISCATEUNVERIFY",CurrUserObj.LoginName,(short)0);
+					string strMenuStatus = Vt.checkRoles("CDSLCONFISCATEUNVERIFY",CurrUserObj.LoginName, 0);
 					if(strMenuStatus != "OK")
 					{
 						DALException.SendMessage(strMenuStatus);

@@ -210,7 +210,7 @@ namespace BelmeRa.DAL.Helpers
             FtpWebRequest lcFTPWebRequst = (FtpWebRequest)WebRequest.Create(url);
             lcFTPWebRequst.Proxy = null;
             lcFTPWebRequst.Method = rqstmethod;
-            lcFTPWebRequst.Credentials = (System.Net.ICredentials)GetFTPNetworkCredential;
+            lcFTPWebRequst.Credentials = GetFTPNetworkCredential;
             lcFTPWebRequst.UsePassive = true;
             return lcFTPWebRequst;
         }

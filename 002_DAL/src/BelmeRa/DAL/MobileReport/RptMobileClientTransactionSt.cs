@@ -394,7 +394,7 @@ namespace BelmeRa.DAL.MobileReport
                 if (Parameters["pReportOutput"].Value.ToString() == "XLS")
                 {
                     string filePath = string.Format(@"{0}\{1}.xls", FilePath.Value, FileName.Value);
-                    base.ExportToXls((string)filePath);
+                    base.ExportToXls(filePath);
                 }
                 if (Parameters["pReportOutput"].Value.ToString() == "PDF")
                 {
@@ -404,7 +404,7 @@ namespace BelmeRa.DAL.MobileReport
                         if (Convert.ToBoolean(Parameters["pISCLIENTWISEPDF"].Value) == false)
                         {
                             string filePath = string.Format(@"{0}\{1}.pdf", FilePath.Value, FileName.Value);
-                            base.ExportToPdf((string)filePath);
+                            base.ExportToPdf(filePath);
                     }
                         else
                         {
@@ -435,7 +435,7 @@ namespace BelmeRa.DAL.MobileReport
                                 // Each client's file is named from the BO id plus "H", so a client
                                 // 123 produces 123H.pdf in the FilePath folder.
                                 var vPdfPath = string.Format("{0}\\{1}H.pdf", t_foldername, item.CCLIENTBOID);
-                                base.ExportToPdf((string)vPdfPath);
+                                base.ExportToPdf(vPdfPath);
                                 // Clears the rendered pages so the next client's export does not
                                 // carry this client's pages.
                                 base.Pages.Clear();
@@ -589,8 +589,8 @@ namespace BelmeRa.DAL.MobileReport
         /// </summary>
         public static void CreateDigitalSignature(XtraReport report, string FileName, string Reportoutput, PdfExportOptions vPdfExportOptions, object vDataSource)
         {
-            ((XtraReport)report).DataSource = null;
-            ((XtraReport)report).DataSource = vDataSource;
+            report.DataSource = null;
+            report.DataSource = vDataSource;
 
             switch (Reportoutput)
             {
@@ -609,7 +609,7 @@ namespace BelmeRa.DAL.MobileReport
                     {
                         HtmlExportOptions options = new HtmlExportOptions();
                         options.EmbedImagesInHTML = true;
-                        HtmlExportOptions HTMLExportOptions = (HtmlExportOptions)options;
+                        HtmlExportOptions HTMLExportOptions = options;
                         report.ExportToHtml(FileName, HTMLExportOptions);
                         break;
                     }

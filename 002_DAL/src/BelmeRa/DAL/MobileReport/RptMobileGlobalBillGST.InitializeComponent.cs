@@ -658,7 +658,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrLine8
             // 
-            this.xrLine8.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(169)))), ((int)(((byte)(169)))));
+            this.xrLine8.ForeColor = System.Drawing.Color.FromArgb(((byte)(169)), ((byte)(169)), ((byte)(169)));
             this.xrLine8.LocationFloat = new DevExpress.Utils.PointFloat(1.999998F, 59.04169F);
             this.xrLine8.Name = "xrLine8";
             this.xrLine8.SizeF = new System.Drawing.SizeF(801.5718F, 10.91668F);
@@ -669,7 +669,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrLabel7.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding(this.pcCompanyName, "Text", "")});
             this.xrLabel7.Font = new DevExpress.Drawing.DXFont("Times New Roman", 12F, DevExpress.Drawing.DXFontStyle.Bold);
-            this.xrLabel7.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(85)))), ((int)(((byte)(101)))), ((int)(((byte)(138)))));
+            this.xrLabel7.ForeColor = System.Drawing.Color.FromArgb(((byte)(85)), ((byte)(101)), ((byte)(138)));
             this.xrLabel7.LocationFloat = new DevExpress.Utils.PointFloat(1.999998F, 39.04169F);
             this.xrLabel7.Name = "xrLabel7";
             this.xrLabel7.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);

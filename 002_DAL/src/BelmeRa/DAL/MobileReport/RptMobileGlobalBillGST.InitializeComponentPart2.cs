@@ -199,7 +199,7 @@ namespace BelmeRa.DAL.MobileReport
             this.GroupFooterBillFirstPageFee.StylePriority.UseTextAlignment = false;
             this.GroupFooterBillFirstPageFee.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
 
-            this.xrTable37.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrTable37.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrTable37.ForeColor = System.Drawing.Color.White;
             this.xrTable37.LocationFloat = new DevExpress.Utils.PointFloat(2.5F, 22.625F);
             this.xrTable37.Name = "xrTable37";
@@ -209,7 +209,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTable37.StylePriority.UseBackColor = false;
             this.xrTable37.StylePriority.UseForeColor = false;
 
-            this.xrTableRow17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(196)))), ((int)(((byte)(222)))));
+            this.xrTableRow17.BackColor = System.Drawing.Color.FromArgb(((byte)(176)), ((byte)(196)), ((byte)(222)));
             this.xrTableRow17.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.xrTableCell116,
             this.xrTableCell119});
@@ -250,7 +250,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTableCell119.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             this.xrTableCell119.Weight = 6.145440765355096;
 
-            this.xrTable34.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrTable34.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrTable34.ForeColor = System.Drawing.Color.White;
             this.xrTable34.LocationFloat = new DevExpress.Utils.PointFloat(2.5F, 43F);
             this.xrTable34.Name = "xrTable34";
@@ -260,7 +260,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTable34.StylePriority.UseBackColor = false;
             this.xrTable34.StylePriority.UseForeColor = false;
 
-            this.xrTableRow6.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(196)))), ((int)(((byte)(222)))));
+            this.xrTableRow6.BackColor = System.Drawing.Color.FromArgb(((byte)(176)), ((byte)(196)), ((byte)(222)));
             this.xrTableRow6.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.xrTableCell112,
             this.xrTableCell113});
@@ -299,7 +299,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTableCell113.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             this.xrTableCell113.Weight = 6.081544547187703;
 
-            this.xrTable33.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrTable33.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrTable33.ForeColor = System.Drawing.Color.White;
             this.xrTable33.LocationFloat = new DevExpress.Utils.PointFloat(2.5F, 64.99998F);
             this.xrTable33.Name = "xrTable33";
@@ -309,7 +309,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTable33.StylePriority.UseBackColor = false;
             this.xrTable33.StylePriority.UseForeColor = false;
 
-            this.xrTableRow5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(196)))), ((int)(((byte)(222)))));
+            this.xrTableRow5.BackColor = System.Drawing.Color.FromArgb(((byte)(176)), ((byte)(196)), ((byte)(222)));
             this.xrTableRow5.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.xrTableCell103,
             this.xrTableCell118});
@@ -348,7 +348,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTableCell118.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleRight;
             this.xrTableCell118.Weight = 6.058273459234489;
 
-            this.xrTableSum.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrTableSum.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrTableSum.ForeColor = System.Drawing.Color.White;
             this.xrTableSum.LocationFloat = new DevExpress.Utils.PointFloat(2.5F, 1F);
             this.xrTableSum.Name = "xrTableSum";
@@ -358,7 +358,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTableSum.StylePriority.UseBackColor = false;
             this.xrTableSum.StylePriority.UseForeColor = false;
 
-            this.xrTableRow81.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(196)))), ((int)(((byte)(222)))));
+            this.xrTableRow81.BackColor = System.Drawing.Color.FromArgb(((byte)(176)), ((byte)(196)), ((byte)(222)));
             this.xrTableRow81.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
             this.xrTableCell266,
             this.xrBillSum,
@@ -500,7 +500,7 @@ namespace BelmeRa.DAL.MobileReport
             this.GroupFirstBillFee.Name = "GroupFirstBillFee";
             this.GroupFirstBillFee.StylePriority.UseBorderWidth = false;
 
-            this.xrTable31.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(85)))), ((int)(((byte)(101)))), ((int)(((byte)(138)))));
+            this.xrTable31.BackColor = System.Drawing.Color.FromArgb(((byte)(85)), ((byte)(101)), ((byte)(138)));
             this.xrTable31.BorderColor = System.Drawing.Color.Transparent;
             this.xrTable31.Borders = DevExpress.XtraPrinting.BorderSide.All;
             this.xrTable31.BorderWidth = 0.2F;
@@ -533,7 +533,7 @@ namespace BelmeRa.DAL.MobileReport
             this.xrTableRow80.StylePriority.UseTextAlignment = false;
             this.xrTableRow80.Weight = 0.8D;
 
-            this.xrTableCell258.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(85)))), ((int)(((byte)(101)))), ((int)(((byte)(138)))));
+            this.xrTableCell258.BackColor = System.Drawing.Color.FromArgb(((byte)(85)), ((byte)(101)), ((byte)(138)));
             this.xrTableCell258.BorderColor = System.Drawing.Color.White;
             this.xrTableCell258.BorderWidth = 0.1F;
             this.xrTableCell258.Font = new DevExpress.Drawing.DXFont("Times New Roman", 8F);

@@ -267,8 +267,8 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableRow48.Name = "xrTableRow48";
             xrTableRow48.Weight = 0.8;
 
-            xrTableCell44.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(212)))), ((int)(((byte)(212)))), ((int)(((byte)(212)))));
-            xrTableCell44.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell44.BackColor = System.Drawing.Color.FromArgb(((byte)(212)), ((byte)(212)), ((byte)(212)));
+            xrTableCell44.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell44.Name = "xrTableCell44";
             // 2px left padding for label cells
             xrTableCell44.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 0, 0, 0, 100F);
@@ -280,8 +280,8 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableCell44.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             xrTableCell44.Weight = 0.50219295363485929;
 
-            xrTableCell45.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
-            xrTableCell45.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell45.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
+            xrTableCell45.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell45.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding(this.pcItPan, "Text", "") });
             xrTableCell45.Name = "xrTableCell45";
             xrTableCell45.StylePriority.UseBackColor = false;
@@ -296,8 +296,8 @@ namespace BelmeRa.DAL.MobileReport {
             this.pcItPan.ValueInfo = "1234";
             this.pcItPan.Visible = false;
 
-            xrTableCell79.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(212)))), ((int)(((byte)(212)))), ((int)(((byte)(212)))));
-            xrTableCell79.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell79.BackColor = System.Drawing.Color.FromArgb(((byte)(212)), ((byte)(212)), ((byte)(212)));
+            xrTableCell79.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell79.Name = "xrTableCell79";
             xrTableCell79.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 0, 0, 0, 100F);
             xrTableCell79.StylePriority.UseBackColor = false;
@@ -308,8 +308,8 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableCell79.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             xrTableCell79.Weight = 0.45980180642567;
 
-            xrTableCell126.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
-            xrTableCell126.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell126.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
+            xrTableCell126.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell126.Name = "xrTableCell126";
             xrTableCell126.StylePriority.UseBackColor = false;
             xrTableCell126.StylePriority.UseBorders = false;
@@ -323,8 +323,8 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableRow49.Name = "xrTableRow49";
             xrTableRow49.Weight = 0.7999999999999999;
 
-            xrTableCell123.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(212)))), ((int)(((byte)(212)))), ((int)(((byte)(212)))));
-            xrTableCell123.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell123.BackColor = System.Drawing.Color.FromArgb(((byte)(212)), ((byte)(212)), ((byte)(212)));
+            xrTableCell123.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell123.Name = "xrTableCell123";
             xrTableCell123.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 0, 0, 0, 100F);
             xrTableCell123.StylePriority.UseBackColor = false;
@@ -335,8 +335,8 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableCell123.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             xrTableCell123.Weight = 0.50219295363485929;
 
-            xrTableCell124.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
-            xrTableCell124.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell124.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
+            xrTableCell124.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell124.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding(this.pcStRegDate, "Text", "") });
             xrTableCell124.Name = "xrTableCell124";
             xrTableCell124.StylePriority.UseBackColor = false;
@@ -351,8 +351,8 @@ namespace BelmeRa.DAL.MobileReport {
             this.pcStRegDate.ValueInfo = "01/04/2012";
             this.pcStRegDate.Visible = false;
 
-            xrTableCell162.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
-            xrTableCell162.Borders = ((DevExpress.XtraPrinting.BorderSide)(DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom));
+            xrTableCell162.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
+            xrTableCell162.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             xrTableCell162.Name = "xrTableCell162";
             xrTableCell162.StylePriority.UseBackColor = false;
             xrTableCell162.StylePriority.UseBorders = false;
@@ -407,8 +407,8 @@ namespace BelmeRa.DAL.MobileReport {
 
             // Data row 130
             xrTableRow130.BackColor = System.Drawing.Color.Transparent;
-            xrTableRow130.BorderColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(169)))), ((int)(((byte)(169)))));
-            xrTableRow130.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right) | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            xrTableRow130.BorderColor = System.Drawing.Color.FromArgb(((byte)(169)), ((byte)(169)), ((byte)(169)));
+            xrTableRow130.Borders = ((DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right) | DevExpress.XtraPrinting.BorderSide.Bottom);
             xrTableRow130.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] { xrFirstBillAckBillFrom1, xrFirstBillAckBillTo1, xrFirstBillAckClientId1, xrTableCell252, xrTableCell253, xrFirstBillAckBillAmt1, xrFirstBillAckBillRs1 });
             xrTableRow130.EvenStyleName = "AlternetRow";
             xrTableRow130.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 8.25F);
@@ -474,7 +474,7 @@ namespace BelmeRa.DAL.MobileReport {
             xrlblFirstBillAckCompName.Borders = DevExpress.XtraPrinting.BorderSide.None;
             xrlblFirstBillAckCompName.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding(this.pcCompanyName, "Text", "") });
             xrlblFirstBillAckCompName.Font = new DevExpress.Drawing.DXFont("Times New Roman", 11F);
-            xrlblFirstBillAckCompName.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(85)))), ((int)(((byte)(101)))), ((int)(((byte)(138)))));
+            xrlblFirstBillAckCompName.ForeColor = System.Drawing.Color.FromArgb(((byte)(85)), ((byte)(101)), ((byte)(138)));
             xrlblFirstBillAckCompName.LocationFloat = new DevExpress.Utils.PointFloat(1.999998F, 25.91666F);
             xrlblFirstBillAckCompName.Name = "xrlblFirstBillAckCompName";
             // 2px left padding for title text
@@ -509,7 +509,7 @@ namespace BelmeRa.DAL.MobileReport {
             GroupFooterFirstBillClientId.Tag = "BillLedger";
 
             // xrTable22
-            xrTable22.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            xrTable22.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             xrTable22.LocationFloat = new DevExpress.Utils.PointFloat(2.5F, 22F);
             xrTable22.Name = "xrTable22";
             xrTable22.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] { xrTableRow15 });
@@ -544,7 +544,7 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableCell109.StylePriority.UseForeColor = false;
             xrTableCell109.Weight = 0.49925539324839773;
 
-            xrTableCell60.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
+            xrTableCell60.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
             xrTableCell60.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] { new DevExpress.XtraReports.UI.XRBinding("Text", null, "CSACDESC") });
             xrTableCell60.Font = new DevExpress.Drawing.DXFont("Times New Roman", 8.25F, DevExpress.Drawing.DXFontStyle.Bold, DevExpress.Drawing.DXGraphicsUnit.Point, new DevExpress.Drawing.DXFontAdditionalProperty[] { new DevExpress.Drawing.DXFontAdditionalProperty("GdiCharSet", ((byte)(0))) });
             xrTableCell60.ForeColor = System.Drawing.Color.Black;
@@ -556,7 +556,7 @@ namespace BelmeRa.DAL.MobileReport {
             xrTableCell60.Weight = 2.4736647110565573;
 
             // xrTable35
-            xrTable35.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            xrTable35.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             xrTable35.LocationFloat = new DevExpress.Utils.PointFloat(2.5F, 0F);
             xrTable35.Name = "xrTable35";
             xrTable35.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] { xrTableRow102 });

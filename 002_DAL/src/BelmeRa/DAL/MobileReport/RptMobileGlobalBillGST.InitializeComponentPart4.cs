@@ -55,7 +55,7 @@ namespace BelmeRa.DAL.MobileReport {
             this.xrTableCell14.Weight = 0.5550127636497338D;
 
             // xrTableCell10
-            this.xrTableCell10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(212)))), ((int)(((byte)(212)))), ((int)(((byte)(212)))));
+            this.xrTableCell10.BackColor = System.Drawing.Color.FromArgb(((byte)(212)), ((byte)(212)), ((byte)(212)));
             this.xrTableCell10.BorderColor = System.Drawing.Color.White;
             this.xrTableCell10.Borders = DevExpress.XtraPrinting.BorderSide.None;
             this.xrTableCell10.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
@@ -72,7 +72,7 @@ namespace BelmeRa.DAL.MobileReport {
             this.xrTableCell10.Weight = 0.42792568004861853D;
 
             // xrFirstBillFrom1
-            this.xrFirstBillFrom1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
+            this.xrFirstBillFrom1.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
             this.xrFirstBillFrom1.BorderColor = System.Drawing.Color.Transparent;
             this.xrFirstBillFrom1.Borders = DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom;
             this.xrFirstBillFrom1.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
@@ -146,7 +146,7 @@ namespace BelmeRa.DAL.MobileReport {
             // xrlblFirstBillLedHead
             this.xrlblFirstBillLedHead.Borders = DevExpress.XtraPrinting.BorderSide.None;
             this.xrlblFirstBillLedHead.Font = new DevExpress.Drawing.DXFont("Times New Roman", 11F, DevExpress.Drawing.DXFontStyle.Bold);
-            this.xrlblFirstBillLedHead.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(85)))), ((int)(((byte)(101)))), ((int)(((byte)(138)))));
+            this.xrlblFirstBillLedHead.ForeColor = System.Drawing.Color.FromArgb(((byte)(85)), ((byte)(101)), ((byte)(138)));
             this.xrlblFirstBillLedHead.LocationFloat = new DevExpress.Utils.PointFloat(350F, 7.999974F);
             this.xrlblFirstBillLedHead.Name = "xrlblFirstBillLedHead";
             this.xrlblFirstBillLedHead.Padding = new DevExpress.XtraPrinting.PaddingInfo(2, 2, 0, 0, 100F);
@@ -514,7 +514,7 @@ namespace BelmeRa.DAL.MobileReport {
             this.GroupTransactionAllIsin.RepeatEveryPage = true;
 
             // xrTable17
-            this.xrTable17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(196)))), ((int)(((byte)(222)))));
+            this.xrTable17.BackColor = System.Drawing.Color.FromArgb(((byte)(176)), ((byte)(196)), ((byte)(222)));
             this.xrTable17.LocationFloat = new DevExpress.Utils.PointFloat(1.999998F, 0F);
             this.xrTable17.Name = "xrTable17";
             this.xrTable17.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] { this.xrTableRow52 });
@@ -522,7 +522,7 @@ namespace BelmeRa.DAL.MobileReport {
             this.xrTable17.StylePriority.UseBackColor = false;
 
             // xrTableRow52
-            this.xrTableRow52.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(176)))), ((int)(((byte)(196)))), ((int)(((byte)(222)))));
+            this.xrTableRow52.BackColor = System.Drawing.Color.FromArgb(((byte)(176)), ((byte)(196)), ((byte)(222)));
             this.xrTableRow52.Cells.AddRange(new DevExpress.XtraReports.UI.XRTableCell[] {
                 this.xrTableCell117, this.xrTranAllIsin1});
             this.xrTableRow52.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 9.75F);

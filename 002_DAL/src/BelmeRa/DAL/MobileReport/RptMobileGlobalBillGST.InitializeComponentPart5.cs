@@ -281,7 +281,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrHoldHd2
             // 
             this.xrHoldHd2.BackColor = System.Drawing.Color.FromArgb(255,224,192);
-            this.xrHoldHd2.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrHoldHd2.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrHoldHd2.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "ReportGlobalHoldingSC.dholdingdate", "{0:dd/MM/yyyy}")});
             this.xrHoldHd2.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);

@@ -457,8 +457,8 @@ namespace BelmeRa.DAL.MobileReport
             // xrTable39
             // 
             this.xrTable39.BorderColor = System.Drawing.Color.White;
-            this.xrTable39.Borders = ((DevExpress.XtraPrinting.BorderSide)(((DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right) 
-            | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTable39.Borders = ((DevExpress.XtraPrinting.BorderSide.Left | DevExpress.XtraPrinting.BorderSide.Right)
+            | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTable39.LocationFloat = new DevExpress.Utils.PointFloat(1.999998F, 0F);
             this.xrTable39.Name = "xrTable39";
             this.xrTable39.OddStyleName = "AlternetRow";
@@ -641,7 +641,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTable41
             // 
-            this.xrTable41.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTable41.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTable41.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 9.75F);
             this.xrTable41.LocationFloat = new DevExpress.Utils.PointFloat(1.000047F, 2.33345F);
             this.xrTable41.Name = "xrTable41";
@@ -661,7 +661,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrlblTranOnlyTotalfee1
             // 
-            this.xrlblTranOnlyTotalfee1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrlblTranOnlyTotalfee1.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrlblTranOnlyTotalfee1.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 8F);
             this.xrlblTranOnlyTotalfee1.Name = "xrlblTranOnlyTotalfee1";
             this.xrlblTranOnlyTotalfee1.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 8, 0, 0, 100F);
@@ -677,7 +677,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTranOnlyTotSum1
             // 
-            this.xrTranOnlyTotSum1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrTranOnlyTotSum1.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrTranOnlyTotSum1.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "ReportTranscationOnlySC.NCharge")});
             this.xrTranOnlyTotSum1.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 8F);
@@ -724,7 +724,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTableCell17
             // 
-            this.xrTableCell17.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.xrTableCell17.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(224)), ((byte)(192)));
             this.xrTableCell17.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell17.Name = "xrTableCell17";
             this.xrTableCell17.StylePriority.UseBackColor = false;
@@ -736,7 +736,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTableCell215
             // 
-            this.xrTableCell215.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(128)))));
+            this.xrTableCell215.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(192)), ((byte)(128)));
             this.xrTableCell215.BorderColor = System.Drawing.Color.White;
             this.xrTableCell215.Borders = DevExpress.XtraPrinting.BorderSide.None;
             this.xrTableCell215.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 9F, DevExpress.Drawing.DXFontStyle.Bold);
@@ -750,7 +750,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTableCell216
             // 
-            this.xrTableCell216.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(128)))));
+            this.xrTableCell216.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(192)), ((byte)(128)));
             this.xrTableCell216.Borders = DevExpress.XtraPrinting.BorderSide.None;
             this.xrTableCell216.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding(this.p_cStartTransactiondate, "Text", "")});
@@ -765,7 +765,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTableCell1
             // 
-            this.xrTableCell1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(128)))));
+            this.xrTableCell1.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(192)), ((byte)(128)));
             this.xrTableCell1.Borders = DevExpress.XtraPrinting.BorderSide.None;
             this.xrTableCell1.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 9F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell1.Name = "xrTableCell1";
@@ -777,7 +777,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTableCell5
             // 
-            this.xrTableCell5.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(192)))), ((int)(((byte)(128)))));
+            this.xrTableCell5.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(192)), ((byte)(128)));
             this.xrTableCell5.Borders = DevExpress.XtraPrinting.BorderSide.None;
             this.xrTableCell5.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding(this.p_cEndTransactiondate, "Text", "")});

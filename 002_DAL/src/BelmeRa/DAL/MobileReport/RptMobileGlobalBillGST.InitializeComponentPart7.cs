@@ -294,7 +294,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             this.xrTableCell22.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
             this.xrTableCell22.BorderColor = System.Drawing.Color.White;
-            this.xrTableCell22.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell22.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell22.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell22.Name = "xrTableCell22";
             this.xrTableCell22.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -311,7 +311,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell172
             // 
             this.xrTableCell172.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
-            this.xrTableCell172.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell172.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell172.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "ccustomerstatus")});
             this.xrTableCell172.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F);
@@ -337,7 +337,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell173
             // 
             this.xrTableCell173.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
-            this.xrTableCell173.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell173.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell173.Name = "xrTableCell173";
             this.xrTableCell173.StylePriority.UseBackColor = false;
             this.xrTableCell173.StylePriority.UseBorders = false;
@@ -359,7 +359,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             this.xrTableCell182.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
             this.xrTableCell182.BorderColor = System.Drawing.Color.White;
-            this.xrTableCell182.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell182.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell182.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell182.Name = "xrTableCell182";
             this.xrTableCell182.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -376,7 +376,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell183
             // 
             this.xrTableCell183.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
-            this.xrTableCell183.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell183.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell183.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "cCustomerSubStatus")});
             this.xrTableCell183.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F);
@@ -402,7 +402,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell184
             // 
             this.xrTableCell184.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
-            this.xrTableCell184.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell184.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell184.Name = "xrTableCell184";
             this.xrTableCell184.StylePriority.UseBackColor = false;
             this.xrTableCell184.StylePriority.UseBorders = false;
@@ -423,7 +423,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             this.xrTableCell186.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
             this.xrTableCell186.BorderColor = System.Drawing.Color.White;
-            this.xrTableCell186.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell186.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell186.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell186.Name = "xrTableCell186";
             this.xrTableCell186.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -440,7 +440,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell187
             // 
             this.xrTableCell187.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
-            this.xrTableCell187.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell187.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell187.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "cdpstatusdescription")});
             this.xrTableCell187.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F);
@@ -466,7 +466,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell188
             // 
             this.xrTableCell188.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
-            this.xrTableCell188.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell188.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell188.Name = "xrTableCell188";
             this.xrTableCell188.StylePriority.UseBackColor = false;
             this.xrTableCell188.StylePriority.UseBorders = false;
@@ -487,7 +487,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             this.xrTableCell190.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
             this.xrTableCell190.BorderColor = System.Drawing.Color.White;
-            this.xrTableCell190.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell190.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell190.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell190.Name = "xrTableCell190";
             this.xrTableCell190.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -504,7 +504,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell191
             // 
             this.xrTableCell191.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
-            this.xrTableCell191.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell191.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell191.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding(this.p_cPrintDueDate, "Text", "")});
             this.xrTableCell191.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F);
@@ -556,7 +556,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell194
             // 
             this.xrTableCell194.BackColor = System.Drawing.Color.FromArgb(213, 213, 213);
-            this.xrTableCell194.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell194.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell194.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell194.Name = "xrTableCell194";
             this.xrTableCell194.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -594,7 +594,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell196
             // 
             this.xrTableCell196.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
-            this.xrTableCell196.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell196.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell196.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell196.Name = "xrTableCell196";
             this.xrTableCell196.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -607,7 +607,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell197
             // 
             this.xrTableCell197.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
-            this.xrTableCell197.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell197.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell197.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "cClientShName")});
             this.xrTableCell197.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F);
@@ -623,7 +623,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell198
             // 
             this.xrTableCell198.BackColor = System.Drawing.Color.FromArgb(212, 212, 212);
-            this.xrTableCell198.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell198.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell198.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.xrTableCell198.Name = "xrTableCell198";
             this.xrTableCell198.Padding = new DevExpress.XtraPrinting.PaddingInfo(8, 0, 0, 0, 100F);
@@ -635,7 +635,7 @@ namespace BelmeRa.DAL.MobileReport
             // xrTableCell199
             // 
             this.xrTableCell199.BackColor = System.Drawing.Color.FromArgb(238, 238, 238);
-            this.xrTableCell199.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.xrTableCell199.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.xrTableCell199.DataBindings.AddRange(new DevExpress.XtraReports.UI.XRBinding[] {
             new DevExpress.XtraReports.UI.XRBinding("Text", null, "cClientThName")});
             this.xrTableCell199.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F);

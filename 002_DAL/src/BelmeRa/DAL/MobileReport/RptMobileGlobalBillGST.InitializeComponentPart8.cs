@@ -69,7 +69,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrTable10
             // 
-            this.xrTable10.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.xrTable10.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.xrTable10.LocationFloat = new DevExpress.Utils.PointFloat(2.500002F, 0F);
             this.xrTable10.Name = "xrTable10";
             this.xrTable10.Rows.AddRange(new DevExpress.XtraReports.UI.XRTableRow[] {
@@ -179,7 +179,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // xrLine4
             // 
-            this.xrLine4.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(169)))), ((int)(((byte)(169)))), ((int)(((byte)(169)))));
+            this.xrLine4.ForeColor = System.Drawing.Color.FromArgb(((byte)(169)), ((byte)(169)), ((byte)(169)));
             this.xrLine4.LocationFloat = new DevExpress.Utils.PointFloat(1.000047F, 0.9999743F);
             this.xrLine4.Name = "xrLine4";
             this.xrLine4.SizeF = new System.Drawing.SizeF(799.5819F, 10.91668F);
@@ -192,10 +192,10 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // DescriptionDetails
             // 
-            this.DescriptionDetails.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
+            this.DescriptionDetails.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
             this.DescriptionDetails.BorderColor = System.Drawing.Color.White;
             this.DescriptionDetails.BorderDashStyle = DevExpress.XtraPrinting.BorderDashStyle.Solid;
-            this.DescriptionDetails.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.DescriptionDetails.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.DescriptionDetails.BorderWidth = 1F;
             this.DescriptionDetails.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9F);
             this.DescriptionDetails.Name = "DescriptionDetails";
@@ -203,10 +203,10 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // DescriptionHeader
             // 
-            this.DescriptionHeader.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(212)))), ((int)(((byte)(212)))), ((int)(((byte)(212)))));
+            this.DescriptionHeader.BackColor = System.Drawing.Color.FromArgb(((byte)(212)), ((byte)(212)), ((byte)(212)));
             this.DescriptionHeader.BorderColor = System.Drawing.Color.White;
             this.DescriptionHeader.BorderDashStyle = DevExpress.XtraPrinting.BorderDashStyle.Solid;
-            this.DescriptionHeader.Borders = ((DevExpress.XtraPrinting.BorderSide)((DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom)));
+            this.DescriptionHeader.Borders = (DevExpress.XtraPrinting.BorderSide.Right | DevExpress.XtraPrinting.BorderSide.Bottom);
             this.DescriptionHeader.BorderWidth = 1F;
             this.DescriptionHeader.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9F);
             this.DescriptionHeader.Name = "DescriptionHeader";
@@ -215,7 +215,7 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // AlternetRow
             // 
-            this.AlternetRow.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(238)))), ((int)(((byte)(238)))), ((int)(((byte)(238)))));
+            this.AlternetRow.BackColor = System.Drawing.Color.FromArgb(((byte)(238)), ((byte)(238)), ((byte)(238)));
             this.AlternetRow.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 7.2F);
             this.AlternetRow.Name = "AlternetRow";
             this.AlternetRow.Padding = new DevExpress.XtraPrinting.PaddingInfo(0, 0, 0, 0, 100F);
@@ -230,13 +230,13 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // FooterStyle
             // 
-            this.FooterStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(140)))), ((int)(((byte)(0)))));
+            this.FooterStyle.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(140)), ((byte)(0)));
             this.FooterStyle.Font = new DevExpress.Drawing.DXFont("Times New Roman", 7.8F);
             this.FooterStyle.Name = "FooterStyle";
             // 
             // HeaderStyle
             // 
-            this.HeaderStyle.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(85)))), ((int)(((byte)(101)))), ((int)(((byte)(138)))));
+            this.HeaderStyle.BackColor = System.Drawing.Color.FromArgb(((byte)(85)), ((byte)(101)), ((byte)(138)));
             this.HeaderStyle.Font = new DevExpress.Drawing.DXFont("Times New Roman", 7.8F, DevExpress.Drawing.DXFontStyle.Bold);
             this.HeaderStyle.ForeColor = System.Drawing.Color.White;
             this.HeaderStyle.Name = "HeaderStyle";
@@ -244,14 +244,14 @@ namespace BelmeRa.DAL.MobileReport
             // 
             // GroupHeader
             // 
-            this.GroupHeader.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(224)))), ((int)(((byte)(192)))));
+            this.GroupHeader.BackColor = System.Drawing.Color.FromArgb(((byte)(255)), ((byte)(224)), ((byte)(192)));
             this.GroupHeader.Font = new DevExpress.Drawing.DXFont("Times New Roman", 9.75F, DevExpress.Drawing.DXFontStyle.Bold);
             this.GroupHeader.Name = "GroupHeader";
             this.GroupHeader.TextAlignment = DevExpress.XtraPrinting.TextAlignment.MiddleLeft;
             // 
             // GroupHeader2
             // 
-            this.GroupHeader2.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(251)))), ((int)(((byte)(254)))), ((int)(((byte)(197)))));
+            this.GroupHeader2.BackColor = System.Drawing.Color.FromArgb(((byte)(251)), ((byte)(254)), ((byte)(197)));
             this.GroupHeader2.Font = new DevExpress.Drawing.DXFont("Microsoft Sans Serif", 7.8F);
             this.GroupHeader2.Name = "GroupHeader2";
             this.GroupHeader2.Padding = new DevExpress.XtraPrinting.PaddingInfo(5, 7, 0, 0, 100F);

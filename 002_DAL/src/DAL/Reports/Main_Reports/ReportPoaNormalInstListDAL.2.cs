@@ -157,7 +157,7 @@ namespace DAL.Reports.Main_Reports
                                                              vRPOANormalInstListSC.NFILETYPE,
                                                             vRPOANormalInstListSC.CSLIPFROM,
                                                             vRPOANormalInstListSC.CSLIPTO,
-                                                            string.IsNullOrWhiteSpace(vRPOANormalInstListSC.CEXCHANGEID) ? (long?)null : Convert.ToInt64(vRPOANormalInstListSC.CEXCHANGEID),
+                                                            string.IsNullOrWhiteSpace(vRPOANormalInstListSC.CEXCHANGEID) ? null : Convert.ToInt64(vRPOANormalInstListSC.CEXCHANGEID),
                                                             vRPOANormalInstListSC.CSETTLEMENTTYPE,
                                                             vRPOANormalInstListSC.CCMID,
                                                             vRPOANormalInstListSC.BPOALIST,
