@@ -1,4 +1,5 @@
 using Microsoft.Practices.EnterpriseLibrary.Data;
+using Oracle.ManagedDataAccess.Client;
 using System;
 using System.Data;
 using System.Data.Common;
@@ -20,7 +21,7 @@ namespace TelraVio
             p.Direction = ParameterDirection.Output;
             p.DbType = DbType.Object;
             p.ParameterName = CursorName;
-            p.GetType().GetProperty("OracleDbType").GetSetMethod().Invoke(p, new object[] { 121 });
+            p.GetType().GetProperty("OracleDbType").GetSetMethod().Invoke(p, new object[] { OracleDbType.RefCursor });
 
             DbCommand.Parameters.Add(p);
         }
