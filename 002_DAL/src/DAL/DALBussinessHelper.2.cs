@@ -26,7 +26,7 @@ namespace DAL
 
                 userDatabase.AddInParameter(cmd, "infirmnumber", System.Data.DbType.Int32, vFirmNumber);
                 userDatabase.AddInParameter(cmd, "icpanid", System.Data.DbType.String, vPanCardNumber);
-                userDatabase.AddOutParameter(cmd, "ocresult", System.Data.DbType.String, 5000);
+                userDatabase.AddOutParameter(cmd, "ocresult", System.Data.DbType.String, DALResources.ResultSize);
                 
                 DALDatabase.AddCursor(userDatabase, cmd, "cur_out_table_1");
                 DALDatabase.ExecuteReader(userDatabase, cmd, vBorrowReader);

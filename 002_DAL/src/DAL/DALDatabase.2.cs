@@ -150,8 +150,8 @@ namespace DAL
         internal static void SetResult(this EntDatabase currentDatabase, DbCommand DbCommand)
         {
             // The size must be large enough for the longest result or error text the procedure
-            // writes; it matches DALResources.ResultSize.
-            currentDatabase.AddOutParameter(DbCommand, "ocresult", DbType.AnsiString, 5000);
+            // writes.
+            currentDatabase.AddOutParameter(DbCommand, "ocresult", DbType.AnsiString, DALResources.ResultSize);
         }
         /// <summary>
         /// Get the curresponding results from the 
