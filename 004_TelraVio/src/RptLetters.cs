@@ -23,7 +23,6 @@ namespace TelraVio
         /// </summary>
         private void ExecuteQueryUsingThread(List<lcQueryList> lcList)
         {
-            int lnCount = lcList.Count;
             List<Thread> loThreads = new List<Thread>();
             loThreadException = null;
             foreach (var item in lcList)
