@@ -24,9 +24,9 @@ namespace BLL.Masters
        public ComboBoxSource FillComboBoxSourceForUIDFLAG()
        {
            ComboBoxSource VObjComboBoxSource = new ComboBoxSource();
-            VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Aadhar Not Verified", CValueMember = "ADRNV" });
-            VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Aadhar Verified / Aadhar Verified by DP", CValueMember = "ADRV" });
-            VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Default", CValueMember = "DFT" });
+           VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Aadhar Not Verified", CValueMember = "ADRNV" });
+           VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Aadhar Verified / Aadhar Verified by DP", CValueMember = "ADRV" });
+           VObjComboBoxSource.Add(new ComboBoxData { DisplayMember = "Default", CValueMember = "DFT" });
            return VObjComboBoxSource;
 
         }

@@ -42,7 +42,7 @@ namespace BLL.Reports.Main_Reports
                 // The firm number is cast to long for the DAL call; a null NFIRMNUMBER throws here
                 // if the property is nullable.
                 vDt = vReportInternalExternalPledgeDAL.GetDataForExternalPledge(vPledgeReportsParam.NFIRMNUMBER
-                                                                               , vPledgeReportsParam.DFROMDATE
+                                                                               ,vPledgeReportsParam.DFROMDATE
                                                                                ,vPledgeReportsParam.DTODATE
                                                                                ,vPledgeReportsParam.IsPledgeSetupDate);
                 // SendMessage is called when nothing is found; whether the mapping and
@@ -59,7 +59,7 @@ namespace BLL.Reports.Main_Reports
                 vReportInternalExternalPledgeDAL = new ReportInternalExternalPledgeDAL(CurrUserObj);
 
                 vDt = vReportInternalExternalPledgeDAL.GetDataForInternalPledge(vPledgeReportsParam.NFIRMNUMBER
-                                                                               , vPledgeReportsParam.DFROMDATE
+                                                                               ,vPledgeReportsParam.DFROMDATE
                                                                                ,vPledgeReportsParam.DTODATE
                                                                                ,vPledgeReportsParam.IsPledgeSetupDate);
                 if (vDt.Rows.Count == 0) DAL.DALException.SendMessage("No data found for this criteria.");
@@ -76,7 +76,7 @@ namespace BLL.Reports.Main_Reports
                 // The margin queries filter on the user's branch login flag, while the external
                 // and internal queries take IsPledgeSetupDate from the parameters instead.
                 vDt = vReportInternalExternalPledgeDAL.GetDataForMarginPledge(vPledgeReportsParam.NFIRMNUMBER
-                                                                             , vPledgeReportsParam.DFROMDATE
+                                                                             ,vPledgeReportsParam.DFROMDATE
                                                                              ,vPledgeReportsParam.DTODATE
                                                                              ,CurrUserObj.IsBranchLogin);
                 // Only the first margin query is checked for emptiness; the hold, re-pledge hold

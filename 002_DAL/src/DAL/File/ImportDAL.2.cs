@@ -563,10 +563,10 @@ namespace DAL.File
                   {
           if ((int)vImportSC.ImportType == (int)ImportType.ImportPendingInstruction)
           {
-                        vImportSC.FILECODE = "PEND";
+            vImportSC.FILECODE = "PEND";
           }
           else
-                        vImportSC.FILECODE = "PDEM";
+            vImportSC.FILECODE = "PDEM";
 
           dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslmasters.sp_readlines");
           DALDatabase.SetResult(this.currentDatabase, dbCommand);
@@ -593,7 +593,7 @@ namespace DAL.File
         
            else if ((int)vImportSC.ImportType == (int)ImportType.ImportNSISFile)
             {
-                    vImportSC.FILECODE = "NSIS";
+          vImportSC.FILECODE = "NSIS";
 
           dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdslmasters.sp_readlines");
           DALDatabase.SetResult(this.currentDatabase, dbCommand);
@@ -2530,7 +2530,7 @@ namespace DAL.File
       DbCommand dbCommand = null;
       try
       {
-                vImportSC.FILECODE = "DEMA";
+        vImportSC.FILECODE = "DEMA";
         vImportSC.icmainoption = "Demat";
         dbCommand = this.currentDatabase.GetStoredProcCommand("dpcdsl.pk_importcdsltransactions.spreadlines");
         DALDatabase.SetResult(this.currentDatabase, dbCommand);

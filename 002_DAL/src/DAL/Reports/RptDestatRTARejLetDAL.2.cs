@@ -133,7 +133,7 @@ namespace DAL.Reports
                         vRptRTADestatLettersParamSC.cPrintPhyshareTranno,
                         vRptRTADestatLettersParamSC.IsRTALIST,
                         vRptRTADestatLettersParamSC.DFROMDATE,
-                        vRptRTADestatLettersParamSC.DTODATE,
+                        vRptRTADestatLettersParamSC.DTODATE, 
                         ref lsCError, true);
 
                         // A prefix match, so any status beginning with "OK" passes. A trimmed

@@ -133,7 +133,7 @@ namespace DAL.Reports
                         vRptRTADestatLettersParamSC.cPrintPhyshareTranno,
                         vRptRTADestatLettersParamSC.IsRTALIST,
                         vRptRTADestatLettersParamSC.DFROMDATE,
-                        vRptRTADestatLettersParamSC.DTODATE,
+                        vRptRTADestatLettersParamSC.DTODATE, 
                         ref lsCError, false);
 
                         // Prefix check: any status starting with "OK" returns the data set.

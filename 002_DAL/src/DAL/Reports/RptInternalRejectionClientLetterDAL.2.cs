@@ -51,7 +51,7 @@ namespace DAL.Reports
 
                 //call the business tier method
                 DataTable lCTable = tran.GetClientListForInternalRejectionClientLetter(
-                    vFirmnumber, vFromdate, vTodate,
+                    vFirmnumber, vFromdate,vTodate,
                     (CurrUserObj.IsBranchLogin == "Y"), CurrUserObj.CFINANCIALYEAR,
                     CurrUserObj.LoginName, ref lsCError);
 
