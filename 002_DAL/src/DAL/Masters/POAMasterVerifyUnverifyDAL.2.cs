@@ -77,7 +77,7 @@ namespace DAL.Masters
                 // procedure.
                 if (vOption == "V") //Verify
                 {
-                    string lRetmsg = lobjValidate.checkRoles("CDSLMASTERPOAUNVERIFY", CurrUserObj.LoginName, 0);
+                    string lRetmsg = lobjValidate.checkRoles("CDSLMASTERPOAVERIFY", CurrUserObj.LoginName, 0);
                     // Anything other than the exact text "OK" is passed to SendMessage with the
                     // returned text. The procedure is skipped only if SendMessage throws.
                     if (lRetmsg != "OK")
@@ -85,7 +85,7 @@ namespace DAL.Masters
                 }
                 else if (vOption == "U") //UnVerify
                 {
-                    string lRetmsg = lobjValidate.checkRoles("CDSLMASTERPOAVERIFY", CurrUserObj.LoginName, 0);
+                    string lRetmsg = lobjValidate.checkRoles("CDSLMASTERPOAUNVERIFY", CurrUserObj.LoginName, 0);
                     if (lRetmsg != "OK")
                         DALException.SendMessage(lRetmsg);
                 }

@@ -38,13 +38,15 @@ namespace BelmeRa.Tests.BLL.Masters
             using (new UploadFolder())
             {
                 OracleStandIn.Reset();
-                LackRole("CDSLMASTERPOAUNVERIFY");
+                LackRole("CDSLMASTERPOAVERIFY");
 
                 CustomException vError = Assert.Throws<CustomException>(() =>
                     new POAMasterVerifyUnverifyBLL(User()).SavePOAVerifyUnverify(1, WindowType.POAVerify, "2201090000000001"));
 
                 Assert.Contains("Permission denied", vError.FaultDetail.Header);
                 Assert.Contains(OracleStandIn.Log, c => c.CommandText.Contains("grantee = '" + Login + "'"));
+                // A verify asks for the verify role, not the unverify one.
+                Assert.Contains(OracleStandIn.Log, c => c.CommandText.Contains("crolecode)= 'CDSLMASTERPOAVERIFY'"));
                 Assert.DoesNotContain(OracleStandIn.Log, c => c.CommandText.Contains("sp_masterpoaverify"));
             }
         }
