@@ -109,15 +109,15 @@ namespace DAL.Masters
                 // procedure.
                 if (vOption == "V")
                 {
-                    // Option "V" is checked against the MASTERPOAUNVERIFY right and option "U"
-                    // against MASTERPOAVERIFY, each for the current login name.
-                    strValidate = ObjValidateConnection.checkRoles("MASTERPOAUNVERIFY", CurrUserObj.LoginName);
+                    // Option "V" is checked against the MASTERPOAVERIFY right and option "U"
+                    // against MASTERPOAUNVERIFY, each for the current login name.
+                    strValidate = ObjValidateConnection.checkRoles("MASTERPOAVERIFY", CurrUserObj.LoginName);
                     if (strValidate != "OK")
                         DALException.SendMessage(strValidate);
                 }
                 else if (vOption == "U")
                 {
-                    strValidate = ObjValidateConnection.checkRoles("MASTERPOAVERIFY", CurrUserObj.LoginName);
+                    strValidate = ObjValidateConnection.checkRoles("MASTERPOAUNVERIFY", CurrUserObj.LoginName);
                     if (strValidate != "OK")
                         DALException.SendMessage(strValidate);
                 }
