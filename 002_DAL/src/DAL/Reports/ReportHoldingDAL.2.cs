@@ -33,6 +33,20 @@ namespace DAL.Reports
             return vValue == null ? null : vValue.Replace("'", "''");
         }
 
+        private static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + EscapeSqlLiteral(lcItem) + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
+
         /// <summary>
         /// Function to Save the Layout Details in the reportLayout Configuration
         /// </summary>
@@ -288,7 +302,7 @@ namespace DAL.Reports
 
                 if (!string.IsNullOrWhiteSpace(vHoldingSC.UDSClients) && vHoldingSC.NONE)
                 {
-                    vWherecondition += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vHoldingSC.UDSClients);
+                    vWherecondition += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", ToSqlInList(vHoldingSC.UDSClients));
                 }
                 if (vHoldingSC.ExcludeDigital)
                 {
@@ -540,7 +554,7 @@ namespace DAL.Reports
 
                 if (!string.IsNullOrWhiteSpace(vHoldingSC.UDSClients) && vHoldingSC.NONE)
                 {
-                    vWherecondition += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vHoldingSC.UDSClients);
+                    vWherecondition += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", ToSqlInList(vHoldingSC.UDSClients));
                 }
                 if (vHoldingSC.ExcludeDigital)
                 {
@@ -1073,7 +1087,7 @@ string vReportDestination, bool vShowPledgeeHolding, bool vNohold, bool vPermAdd
 
                 if (!string.IsNullOrWhiteSpace(vTransactionSC.UDSClients))
                 {
-                    vClientCondition += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vTransactionSC.UDSClients);
+                    vClientCondition += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", ToSqlInList(vTransactionSC.UDSClients));
                 }
                 if (vTransactionSC.ExcludeDigital)
                 {
