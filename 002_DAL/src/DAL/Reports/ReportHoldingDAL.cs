@@ -35,6 +35,20 @@ namespace DAL.Reports
             return vValue == null ? null : vValue.Replace("'", "''");
         }
 
+        private static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + SqlText(lcItem) + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
+
         /// <summary>
         /// To Saving Layout Details
         /// </summary>
@@ -281,7 +295,7 @@ namespace DAL.Reports
                 }
                 if (!string.IsNullOrWhiteSpace(vHoldingSC.UDSClients) && (vHoldingSC.NONE == true))
                 {
-                    lcCond += string.Format(" And  Tblclmast.Cclientboid in {0} ", vHoldingSC.UDSClients);
+                    lcCond += string.Format(" And  Tblclmast.Cclientboid in {0} ", ToSqlInList(vHoldingSC.UDSClients));
                 }
                 if (vHoldingSC.ExcludeDigital == true)
                 {
@@ -498,7 +512,7 @@ namespace DAL.Reports
                 }
                 if (!string.IsNullOrWhiteSpace(vHoldingSC.UDSClients) && (vHoldingSC.NONE == true))
                 {
-                    lcCond += string.Format(" And  Tblclmast.Cclientboid in {0} ", vHoldingSC.UDSClients);
+                    lcCond += string.Format(" And  Tblclmast.Cclientboid in {0} ", ToSqlInList(vHoldingSC.UDSClients));
                 }
                 if (vHoldingSC.ExcludeDigital == true)
                 {
@@ -996,7 +1010,7 @@ namespace DAL.Reports
 
                 if (!string.IsNullOrWhiteSpace(vTransactionSC.UDSClients))
                 {
-                    lcCond += string.Format(" And  Tblclmast.Cclientboid in {0} ", vTransactionSC.UDSClients);
+                    lcCond += string.Format(" And  Tblclmast.Cclientboid in {0} ", ToSqlInList(vTransactionSC.UDSClients));
                 }
 
                 if (vTransactionSC.ExcludeDigital == true)
