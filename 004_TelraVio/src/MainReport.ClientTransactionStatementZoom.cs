@@ -50,7 +50,7 @@ namespace TelraVio
                 }
                 if (!string.IsNullOrWhiteSpace(vUDSClients))
                 {
-                    lcQuery = lcQuery + string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vUDSClients);
+                    lcQuery = lcQuery + string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildSqlTextList(vUDSClients));
                 }
                 if (vExcludeDigital)
                 {
