@@ -55,7 +55,7 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(vUDSClients))
                 {
-                    lcWhere1 += string.Format(" And  TBLCDSLGENERALACCT.caccountcode in {0} ", vUDSClients);
+                    lcWhere1 += string.Format(" And  TBLCDSLGENERALACCT.caccountcode in {0} ", BuildSqlTextList(vUDSClients));
                 }
 
                 if (vExcludeDigital)
