@@ -106,7 +106,7 @@ namespace TelraVio
                                 if (!string.IsNullOrWhiteSpace(vGroupcode))
                                     loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cgroupcode = '{0}' ", vGroupcode));
                                 if (!string.IsNullOrWhiteSpace(vUDSClients))
-                                    loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cclientboid in {0}   ", vUDSClients));
+                                    loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cclientboid in {0}   ", BuildSqlTextList(vUDSClients)));
                                 if (vIsBranch)
                                 {
                                     loSql.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}'    ", vFinancialyear,vFirmnumber, vUsername);
@@ -159,7 +159,7 @@ namespace TelraVio
                                 if (!string.IsNullOrWhiteSpace(vGroupcode))
                                     loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cgroupcode = '{0}' ", vGroupcode));
                                 if (!string.IsNullOrWhiteSpace(vUDSClients))
-                                    loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cclientboid in  {0} ", vUDSClients));
+                                    loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cclientboid in  {0} ", BuildSqlTextList(vUDSClients)));
                                 if (vIsBranch)
                                     {
                                         loSql.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}'    ", vFinancialyear,vFirmnumber, vUsername);
@@ -232,7 +232,7 @@ namespace TelraVio
                                 if (!string.IsNullOrWhiteSpace(vGroupcode))
                                     loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cgroupcode = '{0}' ", vGroupcode));
                                 if (!string.IsNullOrWhiteSpace(vUDSClients))
-                                    loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cclientboid in  {0}  ", vUDSClients));
+                                    loSql.AppendLine(string.Format(" and TBLCDSLCLMAST.cclientboid in  {0}  ", BuildSqlTextList(vUDSClients)));
                                 if (vIsBranch)
                                     {
                                         loSql.AppendFormat(" and TBLCDSLCLMAST.cbranchcode in  (select cbranchcode from tblCdslInetuser where tblCdslInetuser.cfinancialyear='{0}' and tblCdslInetuser.nfirmnumber={1} and tblCdslInetuser.cOperator='{2}'    ", vFinancialyear,vFirmnumber, vUsername);
