@@ -31,11 +31,11 @@ namespace TelraVio
                 }
                 if (!string.IsNullOrWhiteSpace(lcUdsClients) & lbNone) //udsclients
                 {
-                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", lcUdsClients);
+                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildSqlTextList(lcUdsClients));
                 }
                 if (!string.IsNullOrWhiteSpace(vDrfNo))
                 {
-                    lcWhere += string.Format(" And TBLCDSLREMAT.crrfnumber in ({0})  ", vDrfNo);
+                    lcWhere += string.Format(" And TBLCDSLREMAT.crrfnumber in {0}  ", BuildSqlTextList(vDrfNo));
                 }
                 if (!string.IsNullOrWhiteSpace(lcRNNNoFrom) & !string.IsNullOrWhiteSpace(lcRNNNoTo) && Convert.ToDouble(lcRNNNoFrom) > 0 && Convert.ToDouble(lcRNNNoTo) > 0)//Range From UpTo
                 {
