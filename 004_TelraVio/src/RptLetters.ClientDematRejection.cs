@@ -42,7 +42,7 @@ namespace TelraVio
                 }
                 if ((!string.IsNullOrWhiteSpace(lcUdsClient)) && lbNone)
                 {
-                    lcCndCond += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ",  lcUdsClient);
+                    lcCndCond += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ",  BuildSqlTextList(lcUdsClient));
                 }
                 if ((!string.IsNullOrWhiteSpace(lcDrnFrom)) && (!string.IsNullOrWhiteSpace(lcDrnTo)))
                 {
