@@ -19,6 +19,20 @@ namespace TelraVio
             return vValue == null ? null : vValue.Replace("'", "''");
         }
 
+        private static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + SqlText(lcItem) + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
+
         public DataTable GetDataForLdFinancialTranData(long vFirmnumber, DateTime vFromdate, DateTime vTodate, ref string  lcErrorMessage, bool lbReturnError = false)
         {
             StringBuilder lcQuery = new StringBuilder();
@@ -132,7 +146,7 @@ namespace TelraVio
                 if (!string.IsNullOrWhiteSpace(vUds) & vIsnone == true)
                 {
 
-                    lcWhere = lcWhere + string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vUds);
+                    lcWhere = lcWhere + string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", ToSqlInList(vUds));
 
 
                 }
