@@ -45,11 +45,12 @@ namespace BLL.Authentication
             vListContainer = new ListContainer();
             #endregion
 
-            // This replaces whatever user was passed to the constructor. The fixed login context
-            // is used because the logo query runs before anyone has signed in.
+            // This replaces whatever user was passed to the constructor. The login of the
+            // CompanyLogoLoginName and CompanyLogoPassword settings is used because the logo query
+            // runs before anyone has signed in.
             CurrUserObj = new UserSC();
-            CurrUserObj.LoginName = "dpmain";
-            CurrUserObj.Password = EncryptionUtility.Encrypt("PASSWORD_PLACEHOLDER");  // encrypt the password before send it to database
+            CurrUserObj.LoginName = ConfigurationManager.AppSettings["CompanyLogoLoginName"];
+            CurrUserObj.Password = EncryptionUtility.Encrypt(ConfigurationManager.AppSettings["CompanyLogoPassword"]);  // encrypt the password before send it to database
             CurrUserObj.IsBranchLogin = "N";
 
             CurrUserObj.DataString = mdatastring;
