@@ -49,8 +49,8 @@ namespace BLL.Authentication
 
 
                 CurrUserObj = new UserSC();
-                CurrUserObj.LoginName = "dpmain";  
-                CurrUserObj.Password = Model.EncryptionUtility.Encrypt("PASSWORD_PLACEHOLDER");
+                CurrUserObj.LoginName = ConfigurationManager.AppSettings["CompanyLogoLoginName"];  
+                CurrUserObj.Password = Model.EncryptionUtility.Encrypt(ConfigurationManager.AppSettings["CompanyLogoPassword"]);
                 CurrUserObj.IsBranchLogin = "N";
                 CurrUserObj.DataString = mdatastring;
 
