@@ -480,9 +480,10 @@ namespace DAL
             Database userDatabase = null;
             userDatabase = DALDatabase.GetDatabase(vUserSC, true);
             BelmeRa.Model.Authentication.UserSC laSchedulelocalUserSC = new BelmeRa.Model.Authentication.UserSC();
-            laSchedulelocalUserSC.LoginName ="CLLVL";
-            // The check connects under a fixed login, with the caller's data string as the target.
-            laSchedulelocalUserSC.Password = BelmeRa.Model.EncryptionUtility.Encrypt("YOUR_PASSWORD");
+            laSchedulelocalUserSC.LoginName =System.Configuration.ConfigurationManager.AppSettings["DigitalLoginName"];
+            // The check connects under the login of the DigitalLoginName and DigitalPassword
+            // settings, with the caller's data string as the target.
+            laSchedulelocalUserSC.Password = BelmeRa.Model.EncryptionUtility.Encrypt(System.Configuration.ConfigurationManager.AppSettings["DigitalPassword"]);
             laSchedulelocalUserSC.DataString = lcdatahandler;
             DAL.Authentication.DataDAL chk= new DAL.Authentication.DataDAL(laSchedulelocalUserSC);
 
