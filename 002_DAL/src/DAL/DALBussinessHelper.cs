@@ -519,8 +519,9 @@ namespace DAL
         }
 
         /// <summary>
-        /// Builds a separate user object with a fixed login and the given data string, and runs the
-        /// query through DataDAL's checkdigiConnection under that user. It returns that method's
+        /// Builds a separate user object with the login of the DigitalLoginName and DigitalPassword
+        /// settings and the given data string, and runs the query through DataDAL's
+        /// checkdigiConnection under that user. It returns that method's
         /// string. There is no try or finally here, so any exception reaches the caller directly.
         /// </summary>
         public static string SchedularHost(Model.Authentication.UserSC vUserSC, string lcquery, string lcdatahandler)
@@ -532,8 +533,8 @@ namespace DAL
             lcDatabase = DALDatabase.GetDatabase(vUserSC, true);
 
             var LcUserSC = new Model.Authentication.UserSC();
-            LcUserSC.LoginName = "CLLVL";
-            LcUserSC.Password = Model.EncryptionUtility.Encrypt("YOUR_PASSWORD");
+            LcUserSC.LoginName = System.Configuration.ConfigurationManager.AppSettings["DigitalLoginName"];
+            LcUserSC.Password = Model.EncryptionUtility.Encrypt(System.Configuration.ConfigurationManager.AppSettings["DigitalPassword"]);
             LcUserSC.DataString = lcdatahandler;
             DataDAL Dal = new DataDAL(LcUserSC);
             lcDatabase = DALDatabase.GetDatabase(LcUserSC, true);
