@@ -1195,10 +1195,10 @@ namespace BLL
                 if (String.IsNullOrWhiteSpace(lcDigitalServiceName))
                     return "01~" + "Digital Datastring was not defined";
 
-                string lcPassword = "<database-password>";
+                string lcPassword = ConfigurationManager.AppSettings["DigitalPassword"];
 
                 if (!String.IsNullOrWhiteSpace(lcDigitalServiceName))
-                    Connstr = "Data Source=" + lcDigitalServiceName + ";User Id=CLLVL;Password=" + lcPassword + ";Enlist=false;Pooling=TRUE;";
+                    Connstr = "Data Source=" + lcDigitalServiceName + ";User Id=" + ConfigurationManager.AppSettings["DigitalLoginName"] + ";Password=" + lcPassword + ";Enlist=false;Pooling=TRUE;";
 
                 Connstr += "Connection Lifetime = 120; Connection Timeout = 60;";
 
