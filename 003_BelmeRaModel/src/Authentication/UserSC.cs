@@ -108,9 +108,9 @@ namespace BelmeRa.Model.Authentication
 
         public static UserSC Default
         {
-            // Each read builds a new UserSC, so edits to a returned object never carry over to the
-            // next read.
-            get { return new UserSC { LoginName = "DPCDSL", Password = "DPCDSL" }; }
+            // Each read builds a new UserSC from the DefaultLoginName and DefaultPassword settings,
+            // so edits to a returned object never carry over to the next read.
+            get { return new UserSC { LoginName = System.Configuration.ConfigurationManager.AppSettings["DefaultLoginName"], Password = System.Configuration.ConfigurationManager.AppSettings["DefaultPassword"] }; }
         }
 
         public string CFINANCIALYEAR { get; set; }
