@@ -57,7 +57,7 @@ namespace BLL.AddOnUtility
                                      CEXCHANGED = ReaderHelper.GetString(dr, "cexchangeid"),
                                      CMARTYPE = ReaderHelper.GetString(dr, "cmarkettypedesc"),
                                      CSETTLEMENT = ReaderHelper.GetString(dr, "csettlementtype"),
-                                     NQUANTITY = ReaderHelper.GetInt16(dr, "nquantity")
+                                     NQUANTITY = ReaderHelper.GetInt32(dr, "nquantity")
                                  }).ToList();
 
             return mChangeExeDate;
