@@ -74,8 +74,8 @@ namespace BLL.AddOnUtility
             if (!vDbDataReader.HasRows)
                 return null;
 
-            // The nexchangeid column feeds NEXCHANGED, and both it and the quantity are read as
-            // 16-bit values, while NSERIALNO is read as a string.
+            // The nexchangeid column feeds NEXCHANGED and is read as a 16-bit value, the quantity
+            // as a 32-bit one, while NSERIALNO is read as a string.
             ChangeDPList = vDbDataReader.Cast<DbDataRecord>().Select(dr => new ChangeExecutionDateSC()
             {
                 NSERIALNO = ReaderHelper.GetString(dr, "nserialno"),
@@ -86,7 +86,7 @@ namespace BLL.AddOnUtility
                 NEXCHANGED = ReaderHelper.GetInt16(dr, "nexchangeid"),
                 CMARTYPE = ReaderHelper.GetString(dr, "cmarkettypedesc"),
                 CSETTLEMENT = ReaderHelper.GetString(dr, "csettlementtype"),
-                NQUANTITY = ReaderHelper.GetInt16(dr, "nquantity")
+                NQUANTITY = ReaderHelper.GetInt32(dr, "nquantity")
             }).ToList();
 
             return ChangeDPList;
