@@ -331,7 +331,7 @@ namespace BLL
         {
             if (vColumns.Contains(vColumnName))
             {
-                if (vDataRow.GetType() == typeof(string))
+                if (vDataRow.Table.Columns[vColumnName].DataType == typeof(string))
                 {
                     return ModelConverters.DateTime(Convert.ToString(vDataRow[vColumnName]));
                 }
