@@ -169,9 +169,9 @@ namespace BLL.Masters
                 string pan1 = cl.CSHITPANNUMBER;
                 if (ISDISABLEMASK != "Y")
                 {
-                    // The check is on more than four characters, and only this display field
+                    // The check is on more than five characters, and only this display field
                     // changes. CSHITPANNUMBERFORMASK still holds the value as read.
-                    if (pan1.Length > 4)
+                    if (pan1.Length > 5)
                     {
                         maskedShPan = pan1.Substring(0, 2);
                         // The six subtracted from the count are the two leading characters kept by
@@ -236,7 +236,7 @@ namespace BLL.Masters
               string pan1a1 = cl.CTHITPANNUMBER;
               if (ISDISABLEMASK != "Y")
               {
-                  if (pan1a1.Length > 4)
+                  if (pan1a1.Length > 5)
                   {
 
                       maskedThPan = pan1a1.Substring(0, 2);
@@ -466,7 +466,7 @@ namespace BLL.Masters
                 string pan1a = clMaster.CNOMINEEPAN;
                 if (ISDISABLEMASK != "Y")
                 {
-                    if (pan1a.Length > 4)
+                    if (pan1a.Length > 5)
                     {
                         pan1 = pan1a.Substring(0, 2);
                         pan1 = pan1 + "".PadLeft(pan1a.Count() - 6, '*') + pan1a.Substring(pan1a.Length - 4);
@@ -524,7 +524,7 @@ namespace BLL.Masters
                 string pan1a2 = clMaster.CNMGUARDIANPAN;
                 if (ISDISABLEMASK != "Y")
                 {
-                    if (pan1a2.Length > 4)
+                    if (pan1a2.Length > 5)
                     {
                         pan2 = pan1a2.Substring(0, 2);
                         pan2 = pan2 + "".PadLeft(pan1a2.Count() - 6, '*') + pan1a2.Substring(pan1a2.Length - 4);
@@ -711,7 +711,7 @@ namespace BLL.Masters
                 string pan1a = clMaster.CNOMINEEPAN;
                 if (ISDISABLEMASK != "Y")
                 {
-                    if (pan1a.Length > 4)
+                    if (pan1a.Length > 5)
                     {
                         pan1 = pan1a.Substring(0, 2);
                         pan1 = pan1 + "".PadLeft(pan1a.Count() - 6, '*') + pan1a.Substring(pan1a.Length - 4);
@@ -763,7 +763,7 @@ namespace BLL.Masters
                 string pan1a2 = clMaster.CNMGUARDIANPAN;
                  if (ISDISABLEMASK != "Y")
                 {
-                    if (pan1a2.Length > 4)
+                    if (pan1a2.Length > 5)
                     {
                         pan2 = pan1a2.Substring(0, 2);
                         pan2 = pan2 + "".PadLeft(pan1a2.Count() - 6, '*') + pan1a2.Substring(pan1a2.Length - 4);
