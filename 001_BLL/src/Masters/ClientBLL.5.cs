@@ -207,7 +207,7 @@ namespace BLL.Masters
             x3CNMGUARDIANPAN = model.CNMGUARDIANPAN;
             if ((ISDISABLEMASK) != "Y")
             {
-                if (x3CNMGUARDIANPAN.Length > 4)
+                if (x3CNMGUARDIANPAN.Length > 5)
                 {
                     x3CNMGUARDIANPAN = x3CNMGUARDIANPAN.Substring(0, 2) + "".PadLeft(x3CNMGUARDIANPAN.Count() - 6, '*') + x3CNMGUARDIANPAN.Substring(x3CNMGUARDIANPAN.Length - 4);
                     model.CNMGUARDIANPAN = x3CNMGUARDIANPAN;
