@@ -25,7 +25,7 @@ namespace BelmeRa.Model.Masters.Client
         private string _CCOMPANYOTHERS1;
         private string _CRESDSTATUSCODE1;
         private string _CNRIPROOFCODE1;
-        private int _NADHARUIDNUMBER1;
+        private long _NADHARUIDNUMBER1;
         private string _CADDRESSFLAG1;
         private string _CAICODE1;
         private string _COCCUPATIONCODE1;
@@ -67,7 +67,7 @@ namespace BelmeRa.Model.Masters.Client
         private string _CCOMPANYOTHERS2;
         private string _CRESDSTATUSCODE2;
         private string _CNRIPROOFCODE2;
-        private int _NADHARUIDNUMBER2;
+        private long _NADHARUIDNUMBER2;
         private string _CADDRESSFLAG2;
         private string _CAICODE2;
         private string _COCCUPATIONCODE2;
@@ -110,7 +110,7 @@ namespace BelmeRa.Model.Masters.Client
         private string _CCOMPANYOTHERS3;
         private string _CRESDSTATUSCODE3;
         private string _CNRIPROOFCODE3;
-        private int _NADHARUIDNUMBER3;
+        private long _NADHARUIDNUMBER3;
         private string _CADDRESSFLAG3;
         private string _CAICODE3;
         private string _COCCUPATIONCODE3;
@@ -336,7 +336,7 @@ namespace BelmeRa.Model.Masters.Client
         }
 
         [Display(Name = "NADHARUIDNUMBER1")]
-        public int NADHARUIDNUMBER1
+        public long NADHARUIDNUMBER1
         {
             get { return _NADHARUIDNUMBER1; }
             set { SetValue(ref _NADHARUIDNUMBER1, value, "NADHARUIDNUMBER1"); }
@@ -632,7 +632,7 @@ namespace BelmeRa.Model.Masters.Client
         }
 
         [Display(Name = "NADHARUIDNUMBER2")]
-        public int NADHARUIDNUMBER2
+        public long NADHARUIDNUMBER2
         {
             get { return _NADHARUIDNUMBER2; }
             set { SetValue(ref _NADHARUIDNUMBER2, value, "NADHARUIDNUMBER2"); }
@@ -920,7 +920,7 @@ namespace BelmeRa.Model.Masters.Client
         }
 
         [Display(Name = "NADHARUIDNUMBER3")]
-        public int NADHARUIDNUMBER3
+        public long NADHARUIDNUMBER3
         {
             get { return _NADHARUIDNUMBER3; }
             set { SetValue(ref _NADHARUIDNUMBER3, value, "NADHARUIDNUMBER3"); }

@@ -77,6 +77,7 @@ namespace BelmeRa.Tests.BLL.Masters
                 vPart.SetValue(vClient, System.Activator.CreateInstance(vPart.PropertyType));
             vClient.KRADetailsSC.NCOROFFTELNUMBER3 = 22334455;
             vClient.KRADetailsSC.NCORMOBILENUMBER3 = 98765432;
+            vClient.KRADetailsSC.NADHARUIDNUMBER1 = 234567890123;
             vClient.CKYCDetailsSC.CHOLDERTYPECODECKYC1 = "01";
             vClient.CKYCDetailsSC.CHOLDERTYPECODECKYC3 = "03";
             vClient.PMSDetailsSC.CPMSTITLE = "Mr";
@@ -86,6 +87,8 @@ namespace BelmeRa.Tests.BLL.Masters
 
             LoggedCommand vSave = Sent("sp_clientbomaster");
             Assert.Equal(98765432.0, System.Convert.ToDouble(vSave["inmobilenumber3"]));
+            // A twelve-digit Aadhaar number goes whole.
+            Assert.Equal(234567890123.0, System.Convert.ToDouble(vSave["inadharuidnumber1"]));
             Assert.Equal("01", vSave["icacholdertype1"]);
             Assert.Equal("Mr", vSave["icpmstitle"]);
         }
