@@ -140,7 +140,7 @@ namespace BelmeRa.Model.Masters.Client
         private int _NCORSTDNUMBER1;
         private int _NCOROFFTELNUMBER1;
         private int _NCORRESTELNUMBER1;
-        private int _NCORMOBILENUMBER1;
+        private long _NCORMOBILENUMBER1;
         private int _NCORFAXNUMBER1;
         private string _CCORADDRESSPROOFCODE1;
         private string _CCORADDRESSPROOFREFID1;
@@ -153,7 +153,7 @@ namespace BelmeRa.Model.Masters.Client
         private int _NCORSTDNUMBER2;
         private int _NCOROFFTELNUMBER2;
         private int _NCORRESTELNUMBER2;
-        private int _NCORMOBILENUMBER2;
+        private long _NCORMOBILENUMBER2;
         private int _NCORFAXNUMBER2;
         private string _CCORADDRESSPROOFCODE2;
         private string _CCORADDRESSPROOFREFID2;
@@ -166,7 +166,7 @@ namespace BelmeRa.Model.Masters.Client
         private int _NCORSTDNUMBER3;
         private int _NCOROFFTELNUMBER3;
         private int _NCORRESTELNUMBER3;
-        private int _NCORMOBILENUMBER3;
+        private long _NCORMOBILENUMBER3;
         private int _NCORFAXNUMBER3;
         private string _CCORADDRESSPROOFCODE3;
         private string _CCORADDRESSPROOFREFID3;
@@ -1121,7 +1121,7 @@ namespace BelmeRa.Model.Masters.Client
         }
 
         [Display(Name = "NCORMOBILENUMBER1")]
-        public int NCORMOBILENUMBER1
+        public long NCORMOBILENUMBER1
         {
             get { return _NCORMOBILENUMBER1; }
             set { SetValue(ref _NCORMOBILENUMBER1, value, "NCORMOBILENUMBER1"); }
@@ -1204,7 +1204,7 @@ namespace BelmeRa.Model.Masters.Client
         }
 
         [Display(Name = "NCORMOBILENUMBER2")]
-        public int NCORMOBILENUMBER2
+        public long NCORMOBILENUMBER2
         {
             get { return _NCORMOBILENUMBER2; }
             set { SetValue(ref _NCORMOBILENUMBER2, value, "NCORMOBILENUMBER2"); }
@@ -1290,7 +1290,7 @@ namespace BelmeRa.Model.Masters.Client
         }
 
         [Display(Name = "NCORMOBILENUMBER3")]
-        public int NCORMOBILENUMBER3
+        public long NCORMOBILENUMBER3
         {
             get { return _NCORMOBILENUMBER3; }
             set { SetValue(ref _NCORMOBILENUMBER3, value, "NCORMOBILENUMBER3"); }

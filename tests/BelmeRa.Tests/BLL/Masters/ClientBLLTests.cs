@@ -76,7 +76,7 @@ namespace BelmeRa.Tests.BLL.Masters
             foreach (var vPart in typeof(ClientParamSC).GetProperties().Where(p => p.PropertyType.Name.EndsWith("SC") || p.PropertyType.Name.StartsWith("NomineeSC")))
                 vPart.SetValue(vClient, System.Activator.CreateInstance(vPart.PropertyType));
             vClient.KRADetailsSC.NCOROFFTELNUMBER3 = 22334455;
-            vClient.KRADetailsSC.NCORMOBILENUMBER3 = 98765432;
+            vClient.KRADetailsSC.NCORMOBILENUMBER3 = 9876543210;
             vClient.KRADetailsSC.NADHARUIDNUMBER1 = 234567890123;
             vClient.CKYCDetailsSC.CHOLDERTYPECODECKYC1 = "01";
             vClient.CKYCDetailsSC.CHOLDERTYPECODECKYC3 = "03";
@@ -86,7 +86,7 @@ namespace BelmeRa.Tests.BLL.Masters
             new ClientBLL(User()).SaveClientDetails(vClient, 1, "A");
 
             LoggedCommand vSave = Sent("sp_clientbomaster");
-            Assert.Equal(98765432.0, System.Convert.ToDouble(vSave["inmobilenumber3"]));
+            Assert.Equal(9876543210.0, System.Convert.ToDouble(vSave["inmobilenumber3"]));
             // A twelve-digit Aadhaar number goes whole.
             Assert.Equal(234567890123.0, System.Convert.ToDouble(vSave["inadharuidnumber1"]));
             Assert.Equal("01", vSave["icacholdertype1"]);
