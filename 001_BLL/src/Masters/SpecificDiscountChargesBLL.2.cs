@@ -59,9 +59,7 @@ namespace BLL.Masters
                     });
                     _response = BLLCompressor.Serialize(ref mSpecificCMCharges);
                     break;
-                // FillSpecificDiscountDetails only maps rows for "Client Spec Charges", so for
-                // "EXCH" it returns null whenever rows exist, and that null is what gets
-                // serialized.
+                // FillSpecificDiscountDetails maps the "EXCH" rows keyed by CEXCHID.
                 case "EXCH":
                     List<SpecificCMChargesSC> _mSpecificCMCharges = null;
                     SpecificDiscountChargesDAL dal = new SpecificDiscountChargesDAL(CurrUserObj);
@@ -129,8 +127,8 @@ namespace BLL.Masters
             return _response;
         }
         /// <summary>
-        /// Returns null for empty input and also for any option other than "Client Spec Charges",
-        /// even when rows exist.
+        /// Returns null for empty input and also for any option other than "Client Spec Charges" and
+        /// "EXCH", even when rows exist.
         /// </summary>
         public static List<SpecificCMChargesSC> FillSpecificDiscountDetails(String vlcOption, DbDataReader vDbDataReader)
         {
@@ -139,7 +137,7 @@ namespace BLL.Masters
             if (!vDbDataReader.HasRows) return null;
 
             mColumn = vDbDataReader.GetColumnNames();
-            if (vlcOption == "Client Spec Charges")
+            if (vlcOption == "Client Spec Charges" || vlcOption == "EXCH")
             {
                 _result = (from dr in vDbDataReader.Cast<DbDataRecord>()
                            select new SpecificCMChargesSC
@@ -147,7 +145,7 @@ namespace BLL.Masters
                                // COPTION codes are shortened through GetType, for example "CMID"
                                // becomes "CM"; unknown codes pass through unchanged.
                                CTYPE = GetType(dr.GetString("COPTION")),
-                               CID = dr.GetString("CBOID"),
+                               CID = dr.GetString(vlcOption == "EXCH" ? "CEXCHID" : "CBOID"),
                                CNAME = dr.GetString("CBONAME"),
                                nFixed = dr.GetDouble("NFIXED"),
                                nMinimum = dr.TryGetNullableDouble("NMINIMUM", mColumn),

@@ -32,5 +32,19 @@ namespace BelmeRa.Tests.BLL.Masters
                 new[] { vCall["cfeesmaincode1"], vCall["cfeesmaincode2"], vCall["cfeesmaincode3"], vCall["cfeesmaincode4"] });
             Assert.Contains("TBLCDSLSPACFEES.nfeescode = 7", vCall.CommandText);
         }
+
+        [Fact]
+        public void GetSpecificDiscountDetailsMapsTheExchangeCharges()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("from TBLCDSLSPACFEESexch", Table("COPTION,CEXCHID,CBONAME,NFIXED,NMINIMUM,NMAXIMUM,NPERCENT,DFROMDATE,DTODATE",
+                Row(" ", "NSE", "12", 7.5, null, null, null, new DateTime(2026, 4, 1), new DateTime(2027, 3, 31))));
+
+            var vCharges = Unpack<List<SpecificCMChargesSC>>(new SpecificDiscountChargesBLL(User()).GetSpecificDiscountDetails(1, "SCH1", "EXCH", 7));
+
+            SpecificCMChargesSC vCharge = Assert.Single(vCharges);
+            Assert.Equal("NSE", vCharge.CID);
+            Assert.Equal(7.5, vCharge.nFixed);
+        }
     }
 }
