@@ -99,8 +99,7 @@ namespace BLL.Masters
                 case "EXCH":
                     mSpecificCMCharges = null;
                     objDal = new SpecificFeesDAL(CurrUserObj);
-                    // FillSpecificFeeDetails builds rows only for the "Client Spec Charges"
-                    // option, so on this branch the list stays null whatever the reader holds.
+                    // FillSpecificFeeDetails maps the "EXCH" rows keyed by CEXCHID.
                     objDal.GetSpecificFeeDetails(vFirmNumber, vFeesMainCode, lcOption, lnFeesCode, vReader =>
                     {
                         mSpecificCMCharges = FillSpecificFeeDetails(lcOption, vReader);
@@ -191,10 +190,11 @@ namespace BLL.Masters
         }
 
         /// <summary>
-        /// Maps rows only when the option is "Client Spec Charges"; for any other option the result
-        /// is null even if rows exist. COPTION goes through GetType, so a stored "BOID" arrives as
-        /// "BO". NFIXED and the dates are read as required values. Minimum, maximum and percent are
-        /// read as nullable doubles with the column-name list.
+        /// Maps rows only when the option is "Client Spec Charges" or "EXCH"; for any other option
+        /// the result is null even if rows exist. COPTION goes through GetType, so a stored "BOID"
+        /// arrives as "BO". NFIXED and the dates are read as required values. Minimum, maximum and
+        /// percent are read as nullable doubles with the column-name list. An EXCH row's CID comes
+        /// from CEXCHID.
         /// </summary>
         public static List<SpecificCMChargesSC> FillSpecificFeeDetails(string vlcOption, DbDataReader vDbDataReader)
         {
@@ -203,7 +203,7 @@ namespace BLL.Masters
                 return null;
 
             string[] mColumn = ReaderHelper.GetColumnNames(vDbDataReader);
-            if (vlcOption == "Client Spec Charges")
+            if (vlcOption == "Client Spec Charges" || vlcOption == "EXCH")
             {
                 // Cast<DbDataRecord> enumerates the reader row by row, each item being the current
                 // record. ToList reads every row now, while the DAL's callback is still running,
@@ -211,7 +211,7 @@ namespace BLL.Masters
                 mSpecificCMCharges = vDbDataReader.Cast<DbDataRecord>().Select(dr => new SpecificCMChargesSC
                 {
                     CTYPE = GetType(ReaderHelper.GetString(dr, "COPTION")),
-                    CID = ReaderHelper.GetString(dr, "CBOID"),
+                    CID = ReaderHelper.GetString(dr, vlcOption == "EXCH" ? "CEXCHID" : "CBOID"),
                     CNAME = ReaderHelper.GetString(dr, "CBONAME"),
                     nFixed = ReaderHelper.GetDouble(dr, "NFIXED"),
                     nMinimum = ReaderHelper.TryGetNullableDouble(dr, "NMINIMUM", mColumn),
