@@ -85,13 +85,13 @@ namespace BLL
         }
 
         /// <summary>
-        /// Returns the projection of the first record reached and stops there. With no rows it
-        /// returns default(T).
+        /// Returns the projection of the first record and stops there. With no rows it returns
+        /// default(T).
         /// </summary>
         public static T Single<T>(this DbDataReader reader, Func<DbDataRecord, T> projection)
         {
             T t = default(T);
-            foreach (DbDataRecord vRowValue in reader.AsParallel())
+            foreach (DbDataRecord vRowValue in reader)
             {
                 return projection(vRowValue);
             }
