@@ -207,8 +207,8 @@ namespace BLL.Reports.Letters
         }
 
         /// <summary>
-        /// Lists the requests for the restat letter selection. The rows are mapped with the destat
-        /// report name, which also reads CDRFNUMBER.
+        /// Lists the restat requests for the restat letter selection. The rows are mapped with the
+        /// destat report name, which also reads CDRFNUMBER.
         /// </summary>
         public ServiceResponse GetDRFDetailsForInternalRejectionRestatLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate,
                                                                           string vCDRFNO = null)
@@ -219,8 +219,8 @@ namespace BLL.Reports.Letters
 
             DataTable dt;
 
-            BelmeRa.DAL.Reports.Letters.RptInternalRejectionDestatLetterDAL objDAL = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionDestatLetterDAL(CurrUserObj);
-            dt = objDAL.GetDRFDetailsForInternalRejectionDstatLetter(vFirmNumber, vFromdate, vTodate);
+            BelmeRa.DAL.Reports.Letters.RptInternalRejectionRestatLetterDAL objDAL = new BelmeRa.DAL.Reports.Letters.RptInternalRejectionRestatLetterDAL(CurrUserObj);
+            dt = objDAL.GetDRFDetailsForInternalRejectionRestatLetter(vFirmNumber, vFromdate, vTodate);
 
             lstRptInternalRejectionSelectionSC = FillSelectionList(dt, "InternalRejectionDestatLetter");
             ObjListCont.Add(lstRptInternalRejectionSelectionSC);
