@@ -50,8 +50,8 @@ namespace BLL.Reports.Main_Reports
         }
 
         /// <summary>
-        /// Quantities and closing amount are read as Int32, so any fraction in those columns is
-        /// lost in the conversion.
+        /// Quantities are read as Int32, so any fraction in those columns is lost in the
+        /// conversion; the closing amount is read as a Double and keeps its paise.
         /// </summary>
         public static List<AnnulIncomeTranValueSC> FillAnnulIncomeTranValue(DataTable vDataTable)
         {
@@ -71,7 +71,7 @@ namespace BLL.Reports.Main_Reports
                                            DTRANSACTIONDATE = BLLConverter.GetDateTime(dr, "DTRANSACTIONDATE"),
                                            NDEBITQTY = BLLConverter.GetInt32(dr, "NDEBITQTY"),
                                            NCREDIRQTY = BLLConverter.GetInt32(dr, "NCREDIRQTY"),
-                                           NCLOSINGAMT = BLLConverter.GetInt32(dr, "NCLOSINGAMT")
+                                           NCLOSINGAMT = BLLConverter.GetDouble(dr, "NCLOSINGAMT")
 
                                        }).ToList();
             return mAnnulIncomeTranValueSC;

@@ -20,6 +20,6 @@ namespace BelmeRa.Model.Reports.Main_Reports
         private DateTime _DTRANSACTIONDATE; public DateTime DTRANSACTIONDATE { get { return _DTRANSACTIONDATE; } set { SetValue(ref _DTRANSACTIONDATE, value, nameof(DTRANSACTIONDATE)); } }
         private int _NDEBITQTY; public int NDEBITQTY { get { return _NDEBITQTY; } set { SetValue(ref _NDEBITQTY, value, nameof(NDEBITQTY)); } }
         private int _NCREDIRQTY; public int NCREDIRQTY { get { return _NCREDIRQTY; } set { SetValue(ref _NCREDIRQTY, value, nameof(NCREDIRQTY)); } }
-        private int _NCLOSINGAMT; public int NCLOSINGAMT { get { return _NCLOSINGAMT; } set { SetValue(ref _NCLOSINGAMT, value, nameof(NCLOSINGAMT)); } }
+        private double _NCLOSINGAMT; public double NCLOSINGAMT { get { return _NCLOSINGAMT; } set { SetValue(ref _NCLOSINGAMT, value, nameof(NCLOSINGAMT)); } }
     }
 }
