@@ -61,7 +61,7 @@ namespace TelraVio
                 if (!string.IsNullOrWhiteSpace(lcUdsClients) & lbNone == true)
                 {
                     // Filter By UDS/None
-                    lcFilter = lcFilter + string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", lcUdsClients);
+                    lcFilter = lcFilter + string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildSqlTextList(lcUdsClients));
                 }
 
                 if (!string.IsNullOrWhiteSpace(lcDRNNoFrom) && !string.IsNullOrWhiteSpace(lcDRNNoTo))
@@ -73,7 +73,7 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(vDrfNo))
                 {
-                    lcFilter = lcFilter + string.Format(" And TBLCDSLPHYSICALTODESTATDET.cdrfnumber in ({0})  ", vDrfNo);
+                    lcFilter = lcFilter + string.Format(" And TBLCDSLPHYSICALTODESTATDET.cdrfnumber in {0}  ", BuildSqlTextList(vDrfNo));
                 }
 
                 if(vIsBranchlogin)
