@@ -39,7 +39,7 @@ namespace TelraVio
                 }
                 if ((!string.IsNullOrWhiteSpace(lcUdsClients)) & lbNone)
                 {
-                    lcSqlWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", lcUdsClients);
+                    lcSqlWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildSqlTextList(lcUdsClients));
                 }
                 if ((!string.IsNullOrWhiteSpace(lcRNNNoFrom)) & (!string.IsNullOrWhiteSpace(lcRNNNoTo)) && (Convert.ToDouble(lcRNNNoFrom) > 0 && (Convert.ToDouble(lcRNNNoTo) > 0)))
                 {
