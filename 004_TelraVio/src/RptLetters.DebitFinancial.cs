@@ -54,7 +54,7 @@ namespace TelraVio
                 }
                 if (!string.IsNullOrWhiteSpace(vUDSClients) & (vIsNONE == true))
                 {
-                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vUDSClients);
+                    lcWhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildSqlTextList(vUDSClients));
                 }
                 if (!string.IsNullOrWhiteSpace(vBRANCHCODE))
                 {
