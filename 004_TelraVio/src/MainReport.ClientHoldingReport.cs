@@ -56,7 +56,7 @@ namespace TelraVio
                 }
                 if(!string.IsNullOrWhiteSpace(vUDSClients) )
                 {
-                    strwhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vUDSClients);
+                    strwhere += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildSqlTextList(vUDSClients));
                 }
                 if (vREPORTOUTPUTTYPE == "Digital")
                 {
