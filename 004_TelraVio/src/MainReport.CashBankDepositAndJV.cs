@@ -146,7 +146,7 @@ using System.Text;
                     }
                     if (!String.IsNullOrWhiteSpace(vClientUds) & vIsNone)
                     {
-                        lcCondition += String.Format(" And TBLCDSLJOURNALDET.caccountcode in {0} ", vClientUds);
+                        lcCondition += String.Format(" And TBLCDSLJOURNALDET.caccountcode in {0} ", BuildSqlTextList(vClientUds));
                     }
                     if (!String.IsNullOrWhiteSpace(vVoucherFrom) & !String.IsNullOrWhiteSpace(vVoucherTo))
                     {
