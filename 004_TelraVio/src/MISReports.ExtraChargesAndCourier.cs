@@ -243,7 +243,7 @@ namespace TelraVio
 
                 if (!string.IsNullOrWhiteSpace(vCourierUds) && vNone)
                 {
-                    whereclasue += string.Format(" And  TBLCDSLCOURIER.ccouriercode  in {0} ", vCourierUds);
+                    whereclasue += string.Format(" And  TBLCDSLCOURIER.ccouriercode  in {0} ", BuildQuotedInList(vCourierUds));
                 }
 
                 if (!string.IsNullOrWhiteSpace(vDrfnoFrom) && !string.IsNullOrWhiteSpace(vDrfnoTo))
