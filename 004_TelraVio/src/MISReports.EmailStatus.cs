@@ -101,7 +101,7 @@ namespace TelraVio
                         }
                         if (!string.IsNullOrWhiteSpace(vClientUds) & IsNone)
                         {
-                            vSqlquery += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vClientUds);
+                            vSqlquery += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildQuotedInList(vClientUds));
                         }
                         if (!string.IsNullOrWhiteSpace(vCLIENTSTATUS))
                         {
@@ -169,7 +169,7 @@ namespace TelraVio
                     }
                     if (!string.IsNullOrWhiteSpace(vClientUds) & IsNone)
                     {
-                        vSqlquery += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vClientUds);
+                        vSqlquery += string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", BuildQuotedInList(vClientUds));
                     }
                     if (!string.IsNullOrWhiteSpace(vCLIENTSTATUS))
                     {
