@@ -11,6 +11,19 @@ namespace DAL.Reports
     using Oracle.ManagedDataAccess.Client;
     public sealed partial class ReportGlobBillDAL : DALBase
     {
+        private static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + lcItem.Replace("'", "''") + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
 
 
         public DataSet GetGolbalBillReportforDigi(GlobalBillSC vGlobalBillSC)
@@ -104,7 +117,7 @@ namespace DAL.Reports
                 }
                 if (!string.IsNullOrWhiteSpace(vGlobalBillSC.UDSClients) && vGlobalBillSC.NONE)
                 {
-                    sbWhereCond.Append(string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", vGlobalBillSC.UDSClients));
+                    sbWhereCond.Append(string.Format(" And  TBLCDSLCLMAST.Cclientboid in {0} ", ToSqlInList(vGlobalBillSC.UDSClients)));
                 }
 
                 if (CurrUserObj.IsBranchLogin == "Y")
