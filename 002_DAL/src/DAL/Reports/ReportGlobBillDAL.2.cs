@@ -25,6 +25,20 @@ namespace DAL.Reports
 {
     public sealed partial class ReportGlobBillDAL : DALBase
     {        
+        private static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + lcItem.Replace("'", "''") + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
+
         #region IReportGlobalBill Members
 
         /// <summary>
@@ -125,7 +139,7 @@ namespace DAL.Reports
 
                 if (!string.IsNullOrWhiteSpace(vGlobalBillSC.UDSClients) && vGlobalBillSC.NONE)
                 {
-                    cCondition += string.Format(" And  Tblclmast.Cclientboid in {0} ", vGlobalBillSC.UDSClients);
+                    cCondition += string.Format(" And  Tblclmast.Cclientboid in {0} ", ToSqlInList(vGlobalBillSC.UDSClients));
                 }
 //branch login
                 if (CurrUserObj.IsBranchLogin == "Y")
