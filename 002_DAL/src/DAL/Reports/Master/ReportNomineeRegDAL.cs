@@ -24,6 +24,20 @@ namespace DAL.Reports.Master
         {
             return vValue == null ? null : vValue.Replace("'", "''");
         }
+
+        private static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + EscapeSqlLiteral(lcItem) + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
         
         /// <summary>
         /// Get Data as a table according to parameters
@@ -115,7 +129,7 @@ namespace DAL.Reports.Master
                 }
                 if (!string.IsNullOrWhiteSpace(vPoaAndNomineeRegisterParamSC.UDSClients) && vPoaAndNomineeRegisterParamSC.NONE)
                 {
-                    clientsWhereCondition += string.Format(" And tblclmast.cclientboid  in {0} ", vPoaAndNomineeRegisterParamSC.UDSClients);
+                    clientsWhereCondition += string.Format(" And tblclmast.cclientboid  in {0} ", ToSqlInList(vPoaAndNomineeRegisterParamSC.UDSClients));
                 }
                 if (vPoaAndNomineeRegisterParamSC.NFIRMNUMBER > 0)
                 {
