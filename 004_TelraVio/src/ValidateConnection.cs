@@ -760,7 +760,7 @@ namespace TelraVio
 
         internal string OpendigitalConnection(string lcdigiConString,string lcquery, ref string lcErrorMessage)
         {
-            string lcConnString = "User ID=CLLVL;Password=YOUR_PASSWORD;Data Source=" + lcdigiConString;
+            string lcConnString = "User ID=" + System.Configuration.ConfigurationManager.AppSettings["DigitalLoginName"] + ";Password=" + System.Configuration.ConfigurationManager.AppSettings["DigitalPassword"] + ";Data Source=" + lcdigiConString;
             try
             {
                 using (OracleConnection loDDConn = new OracleConnection(lcConnString))
