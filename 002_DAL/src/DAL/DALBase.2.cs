@@ -22,6 +22,24 @@ namespace DAL
 
         public delegate void BorrowReader(DbDataReader reader);
 
+        /// <summary>
+        /// Rebuilds a user-defined list such as "('A', 'B')" or "A,B" for an IN clause: each item,
+        /// with its quotes taken off, becomes a quoted literal with its own quotes doubled.
+        /// </summary>
+        protected static string ToSqlInList(string vList)
+        {
+            string lcInner = vList.Trim();
+            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
+            string[] laItems = lcInner.Split(',');
+            for (int i = 0; i < laItems.Length; i++)
+            {
+                string lcItem = laItems[i].Trim();
+                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
+                laItems[i] = "'" + lcItem.Replace("'", "''") + "'";
+            }
+            return "(" + string.Join(",", laItems) + ")";
+        }
+
         public DALBase(UserSC vCurrUserObj)
         {
             // Works on a copy so that decrypting the password does not change the caller's UserSC.

@@ -25,20 +25,6 @@ namespace DAL.Reports
 {
     public sealed partial class ReportGlobBillDAL : DALBase
     {        
-        private static string ToSqlInList(string vList)
-        {
-            string lcInner = vList.Trim();
-            if (lcInner.StartsWith("(") && lcInner.EndsWith(")")) lcInner = lcInner.Substring(1, lcInner.Length - 2);
-            string[] laItems = lcInner.Split(',');
-            for (int i = 0; i < laItems.Length; i++)
-            {
-                string lcItem = laItems[i].Trim();
-                if (lcItem.Length >= 2 && lcItem.StartsWith("'") && lcItem.EndsWith("'")) lcItem = lcItem.Substring(1, lcItem.Length - 2).Replace("''", "'");
-                laItems[i] = "'" + lcItem.Replace("'", "''") + "'";
-            }
-            return "(" + string.Join(",", laItems) + ")";
-        }
-
         #region IReportGlobalBill Members
 
         /// <summary>
