@@ -521,8 +521,8 @@ namespace DAL
         /// <summary>
         /// Builds a separate user object with the login of the DigitalLoginName and DigitalPassword
         /// settings and the given data string, and runs the query through DataDAL's
-        /// checkdigiConnection under that user. It returns that method's
-        /// string. There is no try or finally here, so any exception reaches the caller directly.
+        /// checkdigiConnection under that user. It returns that method's string. There is no try or
+        /// finally here, so any exception reaches the caller directly.
         /// </summary>
         public static string SchedularHost(Model.Authentication.UserSC vUserSC, string lcquery, string lcdatahandler)
         {
