@@ -101,7 +101,7 @@ namespace BLL.Reports.Main_Reports
                 CTRANSACTIONTYPE = BLLConverter.GetString(dr, "CTRANSACTIONTYPE"),
                 CISINCODE = BLLConverter.GetString(dr, "CISINCODE"),
                 CISINSHORTNAME = BLLConverter.GetString(dr, "CISINSHORTNAME"),
-                NCDSLTRANSACTIONNO = BLLConverter.GetInt16(dr, "NCDSLTRANSACTIONNO"),
+                NCDSLTRANSACTIONNO = BLLConverter.GetInt32(dr, "NCDSLTRANSACTIONNO"),
                 CCOUNTERSETTLEMENTID = BLLConverter.GetString(dr, "CCOUNTERSETTLEMENTID"),
                 NCDSLTRADENO = BLLConverter.GetDouble(dr, "NCDSLTRADENO"),
                 CTRANSACTIONSTATUSCODE = BLLConverter.GetString(dr, "CTRANSACTIONSTATUSCODE"),
