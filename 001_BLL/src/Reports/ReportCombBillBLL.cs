@@ -436,11 +436,11 @@ namespace BLL.Reports
                 }
                 if (p.ReportCombBillLedgerSC != null)
                 {
-                    // Each ledger line adds its credit minus its debit to the running balance.
-                    OpeningBalance = OpeningBalance + p.ReportCombBillLedgerSC.Sum(x => x.NLEDGERCREDITAMT - x.NLEDGERDEBITAMT);
+                    // Each ledger line adds its debit minus its credit to the running balance.
+                    OpeningBalance = OpeningBalance + p.ReportCombBillLedgerSC.Sum(x => x.NLEDGERDEBITAMT - x.NLEDGERCREDITAMT);
                 }
                 // The grand total is opening plus bill total plus net ledger. For example, opening
-                // 100, fees 40 and a ledger credit of 30 give 170, shown as "170 Dr"; a result of
+                // 100, fees 40 and a ledger credit of 30 give 110, shown as "110 Dr"; a result of
                 // -20 shows "20 Cr", and exactly 0 leaves CGRTOTAMT null.
                 p.CGRTOTAMT = OpeningBalance < 0 ? string.Format("{0:0.00}", Math.Abs(OpeningBalance)) + " Cr" :Math.Abs(OpeningBalance) == 0 ? null : string.Format("{0:0.00}", Math.Abs(OpeningBalance)) + " Dr";
             });
