@@ -126,8 +126,8 @@ namespace BLL.Transactions
             });
 
             // The ledger step needs the first step's result, so it is skipped both when no row was
-            // found and when CBCODE is null or blank.
-            if (lCashBankReceiptPaymentSC != null && !string.IsNullOrWhiteSpace(lCashBankReceiptPaymentSC.CBCODE))
+            // found and when CBRANCHCODE is null or blank.
+            if (lCashBankReceiptPaymentSC != null && !string.IsNullOrWhiteSpace(lCashBankReceiptPaymentSC.CBRANCHCODE))
             {
                 // The firm number for the ledger lookup comes from the caller's request, while the
                 // branch code is the one just read from the series query.
