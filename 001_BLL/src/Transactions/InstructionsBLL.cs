@@ -675,7 +675,7 @@ namespace BLL.Transactions
                     mInstructionSC.NTRANSFERREASONCODE = dr.GetInt32("NTRANSFERCODE");
                     mInstructionSC.CDESCRIPTION = dr.GetString("CDESCRIPTION");
                     mInstructionSC.CREMARKS = dr.TryGetString("CREMARKS", ColsArr);
-                    mInstructionSC.NRELATIONSHIPCODE = dr.TryGetString("CREMARKS", ColsArr);
+                    mInstructionSC.NRELATIONSHIPCODE = dr.TryGetString("NRELATIONSHIPCODE", ColsArr);
                     mInstructionSC.NINSTRUCTIONTYPE = dr.GetInt32("NINSTRUCTIONTYPE");
                     mInstructionSC.CCLIENTTELEPHONENO = dr.TryGetString("CCLIENTTELEPHONENO", ColsArr);
                     mInstructionSC.CEARLYPAYINBOID = dr.TryGetString("CEARLYPAYINBOID", ColsArr);
