@@ -365,15 +365,15 @@ namespace BelmeRa.DAL.MobileReport
         /// <summary>
         /// Attached to TxtDr. It moves the final balance to the opposite column so the
         /// carry-forward entry offsets it: "1500.00Cr" puts "1500.00" in TxtDr, and a Dr balance
-        /// goes to TxtCr. "Cr" is checked first. The handler also clears txtCarryForward, so that
-        /// caption depends on which of the two handlers runs later.
+        /// goes to TxtCr. "Cr" is checked first. The carry-forward caption is left as
+        /// txtCarryForward's handler set it.
         /// </summary>
         private void TxtCr_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             XRTableCell _xrControl = (XRTableCell)sender;
             if (_xrControl != null)
             {
-                _xrControl.Text = txtCarryForward.Text = string.Empty;
+                _xrControl.Text = string.Empty;
                 if (xrFinalCrDr.Text.Contains("Cr"))
                 {
                     TxtDr.Text = xrFinalCrDr.Text.Substring(0, xrFinalCrDr.Text.Length - 2);

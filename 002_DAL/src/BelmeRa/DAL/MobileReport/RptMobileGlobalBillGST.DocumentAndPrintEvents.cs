@@ -402,15 +402,15 @@ namespace BelmeRa.DAL.MobileReport
                 }
         }
         /// <summary>
-        /// Splits xrFinalCrDr into its amount and side, clearing the sender and the carry-forward
-        /// caption first.
+        /// Splits xrFinalCrDr into its amount and side, clearing the sender first. The
+        /// carry-forward caption that txtCarryForward's handler set is kept.
         /// </summary>
         private void TxtCr_BeforePrint(object sender, System.ComponentModel.CancelEventArgs e)
         {
             XRTableCell obj = (XRTableCell)sender;
             if (obj != null)
             {
-                obj.Text = txtCarryForward.Text = string.Empty;
+                obj.Text = string.Empty;
                 // Cr is tested first, and a Cr balance goes into TxtDr while a Dr balance goes
                 // into TxtCr: 1500.00Dr puts 1500.00 in TxtCr and a space in TxtDr. Text with
                 // neither suffix leaves both cells as they were.
