@@ -53,8 +53,8 @@ namespace BelmeRa.DAL.Reports.Letters
 
         #region GetSingleDrfDetailsData
         /// <summary>
-        /// Gets its rows through the library's client-list call, passing the firm number, the dates
-        /// and the current user's branch flag, financial year and login name.
+        /// Gets its rows through the library's DRF-details call, passing the firm number, the dates,
+        /// the DRF number and the current user's branch flag, financial year and login name.
         /// </summary>
         public DataTable GetDRFDetailsForInternalRejectionDstatLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate, string vCDRFNO = null)
         {
@@ -63,7 +63,7 @@ namespace BelmeRa.DAL.Reports.Letters
             {
                 TelraVio.RptLetters objLetter = new TelraVio.RptLetters { OraConnection = currentDatabase };
                 DataTable Dt;
-                Dt = objLetter.GetClientListForInternalRejectionDestatLetter(vFirmNumber, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref retResult);
+                Dt = objLetter.GetDRFDetailsForInternalRejectionDestatLetter(vFirmNumber, vFromdate, vTodate, vCDRFNO, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref retResult);
                 if (retResult.Trim() != "OK")
                 {
                     return null;
