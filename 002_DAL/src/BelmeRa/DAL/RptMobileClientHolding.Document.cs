@@ -352,9 +352,9 @@ namespace BelmeRa.DAL
                     }
                     else
                     {
-                        // Reads the current DataSource, which must be a List of ReportHoldingSC
-                        // for the per-client split.
-                        _HoldingList = DataSource as List<ReportHoldingSC>;
+                        // Splits the list saved on the first call, not the current DataSource,
+                        // which an earlier per-client run may have left on one client's rows.
+                        _HoldingList = _HoldingListDatasource;
                         string lcFolderPath = Convert.ToString(Parameters["FilePath"].Value);
                         string lcmergepath = Convert.ToString(FileName.Value);
                         // Keeps one row per BOID in INDEX order; GroupBy keeps the order of first

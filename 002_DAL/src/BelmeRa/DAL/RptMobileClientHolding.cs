@@ -29,9 +29,9 @@ namespace BelmeRa.DAL
         {
             try
             {
-                // The full list is captured before the loop because CreateDigitalSignature
-                // replaces DataSource with one client's rows on every pass.
-                _HoldingList = base.DataSource as List<ReportHoldingSC>;
+                // The full list saved on the first CreateDocument call is used, because
+                // CreateDigitalSignature replaces DataSource with one client's rows on every pass.
+                _HoldingList = _HoldingListDatasource;
                 List<string> mFilelist = new List<string>();
                 string mfilepath = Convert.ToString(Parameters["FilePath"].Value);
                 // Yields one row per client, taken in INDEX order, to drive the loop. That row
