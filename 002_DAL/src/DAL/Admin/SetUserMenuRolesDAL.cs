@@ -108,7 +108,7 @@ namespace DAL.Admin
                 currentDatabase.AddInParameter(cmd, "iccreateas", DbType.String, vMenuSC.ASCOPERATORNAME);
                 currentDatabase.AddInParameter(cmd, "icresetpassword", DbType.String, vMenuSC.ResetPassword);
 
-                currentDatabase.AddInParameter(cmd, "icpassword", DbType.String, vMenuSC.OldPassword);
+                currentDatabase.AddInParameter(cmd, "icoldpassword", DbType.String, vMenuSC.OldPassword);
                 currentDatabase.AddInParameter(cmd, "icpassword", DbType.String, vMenuSC.NewPassword);
                 currentDatabase.AddInParameter(cmd, "icconfirmpassword", DbType.String, vMenuSC.ConfirmPassword);
                 currentDatabase.AddInParameter(cmd, "iclocked", DbType.String, vMenuSC.Account_Locked);
