@@ -249,9 +249,9 @@ namespace DAL.Masters
                             {
                                 condition = "to_char(" + vClientQueryColumnsSC[i].synonym_name + "." + vClientQueryColumnsSC[i].column_name + ",'dd/MM/yyyy') as " + doubleQuote + AliasText(vClientQueryColumnsSC[i].comments) + doubleQuote;
 
-                                // The index check puts the first column in without a leading
-                                // comma.
-                                TBLCDSLCLMAST = i == 0 ? condition : TBLCDSLCLMAST + "," + condition;
+                                // The first select-list item goes in without a leading comma,
+                                // even when SMS columns came before it.
+                                TBLCDSLCLMAST = TBLCDSLCLMAST == "" ? condition : TBLCDSLCLMAST + "," + condition;
                             }
                             else
                             {

@@ -28,5 +28,21 @@ namespace BelmeRa.Tests.BLL.Masters
             Assert.Contains("where TBLCDSLCLMAST.nfirmnumber =  1", vSql);
             Assert.Contains("and TBLCDSLCLMAST.cbranchcode = 'PUN'", vSql);
         }
+
+        [Fact]
+        public void GetQueryClientsStartsTheSelectListWithADateColumnChosenAfterAnSmsColumn()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("order by", Table("Birth Date", Row("01/02/1990")));
+            var vColumns = new List<ClientQueryColumnsSC>
+            {
+                new ClientQueryColumnsSC { synonym_name = "TBLCDSLCLSMS", column_name = "CMOBILENO", clookuptable = "TBLCDSLCLSMS", comments = "Mobile", ccriteria = "", cqueryvalue = "" },
+                new ClientQueryColumnsSC { synonym_name = "TBLCDSLCLMAST", column_name = "DBIRTHDATE", clookuptable = "TBLCDSLCLMAST", comments = "Birth Date", ccriteria = "", cqueryvalue = "" }
+            };
+
+            new ClientQueryBLL(User()).GetQueryClients(new ClientQueryDataSC { NFIRMNUMBER = 1, CBRANCHCODE = "PUN" }, vColumns, false);
+
+            Assert.Contains("\"BO Name\", to_char(TBLCDSLCLMAST.DBIRTHDATE", Sent("order by").CommandText);
+        }
     }
 }
