@@ -153,7 +153,7 @@ namespace DAL.Reports
                 // The firm filter is added only for positive firm numbers; zero or a negative
                 // number returns every firm's company row.
                 if (vFirmNumber > 0)
-                    vExecuteQuery += string.Format(" And TBLCDSLCOMPANY.nfirmnumber = '{0}' )", vFirmNumber);
+                    vExecuteQuery += string.Format(" And TBLCDSLCOMPANY.nfirmnumber = '{0}' ", vFirmNumber);
 
                 string vStartDate = vStartFinancialdate?.Replace("'", "''");
                 string vEndDate = vEndFinancialdate?.Replace("'", "''");

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using BelmeRa.Model;
 using BelmeRa.Model.Reports;
@@ -25,6 +26,17 @@ namespace BelmeRa.Tests.BLL.Reports
             string vSql = Sent("(cgroupcode='BANKACCTS'").CommandText;
             Assert.Contains("TBLCDSLGENERALACCT.caccountcode = 'HDFC01'", vSql);
             Assert.Contains("TBLCDSLGENERALACCT.nfirmnumber = '1'", vSql);
+        }
+
+        [Fact]
+        public void GetCompanyAddrDataAsksForTheCompanyRowOfOneFirm()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("sp_getclientbillquery", Table("NFIRMNUMBER"), Table("NFIRMNUMBER"), Table("CCODE"));
+
+            new ReportCommonBLL(User()).GetCompanyAddrData(1, "01/04/2026", "31/03/2027", ReportNames.NONE, 0);
+
+            Assert.EndsWith("where TBLCDSLCOMPANY.nfirmnumber=TBLCDSLPARAMETER.nfirmnumber  And TBLCDSLCOMPANY.nfirmnumber = '1' ", Convert.ToString(Sent("sp_getclientbillquery")["icclientaddr"]));
         }
 
         [Fact]
