@@ -93,7 +93,7 @@ namespace DAL.Reports
                             CEMAILADDRESSBCC = u.ItemArray.GetValue(40).ToString(),
                             CITPANNUMBER = getpan(u.ItemArray.GetValue(13).ToString(), vUsername),
                             CITPANNUMBERORIGINAL = u.ItemArray.GetValue(13).ToString(),
-                            nserviceaccode = Convert.ToInt64(u.ItemArray.GetValue(41)),
+                            nserviceaccode = Convert.ToInt64(u.ItemArray.GetValue(42)),
                             CSACDESC = u.ItemArray.GetValue(44).ToString()
                         };
 
