@@ -69,8 +69,8 @@ vFirmNumber);
 
         /// <summary>
         /// Fills the settlement-type list for the window that is open. The window decides which
-        /// instruction status is read: 'A' for pending verification, 'R' for re-verify and 'U' for
-        /// unverify. The re-verify and unverify windows also need creverify='Y'.
+        /// instruction status is read: 'A' for pending verification, 'R' for re-verify, 'U' for
+        /// unverify and 'D' for dormant re-verify. All but the first also need creverify='Y'.
         /// </summary>
         public void GetSettlementDetails(WindowType vWindowType, int vExchangeID, int vFileType, int vFirmNumber, DALBase.BorrowReader vBorrowReader)
         {
@@ -100,7 +100,7 @@ where NEXCHANGEID='{0}' and nfiletype='{1}' and nfirmnumber = '{2}' and cstatusf
                     lSQLCommand = string.Format(@"select distinct cSettlementtype as cSet1,cSettlementtype as cSet2 from TBLCDSLONMARKET 
 where NEXCHANGEID='{0}' and nfiletype='{1}' and nfirmnumber = '{2}' and cstatusflag='U'  and creverify='Y' ", vExchangeID, vFileType, vFirmNumber);
                 }
-                else if (vWindowType == WindowType.Instruction_UnVerification_Outword)
+                else if (vWindowType == WindowType.InstructionVerifyCriteria_SettlementDetailsForDormantRe)
                 {
                     lSQLCommand = string.Format(@"select distinct cSettlementtype as cSet1,cSettlementtype as cSet2 from TBLCDSLONMARKET 
 where NEXCHANGEID='{0}' and nfiletype='{1}' and nfirmnumber = '{2}' and cstatusflag='D'  and creverify='Y' ", vExchangeID, vFileType, vFirmNumber);

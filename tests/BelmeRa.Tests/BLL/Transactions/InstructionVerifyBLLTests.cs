@@ -32,6 +32,17 @@ namespace BelmeRa.Tests.BLL.Transactions
         }
 
         [Fact]
+        public void GetSettlementDetailsOfTheDormantReVerifyWindowListsTheDormantInstructions()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("cstatusflag='D'", Table("cSet1,cSet2", Row("NR", "NR")));
+
+            var vTypes = Unpack<ComboBoxSource>(new InstructionVerifyBLL(User()).GetSettlementDetails(WindowType.InstructionVerifyCriteria_SettlementDetailsForDormantRe, 1, Instructions.OffMarket, 1));
+
+            Assert.Equal("NR", Assert.Single(vTypes).DisplayMember);
+        }
+
+        [Fact]
         public void GetInstructionVerifyRefusesAnInstructionTypeWithoutAVerifyQuery()
         {
             OracleStandIn.Reset();
