@@ -100,6 +100,12 @@ namespace TelraVio
                 loSelect.AppendFormat("and TBLCDSLCLDETAILS.daccountopeningdate >= to_date('{0}', 'dd/mm/yyyy') ", vFROMDATE.ToString("dd/MM/yyyy"));
                 loSelect.AppendFormat("and TBLCDSLCLDETAILS.daccountopeningdate <= to_date('{0}', 'dd/mm/yyyy') ", vTODATE.ToString("dd/MM/yyyy"));
                 loSelect.AppendLine("and TBLCDSLCLMAST.cclientstatus = 'A' ");
+
+                if (!string.IsNullOrWhiteSpace(lcParameter))
+                {
+                    loSelect.AppendLine(lcParameter);
+                }
+
                 loSelect.AppendLine("group by TBLCDSLCLMAST.cclientboid, TBLCDSLCLMAST.cclientname, TBLCDSLCLDETAILS.cclientaddress1, TBLCDSLCLDETAILS.cclientaddress2, ");
                 loSelect.AppendLine("         TBLCDSLCLDETAILS.cclientaddress3, TBLCDSLCLDETAILS.cclientcity, TBLCDSLCLDETAILS.cclientstate, TBLCDSLCLDETAILS.cclientcountry, ");
                 loSelect.AppendLine("         TBLCDSLCLDETAILS.cclientpincode, TBLCDSLCLDETAILS.cclienttelephoneno, TBLCDSLPARAMETER.ndormantdays,TBLCDSLCLMAST.cbranchcode,tblcdslbrmast.cbranchname, TBLCDSLCLDETAILS.cclientfaxno,TBLCDSLCLDETAILS.cemailaddress, ");
@@ -107,11 +113,6 @@ namespace TelraVio
                 loSelect.AppendLine("  TBLCDSLCUSTSTHOLDER.cthsuffix,TBLCDSLCUSTSTHOLDER.cthtitle,TBLCDSLCUSTSTHOLDER.cthfirstname,TBLCDSLCUSTSTHOLDER.cthmiddlename,TBLCDSLCUSTSTHOLDER.cthlastname, ");
                 loSelect.AppendLine(" tblcdslclbackoffdetails.cemailaddresscc,tblcdslclbackoffdetails.cemailaddressbcc,tblcdslcldetails.citpannumber ");
                 loSelect.AppendLine("having sysdate - max(dtransactiondate) > TBLCDSLPARAMETER.ndormantdays ");
-
-                if (!string.IsNullOrWhiteSpace(lcParameter))
-                {
-                    loSelect.AppendLine(lcParameter);
-                }
 
                 loSelect.AppendLine(vSORTORDERField);
                 lcSignSelect.AppendFormat(" select  TBLCDSLSIGNATORY.nfirmnumber,TBLCDSLREPORT.cprintsignature,TBLCDSLSIGNATORY.cauthorisedsignatory ");

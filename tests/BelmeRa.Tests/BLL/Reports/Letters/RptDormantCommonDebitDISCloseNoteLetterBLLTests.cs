@@ -36,5 +36,20 @@ namespace BelmeRa.Tests.BLL.Reports.Letters
             Assert.Contains("TBLCDSLLEDGER.cfinancialyear='2026-2027'", vSql);
             Assert.Contains("dledgerdate<=to_date('30/04/2026','dd/mm/yyyy')", vSql);
         }
+
+        [Fact]
+        public void GetReportDataForTheDormantLetterOfOneGroupFiltersTheClientsBeforeGroupingThem()
+        {
+            OracleStandIn.Reset();
+            AnswerLetter("having sysdate - max(dtransactiondate)", Rows("NDATE,CCLIENTBOID,CCLIENTNAME,CCLIENTADDRESS1,CCLIENTADDRESS2,CCLIENTADDRESS3,CCLIENTCITY,cclientpincode,CCLIENTSTATE,CCLIENTTELEPHONENO,CCLIENTFAXNO,CEMAILADDRESS,CCLIENTCOUNTRY,DTRANDATE,NDORMANTDAYS,cbranchcode,cbranchname,CCLIENTSHNAME,CCLIENTTHNAME,citpannumber,CEMAILADDRESSBCC,CEMAILADDRESSCC",
+                new { NDATE = 400, CCLIENTBOID = Client, CCLIENTNAME = "ASHA RAO", DTRANDATE = new DateTime(2025, 11, 1), NDORMANTDAYS = 365 }));
+
+            new RptDormantCommonDebitDISCloseNoteLetterBLL(User()).GetReportDataForDormantCommonDebitDISCloseNoteLetter(
+                new RptDormantCommonDebitDISCloseNoteLetterParamSC { NFIRMNUMBER = 1, DFROMDATE = new DateTime(2020, 4, 1), DTODATE = new DateTime(2026, 4, 30), CGROUPCODE = "G1", FinancialYear = "2026-2027" },
+                "DormantLetter");
+
+            string vSql = Sent("having sysdate - max(dtransactiondate)").CommandText;
+            Assert.InRange(vSql.IndexOf("TBLCDSLCLMAST.cgroupcode = 'G1'"), 0, vSql.IndexOf("group by"));
+        }
     }
 }
