@@ -177,8 +177,7 @@ namespace TelraVio
 
                         lcquery += string.Format("     ROUND((to_date('{0}', 'dd/MM/yyyy') - tblcdslphysicaltodestat.dentrydate))-1 as nage ", ldSetupDatePeriod.ToString("dd/MM/yyyy"));
                     }
-
-                    if (lbSetupDate)
+                    else
                     {
                         lcquery += string.Format("     ROUND((to_date('{0}', 'dd/MM/yyyy') - tblcdslphysicaltodestat.dentrydate))-1 as nage ", ldSetupDateTo.ToString("dd/MM/yyyy"));
                     }

@@ -92,5 +92,18 @@ namespace BelmeRa.Tests.BLL.Reports
             Assert.Equal("R. IYER", ((PrintAuthoriseSignNameSC)vReply[1]).CAUTHORISEDSIGNATORY);
             Assert.Contains("to_date('01/04/2026', 'dd/mm/yyyy')", Sent("TBLCDSLPHYSICALTODEMAT.ddrnsetupdate >= to_date").CommandText);
         }
+
+        [Fact]
+        public void GetDestatPendDataPrintWithTheIsinsRegistrarAddressAndNoPeriodGivesEachRequestsAge()
+        {
+            OracleStandIn.Reset();
+            AnswerLetter("tbltemp.crtaaddress1", Rows("NFIRMNUMBER,NDEMATREQUESTNUMBER,NRTAID,NDEMATREQQTY,CISINCODE,CCLIENTBOID,DDRNSETUPDATE,CCLIENTNAME,CRTAADDRESS1,CRTAADDRESS2,CRTAADDRESS3,CRTACITY,CRTAZIP,CRTASTATE,CRTACOUNTRY,CRTAPHONE1,CRTAPHONE2,CISINSHORTNAME,CRTAFIRSTNAME,NAGE,CRTAEMAIL",
+                new { NRTAID = 4, CCLIENTBOID = Client, CCLIENTNAME = "Asha Rao", NDEMATREQQTY = 40.0, CRTAFIRSTNAME = "Link Registry", NAGE = 12 }));
+            RRptRTADematLetterSC vParam = new RRptRTADematLetterSC { NFIRMNUMBER = 1, CRTAISINADDRESS = "Y", dSetupdateTo = To, UDSRTAs = "" };
+
+            new RptRTADematSetupAndPendingandRejLetBLL(User()).GetDestatPendDataPrint(Request(vParam));
+
+            Assert.Contains("as nage  from TBLCDSLCLMAST", Sent("tbltemp.crtaaddress1").CommandText);
+        }
     }
 }
