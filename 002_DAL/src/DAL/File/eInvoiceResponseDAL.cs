@@ -149,6 +149,10 @@ namespace DAL.File
                 Result = string.Empty;
                 DALException.SendException(ex);
             }
+            finally
+            {
+                objConnection.Close();
+            }
             return Result;
         }
 
