@@ -259,7 +259,7 @@ namespace BLL
 
             lObjZip.TempDir = vTempLocation;
 
-            lObjZip.NewZip(vFileLoaction);
+            lObjZip.NewZip(Path.ChangeExtension(vFileLoaction, ".zip"));
 
 
             lObjZip.AppendOneFileOrDir(vFileLoaction, false);
