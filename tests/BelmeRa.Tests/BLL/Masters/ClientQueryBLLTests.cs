@@ -40,7 +40,7 @@ namespace BelmeRa.Tests.BLL.Masters
                 new ClientQueryColumnsSC { synonym_name = "TBLCDSLCLMAST", column_name = "DBIRTHDATE", clookuptable = "TBLCDSLCLMAST", comments = "Birth Date", ccriteria = "", cqueryvalue = "" }
             };
 
-            new ClientQueryBLL(User()).GetQueryClients(new ClientQueryDataSC { NFIRMNUMBER = 1, CBRANCHCODE = "PUN" }, vColumns, false);
+            new ClientQueryBLL(User()).GetQueryClients(new ClientQueryDataSC { NFIRMNUMBER = 1 }, vColumns, false);
 
             Assert.Contains("\"BO Name\", to_char(TBLCDSLCLMAST.DBIRTHDATE", Sent("order by").CommandText);
         }
