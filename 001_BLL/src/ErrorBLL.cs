@@ -233,10 +233,9 @@ namespace BLL
             //Gets Zipped File in Path
             while (filecounter <= 10)
             {
-                // The name is the base directory, Log\Err, the dd-MMM-yyyy date, a dash and the
-                // ClientName app setting plus .txt. This is a different pattern from the
-                // IP-address name that ErrorLogPath builds.
-                fileFullPath = string.Format("{0}{1}{2:dd-MMM-yyyy}-{3}.txt", AppDomain.CurrentDomain.BaseDirectory, "\\Log\\Err\\", DateTime.Now.AddDays(-filecounter), ConfigurationManager.AppSettings["ClientName"]);
+                // The name is the base directory, Log\Err, the machine address, a dash and the
+                // dd-MMM-yyyy date plus .txt, the name that ErrorLogPath gives the day's log.
+                fileFullPath = string.Format("{0}{1}{2}-{3:dd-MMM-yyyy}.txt", AppDomain.CurrentDomain.BaseDirectory, "\\Log\\Err\\", ErrorBLL.IpAddress, DateTime.Now.AddDays(-filecounter));
 
                 if (File.Exists(fileFullPath))
                 {
