@@ -426,12 +426,12 @@ namespace BLL.Reports
         public System.Data.DataSet GetHoldingReportDataPreview(Model.Reports.HoldingSC vHoldingSC)
         {
 
-            // Builds a DataSet with relations for report binding. Only the Printer output type
-            // loads data here, so the relation steps below need REPORTOUTPUTTYPE set to Printer.
+            // Builds a DataSet with relations for report binding. Only the Printer and PDF output
+            // types load data here, so the relation steps below need one of them.
             var vReportHoldingDAL = new ReportHoldingDAL(CurrUserObj);
             System.Data.DataSet resultDataset = null;
            
-                if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Printer)
+                if (vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.Printer || vHoldingSC.REPORTOUTPUTTYPE == ReportOutputType.PDF)
                 {
                     resultDataset = vReportHoldingDAL.GetClientHoldingReport(vHoldingSC);
                     // Unlike the methods that read by position, this method tests table 0 for
