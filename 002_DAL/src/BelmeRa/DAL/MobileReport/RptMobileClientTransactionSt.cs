@@ -520,8 +520,8 @@ namespace BelmeRa.DAL.MobileReport
                         string vPassword = string.Empty;
 
                         // Mode 2 replaces the options with null, which makes
-                        // CreateDigitalSignature use the plain ExportToPdf overload; an empty BO
-                        // id or PAN leaves the password unset.
+                        // CreateDigitalSignature use the plain ExportToPdf overload; in modes 1 and 3
+                        // an empty BO id or PAN clears the password left by the previous client.
                         if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) != 0)
                         {
                             if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 1)
@@ -532,7 +532,7 @@ namespace BelmeRa.DAL.MobileReport
                                 vPassword = item.CITPANNUMBERORIGINAL;
 
 
-                            if (!String.IsNullOrEmpty(vPassword))
+                            if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 1 || Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
                                 pdfExportOptions.PasswordSecurityOptions.OpenPassword = vPassword;
                         }
 
