@@ -79,11 +79,10 @@ namespace BelmeRa.DAL
                             else if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
                                 mPassword = item.CITPANNUMBERORIGINAL;
 
-                            // Only a non-empty password is applied, except in mode 3, where a
-                            // blank PAN clears the password left by the previous client. Mode 2
-                            // never reaches the assignment with null options, because its
-                            // password stays empty.
-                            if (!string.IsNullOrEmpty(mPassword) || Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
+                            // Modes 1 and 3 always apply the password, so a blank BO id or PAN
+                            // clears the password left by the previous client. Mode 2 never
+                            // reaches the assignment with null options.
+                            if (Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 1 || Convert.ToInt32(Parameters["ReportPDFPassword"].Value) == 3)
                                 mPdfExportOptions.PasswordSecurityOptions.OpenPassword = mPassword;
                         }
 
