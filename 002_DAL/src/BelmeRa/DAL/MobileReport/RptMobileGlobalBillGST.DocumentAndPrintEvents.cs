@@ -468,13 +468,12 @@ namespace BelmeRa.DAL.MobileReport
             else
                 LedgerDetail.PageBreak = DevExpress.XtraReports.UI.PageBreak.None;
 
-            // Both BOIDs blank with p_bFinanForHoldTran hides the ledger. Otherwise it stays
-            // hidden unless p_bDebitBal is on and TOTAL is above zero, so every branch below runs
-            // with TOTAL > 0.
+            // Both BOIDs blank with p_bFinanForHoldTran hides the ledger. With p_bDebitBal on, a
+            // client whose TOTAL is zero or less is hidden too, so only debit balances print.
             if (string.IsNullOrWhiteSpace(_CurrentClient.CBILLCLBOID) & string.IsNullOrWhiteSpace(_CurrentClient.CHOLDCLBOID) & Convert.ToBoolean(p_bFinanForHoldTran.Value))
                 LedgerDetail.Visible = false;
             else
-            if (!Convert.ToBoolean(p_bDebitBal.Value) || _CurrentClient.TOTAL <= 0)
+            if (Convert.ToBoolean(p_bDebitBal.Value) && _CurrentClient.TOTAL <= 0)
                 LedgerDetail.Visible = false;
             else
             {
@@ -496,8 +495,8 @@ namespace BelmeRa.DAL.MobileReport
                     {
                         if (Convert.ToBoolean(p_bFinancialSt.Value))
                         {
-                            // TOTAL > 0 already holds here, so this reduces to showing the ledger
-                            // only when the client has no first-page list.
+                            // A billed client with TOTAL of zero or less hides the whole band;
+                            // otherwise the ledger shows only when it has no first-page list.
                             if (_CurrentClient.CBILLCLBOID.Trim().Length > 0 & _CurrentClient.TOTAL <= 0)
                                 obj.Visible = false;
                             else if (_CurrentClient.CBILLCLBOID.Trim().Length > 0)
