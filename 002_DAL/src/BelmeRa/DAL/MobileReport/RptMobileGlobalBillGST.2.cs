@@ -426,9 +426,8 @@ namespace BelmeRa.DAL.MobileReport
                 LedgerDetail.Visible = false;
             else
             {
-                // Without the debit-balance option, or with a total of zero or less, the ledger is
-                // hidden.
-                if (!(bool)p_bDebitBal.Value || _CurrentClient.TOTAL <= 0)
+                // With the debit-balance option, a total of zero or less hides the ledger.
+                if ((bool)p_bDebitBal.Value && _CurrentClient.TOTAL <= 0)
                 {
                     LedgerDetail.Visible = false;
                 }
