@@ -52,8 +52,8 @@ namespace BelmeRa.DAL.Reports.Letters
 
         #region GetSingleDrfDetailsData
         /// <summary>
-        /// Reads its rows through the library's client-list call, passing the firm number, the
-        /// dates and the user's branch flag, financial year and login name.
+        /// Reads its rows through the library's DRF-details call, passing the firm number, the
+        /// dates, the DRF number and the user's branch flag, financial year and login name.
         /// </summary>
         public DataTable GetDRFDetailsForInternalRejectionRematLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate, string vCDRFNO = null)
         {
@@ -62,7 +62,7 @@ namespace BelmeRa.DAL.Reports.Letters
             {
                 TelraVio.RptLetters objLetter = new TelraVio.RptLetters { OraConnection = currentDatabase };
                 DataTable Dt;
-                Dt = objLetter.GetClientListForInternalRejectionRematLetter(vFirmNumber, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref retResult);
+                Dt = objLetter.GetDRFDetailsForInternalRejectionRematLetter(vFirmNumber, vFromdate, vTodate, vCDRFNO, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref retResult);
                 if (retResult.Trim() != "OK")
                 {
                     return null;
