@@ -50,8 +50,8 @@ namespace BelmeRa.DAL.Reports.Letters
 
         #region GetDRFDetailsForInternalRejectionRestatLetter
         /// <summary>
-        /// Takes vFirmNumber as an int and feeds it, with the dates and the user's branch flag,
-        /// financial year and login name, to the library's client-list call that supplies its rows.
+        /// Takes vFirmNumber as an int and feeds it, with the dates, the DRF number and the user's
+        /// branch flag, financial year and login name, to the library's DRF-details call.
         /// </summary>
         public DataTable GetDRFDetailsForInternalRejectionRestatLetter(int vFirmNumber, DateTime vFromdate, DateTime vTodate, string vCDRFNO = null)
         {
@@ -60,7 +60,7 @@ namespace BelmeRa.DAL.Reports.Letters
             {
                 TelraVio.RptLetters objLetter = new TelraVio.RptLetters { OraConnection = currentDatabase };
                 DataTable Dt;
-                Dt = objLetter.GetClientListForInternalRejectionRestatLetter(vFirmNumber, vFromdate, vTodate, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref retResult);
+                Dt = objLetter.GetDRFDetailsForInternalRejectionRestatLetter(vFirmNumber, vFromdate, vTodate, vCDRFNO, CurrUserObj.IsBranchLogin == "Y" ? true : false, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, ref retResult);
                 if (retResult.Trim() != "OK")
                 {
                     return null;
