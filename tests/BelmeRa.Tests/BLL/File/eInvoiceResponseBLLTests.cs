@@ -30,5 +30,22 @@ namespace BelmeRa.Tests.BLL.Files
             Assert.Equal(new[] { "123", "124" }, vCall["i_CCLIENTCODE"]);
             Assert.Equal("COMMIT", OracleStandIn.Log[OracleStandIn.Log.Count - 1].CommandText);
         }
+
+        [Fact]
+        public void UpdateEInvoiceDetLooksUpUdyogInvoicesWithinTheFinancialYear()
+        {
+            OracleStandIn.Reset();
+            var vUser = User();
+            vUser.CFINANCIALYEAR = "2023-2024";
+            var vInvoices = new List<modeInvoiceDetailsSC>
+            {
+                new modeInvoiceDetailsSC { CINVOICENUMBER = "INV001", CACKNOWLEDGEMENTNUMBER = "ACK1", CACKNOWLEDGEMENTDATE = "02/04/2024", CINVOICEREFERENCENUMBER = "IRN1", PSIGNEDINVOICE = "SI1", PSIGNEDQRCODE = "QR1", CSTATUS = "ACT" }
+            };
+
+            string vResult = new eInvoiceResponseBLL(vUser).UpdateEInvoiceDet(vInvoices, "Udyog");
+
+            Assert.Equal("eInvoice Details Updated successfully.", vResult);
+            Assert.Contains("Between '01Apr23' And '31Mar24'", Sent("From TblcdslBillsummary").CommandText);
+        }
     }
 }
