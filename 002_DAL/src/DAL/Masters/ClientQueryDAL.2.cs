@@ -315,8 +315,10 @@ namespace DAL.Masters
                             {
                                 // Sub-status joins through a subquery under the table's own name.
                                 // It is grouped by sub-status code with max(status), so each code
-                                // gives one row and client rows are not multiplied.
-                                fromClause = fromClause == "" ? " From " + tableorder : fromClause + (string.IsNullOrWhiteSpace(tableorder) ? "" : ", (select max(TBLCDSLCUSTSUBSTATUS.CCUSTOMERSTATUS) as CCUSTOMERSTATUS,TBLCDSLCUSTSUBSTATUS.CCUSTOMERSUBSTATUSCODE from TBLCDSLCUSTSUBSTATUS    group by TBLCDSLCUSTSUBSTATUS.CCUSTOMERSUBSTATUSCODE )  TBLCDSLCUSTSUBSTATUS ");
+                                // gives one row and client rows are not multiplied, also when it is
+                                // the first table in FROM.
+                                string vSubStatus = "(select max(TBLCDSLCUSTSUBSTATUS.CCUSTOMERSTATUS) as CCUSTOMERSTATUS,TBLCDSLCUSTSUBSTATUS.CCUSTOMERSUBSTATUSCODE from TBLCDSLCUSTSUBSTATUS    group by TBLCDSLCUSTSUBSTATUS.CCUSTOMERSUBSTATUSCODE )  TBLCDSLCUSTSUBSTATUS ";
+                                fromClause = fromClause == "" ? " From " + vSubStatus : fromClause + (string.IsNullOrWhiteSpace(tableorder) ? "" : ", " + vSubStatus);
                             }
                             else fromClause = fromClause == "" ? " From " + tableorder : fromClause + (string.IsNullOrWhiteSpace(tableorder) ? "" : "," + tableorder);
 

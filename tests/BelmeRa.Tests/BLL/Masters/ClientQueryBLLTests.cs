@@ -44,5 +44,20 @@ namespace BelmeRa.Tests.BLL.Masters
 
             Assert.Contains("\"BO Name\", to_char(TBLCDSLCLMAST.DBIRTHDATE", Sent("order by").CommandText);
         }
+
+        [Fact]
+        public void GetQueryClientsJoinsTheGroupedSubStatusWhenItIsTheFirstChosenColumn()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("order by", Table("Sub Status", Row("01")));
+            var vColumns = new List<ClientQueryColumnsSC>
+            {
+                new ClientQueryColumnsSC { synonym_name = "TBLCDSLCLMAST", column_name = "CCUSTOMERSUBSTATUSCODE", clookuptable = "TBLCDSLCUSTSUBSTATUS", clookupcolumn = "CCUSTOMERSUBSTATUSCODE", cshowcolumn = "CCUSTOMERSTATUS", comments = "Sub Status", ccriteria = "", cqueryvalue = "" }
+            };
+
+            new ClientQueryBLL(User()).GetQueryClients(new ClientQueryDataSC { NFIRMNUMBER = 1 }, vColumns, false);
+
+            Assert.Contains(" From (select max(TBLCDSLCUSTSUBSTATUS.CCUSTOMERSTATUS)", Sent("order by").CommandText);
+        }
     }
 }
