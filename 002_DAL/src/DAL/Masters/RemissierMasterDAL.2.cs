@@ -18,8 +18,8 @@ namespace DAL.Masters
         { }
   
         /// <summary>
-        /// vIcremissiercode is not bound to the command; only the firm number is sent. Two result
-        /// sets are returned in cursor order.
+        /// The firm number and vIcremissiercode are sent. Two result sets are returned in cursor
+        /// order.
         /// </summary>
         public void GetRemissiers(int vFirmnumber ,string vIcremissiercode,BorrowReader vBorrowReader)
         {
@@ -28,6 +28,7 @@ namespace DAL.Masters
             {
                 DALCommand = currentDatabase.GetStoredProcCommand("dpcdsl.pk_executequerymasters.sp_remissiermaster");
                 currentDatabase.AddInParameter(DALCommand, "infirmnumber", System.Data.DbType.Int64, vFirmnumber);
+                currentDatabase.AddInParameter(DALCommand, "Icremissiercode", System.Data.DbType.String, vIcremissiercode);
                 DALDatabase.AddCursor(currentDatabase, DALCommand, "Cur_out_holidaydetails");
                 DALDatabase.AddCursor(currentDatabase, DALCommand, "cur_out_branchdetails");
                 DALDatabase.ExecuteReader(currentDatabase, DALCommand,vBorrowReader);

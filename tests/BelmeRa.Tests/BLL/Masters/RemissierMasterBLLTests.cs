@@ -19,7 +19,7 @@ namespace BelmeRa.Tests.BLL.Masters
                     Row(12010900L, 1, "R01", "Kiran Desai", "PN", "3 Station Road", "", "Pune")),
                 Table("nFirmnumber,cBranchName,cBranchCode", Row(1, "Head Office", "HO"), Row(1, "Pune", "PN")));
 
-            ListContainer vReply = Unpack<ListContainer>(new RemissierMasterBLL(User()).GetRemissiers(1, " "));
+            ListContainer vReply = Unpack<ListContainer>(new RemissierMasterBLL(User()).GetRemissiers(1, "R01"));
 
             RemissierMasterSC vRemissier = Assert.Single((List<RemissierMasterSC>)vReply[0]);
             Assert.Equal("R01", vRemissier.Icremissiercode);
@@ -27,6 +27,7 @@ namespace BelmeRa.Tests.BLL.Masters
             Assert.Equal("PN", vRemissier.Icbranchcode);
             Assert.Equal(new[] { "HO", "PN" }, ((List<BranchMasterSC>)vReply[1]).ConvertAll(b => b.CBRANCHCODE));
             Assert.Equal(1, Sent("sp_remissiermaster")["infirmnumber"]);
+            Assert.Equal("R01", Sent("sp_remissiermaster")["Icremissiercode"]);
         }
     }
 }
