@@ -122,7 +122,8 @@ namespace DAL.Reports {
                         }
                     }
 
-                    if (!string.IsNullOrWhiteSpace(vBoid)) {
+                    // The all-accounts star adds no BO filter.
+                    if (!string.IsNullOrWhiteSpace(vBoid) && vBoid != "*") {
                         if (vBoid.Contains("MOBILE#")) {
                             if (string.IsNullOrWhiteSpace(vUds)) {
                                 vBoid = vBoid.Replace("MOBILE#", "");

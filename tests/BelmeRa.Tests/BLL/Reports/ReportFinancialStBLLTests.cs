@@ -34,5 +34,16 @@ namespace BelmeRa.Tests.BLL.Reports
             Assert.Equal(300.0, vLine.NLEDGERDEBITAMT);
             Assert.Contains("to_date('01/04/2026'", Sent(LedgerQuery).CommandText);
         }
+
+        [Fact]
+        public void GetFinancialStSingleForAllAccountsListsEveryDepositoryAccount()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("Order By cClientName", Table("cClientBoId"));
+
+            new ReportFinancialStBLL(User()).GetFinancialStSingle(1, "2026-2027", "11", "", "*");
+
+            Assert.DoesNotContain("cclientboid like", Sent("Order By cClientName").CommandText);
+        }
     }
 }
