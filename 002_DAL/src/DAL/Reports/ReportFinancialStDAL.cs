@@ -108,7 +108,8 @@ namespace DAL.Reports
                         lcSql.AppendFormat(" union  select cbranchcode from tbliesubbranch where tbliesubbranch.nfirmnumber={0}  and tbliesubbranch.cOperator='{1}'  and tbliesubbranch.Callowdplogin='Y' ) ", vFirmnumber, EscapeSqlText(CurrUserObj.LoginName));
                     }
                 }
-                if (!string.IsNullOrWhiteSpace(vBoid))
+                // The all-accounts star adds no BO filter.
+                if (!string.IsNullOrWhiteSpace(vBoid) && vBoid != "*")
                 {
                     if (vBoid.Contains("MOBILE#"))
                     {
