@@ -181,21 +181,17 @@ namespace DAL.Reports
                 objReportBaseSC.CROUNDOFFBILLAMOUNT = dtblCompany.Rows[0]["CROUNDOFFBILLAMOUNT"].ToString().Trim();
                 objReportBaseSC.CCOMPANYNAME = strCompanyName;
 
-                GetGolbalBillReport(objReportBaseSC, out strPrint);
+                // The bill data set is taken as GetGolbalBillReport returns it, not read back
+                // from the MobHold file that it also writes, which every request with the same
+                // destination folder shares.
+                dsDataSetbill = GetGolbalBillReport(objReportBaseSC, out strPrint);
 
                 // The timestamp goes down to fractions of a second, so repeated requests get
                 // distinct file names. The same value is passed to the report as FileName and is
                 // used in the returned path.
                 string FileName = System.DateTime.Now.ToString("yyyyMMddHHmmssffffff");
-                string myFilet = Path.Combine(vdestinationpath, "MobHold");
                 string destinationPath = Path.Combine(vdestinationpath);
                 string destinationPdfPath = Path.Combine(vdestinationpath, FileName);
-
-                // Loads the data set from the "MobHold" file in the destination folder. This must
-                // come after GetGolbalBillReport, which receives that folder through cfilepath.
-                // The table names read below (TblClientList, TblBillfirstpage, TblOnlytranchg,
-                // TBLCDSLREPORTnoteBill) must exist in this file.
-                dsDataSetbill.ReadXml(myFilet);
 
             DataTable dtblBillNotes = dsDataSetbill.Tables["TBLCDSLREPORTnoteBill"];
             // Uses the login name and mask setting of the current user object, not vuser.
