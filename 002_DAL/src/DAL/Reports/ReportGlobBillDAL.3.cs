@@ -210,17 +210,16 @@ namespace DAL.Reports
 
 
 
-            // Runs the bill with the filter built above. The out notes value is replaced further
-            // down by GetReportsNotes, so only the side effects of this call matter to the later
-            // steps.
-            GetGolbalBillReport(objTrans, out lcHoldingWithValue);
+            // Runs the bill with the filter built above and keeps the data set it returns, rather
+            // than reading back the MobHold file that every request with the same folder shares.
+            // The out notes value is replaced further down by GetReportsNotes.
+            dsBillMobileHolding = GetGolbalBillReport(objTrans, out lcHoldingWithValue);
             #endregion
 
             // Timestamp with six fractional-second digits, for example 20230701093015123456, used
             // as the report file name and in the returned path.
             string strFileName = DateTime.Now.ToString("yyyyMMddHHmmssffffff");
 
-            string strMasterXmlPath = Path.Combine(vdestinationpath, "MobHold");
             // Path.Combine with a single-element array returns that element, so lcServerDirPath is
             // exactly vdestinationpath.
             var lcClientPath = new[] { vdestinationpath };
@@ -228,11 +227,8 @@ namespace DAL.Reports
 
             string lcFileServerPathFileName = Path.Combine(vdestinationpath, strFileName);
             WriteMessageLog(Title, strMethodName, "lcPathFileName1" + lcFileServerPathFileName);
-            // The XML is read only after GetGolbalBillReport has returned, and the table names
-            // below are looked up by name in what it holds. The DataSet indexer returns null for a
-            // table name that is not present.
-            dsBillMobileHolding.ReadXml(strMasterXmlPath);
-            WriteMessageLog(Title, strMethodName, "readxml" + strMasterXmlPath);
+            // The table names below are looked up by name in the bill data set. The DataSet
+            // indexer returns null for a table name that is not present.
 
             DataTable dtReportNotes = dsBillMobileHolding.Tables["TblReportnoteBill"];
             WriteMessageLog(Title, strMethodName, "note ");
