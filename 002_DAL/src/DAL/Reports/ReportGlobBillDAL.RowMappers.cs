@@ -265,7 +265,7 @@ namespace DAL.Reports
                                                     NSERVICETAXKERALA = Convert.ToDouble(dr.ItemArray.GetValue(11)),
                                                     ninvoicenumber = Convert.ToInt64(dr.ItemArray.GetValue(18)),
                                                     cinvoicenumber = dr.ItemArray.GetValue(19).ToString(),
-                                                    nbillnumber = !vIsDisplayBillno ? 0 : Convert.ToInt16(dr.ItemArray.GetValue(21)),
+                                                    nbillnumber = !vIsDisplayBillno ? 0 : Convert.ToInt64(dr.ItemArray.GetValue(21)),
                                                     Balance = Convert.ToDouble(dr.ItemArray.GetValue(29)),
                                                     ntotbill=Convert.ToDouble(dr.ItemArray.GetValue(36))
                                                 }).ToList();
