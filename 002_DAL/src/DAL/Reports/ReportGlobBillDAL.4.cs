@@ -463,7 +463,7 @@ namespace DAL.Reports
                                             coblcclientstate = dr.ItemArray.GetValue(35).ToString(),
                                             ninvoicenumber = Convert.ToInt64(dr.ItemArray.GetValue(18)),
                                             cinvoicenumber = dr.ItemArray.GetValue(19).ToString(),
-                                            nbillnumber = vIsDisplayBillno ? Convert.ToInt16(dr.ItemArray.GetValue(21)) : 0,
+                                            nbillnumber = vIsDisplayBillno ? Convert.ToInt64(dr.ItemArray.GetValue(21)) : 0,
                                             Balance = Convert.ToDouble(dr.ItemArray.GetValue(29)),
 
                                             ntotbill = Convert.ToDouble(dr.ItemArray.GetValue(36)),
