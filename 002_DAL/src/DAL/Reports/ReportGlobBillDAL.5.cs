@@ -19,11 +19,11 @@ namespace DAL.Reports
             {
                 GroupQuery = "select c.nfirmnumber,trim(c.cclientboid) cclientboid,c.cclientname,c.cbranchname,trim(c.cbillclboid) cbillclboid" + ",c.nbillfirmnumber,c.nbilltotal,c.cdstarttransactiondate,c.cdendtransactiondate,c.choldclboid,c.nholdfirmnumber,c.comitbill,c.cfamilyname" + ",c.citpannumber,c.";
                 GroupQuery = GroupQuery + "cdpstatusdescription,c.nprevbal,c.npayambal,c.nothers" + ",c.cfamilycode,c.cbranchcode,c.cemail1,c.cemail,c.cclientaddress1" + ",c.cclientaddress2,c.cclientaddress3,c.cclientcitystcntpin" + ",c.cclientstatecountry,c.ccitystpin,c.cclientphonefaxno,c.ccphonefaxno,u.cldclientcode,c.cclientshname" + ",c.cclientthname,c.ccstatus,c.ccsubstatus,c.cdpstatusdescription" + ",c.cguardianname,c.cconstitution1,c.cpoaname,c.cemailcc,c.cemailbcc" + ",c.cclienttypedesc" + ",c.nserviceaccode,c.cstatementperiod,c.ccsacdesc";
-                GroupQuery = GroupQuery + " FROM GLOBALBILL c,Customer u WHERE c.cclientboid=u.cboid And  c.dbilltransactionlastupdateddatetime BETWEEN to_date('" + FromDate + "','DD/MM/RR') and to_date('" + ToDate + "','DD/MM/RR')";
+                GroupQuery = GroupQuery + " FROM GLOBALBILL c,Customer u WHERE c.cclientboid=u.cboid And  c.dbilltransactionlastupdateddatetime BETWEEN to_date('" + FromDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD/MM/RR') and to_date('" + ToDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD/MM/RR')";
             }
             else
             {
-                GroupQuery = GroupQuery + "  and  c.dbilltransactionlastupdateddatetime BETWEEN to_date('" + FromDate + "','DD/MM/RR') and to_date('" + ToDate + "','DD/MM/RR')";
+                GroupQuery = GroupQuery + "  and  c.dbilltransactionlastupdateddatetime BETWEEN to_date('" + FromDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD/MM/RR') and to_date('" + ToDate.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "','DD/MM/RR')";
             }
 
             if (ClientQuery != "")
