@@ -545,7 +545,7 @@ namespace TelraVio
                             }
                             WriteMessageLog("Called Upload Status Response ...." + lcupStatusResponse);
 
-                            if (lcupStatusResponse.Contains("Closed") || lcupStatusResponse != " ")
+                            if (lcupStatusResponse.Contains("Closed"))
                             {
                                 break;
                             }
