@@ -159,7 +159,6 @@ namespace DAL.Reports
             string lcDestinationFilePath = string.Empty;
 
             DataSet dsBillMobileHolding = null;
-            dsBillMobileHolding = new DataSet();
             DataTable dtbilll = new DataTable();
             DataTable dtbillh = new DataTable();
             DataTable dtbillf = new DataTable();

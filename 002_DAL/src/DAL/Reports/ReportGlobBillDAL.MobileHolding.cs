@@ -140,7 +140,6 @@ namespace DAL.Reports
                 string strPrint = string.Empty;
                 DataSet dsDataSetbill = null;
 
-                dsDataSetbill = new DataSet();
                 DataTable dtblCompany = new DataTable();
                 DataTable dtblCompanyVarsity = new DataTable();
 
