@@ -102,9 +102,9 @@ namespace DAL.File
                     objCommand.CommandText += "      From TblcdslBillsummary ";
                     objCommand.CommandText += "     Where Nfirmnumber = " + CurrUserObj.NFirmNumber.ToString();
                     // Dates are embedded as ddMMMyy literals and rely on the session date format
-                    // to compare; the dd/MM/yyyy strings are read by that picture, whatever the
-                    // current culture.
-                    objCommand.CommandText += string.Format("    And dstarttransactiondate Between '{0:ddMMMyy}' And '{1:ddMMMyy}'", DateTime.ParseExact(dtStartFinancialYear, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), DateTime.ParseExact(dtEndFinancialYear, "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture));
+                    // to compare; ModelConverters reads the dd/MM/yyyy strings day first, whatever
+                    // the current culture.
+                    objCommand.CommandText += string.Format("    And dstarttransactiondate Between '{0:ddMMMyy}' And '{1:ddMMMyy}'", ModelConverters.DateTime(dtStartFinancialYear), ModelConverters.DateTime(dtEndFinancialYear));
                     objCommand.CommandText += string.Format(" And  ninvoicenumber  = :i_cinvoicenumber ");
                     objCommand.CommandText += "       And Rownum = 1; ";
                     objCommand.CommandText += " Update Tblcdsleinvoice set cacknowledgementnumber= :i_cacknowledgementnumber,";
