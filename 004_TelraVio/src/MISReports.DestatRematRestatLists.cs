@@ -54,6 +54,8 @@ namespace TelraVio
                 lcStringBuilder.AppendFormat(" Where TBLCDSLPHYSICALTODESTAT.nfirmnumber = {0} ", vFirmnumber);
                 lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.nfirmnumber = TBLCDSLCLMAST.nfirmnumber(+) ", new object[] { });
                 lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.cclientboid = TBLCDSLCLMAST.cclientboid(+) ", new object[] { });
+                lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.nfirmnumber = TBLCDSLPHYSICALTODESTATDET.nfirmnumber ", new object[] { });
+                lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.cdrfnumber = TBLCDSLPHYSICALTODESTATDET.cdrfnumber ", new object[] { });
                 lcStringBuilder.AppendFormat(" And TBLCDSLPHYSICALTODESTAT.dentrydate <  TO_DATE('{0}','DD/MM/YYYY') ", vFromdate.ToString("dd/MM/yyyy"));
                 if (vIsBranchlogin)
                 {

@@ -79,6 +79,19 @@ namespace BelmeRa.Tests.BLL.MISReports
         }
 
         [Fact]
+        public void AgeingAnalysisJoinsEachDestatRequestToItsOwnLines()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("TBLCDSLPHYSICALTODESTAT", Rows("CDRFNUMBER,NDRNNUMBER,CCLIENTBOID,CCLIENTNAME,DDRNSETUPDATE,DCLOSEDATE,CSTATUS,NPENDDAYS,CISINCODE,CISINSHORTNAME,NRTAID,CRTAFIRSTNAME,CQTYMODE,NDEMATREQQTY,NDEMATACCEPTEDQTY,NDEMATREJECTEDQTY,CREJECTIONREASON,NNOOFCERTIFICATES,CMAKER,CCHECKER",
+                new { CDRFNUMBER = "DRF-9", NDRNNUMBER = 901m, CSTATUS = "Setup", NDEMATREQQTY = 20.0 }));
+
+            new ReportAgeingAnalysisBLL(User()).GetDataForAgeingAnalysisList(
+                new ReportAgeingAnalysisParamSC { NFIRMNUMBER = 7, cStatus = "Pending", DFROMDATE = new DateTime(2026, 4, 30) }, WindowType.AgeingDetailsDestat);
+
+            Assert.Contains("TBLCDSLPHYSICALTODESTAT.cdrfnumber = TBLCDSLPHYSICALTODESTATDET.cdrfnumber", Sent("TBLCDSLPHYSICALTODESTAT").CommandText);
+        }
+
+        [Fact]
         public void CourierReportListsTheDispatchedRequests()
         {
             OracleStandIn.Reset();
