@@ -924,8 +924,7 @@ namespace TelraVio
                     lcSQLStatement.AppendFormat("   Where TBLCDSLBOHOLDINGNEW.nFirmnumber = {0} ", vFirmnumber);
                     lcSQLStatement.AppendFormat("     and TBLCDSLBOHOLDINGNEW.cClientboid = TBLCDSLCLMAST.cClientboid      ");
                     lcSQLStatement.AppendFormat("     And TBLCDSLBOHOLDINGNEW.nFirmnumber = TBLCDSLCLMAST.nFirmnumber      ");
-                    lcSQLStatement.AppendFormat("     And TBLCDSLBOHOLDINGNEW.dHoldingdate >= to_date('{0}','dd/mm/yyyy')  ", vFromdate.ToString("dd/MM/yyyy"));
-                    lcSQLStatement.AppendFormat("     And TBLCDSLBOHOLDINGNEW.dHoldingdate <= to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
+                    lcSQLStatement.AppendFormat("     And TBLCDSLBOHOLDINGNEW.dHoldingdate = to_date('{0}','dd/mm/yyyy')  ", vTodate.ToString("dd/MM/yyyy"));
                     lcSQLStatement.AppendFormat("     And TBLCDSLBOHOLDINGNEW.nholdingtype = 1 ");
                     lcSQLStatement.AppendFormat("   group by TBLCDSLBOHOLDINGNEW.cclientboid, TBLCDSLBOHOLDINGNEW.nfirmnumber) tbltemp ");
                     lcSQLStatement.AppendFormat(" Where TBLCDSLLEDGER.nFirmnumber = {0} ", vFirmnumber);

@@ -135,5 +135,20 @@ namespace BelmeRa.Tests.BLL.MISReports
             Assert.Equal(new DateTime(2020, 1, 15), vRow.DACOPENDATE);
             Assert.Contains("tblcdslbrmast.nfirmnumber = 7", Sent("clientbranch").CommandText);
         }
+
+        [Fact]
+        public void ExceptionReportValuesTheHoldingAgainstTheLedgerOnTheToDateOnly()
+        {
+            OracleStandIn.Reset();
+            OracleStandIn.Answer("clientbranch", Rows("CCLIENTBOID,CLIENTNAME,CBRANCHCODE,CBRANCHNAME,CFAMILYCODE,CFAMILYNAME,CSUBFAMILYCODE,CSUBFAMILYNAME,CGROUPCODE,CDPSTATUSDESCRIPTION,NEXTRADETAILS,CLDCLIENTCODE,DACCOUNTOPENINGDATE",
+                new { CCLIENTBOID = "1201090000000011", CLIENTNAME = "ASHA RAO", NEXTRADETAILS = 900.0, DACCOUNTOPENINGDATE = new DateTime(2020, 1, 15) }));
+
+            new ExceptionReportBLL(User()).GetDataForExceptionalreport(new ExceptionalReportParamSC { NFIRMNUMBER = 7, coption = "Holding Value Less than Ledger Outstanding Greater than",
+                DFROMDATE = new DateTime(2026, 4, 1), DTODATE = new DateTime(2026, 4, 30), dAcopendate = new DateTime(2026, 4, 30) });
+
+            string vText = Sent("TBLCDSLBOHOLDINGNEW").CommandText;
+            Assert.Contains("TBLCDSLBOHOLDINGNEW.dHoldingdate = to_date('30/04/2026'", vText);
+            Assert.DoesNotContain("dHoldingdate >= to_date('01/04/2026'", vText);
+        }
     }
 }
