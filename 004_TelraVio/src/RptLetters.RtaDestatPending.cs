@@ -101,7 +101,7 @@ namespace TelraVio
                     lcquery += string.Format(" initcap(TBLCDSLRTADET.crtacountry) as crtacountry, TBLCDSLRTADET.crtazip, TBLCDSLRTADET.crtaphone1, TBLCDSLRTADET.crtaphone2, TBLCDSLISIN.cisinshortname,  ");
                     lcquery += string.Format(" TBLCDSLCLMAST.nfirmnumber, TBLCDSLRTAMAST.crtafirstname,TBLCDSLRTADET.Crtaemail,                                                                           ");
 
-                    if (lbSetupDate)
+                    if (lbDateRange)
                     {
                         lcquery += string.Format("  ROUND((to_date('{0}', 'dd/MM/yyyy') - tblcdslphysicaltodestat.dentrydate)) - 1 as nage  ", ldSetupDatePeriod.ToString("dd/MM/yyyy"));
                     }

@@ -94,16 +94,27 @@ namespace BelmeRa.Tests.BLL.Reports
         }
 
         [Fact]
-        public void GetDestatPendDataPrintWithTheIsinsRegistrarAddressAndNoPeriodGivesEachRequestsAge()
+        public void GetDestatPendDataPrintAgesEachRequestToThePeriodOrSetupDate()
         {
             OracleStandIn.Reset();
-            AnswerLetter("tbltemp.crtaaddress1", Rows("NFIRMNUMBER,NDEMATREQUESTNUMBER,NRTAID,NDEMATREQQTY,CISINCODE,CCLIENTBOID,DDRNSETUPDATE,CCLIENTNAME,CRTAADDRESS1,CRTAADDRESS2,CRTAADDRESS3,CRTACITY,CRTAZIP,CRTASTATE,CRTACOUNTRY,CRTAPHONE1,CRTAPHONE2,CISINSHORTNAME,CRTAFIRSTNAME,NAGE,CRTAEMAIL",
-                new { NRTAID = 4, CCLIENTBOID = Client, CCLIENTNAME = "Asha Rao", NDEMATREQQTY = 40.0, CRTAFIRSTNAME = "Link Registry", NAGE = 12 }));
+            System.Data.DataTable vRequests = Rows("NFIRMNUMBER,NDEMATREQUESTNUMBER,NRTAID,NDEMATREQQTY,CISINCODE,CCLIENTBOID,DDRNSETUPDATE,CCLIENTNAME,CRTAADDRESS1,CRTAADDRESS2,CRTAADDRESS3,CRTACITY,CRTAZIP,CRTASTATE,CRTACOUNTRY,CRTAPHONE1,CRTAPHONE2,CISINSHORTNAME,CRTAFIRSTNAME,NAGE,CRTAEMAIL",
+                new { NRTAID = 4, CCLIENTBOID = Client, CCLIENTNAME = "Asha Rao", NDEMATREQQTY = 40.0, CRTAFIRSTNAME = "Link Registry", NAGE = 12 });
+            AnswerLetter("tbltemp.crtaaddress1", vRequests);
             RRptRTADematLetterSC vParam = new RRptRTADematLetterSC { NFIRMNUMBER = 1, CRTAISINADDRESS = "Y", dSetupdateTo = To, UDSRTAs = "" };
 
             new RptRTADematSetupAndPendingandRejLetBLL(User()).GetDestatPendDataPrint(Request(vParam));
 
             Assert.Contains("as nage  from TBLCDSLCLMAST", Sent("tbltemp.crtaaddress1").CommandText);
+
+            // With the client's own registrar address, a pending period ages each request to the
+            // period date, the date that the pending filter counts from.
+            OracleStandIn.Reset();
+            AnswerLetter("TBLCDSLRTADET.Crtaemail", vRequests);
+            vParam.CRTAISINADDRESS = "N";
+            vParam.IsPeriaod = true;
+            vParam.dSetupdatePeriod = new DateTime(2026, 4, 20);
+            new RptRTADematSetupAndPendingandRejLetBLL(User()).GetDestatPendDataPrint(Request(vParam));
+            Assert.Contains("to_date('20/04/2026', 'dd/MM/yyyy') - tblcdslphysicaltodestat.dentrydate)) - 1 as nage", Sent("TBLCDSLRTADET.Crtaemail").CommandText);
         }
     }
 }
