@@ -73,7 +73,10 @@ namespace TelraVio
                     sb.AppendLine(string.Format("  and TBLNSDLLEDGER.cfinancialyear = '{0}' ", vFinancialyear));
                     sb.AppendLine("   AND TBLNSDLLEDGER.nfirmnumber = TBLNSDLCLIENT.nfirmnumber\r\n    AND TBLNSDLLEDGER.caccountcode = TBLNSDLCLIENT.cclientboid\r\n    and TBLNSDLCLIENT.cclientstatus = TBLNSDLDPSTATUS.cdpstatus(+)\r\n    and TBLNSDLLEDGER.nfirmnumber = 2\r\n   and TBLNSDLCLIENT.nfirmnumber = TBLNSCLIENTDETAILS.nfirmnumber \r\n   and TBLNSDLCLIENT.CCLIENTBOID = TBLNSCLIENTDETAILS.CCLIENTBOID\r\n   and trim(TBLNSDLCLIENT.CCLIENTBOID) = trim(TBLCDSLGENERALACCT.CCDSLNSDLCODE) ");
 
-                    sb.AppendLine(string.Format("  and TBLCDSLGENERALACCT.nfirmnumber = '{0}' ", vFirmnumber));
+                    if (vFirmnumber != 0)
+                    {
+                        sb.AppendLine(string.Format("  and TBLCDSLGENERALACCT.nfirmnumber = '{0}' ", vFirmnumber));
+                    }
                     if (!String.IsNullOrWhiteSpace(vBranchcode))
                     {
                         sb.AppendLine(string.Format(" and TBLNSDLCLIENT.cbranchcode = '{0}' ", vBranchcode));
