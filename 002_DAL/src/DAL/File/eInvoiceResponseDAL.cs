@@ -49,7 +49,7 @@ namespace DAL.File
                     objCommand.CommandText += " Begin ";
                     // A null acknowledgement number is stored as a single space rather than null.
                     objCommand.CommandText += " Update Tblcdsleinvoice set  cacknowledgementnumber= (case when  :i_cacknowledgementnumber is null then  ' ' else   trim(:i_cacknowledgementnumber)  end) ";
-                    objCommand.CommandText += ", cinvoicereferencenumber= :i_cinvoicereferencenumber,";
+                    objCommand.CommandText += ", cacknowledgementdate= :i_cacknowledgementdate, cinvoicereferencenumber= :i_cinvoicereferencenumber,";
                     // Status is trimmed, padded and cut to exactly 50 characters, so shorter
                     // values are stored with trailing spaces.
                     objCommand.CommandText += " psignedinvoice= :i_psignedinvoice, psignedqrcode= :i_psignedqrcode,cstatus =(case when :i_cstatus is null then ' ' else substr(rpad(trim(:i_cstatus),50,' ' ),1,50) end ) ";

@@ -26,6 +26,7 @@ namespace BelmeRa.Tests.BLL.Files
             Assert.Equal("eInvoice Details Updated successfully.", vResult);
             LoggedCommand vCall = Sent("Update Tblcdsleinvoice");
             Assert.Contains("nfirmnumber=1", vCall.CommandText);
+            Assert.Contains("cacknowledgementdate= :i_cacknowledgementdate", vCall.CommandText);
             Assert.Equal(new[] { "INV001", "INV002" }, vCall["i_cinvoicenumber"]);
             Assert.Equal(new[] { "123", "124" }, vCall["i_CCLIENTCODE"]);
             Assert.Equal("COMMIT", OracleStandIn.Log[OracleStandIn.Log.Count - 1].CommandText);
