@@ -397,9 +397,10 @@ namespace BLL
             // lines up with its header.
             sbFilePath.AppendLine(string.Join(",", columnNames));
             // Every row becomes one line of comma-joined values from Convert.ToString, so a DBNull
-            // cell becomes an empty field. Rows are joined with Environment.NewLine, and
-            // AppendLine adds a final line break after the last row.
-            sbFilePath.AppendLine(string.Join(Environment.NewLine, datatable.Rows.Cast<DataRow>().Select(dr => string.Join(",", dr.ItemArray.Select(x => Convert.ToString(x))))));
+            // cell becomes an empty field. A value holding a comma, quote or line break is quoted,
+            // with its quotes doubled, so it stays one field. Rows are joined with
+            // Environment.NewLine, and AppendLine adds a final line break after the last row.
+            sbFilePath.AppendLine(string.Join(Environment.NewLine, datatable.Rows.Cast<DataRow>().Select(dr => string.Join(",", dr.ItemArray.Select(x => Convert.ToString(x)).Select(s => s.IndexOfAny(new[] { ',', '"', '\r', '\n' }) < 0 ? s : "\"" + s.Replace("\"", "\"\"") + "\"")))));
             System.IO.File.WriteAllText(filepath, sbFilePath.ToString());
             return filepath;
         }

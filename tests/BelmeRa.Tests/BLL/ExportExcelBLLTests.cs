@@ -27,14 +27,14 @@ namespace BelmeRa.Tests.BLL
         {
             OracleStandIn.Reset();
             OracleStandIn.Answer("from tblcdslbrmast,TBLCDSLCOMPANY",
-                Table("DP ID,Branch Code,Branch Name", Row(12345L, "HO", "Head Office"), Row(12345L, "PN", "Pune")));
+                Table("DP ID,Branch Code,Branch Name", Row(12345L, "HO", "Head Office"), Row(12345L, "PN", "Pune, Camp")));
 
             string vFileName = new ExportExcelBLL(User()).GenerateExcel(BranchExport());
 
             Assert.StartsWith("BOMASTER_BRANCH_", vFileName);
             string[] vLines = File.ReadAllLines(mFolder.Folder + vFileName);
             Assert.Equal("DP ID,Branch Code,Branch Name", vLines[0]);
-            Assert.Equal("12345,PN,Pune", vLines[2]);
+            Assert.Equal("12345,PN,\"Pune, Camp\"", vLines[2]);
             Assert.Contains("tblcdslbrmast.nfirmnumber = 1", Sent("from tblcdslbrmast").CommandText);
             Assert.Equal(Login, Sent("CKEY = 'ExcelSettings'")["CUSER"]);
         }
