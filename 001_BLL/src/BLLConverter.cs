@@ -211,7 +211,7 @@ namespace BLL
                 {
                     using (MemoryStream msFrom = new MemoryStream(inByte))
                     {
-                        System.Drawing.Image Img = System.Drawing.Image.FromStream(msFrom);
+                        using (System.Drawing.Image Img = System.Drawing.Image.FromStream(msFrom))
                         using (MemoryStream msTo = new MemoryStream())
                         {
                             Img.Save(msTo, imgFormat);
