@@ -314,7 +314,7 @@ namespace BLL.Reports
 
                                     CTOTAL = GetTotal(BLLConverter.GetDouble(b, "NPREVBAL"), BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"), BLLConverter.GetDouble(b, "NBILLTOTAMT"), BLLConverter.GetDouble(b, "NPAYBAL")),
 
-                                    TOTAL = BLLConverter.GetDouble(b, "NPREVBAL") + BLLConverter.GetDouble(b, "NOTHERBAL") + BLLConverter.GetDouble(b, "NBILLTOTAMT") - BLLConverter.GetDouble(b, "NPAYBAL"),
+                                    TOTAL = BLLConverter.GetDouble(b, "NPREVBAL") + BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NPAYBAL"),
 
                                     CFAMILYCODE = BLLConverter.GetString(b, "CFAMILYCODE"),
 
@@ -969,7 +969,7 @@ namespace BLL.Reports
                                     CBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Cr" : (Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(b, "NBILLTOTAMT"))) + " Dr"),
                                     NBILLTOTAMT = BLLConverter.GetDouble(b, "NBILLTOTAMT"),
                                     CTOTAL = string.Format("{0:0.00}", GetTotal(BLLConverter.GetDouble(b, "NPREVBAL"), BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NBILLTOTAMT"), BLLConverter.GetDouble(b, "NBILLTOTAMT"), BLLConverter.GetDouble(b, "NPAYBAL"))),
-                                    TOTAL = BLLConverter.GetDouble(b, "NPREVBAL") + BLLConverter.GetDouble(b, "NOTHERBAL") + BLLConverter.GetDouble(b, "NBILLTOTAMT") - BLLConverter.GetDouble(b, "NPAYBAL"),
+                                    TOTAL = BLLConverter.GetDouble(b, "NPREVBAL") + BLLConverter.GetDouble(b, "NOTHERBAL") - BLLConverter.GetDouble(b, "NPAYBAL"),
                                     CFAMILYCODE = BLLConverter.GetString(b, "CFAMILYCODE"),
                                     CBRANCHCODE = BLLConverter.GetString(b, "CBRANCHCODE"),
                                     CEMAILADDRESS = getemail1(BLLConverter.GetString(b, "CEMAILADDRESS"), vUsername),

@@ -23,6 +23,8 @@ namespace BelmeRa.Tests.BLL.Reports
             GlobalBillMainSC vClient = PrintBill(out ListContainer vReply, Table("CCLIENTBOID"));
 
             Assert.Equal("Asha Rao", vClient.CCLIENTNAME);
+            Assert.Equal("354.00 Dr", vClient.CTOTAL);
+            Assert.Equal(354.0, vClient.TOTAL);
             ReportGlobalBillFirstPageSC vFee = Assert.Single(vClient.ReportGlobalBillFirstPageSC);
             Assert.Equal(300.0, vFee.NBILLVALUE);
             Assert.Contains("Pay by the due date", (string)vReply[1]);
@@ -49,7 +51,7 @@ namespace BelmeRa.Tests.BLL.Reports
             OracleStandIn.Answer("from tblcdslmarketnew where dlastclrateon", Table("cclosingratedate", Row("30/04/2026")));
             OracleStandIn.Answer("select TBLCDSLPARAMETER.cgetlastclrate", Table("cgetlastclrate,CGETFACEVALUE,CPRINTTRNNOINBILL,nserviceaccode,ccombineinvoice,cinvoiceprefix", Row("Y", "N", "N", 998599, "N", "DP")));
             OracleStandIn.Answer("sp_getdataforglobalbill",
-                Rows(Client, new { CCLIENTBOID = "1201090000000011", NFIRMNUMBER = 1, CCLIENTNAME = "Asha Rao", CBILLCLBOID = "1201090000000011", NBILLTOTAMT = 354.0, cClientItPan = "ABCDE1234F" }),
+                Rows(Client, new { CCLIENTBOID = "1201090000000011", NFIRMNUMBER = 1, CCLIENTNAME = "Asha Rao", CBILLCLBOID = "1201090000000011", NBILLTOTAMT = 354.0, NOTHERBAL = 354.0, cClientItPan = "ABCDE1234F" }),
                 Rows(FirstPage, new { CCLIENTBOID = "1201090000000011", NFIRMNUMBER = 1, NFEESCODE = 1, CFEESDESCRIPTION = "AMC", NBILLVALUE = 300.0, CBILLNUMBER = "5120" }),
                 vAllTran, Table("CCLIENTBOID"), Table("CCLIENTBOID"), Table("CCLIENTBOID"), Table("CCLIENTBOID"),
                 Table("NFIRMNUMBER,NCODE,CNOTES1", Row(1, 1, "Pay by the due date")), Table("NFIRMNUMBER"), Table("NFIRMNUMBER"), Table("CCLIENTBOID"));
