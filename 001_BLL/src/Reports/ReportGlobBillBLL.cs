@@ -215,7 +215,7 @@ namespace BLL.Reports
                      // positive one. COTHERBAL is built from NOTHERBAL minus NBILLTOTAMT. CTOTAL
                      // passes that difference and NBILLTOTAMT separately to GetTotal, so the bill
                      // amount cancels and the string reflects NPREVBAL + NOTHERBAL − NPAYBAL.
-                     // TOTAL is NPREVBAL + NOTHERBAL + NBILLTOTAMT − NPAYBAL. The ORIGINAL fields
+                     // TOTAL is the same sum as a number. The ORIGINAL fields
                      // keep the unmasked column values.
                      INDEX = BLLHelper.ApplyIndex(BLLConverter.GetString(dbquery, "CCLIENTBOID")),
                      NFIRMNUMBER = BLLConverter.GetInt32(dbquery, "NFIRMNUMBER"),
@@ -240,7 +240,7 @@ namespace BLL.Reports
                      CBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Dr",
                      NBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"),
                      CTOTAL = GetTotal(BLLConverter.GetDouble(dbquery, "NPREVBAL"), BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NPAYBAL")),
-                     TOTAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") + BLLConverter.GetDouble(dbquery, "NOTHERBAL") + BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") - BLLConverter.GetDouble(dbquery, "NPAYBAL"),
+                     TOTAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") + BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NPAYBAL"),
                      CFAMILYCODE = BLLConverter.GetString(dbquery, "CFAMILYCODE"),
                      CBRANCHCODE = BLLConverter.GetString(dbquery, "CBRANCHCODE"),
                      CEMAILADDRESS = getemail1(BLLConverter.GetString(dbquery, "CEMAILADDRESS"), vUsername),
@@ -640,7 +640,7 @@ namespace BLL.Reports
                           CBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") < 0 ? string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Cr" : Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT")) == 0 ? "NIL" : string.Format("{0:0.00}", Math.Abs(BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"))) + " Dr",
                           NBILLTOTAMT = BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"),
                           CTOTAL = string.Format("{0:0.00}", GetTotal(BLLConverter.GetDouble(dbquery, "NPREVBAL"), BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NBILLTOTAMT"), BLLConverter.GetDouble(dbquery, "NPAYBAL"))),
-                          TOTAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") + BLLConverter.GetDouble(dbquery, "NOTHERBAL") + BLLConverter.GetDouble(dbquery, "NBILLTOTAMT") - BLLConverter.GetDouble(dbquery, "NPAYBAL"),
+                          TOTAL = BLLConverter.GetDouble(dbquery, "NPREVBAL") + BLLConverter.GetDouble(dbquery, "NOTHERBAL") - BLLConverter.GetDouble(dbquery, "NPAYBAL"),
                           CFAMILYCODE = BLLConverter.GetString(dbquery, "CFAMILYCODE"),
                           CBRANCHCODE = BLLConverter.GetString(dbquery, "CBRANCHCODE"),
                           CEMAILADDRESS = getemail1(BLLConverter.GetString(dbquery, "CEMAILADDRESS"), vUsername),
