@@ -40,9 +40,7 @@ namespace DAL.Reports
             da.SelectCommand = cmd;
             cmd.CommandType = System.Data.CommandType.Text;
             da.Fill(ds, "Globalbill");
-            var query = from c in ds.Tables[0].AsEnumerable()
-                        join u in ds.Tables[0].AsEnumerable()
-                        on c.Field<string>("cClientBoId") equals u.Field<string>("cClientBoId")
+            var query = from u in ds.Tables[0].AsEnumerable()
                         select new GlobalBillMainSC
                         {
                             NFIRMNUMBER = Convert.ToInt16(u.ItemArray.GetValue(0)),
