@@ -157,7 +157,7 @@ namespace DAL.Reports
             if (string.IsNullOrWhiteSpace(cpan))
                 return cpan;
             if (!string.IsNullOrWhiteSpace(_pan)) {
-                if (_pan.Length > 4) {
+                if (_pan.Length > 5) {
                     // Keeps the first two and last four characters and stars the middle. For
                     // example, "ABCDEFGHIJ" becomes "AB****GHIJ".
                     _panno = _pan.Substring(0, 2) + "".PadLeft(_pan.Count() - 6, '*') + _pan.Substring(_pan.Length - 4);
