@@ -318,7 +318,7 @@ namespace DAL.Reports
 
         /// <summary>
         /// Masks a tax number by keeping its first two and last four characters and starring the
-        /// middle. Values of four characters or fewer come back unchanged.
+        /// middle. Values of five characters or fewer come back unchanged.
         /// </summary>
         public static string getpan(string cpan, string ISDISABLEMASK)
         {
@@ -331,7 +331,7 @@ namespace DAL.Reports
                 if (string.IsNullOrWhiteSpace(cpan))
                     return cpan;
 
-                if (!string.IsNullOrWhiteSpace(_lpan) && _lpan.Length > 4)
+                if (!string.IsNullOrWhiteSpace(_lpan) && _lpan.Length > 5)
                 {
                     // For a ten-character value "ABCDE1234F": "AB", then 10 - 6 = 4 stars, then
                     // "234F", giving "AB****234F".
