@@ -467,12 +467,12 @@ namespace DAL
         }
 
         /// <summary>
-        /// Only a null reference becomes 0; other values go through Convert.ToInt32, so "15" gives
-        /// 15.
+        /// A null reference or a database null becomes 0; other values go through Convert.ToInt32,
+        /// so "15" gives 15.
         /// </summary>
         internal static int ReplaceDBnull(object vSource)
         {
-            return (Convert.ToInt32(vSource ?? "0"));
+            return (Convert.ToInt32(vSource == DBNull.Value ? "0" : vSource ?? "0"));
         }
 
         /// <summary>
