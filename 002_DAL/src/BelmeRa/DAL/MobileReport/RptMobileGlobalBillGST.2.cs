@@ -435,7 +435,7 @@ namespace BelmeRa.DAL.MobileReport
                 {
                     // A client with no bill BOID gets the ledger only if at least one of the
                     // previous, pay or other balances is non-zero and the total is positive.
-                    if (_CurrentClient.CBILLCLBOID.Trim().Length == 0)
+                    if (string.IsNullOrWhiteSpace(_CurrentClient.CBILLCLBOID))
                     {
                         if (_CurrentClient.NPREVBAL == 0 & _CurrentClient.NPAYBAL == 0 & _CurrentClient.NOTHERBAL == 0)
                             LedgerDetail.Visible = false;
