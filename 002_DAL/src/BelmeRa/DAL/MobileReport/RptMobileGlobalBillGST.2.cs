@@ -334,7 +334,7 @@ namespace BelmeRa.DAL.MobileReport
         /// <summary>
         /// Grand total: the six fee codes above plus every NCharge in ReportTranscationOnlySC. Fee
         /// rows of 9.00 and charges of 50.00 print "59.00". The plain "0.00" format prints zero as
-        /// "0.00", not a blank. A null ReportTranscationOnlySC makes LINQ's Sum throw.
+        /// "0.00", not a blank. A null ReportTranscationOnlySC adds no charges.
         /// </summary>
         private void xrTranOnlyServicetaxGrqty1_BeforePrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
@@ -343,7 +343,7 @@ namespace BelmeRa.DAL.MobileReport
             if (_CurrentClient.ReportGlobalBillFirstPageSC != null)
             {
                 double VSum = _CurrentClient.ReportGlobalBillFirstPageSC.Where(x => x.NFEESCODE == 900 || x.NFEESCODE == 901 || x.NFEESCODE == 902 || x.NFEESCODE == 903 || x.NFEESCODE == 904 || x.NFEESCODE == 998).Sum(x => x.NBILLVALUE);
-                _xrControl.Text = string.Format("{0:0.00}", (VSum + _CurrentClient.ReportTranscationOnlySC.Sum(x => x.NCharge)));
+                _xrControl.Text = string.Format("{0:0.00}", (VSum + (_CurrentClient.ReportTranscationOnlySC == null ? 0 : _CurrentClient.ReportTranscationOnlySC.Sum(x => x.NCharge))));
             }
         }
         /// <summary>
