@@ -289,8 +289,8 @@ namespace BelmeRa.DAL.MobileReport
         public override void CreateDocument(bool buildPagesInBackground)
         {
             // Applies the parameter-driven layout changes first, then chooses the output path. All
-            // exceptions, including those rethrown by CreateDigitalFile, end in the catch blocks
-            // below, so a failure yields no document and no error to the caller.
+            // exceptions, including those rethrown by CreateDigitalFile, pass through the catch
+            // blocks below to the caller.
             try
             {
                 mTransactionSC = Parameters["QueryParameters"].Value as TransactionSC;
@@ -463,9 +463,11 @@ namespace BelmeRa.DAL.MobileReport
             }
             catch (BelmeRa.Model.CustomException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
         }
         /// <summary>
@@ -579,7 +581,7 @@ namespace BelmeRa.DAL.MobileReport
 
             catch (Exception ex)
             {
-                // Rethrows only the message, which the catch in CreateDocument then absorbs.
+                // Rethrows only the message, which CreateDocument passes on to its caller.
                 throw new Exception(ex.Message);
             }
         }
