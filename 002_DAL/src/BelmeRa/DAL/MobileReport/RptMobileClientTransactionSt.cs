@@ -267,7 +267,7 @@ namespace BelmeRa.DAL.MobileReport
         private System.ComponentModel.IContainer components = null;
 
         /// <summary>
-        /// Leaves mLogo null, so a document built from this instance can't load the logo.
+        /// Leaves mLogo null, so a document built from this instance has no logo.
         /// </summary>
         public RptMobileClientTransactionSt()
         {
@@ -279,9 +279,14 @@ namespace BelmeRa.DAL.MobileReport
         public RptMobileClientTransactionSt(MemoryStream vLogo, string lcfilepath)
         {
             InitializeComponent();
-            // Kept so CreateDocument can rebuild the logo image on each run.
+            // Kept so CreateDocument can rebuild the logo image on each run. Each read starts from
+            // the stream's beginning, as the caller hands it over after writing the bytes.
             mLogo = vLogo;
-            lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
+            if (mLogo != null)
+            {
+                mLogo.Position = 0;
+                lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
+            }
             mfilepath = lcfilepath;
         }
 
@@ -295,13 +300,21 @@ namespace BelmeRa.DAL.MobileReport
             {
                 mTransactionSC = Parameters["QueryParameters"].Value as TransactionSC;
                 mXtraReport = this;
-                lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
+                if (mLogo != null)
+                {
+                    mLogo.Position = 0;
+                    lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
+                }
 
                 // "N" means a plain sheet that gets the logo; any other value means preprinted
                 // stationery, so company text, the rule line and the logo are blanked.
                 if (Convert.ToString(Parameters["pcPreprinted"].Value) == "N")
                 {
-                    lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
+                    if (mLogo != null)
+                    {
+                        mLogo.Position = 0;
+                        lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
+                    }
                 }
                 else
                 {
