@@ -1197,11 +1197,11 @@ namespace BLL
             mColumns = ReaderHelper.GetColumnNames(vDbDataReader);
             vUCC = vDbDataReader.Cast<DbDataRecord>().Select(dr => new UCCSC
             {
-                CUCC = ReaderHelper.TryGetString(dr, "NFIRMNUMBER", mColumns),
-                CEXCHANGEDID = Convert.ToString(ReaderHelper.TryGetInt32(dr, "CCLIENTNAME", mColumns)),
-                CCONSENTFLAG = ReaderHelper.TryGetString(dr, "CCLIENTBOID", mColumns),
-                CCMID = ReaderHelper.TryGetString(dr, "CBRANCHCODE", mColumns),
-                CTMID = ReaderHelper.TryGetString(dr, "CFAMILYCODE", mColumns),
+                CUCC = ReaderHelper.TryGetString(dr, "CUCC", mColumns),
+                CEXCHANGEDID = ReaderHelper.TryGetString(dr, "CEXCHANGEID", mColumns),
+                CCONSENTFLAG = ReaderHelper.TryGetString(dr, "CCONSENTFLAG", mColumns),
+                CCMID = ReaderHelper.TryGetString(dr, "CCMID", mColumns),
+                CTMID = ReaderHelper.TryGetString(dr, "CTMID", mColumns),
                 CROWFLAG = "A"
             }).ToList();
             return vUCC;
