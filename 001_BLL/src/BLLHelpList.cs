@@ -724,11 +724,11 @@ namespace BLL
             var mColumns = ReaderHelper.GetColumnNames(vDbDataReader);
             msc = vDbDataReader.Cast<DbDataRecord>().Select(dr => new UCCSC
             {
-                CUCC = ReaderHelper.TryGetString(dr, "NFIRMNUMBER", mColumns),
-                NEXCHANGEDID = ReaderHelper.TryGetInt32(dr, "CCLIENTNAME", mColumns),
-                NCONSENTFLAG = ReaderHelper.TryGetInt32(dr, "CCLIENTBOID", mColumns),
-                CCMID = ReaderHelper.TryGetString(dr, "CBRANCHCODE", mColumns),
-                CTMID = ReaderHelper.TryGetString(dr, "CFAMILYCODE", mColumns),
+                CUCC = ReaderHelper.TryGetString(dr, "CUCC", mColumns),
+                NEXCHANGEDID = ReaderHelper.TryGetInt32(dr, "NEXCHANGEID", mColumns),
+                NCONSENTFLAG = ReaderHelper.TryGetInt32(dr, "NCONSENTFLAG", mColumns),
+                CCMID = ReaderHelper.TryGetString(dr, "CCMID", mColumns),
+                CTMID = ReaderHelper.TryGetString(dr, "CTMID", mColumns),
                 CROWFLAG = "A"
             }).ToList();
             return msc;
