@@ -377,6 +377,9 @@ namespace BLL
                 int dwLogonProvider,
                 ref IntPtr phToken);
 
+        [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
+
         public static bool CreateUserToken(string vPath)
         {
             string mUserName = null;
@@ -400,6 +403,7 @@ namespace BLL
 
 
             var mWindowsId = System.Security.Principal.WindowsIdentity.Impersonate(mToken1);
+            CloseHandle(mToken1);
             return true;
         }
 
