@@ -18,6 +18,8 @@ namespace BLL
             int dwLogonProvider,
             ref IntPtr phToken);
 
+        [DllImport("kernel32.dll", SetLastError = true)]
+        private static extern bool CloseHandle(IntPtr hObject);
 
         public static bool CreateUserToken(string vPath)
         {
@@ -30,6 +32,7 @@ namespace BLL
                 return false;
 
             System.Security.Principal.WindowsImpersonationContext impersonatedUser = System.Security.Principal.WindowsIdentity.Impersonate(pExistingTokenHandle);
+            CloseHandle(pExistingTokenHandle);
 
             return true;
 
