@@ -225,8 +225,10 @@ namespace BLL
             string Error = string.Empty;
             sc.Timeout = 300000;
             Error = "Send";
+            System.Threading.ManualResetEvent mSent = new System.Threading.ManualResetEvent(false);
             // Runs when the asynchronous send completes. It stores either the error message or
-            // "Send" in the captured Error variable and disposes the client in every case.
+            // "Send" in the captured Error variable, disposes the client in every case and then
+            // lets the waiting method return.
             sc.SendCompleted += (Src, obj) =>
             {
                 try
@@ -248,6 +250,7 @@ namespace BLL
                 {
 
                     (Src as System.Net.Mail.SmtpClient).Dispose();
+                    mSent.Set();
                 }
             };
             System.Net.Mail.MailMessage _email = new System.Net.Mail.MailMessage();
@@ -264,9 +267,9 @@ namespace BLL
             if (vIsthtml)
                 _email.IsBodyHtml = vIsthtml;
             // The CC address is passed as the SendAsync user token, not added as a recipient. The
-            // method returns as soon as sending starts, so the returned Error shows the handler's
-            // result only if the handler has already run; otherwise it holds the initial "Send".
+            // method waits for the handler, so the returned Error is the send's own result.
             sc.SendAsync(_email, vEmailSC.EmailAddressCC);
+            mSent.WaitOne();
 
             return Error;
         }

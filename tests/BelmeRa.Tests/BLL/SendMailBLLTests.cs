@@ -28,6 +28,16 @@ namespace BelmeRa.Tests.BLL
         }
 
         [Fact]
+        public void SendEmailWithSmtpSettingsAnswersWhyTheMailWasNotSent()
+        {
+            SmtpSetting vSmtp = new SmtpSetting { CHOSTNAME = "127.0.0.1", NPORTNO = 1, CHOSTEMAILID = "dp@contoso.example" };
+
+            string vReply = new SendMailBLL().SendEmail(new EmailSC { EmailAddressTo = "client@contoso.example", EmailSubject = "Bill", EmailBody = "Your bill" }, vSmtp, true);
+
+            Assert.NotEqual("Send", vReply);
+        }
+
+        [Fact]
         public void SendEmailRefusesAnAttachmentOutsideItsFolder()
         {
             SmtpSetting vSmtp = new SmtpSetting { CHOSTNAME = "127.0.0.1", NPORTNO = 1, CHOSTEMAILID = "dp@contoso.example" };
