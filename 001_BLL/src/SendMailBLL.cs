@@ -209,8 +209,8 @@ namespace BLL
 
 
         /// <summary>
-        /// Returns the value of error at the moment SendAsync returns; the completion handler sets
-        /// it to the failure message or "Send" and disposes the client and the message.
+        /// Waits for the asynchronous send and returns error, which the completion handler sets to
+        /// the failure message or "Send" before it disposes the client and the message.
         /// </summary>
         public string SendEmail(EmailSC vEmailSC, Model.Helpers.SmtpSetting mSmtpSetting, bool vIsthtml = false, bool VAttachement = false)
         {
@@ -235,6 +235,7 @@ namespace BLL
             sc.Timeout = 300000;
 
             error = "Send";
+            System.Threading.ManualResetEvent mSent = new System.Threading.ManualResetEvent(false);
             sc.SendCompleted += new SendCompletedEventHandler(delegate(object Src, AsyncCompletedEventArgs obj)
             {
                 try
@@ -258,6 +259,7 @@ namespace BLL
                 {
                     (Src as SmtpClient).Dispose();
                     (obj.UserState as MailMessage).Dispose();
+                    mSent.Set();
                 }
             });
 
@@ -283,6 +285,7 @@ namespace BLL
                 msg.CC.Add(vEmailSC.EmailAddressCC);
 
             sc.SendAsync(msg, msg);
+            mSent.WaitOne();
 
             return error;
 
