@@ -46,8 +46,8 @@ namespace BLL.Admin
             }
             mListContainer.AddCollection(mListBranchProfileDetails, mListBranchDetails);
 
-            // The container is cast to object, which uses the Serialize overload that takes an
-            // object rather than the ref overload used elsewhere.
+            // The container goes to the Serialize overload that takes an object rather than the
+            // ref overload used elsewhere.
             response = BLLCompressor.Serialize(mListContainer);
 
             return response;

@@ -39,8 +39,6 @@ namespace BLL.MISReports
             mlistcontainer = new ListContainer();
             ClientOpenCloseDAL mdal = new ClientOpenCloseDAL(CurrUserObj);
 
-            // The firm number is cast to long, so the parameter must carry a value here or the
-            // cast fails before any query runs.
             mdt = mdal.GetClientOpenClose(vClientStatusOpenCloseParam.NFIRMNUMBER, vClientStatusOpenCloseParam.DFROMDATE, vClientStatusOpenCloseParam.DTODATE, vClientStatusOpenCloseParam.SHOWVALUATION, vClientStatusOpenCloseParam.DMARKETDATE);
 
             // An empty or missing table goes to DALException.SendMessage, and the list is only

@@ -191,8 +191,6 @@ namespace BLL.Reports
                     DAL.DALException.SendMessage("No Data found for this criteria.");
                 var reportTranSC = FillReportTranSC(ds.Tables["TblAllTran"], mReportSC.FinancialYear, mReportSC.CPRINTZERO, CurrUserObj.CISDISABLEMASK);
                 var reportNoteData = BLLHelper.GetReportsNotes(ds.Tables["TBLCDSLREPORTNote"], "");
-                // The notes are cast to string, so GetReportsNotes must return a string here or
-                // this line throws.
                 mLstContainer.AddCollection(reportTranSC, reportNoteData);
             }
 

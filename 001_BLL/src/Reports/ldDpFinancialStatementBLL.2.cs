@@ -34,8 +34,7 @@ namespace BLL.Reports
 
             ldDpFinancialStatementDAL vLdDpFinancialStatementDAL = new ldDpFinancialStatementDAL(CurrUserObj);
 
-            // The firm number is cast to long; the branch login flag passes through unchanged for
-            // the data layer to read.
+            // The branch login flag passes through unchanged for the data layer to read.
             vDataTable = vLdDpFinancialStatementDAL.GetClientLDFinanceData(vLdDpFinantialStSC.NFIRMNUMBER, vLdDpFinantialStSC.DFROMDATE, vLdDpFinantialStSC.DTODATE, vLdDpFinantialStSC.CFINANCIALYEAR, vLdDpFinantialStSC.Summary, vIsBranchLogIn);
             
             // The Summary flag goes to both the query and the row mapper, so the columns the query

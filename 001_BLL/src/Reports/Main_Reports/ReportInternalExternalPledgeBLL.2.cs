@@ -39,8 +39,6 @@ namespace BLL.Reports.Main_Reports
                 ReportInternalExternalPledgeDAL vReportInternalExternalPledgeDAL = null;
                 vReportInternalExternalPledgeDAL = new ReportInternalExternalPledgeDAL(CurrUserObj);
 
-                // The firm number is cast to long for the DAL call; a null NFIRMNUMBER throws here
-                // if the property is nullable.
                 vDt = vReportInternalExternalPledgeDAL.GetDataForExternalPledge(vPledgeReportsParam.NFIRMNUMBER
                                                                                ,vPledgeReportsParam.DFROMDATE
                                                                                ,vPledgeReportsParam.DTODATE

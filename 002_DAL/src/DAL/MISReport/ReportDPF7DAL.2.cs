@@ -36,7 +36,6 @@ namespace DAL.MISReport
             {
                 TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
-                // The firm number is cast to long to match the helper's signature.
                 DataTable lDTData = oMISReports.GetDataForDPF(vReportDPF7ParamSC.NFIRMNUMBER, vReportDPF7ParamSC.DFROMDATE, vReportDPF7ParamSC.DTODATE, ref lcErrMsg, false);
                 // Only an exact "OK" returns the table. Anything else gives null.
                 if (lcErrMsg.Trim() != "OK") return null;

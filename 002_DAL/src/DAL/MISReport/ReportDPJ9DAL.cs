@@ -41,7 +41,6 @@ namespace DAL.MISReport
             {
                 TelraVio.MISReports oMISReports = new TelraVio.MISReports();
                 oMISReports.OraConnection = currentDatabase;
-                // The firm number is cast to long to match the helper's signature.
                 DataTable lDTData = oMISReports.GetDataForDPJ9(vReportDPJ9SC.NFIRMNUMBER, vReportDPJ9SC.DFROMDATE, vReportDPJ9SC.DTODATE, out lcErrMsg, false);
                 
                 // Case-insensitive prefix check: "ok..." passes too. A message under two

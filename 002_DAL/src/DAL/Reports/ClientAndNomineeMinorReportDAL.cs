@@ -34,7 +34,7 @@ namespace DAL.Reports
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
                 // IsBranchLogin is passed exactly as stored on the user object, not converted to a
-                // bool as in the freeze report. NFIRMNUMBER is cast to long to fit this overload.
+                // bool as in the freeze report.
                 vdtbl_Data = vMainReport.GetNomineeMinor(vClientAndNomineeMinorReportSC.NFIRMNUMBER, vClientAndNomineeMinorReportSC.CBRANCHCODE, vClientAndNomineeMinorReportSC.dteFromDate, vClientAndNomineeMinorReportSC.dteToDate, vClientAndNomineeMinorReportSC.CFROMCLIENTNAME, vClientAndNomineeMinorReportSC.CTOCLIENTNAME, vClientAndNomineeMinorReportSC.ALPHA, vClientAndNomineeMinorReportSC.CFROMCLIENTID, vClientAndNomineeMinorReportSC.CTOCLIENTID, vClientAndNomineeMinorReportSC.CODE, vClientAndNomineeMinorReportSC.UDSClients, vClientAndNomineeMinorReportSC.NONE, vClientAndNomineeMinorReportSC.IsPeriaod, vClientAndNomineeMinorReportSC.nPendingPeriod, vClientAndNomineeMinorReportSC.NSORTORDER, CurrUserObj.IsBranchLogin, CurrUserObj.CFINANCIALYEAR, CurrUserObj.LoginName, out vErrorMessage, false);
                 // Only the first two characters are compared, so a status such as "OK - 12 rows"
                 // still counts as success. A status shorter than two characters makes Substring

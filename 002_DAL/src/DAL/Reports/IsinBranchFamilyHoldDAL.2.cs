@@ -108,7 +108,6 @@ namespace DAL.Reports
             {
                 TelraVio.MainReport vMainReport = new TelraVio.MainReport();
                 vMainReport.OraConnection = currentDatabase;
-                // NFIRMNUMBER is cast to long because this overload takes a long.
                 DataTable vdtbl_ReturnValue = vMainReport.GetListForBranchClientTranZoomquery(vIsinBranchFamilyHoldParamSC.NFIRMNUMBER, vIsinBranchFamilyHoldParamSC.DFROMDATE, vIsinBranchFamilyHoldParamSC.CISINCODE, vIsinBranchFamilyHoldParamSC.CCLIENTID, ref vErrMessage, false);
                 if (vErrMessage.Trim() != "OK")
                 {

@@ -59,9 +59,9 @@ namespace DAL.Reports
                 if (vTransactionHoldParamSC.cOption == "Hold" || vTransactionHoldParamSC.cOption == "Trans")
                 {
                     // Arguments are positional and must follow the callee's order exactly.
-                    // NFIRMNUMBER is cast to int, and CEXCHANGEID goes through Convert.ToInt16,
-                    // which throws on a non-numeric string or a value outside -32768..32767; the
-                    // catch below then turns that into null.
+                    // CEXCHANGEID goes through Convert.ToInt16, which throws on a non-numeric
+                    // string or a value outside -32768..32767; the catch below then turns that into
+                    // null.
                     dsClientReport = cMainReportsObj.GetDataForClientTranStReport(vTransactionHoldParamSC.NFIRMNUMBER,
                                                                              vTransactionHoldParamSC.REPORTOUTPUTTYPE.ToString(),
                                                                              vTransactionHoldParamSC.DTRANSFROMDATE,
