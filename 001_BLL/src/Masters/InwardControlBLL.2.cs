@@ -49,7 +49,7 @@ namespace BLL.Masters
 
             mDAL = new InwardControlDAL(CurrUserObj);
             mDAL.GetChqBookInwardDet(vInwardControlMstSC.NFIRMNUMBER, vInwardControlMstSC.NSTARTSLIPNO, vInwardControlMstSC.NENDSLIPNO
-                            , vInwardControlMstSC.NFILETYPE == null ? null : vInwardControlMstSC.NFILETYPE, vInwardControlMstSC.CSLIPNO, vReader =>
+                            , vInwardControlMstSC.NFILETYPE, vInwardControlMstSC.CSLIPNO, vReader =>
             {
                 mInwardControlDetSC = FillChqBookInwardDet(vReader);
             });
@@ -59,7 +59,7 @@ namespace BLL.Masters
             if (mInwardControlDetSC != null)
             {
                 mDAL.GetChqBookIssuedTo(vInwardControlMstSC.NFIRMNUMBER, mInwardControlDetSC[0].NBOOKNUMBER
-                    , mInwardControlDetSC[0].NFILETYPE == null ? null : mInwardControlDetSC[0].NFILETYPE, vReader =>
+                    , mInwardControlDetSC[0].NFILETYPE, vReader =>
                 {
                     mChqBookIssueSC = FillChqBookIssueSC(vReader);
                 });
@@ -81,7 +81,7 @@ namespace BLL.Masters
             mDAL = new InwardControlDAL(CurrUserObj);
 
             mDAL.GetChqBookIssuedTo(vFirmNumber, vBookNo
-                , vFileType == null ? null : vFileType, vReader =>
+                , vFileType, vReader =>
                  {
                      mChqBookIssueSC = FillChqBookIssueSC(vReader);
                  });
@@ -129,7 +129,7 @@ namespace BLL.Masters
             {
                 mDAL.GetChqBookInwardDet(mInwardControlMstSC.ElementAt(0).NFIRMNUMBER
                     , mInwardControlMstSC.ElementAt(0).NSTARTSLIPNO, mInwardControlMstSC.ElementAt(0).NENDSLIPNO
-                    , mInwardControlMstSC.ElementAt(0).NFILETYPE == null ? null : mInwardControlMstSC.ElementAt(0).NFILETYPE, mInwardControlMstSC.ElementAt(0).CSLIPNO, vReader =>
+                    , mInwardControlMstSC.ElementAt(0).NFILETYPE, mInwardControlMstSC.ElementAt(0).CSLIPNO, vReader =>
                 {
                     mInwardControlDetSC = FillChqBookInwardDet(vReader);
                 });
@@ -137,7 +137,7 @@ namespace BLL.Masters
                 if (mInwardControlDetSC != null)
                 {
                     mDAL.GetChqBookIssuedTo(vFirmNumber, mInwardControlDetSC.ElementAt(0).NBOOKNUMBER
-                        , mInwardControlDetSC.ElementAt(0).NFILETYPE == null ? null : mInwardControlDetSC.ElementAt(0).NFILETYPE, vReader =>
+                        , mInwardControlDetSC.ElementAt(0).NFILETYPE, vReader =>
                     {
                         mChqBookIssueSC = FillChqBookIssueSC(vReader);
                     });

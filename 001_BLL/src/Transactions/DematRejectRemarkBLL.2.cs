@@ -112,10 +112,10 @@ namespace BLL.Transactions
 
                                                  DRECEIPTDATE = ReaderHelper.GetNullableDateTime(dr, "DRECEIPTDATE"),
                                                  DDISPATCHDATE = ReaderHelper.GetNullableDateTime(dr, "DDISPATCHDATE"),
-                                                 NRECDQTY = ReaderHelper.GetNullableInt32(dr, "NRECDQTY") == null ? null : dr.GetNullableInt32("NRECDQTY"),
-                                                 NOLDRECDQTY = ReaderHelper.GetNullableInt32(dr, "NRECDQTY") == null ? null : dr.GetNullableInt32("NRECDQTY"),
-                                                 NTOTALRECDQTY = ReaderHelper.GetNullableInt32(dr, "NTOTALRECDQTY") == null ? null : dr.GetNullableInt32("NTOTALRECDQTY"),
-                                                 NOLDTOTALRECDQTY = ReaderHelper.GetNullableInt32(dr, "NTOTALRECDQTY") == null ? null : dr.GetNullableInt32("NTOTALRECDQTY"),
+                                                 NRECDQTY = ReaderHelper.GetNullableInt32(dr, "NRECDQTY"),
+                                                 NOLDRECDQTY = ReaderHelper.GetNullableInt32(dr, "NRECDQTY"),
+                                                 NTOTALRECDQTY = ReaderHelper.GetNullableInt32(dr, "NTOTALRECDQTY"),
+                                                 NOLDTOTALRECDQTY = ReaderHelper.GetNullableInt32(dr, "NTOTALRECDQTY"),
                                                  CSHNAME = ReaderHelper.GetString(dr, "CSHNAME"),
                                                  CTHNAME = ReaderHelper.GetString(dr, "CTHNAME"),
                                                  HEADCAPTION = "Client : " +

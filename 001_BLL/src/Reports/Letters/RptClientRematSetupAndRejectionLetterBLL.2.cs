@@ -87,12 +87,12 @@ namespace BLL.Reports.Letters
             if (vReportName == "ClientRematSetupLetter")
             {
                 RptClientRematSetupLetterDAL mRptClientRematSetupLetterDAL = new RptClientRematSetupLetterDAL(CurrUserObj);
-                mDataTable = mRptClientRematSetupLetterDAL.GetRRNForClientRematSetupLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO == null ? null : vNDRNNO.GetValueOrDefault());
+                mDataTable = mRptClientRematSetupLetterDAL.GetRRNForClientRematSetupLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO);
             }
             else if (vReportName == "ClientRematRejectionLetter")
             {
                 RptClientRematRejectionLetterDAL mRptClientRematRejectionLetterDAL = new RptClientRematRejectionLetterDAL(CurrUserObj);
-                mDataTable = mRptClientRematRejectionLetterDAL.GetRRNForClientRematRejectionLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO == null ? null : vNDRNNO.GetValueOrDefault());
+                mDataTable = mRptClientRematRejectionLetterDAL.GetRRNForClientRematRejectionLetter(vFirmnumber, vFromdate, vTodate, vNDRNNO);
             }
             mRptLetterSingleSCList = FillRRNList(mDataTable);
             // The container always gets one entry, even when FillRRNList returns null for an empty

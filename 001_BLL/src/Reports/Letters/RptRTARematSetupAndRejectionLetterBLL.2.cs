@@ -93,12 +93,12 @@ namespace BLL.Reports.Letters
                 DAL.Reports.RptRTARematSetupLetterDAL mRptRTARematSetupLetterDAL = new DAL.Reports.RptRTARematSetupLetterDAL(CurrUserObj);
                 // The nullable int is widened to a nullable long, so an absent filter reaches the
                 // data layer as null rather than as 0.
-                vDatatable = mRptRTARematSetupLetterDAL.GetRRNForRTARematSetupLetter(vFirmnumber,vFromdate ,vTodate ,vNDRNNO == null ? null : vNDRNNO);
+                vDatatable = mRptRTARematSetupLetterDAL.GetRRNForRTARematSetupLetter(vFirmnumber,vFromdate ,vTodate ,vNDRNNO);
             }
             else if(vReportName=="RTARematRejectionLetter")
             {
                 DAL.Reports.RptRTARematRejectionLetterDAL mRptRTARematRejectionLetterDAL = new DAL.Reports.RptRTARematRejectionLetterDAL(CurrUserObj);
-                vDatatable = mRptRTARematRejectionLetterDAL.GetRRNForRTARematRejectionLetter(vFirmnumber,vFromdate ,vTodate, vNDRNNO == null ? null : vNDRNNO);
+                vDatatable = mRptRTARematRejectionLetterDAL.GetRRNForRTARematRejectionLetter(vFirmnumber,vFromdate ,vTodate, vNDRNNO);
             }
             
 
