@@ -279,15 +279,23 @@ namespace BelmeRa.DAL.MobileReport
         public RptMobileClientTransactionSt(MemoryStream vLogo, string lcfilepath)
         {
             InitializeComponent();
-            // Kept so CreateDocument can rebuild the logo image on each run. Each read starts from
-            // the stream's beginning, as the caller hands it over after writing the bytes.
+            // Kept so CreateDocument can rebuild the logo image on each run.
             mLogo = vLogo;
+            LoadLogo();
+            mfilepath = lcfilepath;
+        }
+
+        /// <summary>
+        /// Loads the logo image from the start of mLogo, as the caller hands the stream over after
+        /// writing the bytes; a firm without a logo leaves the image unset.
+        /// </summary>
+        private void LoadLogo()
+        {
             if (mLogo != null)
             {
                 mLogo.Position = 0;
                 lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
             }
-            mfilepath = lcfilepath;
         }
 
         /// <param name="buildPagesInBackground"></param>
@@ -300,21 +308,13 @@ namespace BelmeRa.DAL.MobileReport
             {
                 mTransactionSC = Parameters["QueryParameters"].Value as TransactionSC;
                 mXtraReport = this;
-                if (mLogo != null)
-                {
-                    mLogo.Position = 0;
-                    lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
-                }
+                LoadLogo();
 
                 // "N" means a plain sheet that gets the logo; any other value means preprinted
                 // stationery, so company text, the rule line and the logo are blanked.
                 if (Convert.ToString(Parameters["pcPreprinted"].Value) == "N")
                 {
-                    if (mLogo != null)
-                    {
-                        mLogo.Position = 0;
-                        lblnLogo.Image = System.Drawing.Image.FromStream(mLogo);
-                    }
+                    LoadLogo();
                 }
                 else
                 {
